@@ -1,0 +1,34 @@
+namespace WeldaNix.ClientHelper
+{
+    /// <summary>
+    /// Sends the device push token as raw bytes, as given.
+    /// </summary>
+    class SendAPNTokenHandler
+    {
+        private IClientHelper clientHelper;
+        private Transmitter transmitter;
+
+        public SendAPNTokenHandler(IClientHelper clientHelper, Transmitter transmitter)
+        {
+            this.clientHelper = clientHelper;
+            this.transmitter = transmitter;
+        }
+
+        public bool SendAPNToken(byte[] token, int callback)
+        {
+            com.weldanix.corgi.protocol.SendAPNTokenReq request = new com.weldanix.corgi.protocol.SendAPNTokenReq();
+            // The byte array is assigned directly, without any conversion.
+            request.token = token;
+            return transmitter.Send(request, 262287);
+        }
+
+        public HandlerAction OnSendAPNToken(Message message)
+        {
+            com.weldanix.corgi.protocol.SendAPNTokenRes response = (com.weldanix.corgi.protocol.SendAPNTokenRes)message.Protocol;
+
+            clientHelper.OnSendAPNToken(response.result, response.callback);
+
+            return HandlerAction.TERMINAL;
+        }
+    }
+}

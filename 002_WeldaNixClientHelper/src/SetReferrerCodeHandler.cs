@@ -1,0 +1,46 @@
+namespace WeldaNix.ClientHelper
+{
+    /// <summary>
+    /// Submits a referrer code and, on success, returns the referring player as a Friend.
+    /// </summary>
+    public class SetReferrerCodeHandler
+    {
+        private IClientHelper clientHelper;
+        private Transmitter transmitter;
+
+        public SetReferrerCodeHandler(IClientHelper clientHelper, Transmitter transmitter)
+        {
+            this.clientHelper = clientHelper;
+            this.transmitter = transmitter;
+        }
+
+        public bool SetReferrerCode(string referrerCode, int callback)
+        {
+            com.weldanix.corgi.protocol.SetReferrerCodeReq request = new com.weldanix.corgi.protocol.SetReferrerCodeReq();
+            // The request field is named referralCode, while this method's parameter is
+            // referrerCode.
+            request.referralCode = referrerCode;
+            request.callback = callback;
+            return transmitter.Send(request, 262198);
+        }
+
+        public HandlerAction OnSetReferrerCode(Message message)
+        {
+            com.weldanix.corgi.protocol.SetReferrerCodeRes response = (com.weldanix.corgi.protocol.SetReferrerCodeRes)message.Protocol;
+
+            WeldaNix.ClientClass.Friend referrer = null;
+            
+            // The Friend is built only for this result code; for any other result the callback
+            // receives null.
+            if (response.result == 262211)
+            {
+                referrer = new WeldaNix.ClientClass.Friend();
+                referrer.FromProtoBufClass(response.friend);
+            }
+
+            clientHelper.OnSetReferrerCode(response.result, referrer, response.callback);
+
+            return HandlerAction.TERMINAL;
+        }
+    }
+}

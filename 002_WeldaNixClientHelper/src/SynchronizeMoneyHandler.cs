@@ -1,0 +1,35 @@
+namespace WeldaNix.ClientHelper
+{
+    /// <summary>
+    /// Asks the server for the current money state: game money, real money and VIP.
+    /// </summary>
+    class SynchronizeMoneyHandler
+    {
+        private IClientHelper clientHelper;
+        private Transmitter transmitter;
+
+        public SynchronizeMoneyHandler(IClientHelper clientHelper, Transmitter transmitter)
+        {
+            this.clientHelper = clientHelper;
+            this.transmitter = transmitter;
+        }
+
+        public bool SynchronizeMoney(int callback)
+        {
+            com.weldanix.corgi.protocol.SynchronizeMoneyReq request = new com.weldanix.corgi.protocol.SynchronizeMoneyReq();
+            request.callback = callback;
+            return transmitter.Send(request, 262314);
+        }
+
+        public HandlerAction OnSynchronizeMoney(Message message)
+        {
+            com.weldanix.corgi.protocol.SynchronizeMoneyRes response = (com.weldanix.corgi.protocol.SynchronizeMoneyRes)message.Protocol;
+
+            // The server's values are passed on unchanged, so they replace whatever values the
+            // client holds.
+            clientHelper.OnSynchronizeMoney(response.result, response.gameMoney, response.realMoney, response.vip, response.callback);
+
+            return HandlerAction.TERMINAL;
+        }
+    }
+}

@@ -1,0 +1,4 @@
+/// <summary>
+/// All OnDrag events will take an EZDragDropParams object as their single argument.
+/// </summary>
+public delegate void EZDragDropDelegate(EZDragDropParams parms);

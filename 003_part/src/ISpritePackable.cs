@@ -1,0 +1,14 @@
+/// <summary>
+/// Anything that can be sprite-packed exposes its animation states, anchor and color here.
+/// </summary>
+public interface ISpritePackable
+{
+	UnityEngine.GameObject gameObject { get; }
+	TextureAnim[] States { get; set; }
+	
+	SpriteRoot.ANCHOR_METHOD Anchor { get; }
+	
+	UnityEngine.Color Color { get; set; }
+	
+	bool SupportsArbitraryAnimations { get; }
+}

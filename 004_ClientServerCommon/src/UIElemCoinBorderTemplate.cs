@@ -1,0 +1,11 @@
+using UnityEngine;
+using WeldaNix;
+using WeldaNix.UI;
+
+/// <summary>
+/// 购买价格的货币图标
+/// </summary>
+public class UIElemCoinBorderTemplate : MonoBehaviour {
+    public SpriteText contents;
+    public UIBox baseBox;
+}

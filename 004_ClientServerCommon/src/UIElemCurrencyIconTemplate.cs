@@ -1,0 +1,44 @@
+using System;
+using WeldaNix;
+using WeldaNix.UI;
+using UnityEngine;
+
+/// <summary>
+/// 货币图标分类
+/// </summary>
+[Serializable]
+public class UIElemCurrencyIconTemplate {
+	public UIButton gold;
+	public UIButton coin;
+    public UIButton contribution;
+
+	public UIButton GetByType(int currencyType) {
+		switch (currencyType) {
+		case (int)GameDefines.enumCurrencyType.CurrencyType_Gold:
+			return this.gold;
+		case (int)GameDefines.enumCurrencyType.CurrencyType_Diamond:
+			return this.coin;
+        case (int)GameDefines.enumCurrencyType.CurrencyType_Contribution:
+            return this.contribution;
+		default:
+			return this.gold;
+		}		
+	}
+	
+	/// <summary>
+	/// Unlike GetByType, an unknown currency leaves the sprite's icon unchanged.
+	/// </summary>
+	public void SetUIIcon(AutoSpriteControlBase sprite, int currencyType) {
+		switch (currencyType) {
+		case (int)GameDefines.enumCurrencyType.CurrencyType_Gold:
+			UIUtility.CopyIcon(sprite, this.gold);
+			break;
+		case (int)GameDefines.enumCurrencyType.CurrencyType_Diamond:
+			UIUtility.CopyIcon(sprite, this.coin);
+			break;
+        case (int)GameDefines.enumCurrencyType.CurrencyType_Contribution:
+            UIUtility.CopyIcon(sprite, this.contribution);
+            break;
+		}
+	}	
+}

@@ -1,0 +1,5 @@
+using com.weldanix.annotation;
+
+namespace com.weldanix.corgi.protocol
+{
+}
