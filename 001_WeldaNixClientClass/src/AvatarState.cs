@@ -6,6 +6,15 @@ namespace WeldaNix.ClientClass
     /// </summary>
     public class AvatarState
     {
+        // The item DurationType the state came from: Time (1) or Times (2); Battle states count
+        // down one per battle, so they are Times states.
+        public class _StateType
+        {
+            public const int OnceSkill = 1;
+            public const int OnceProperty = 2;
+            public const int Battle = 2;
+        }
+
         private int stateID;
         private int stateType;
         private long remainingEffect;

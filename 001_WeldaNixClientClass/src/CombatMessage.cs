@@ -10,6 +10,13 @@ namespace WeldaNix.ClientClass
     /// </summary>
     public class CombatMessage
     {
+        // Codes of ClientServerCommon.CombatMessageType: a follower grabbed in the fight, a follower lost.
+        public class _MessageType
+        {
+            public const int CANFIGHT = 5;
+            public const int SLAVE = 6;
+        }
+
         long time;
         Guid combatGuid;
         int sponsorID;

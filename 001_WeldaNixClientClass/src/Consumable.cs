@@ -8,6 +8,12 @@ namespace WeldaNix.ClientClass
     /// </summary>
     public class Consumable
     {
+        // Item types of ClientServerCommon.ItemConfig.Item._Type.
+        public enum ConsumableType
+        {
+            WeaponUnlock = 16,
+        }
+
         #region property
         public Consumable()
         {

@@ -4,6 +4,13 @@ namespace WeldaNix.ClientClass
 {
     public class Tournament
     {
+        // Values of ClientServerCommon._TournamentStatus: applying ended, combat ended.
+        public enum _status
+        {
+            Close = 3,
+            Over = 5,
+        }
+
         int tournamentID;
         /// <summary>
         /// Stored from the server message but not exposed by any member of this class.

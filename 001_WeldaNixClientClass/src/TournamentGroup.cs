@@ -4,11 +4,18 @@ namespace WeldaNix.ClientClass
 {
     public class TournamentGroup
     {
+        // Pairing (5) is the code PlayerCache.SetTournamentGroup keeps; End is the code after it.
+        public class _Status
+        {
+            public const int Pairing = 5;
+            public const int End = 6;
+        }
+
         int levelID;
         int rootNodeID;
         List<TournamentNode> tournamentNodeList = new List<TournamentNode>();
         /// <summary>
-        /// Raw status code from the server, kept as an int with no mapping to named values.
+        /// Raw status code from the server; _Status names the codes callers test.
         /// </summary>
         int status;
         public TournamentGroup()

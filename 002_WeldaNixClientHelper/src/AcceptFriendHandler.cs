@@ -1,7 +1,5 @@
-using KODNetwork;
 using com.weldanix.corgi.protocol;
 using WeldaNix.ClientClass;
-using Common;
 
 namespace WeldaNix.ClientHelper
 {

@@ -1,4 +1,3 @@
-using KODNetwork;
 using com.weldanix.corgi.protocol;
 
 namespace WeldaNix.ClientHelper

@@ -1,4 +1,3 @@
-using KODNetwork;
 using com.weldanix.corgi.protocol;
 using System;
 using WeldaNix.Common;

@@ -1,8 +1,9 @@
-using KODNetwork;
 using com.weldanix.corgi.protocol;
 using WeldaNix.ClientClass;
 
 using System.Collections.Generic;
+
+using Weapon = WeldaNix.ClientClass.Weapon;
 
 namespace WeldaNix.ClientHelper
 {

@@ -1,4 +1,3 @@
-using KODNetwork;
 using com.weldanix.corgi.protocol;
 
 

@@ -1,8 +1,6 @@
-using KODNetwork;
 using com.weldanix.corgi.protocol;
 using System.Collections.Generic;
 using WeldaNix.ClientClass;
-using Common;
 
 namespace WeldaNix.ClientHelper
 {

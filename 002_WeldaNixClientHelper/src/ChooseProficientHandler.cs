@@ -1,8 +1,9 @@
-using KODNetwork;
 using com.weldanix.corgi.protocol;
 using System.Collections.Generic;
 using WeldaNix.Common;
 using WeldaNix.ClientClass;
+
+using Weapon = WeldaNix.ClientClass.Weapon;
 
 namespace WeldaNix.ClientHelper
 {

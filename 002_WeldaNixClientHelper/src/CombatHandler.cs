@@ -5,11 +5,14 @@ using com.weldanix.corgi.protocol;
 
 using ProtoBuf;
 
-using KODNetwork;
 
 using WeldaNix.ClientClass;
 using WeldaNix.Common;
 
+using CombatResult = WeldaNix.ClientClass.CombatResult;
+using DungeonReward = WeldaNix.ClientClass.DungeonReward;
+using Guild = WeldaNix.ClientClass.Guild;
+using SocialUnit = WeldaNix.ClientClass.SocialUnit;
 using MasterFollowerUnit = WeldaNix.ClientClass.MasterFollowerUnit;
 
 namespace WeldaNix.ClientHelper

@@ -2,7 +2,6 @@ using com.weldanix.corgi.protocol;
 
 using ProtoBuf;
 
-using KODNetwork;
 
 namespace WeldaNix.ClientHelper
 {

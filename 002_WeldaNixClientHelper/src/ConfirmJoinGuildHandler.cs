@@ -2,10 +2,11 @@ using com.weldanix.corgi.protocol;
 
 using ProtoBuf;
 
-using KODNetwork;
 
 using WeldaNix.ClientClass;
 using WeldaNix.Common;
+
+using GuildUnit = WeldaNix.ClientClass.GuildUnit;
 
 namespace WeldaNix.ClientHelper
 {

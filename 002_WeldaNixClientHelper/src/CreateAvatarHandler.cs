@@ -6,7 +6,6 @@ using com.weldanix.corgi.protocol;
 using WeldaNix.ClientClass;
 using WeldaNix.Common;
 
-using KODNetwork;
 
 namespace WeldaNix.ClientHelper
 {

@@ -2,10 +2,11 @@ using com.weldanix.corgi.protocol;
 
 using ProtoBuf;
 
-using KODNetwork;
 
 using WeldaNix.ClientClass;
 using WeldaNix.Common;
+
+using Guild = WeldaNix.ClientClass.Guild;
 
 namespace WeldaNix.ClientHelper
 {

@@ -2,9 +2,11 @@ using com.weldanix.corgi.protocol;
 
 using ProtoBuf;
 
-using KODNetwork;
 
 using WeldaNix.ClientClass;
+
+using AvatarLevelup = WeldaNix.ClientClass.AvatarLevelup;
+using WeaponLevelup = WeldaNix.ClientClass.WeaponLevelup;
 
 namespace WeldaNix.ClientHelper
 {

@@ -1,5 +1,4 @@
 using com.weldanix.corgi.protocol;
-using KODNetwork;
 
 namespace WeldaNix.ClientHelper
 {

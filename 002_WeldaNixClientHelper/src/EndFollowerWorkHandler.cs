@@ -2,9 +2,10 @@ using com.weldanix.corgi.protocol;
 
 using ProtoBuf;
 
-using KODNetwork;
 
 using WeldaNix.ClientClass;
+
+using FollowerWorkInfo = WeldaNix.ClientClass.FollowerWorkInfo;
 
 namespace WeldaNix.ClientHelper
 {

@@ -5,10 +5,11 @@ using com.weldanix.corgi.protocol;
 
 using ProtoBuf;
 
-using KODNetwork;
 
 using WeldaNix.ClientClass;
 using WeldaNix.Common;
+
+using DeltaValue = WeldaNix.ClientClass.DeltaValue;
 
 namespace WeldaNix.ClientHelper
 {

@@ -23,6 +23,8 @@ namespace WeldaNix.ClientHelper
     public enum NetType
     {
         NETTYPE_TCP = 1,
+        // The name the game passes for the same TCP connection.
+        Type_TCPTelnet = NETTYPE_TCP,
     };
 
     /// <summary>

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using WeldaNix.Log;
 using WeldaNix.Network;
 
 namespace WeldaNix.ClientHelper
@@ -27,10 +26,10 @@ namespace WeldaNix.ClientHelper
         {
             com.weldanix.corgi.protocol.QueryCombatMessageListReq req = new com.weldanix.corgi.protocol.QueryCombatMessageListReq();
             req.callback = callback;
-            return transmitter.Send(req, (uint)(com.weldanix.corgi.protocol.Protocol.QUERY_COMBAT_MESSAGE_LIST_REQ));
+            return transmitter.Send(req, (int)(com.weldanix.corgi.protocol.Protocol.QUERY_COMBAT_MESSAGE_LIST_REQ));
         }
 
-        public ClientClass.HandlerAction OnQueryCombatMessageList(Common.Message message)
+        public HandlerAction OnQueryCombatMessageList(Message message)
         {
             // Direct cast: a reply of another type throws here instead of reaching the helper.
             com.weldanix.corgi.protocol.QueryCombatMessageListRes queryCombatMessageListRes = (com.weldanix.corgi.protocol.QueryCombatMessageListRes)message.Protocol;
@@ -46,7 +45,7 @@ namespace WeldaNix.ClientHelper
 
             // The helper always gets a list, empty when the reply holds no messages.
             clientHelper.OnQueryCombatMessageList(queryCombatMessageListRes.result, combatMessagePlainClassList, queryCombatMessageListRes.callback);
-            return ClientClass.HandlerAction.TERMINAL;
+            return HandlerAction.TERMINAL;
         }
     }
 }

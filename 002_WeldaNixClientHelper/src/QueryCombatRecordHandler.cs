@@ -1,5 +1,4 @@
 using System;
-using WeldaNix.Log;
 using WeldaNix.Common;
 using WeldaNix.Network;
 
@@ -26,10 +25,10 @@ namespace WeldaNix.ClientHelper
             // through the same call before it is rebuilt.
             req.combatGuid = WeldaNix.Common.BigEndianTransfer.GUIDToBytes(combatGuid.ToByteArray());
             req.callback = callback;
-            return transmitter.Send(req, (uint)(com.weldanix.corgi.protocol.Protocol.QUERY_COMBAT_RECORD_REQ));
+            return transmitter.Send(req, (int)(com.weldanix.corgi.protocol.Protocol.QUERY_COMBAT_RECORD_REQ));
         }
 
-        public ClientClass.HandlerAction OnQueryCombatRecordRes(Common.Message message)
+        public HandlerAction OnQueryCombatRecordRes(Message message)
         {
             // A reply object of the wrong type is reported to the helper with result 4, an empty
             // guid, no record and callback 0, so the caller's own callback cannot be matched.
@@ -37,7 +36,7 @@ namespace WeldaNix.ClientHelper
             {
                 Logger.Error("Protocol object doesn't match the protocol id {0}", message.ProtocolID);
                 clientHelper.OnQueryCombatRecord(4, new Guid(), null, 0);
-                return ClientClass.HandlerAction.TERMINAL;
+                return HandlerAction.TERMINAL;
             }
 
             com.weldanix.corgi.protocol.QueryCombatRecordRes queryCombatRecordRes = (com.weldanix.corgi.protocol.QueryCombatRecordRes)message.Protocol;
@@ -50,7 +49,7 @@ namespace WeldaNix.ClientHelper
                 combatGuid = new Guid( WeldaNix.Common.BigEndianTransfer.GUIDToBytes(queryCombatRecordRes.combatGuid) );
             }
             clientHelper.OnQueryCombatRecord(queryCombatRecordRes.result, combatGuid, combatResult, queryCombatRecordRes.callback);
-            return ClientClass.HandlerAction.TERMINAL;
+            return HandlerAction.TERMINAL;
         }
     }
 }

@@ -1,4 +1,3 @@
-using WeldaNix.Log;
 using WeldaNix.Network;
 
 namespace WeldaNix.ClientHelper
@@ -21,15 +20,15 @@ namespace WeldaNix.ClientHelper
         {
             com.weldanix.corgi.protocol.QueryDungeonOwnerMoneyReq req = new com.weldanix.corgi.protocol.QueryDungeonOwnerMoneyReq();
             req.callback = callback;
-            return transmitter.Send(req, (uint)(com.weldanix.corgi.protocol.Protocol.QUERY_DUNGEON_OWNER_MONEY_REQ));
+            return transmitter.Send(req, (int)(com.weldanix.corgi.protocol.Protocol.QUERY_DUNGEON_OWNER_MONEY_REQ));
         }
 
-        public ClientClass.HandlerAction OnQueryDungeonOwnerMoney(Common.Message message)
+        public HandlerAction OnQueryDungeonOwnerMoney(Message message)
         {
             // Direct cast: a reply of another type throws rather than reaching the helper.
             com.weldanix.corgi.protocol.QueryDungeonOwnerMoneyRes queryDungeonOwnerMoneyRes = (com.weldanix.corgi.protocol.QueryDungeonOwnerMoneyRes)message.Protocol;
             clientHelper.OnQueryDungeonOwnerMoney(queryDungeonOwnerMoneyRes.result, queryDungeonOwnerMoneyRes.money, queryDungeonOwnerMoneyRes.callback);
-            return ClientClass.HandlerAction.TERMINAL;
+            return HandlerAction.TERMINAL;
         }
     }
 }

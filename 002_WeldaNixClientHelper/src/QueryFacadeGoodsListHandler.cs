@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using WeldaNix.Log;
 using WeldaNix.Network;
 
 namespace WeldaNix.ClientHelper
@@ -26,10 +25,10 @@ namespace WeldaNix.ClientHelper
             // sent.
             req.facadeIDList.AddRange(facadeIDList);
             req.callback = callback;
-            return transmitter.Send(req, (uint)(com.weldanix.corgi.protocol.Protocol.QUERY_FACADE_GOODS_LIST_REQ));
+            return transmitter.Send(req, (int)(com.weldanix.corgi.protocol.Protocol.QUERY_FACADE_GOODS_LIST_REQ));
         }
 
-        public ClientClass.HandlerAction OnQueryFacadeGoodsList(Common.Message message)
+        public HandlerAction OnQueryFacadeGoodsList(Message message)
         {
             // Direct cast: a reply of another type throws here.
             com.weldanix.corgi.protocol.QueryFacadeGoodsListRes res = (com.weldanix.corgi.protocol.QueryFacadeGoodsListRes)message.Protocol;
@@ -44,7 +43,7 @@ namespace WeldaNix.ClientHelper
 
             // The goods list is empty, not null, when the reply has no goods.
             clientHelper.OnQueryFacadeGoodsList(res.result, goodsList, res.callback);
-            return ClientClass.HandlerAction.TERMINAL;
+            return HandlerAction.TERMINAL;
         }
     }
 }

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using WeldaNix.Log;
 using WeldaNix.Common;
 using WeldaNix.Network;
 
@@ -19,7 +18,7 @@ namespace WeldaNix.ClientHelper
             this.transmitter = transmitter;
         }
 
-        public ClientClass.HandlerAction OnQueryFollowerList(Common.Message message)
+        public HandlerAction OnQueryFollowerList(Message message)
         {
             // Direct cast: a reply of another type throws here.
             com.weldanix.corgi.protocol.QueryFollowerRes res = (com.weldanix.corgi.protocol.QueryFollowerRes)message.Protocol;
@@ -34,7 +33,7 @@ namespace WeldaNix.ClientHelper
 
             // Helper always gets a list, empty if the reply lists no followers.
             clientHelper.OnQueryFollowerList(res.result, followerList, res.callback);
-            return ClientClass.HandlerAction.TERMINAL;
+            return HandlerAction.TERMINAL;
         }
     }
 }

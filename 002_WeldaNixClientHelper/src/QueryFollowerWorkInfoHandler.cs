@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using WeldaNix.Log;
 using WeldaNix.Network;
 
 namespace WeldaNix.ClientHelper
@@ -25,10 +24,10 @@ namespace WeldaNix.ClientHelper
             req.callback = callback;
             req.accountID = accountID;
 
-            return transmitter.Send(req, (uint)(com.weldanix.corgi.protocol.Protocol.QUERY_FOLLOWER_WORK_INFO_REQ));
+            return transmitter.Send(req, (int)(com.weldanix.corgi.protocol.Protocol.QUERY_FOLLOWER_WORK_INFO_REQ));
         }
 
-        public ClientClass.HandlerAction OnQueryFollowerWorkInfo(Common.Message message)
+        public HandlerAction OnQueryFollowerWorkInfo(Message message)
         {
             com.weldanix.corgi.protocol.QueryFollowerWorkInfoRes res = (com.weldanix.corgi.protocol.QueryFollowerWorkInfoRes)message.Protocol;
             List<ClientClass.FollowerWorkInfo> workInfoList = new List<ClientClass.FollowerWorkInfo>();
@@ -43,7 +42,7 @@ namespace WeldaNix.ClientHelper
             // The account ID comes from the reply, not the request, so the helper sees which
             // account the server answered for.
             clientHelper.OnQueryFollowerWorkInfo(res.result, res.accountID, workInfoList, res.callback);
-            return ClientClass.HandlerAction.TERMINAL;
+            return HandlerAction.TERMINAL;
         }
     }
 }

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using WeldaNix.Log;
 using WeldaNix.Network;
 
 namespace WeldaNix.ClientHelper
@@ -18,7 +17,7 @@ namespace WeldaNix.ClientHelper
             this.clientHelper = clientHelper;
             this.transmitter = transmitter;
         }
-        public ClientClass.HandlerAction OnQueryFollowerWork(Common.Message message)
+        public HandlerAction OnQueryFollowerWork(Message message)
         {
             com.weldanix.corgi.protocol.QueryFollowerWorkListRes res = (com.weldanix.corgi.protocol.QueryFollowerWorkListRes)message.Protocol;
             List<ClientClass.FollowerWorkInfo> followerList = new List<ClientClass.FollowerWorkInfo>();
@@ -38,7 +37,7 @@ namespace WeldaNix.ClientHelper
 
             // Direct cast above still throws on a reply of another type.
             clientHelper.OnQueryFollowerWorkList(res.result, followerList, res.callback);
-            return ClientClass.HandlerAction.TERMINAL;
+            return HandlerAction.TERMINAL;
         }
     }
 }

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using WeldaNix.Log;
 using WeldaNix.Network;
 
 namespace WeldaNix.ClientHelper
@@ -25,10 +24,10 @@ namespace WeldaNix.ClientHelper
             req.callback = callback;
             // The type is echoed back in the reply and passed on to the helper.
             req.type = type;
-            return transmitter.Send(req, (uint)(com.weldanix.corgi.protocol.Protocol.QUERY_FRIEND_LIST_REQ));
+            return transmitter.Send(req, (int)(com.weldanix.corgi.protocol.Protocol.QUERY_FRIEND_LIST_REQ));
         }
 
-        public ClientClass.HandlerAction OnQueryFriendList(Common.Message message)
+        public HandlerAction OnQueryFriendList(Message message)
         {
             com.weldanix.corgi.protocol.QueryFriendListRes res = (com.weldanix.corgi.protocol.QueryFriendListRes)message.Protocol;
             List<ClientClass.Friend> friendList = new List<ClientClass.Friend>();
@@ -52,7 +51,7 @@ namespace WeldaNix.ClientHelper
 
             // Both lists are always passed, empty when the reply has none.
             clientHelper.OnQueryFriendList(res.result, friendList, requestedFriendList, res.type, res.callback);
-            return ClientClass.HandlerAction.TERMINAL;
+            return HandlerAction.TERMINAL;
         }
     }
 }

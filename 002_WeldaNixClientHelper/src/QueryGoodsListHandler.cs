@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using WeldaNix.Log;
 using WeldaNix.Common;
 using WeldaNix.Network;
 
@@ -23,10 +22,10 @@ namespace WeldaNix.ClientHelper
         {
             com.weldanix.corgi.protocol.QueryGoodsListReq req = new com.weldanix.corgi.protocol.QueryGoodsListReq();
             req.callback = callback;
-            return transmitter.Send(req, (uint)(com.weldanix.corgi.protocol.Protocol.QUERY_GOODS_LIST_REQ));
+            return transmitter.Send(req, (int)(com.weldanix.corgi.protocol.Protocol.QUERY_GOODS_LIST_REQ));
         }
 
-        public ClientClass.HandlerAction OnQueryGoodsList(Common.Message message)
+        public HandlerAction OnQueryGoodsList(Message message)
         {
             // Direct cast: a reply of another type throws here.
             com.weldanix.corgi.protocol.QueryGoodsListRes res = (com.weldanix.corgi.protocol.QueryGoodsListRes)message.Protocol;
@@ -41,7 +40,7 @@ namespace WeldaNix.ClientHelper
 
             // The list is empty, not null, when the reply has no goods.
             clientHelper.OnQueryGoodsList(res.result, goodsList, res.callback);
-            return ClientClass.HandlerAction.TERMINAL;
+            return HandlerAction.TERMINAL;
         }
     }
 }

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using WeldaNix.Log;
 using WeldaNix.Network;
 
 namespace WeldaNix.ClientHelper
@@ -24,10 +23,10 @@ namespace WeldaNix.ClientHelper
             req.callback = callback;
             req.name = name;
 
-            return transmitter.Send(req, (uint)(com.weldanix.corgi.protocol.Protocol.QUERY_GUILD_REQ));
+            return transmitter.Send(req, (int)(com.weldanix.corgi.protocol.Protocol.QUERY_GUILD_REQ));
         }
 
-        public ClientClass.HandlerAction OnQueryGuild(Common.Message message)
+        public HandlerAction OnQueryGuild(Message message)
         {
             // Direct cast: a reply of another type throws here.
             com.weldanix.corgi.protocol.QueryGuildRes res = (com.weldanix.corgi.protocol.QueryGuildRes)message.Protocol;
@@ -42,7 +41,7 @@ namespace WeldaNix.ClientHelper
 
             // The helper gets an empty list when no guild is returned.
             clientHelper.OnQueryGuild(res.result, guildList, res.callback);
-            return ClientClass.HandlerAction.TERMINAL;
+            return HandlerAction.TERMINAL;
         }
     }
 }

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using WeldaNix.Log;
 using WeldaNix.Network;
 
 namespace WeldaNix.ClientHelper
@@ -22,10 +21,10 @@ namespace WeldaNix.ClientHelper
         {
             com.weldanix.corgi.protocol.QueryHelpQuestListReq req = new com.weldanix.corgi.protocol.QueryHelpQuestListReq();
             req.callback = callback;
-            return transmitter.Send(req, (uint)(com.weldanix.corgi.protocol.Protocol.QUERY_HELP_QUEST_LIST_REQ));
+            return transmitter.Send(req, (int)(com.weldanix.corgi.protocol.Protocol.QUERY_HELP_QUEST_LIST_REQ));
         }
 
-        public ClientClass.HandlerAction OnQueryHelpQuestList(Common.Message message)
+        public HandlerAction OnQueryHelpQuestList(Message message)
         {
             com.weldanix.corgi.protocol.QueryHelpQuestListRes queryHelpQuestListRes = (com.weldanix.corgi.protocol.QueryHelpQuestListRes)message.Protocol;
             List<ClientClass.Quest> questList = new List<ClientClass.Quest>();
@@ -39,7 +38,7 @@ namespace WeldaNix.ClientHelper
 
             // The finished quest list is passed on as it came in the reply, without conversion.
             clientHelper.OnQueryHelpQuestList(queryHelpQuestListRes.result, questList, queryHelpQuestListRes.finishedQuestList, queryHelpQuestListRes.callback);
-            return ClientClass.HandlerAction.TERMINAL;
+            return HandlerAction.TERMINAL;
         }
     }
 }

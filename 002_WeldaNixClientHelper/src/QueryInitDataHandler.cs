@@ -1,4 +1,3 @@
-using WeldaNix.Log;
 using WeldaNix.Network;
 
 namespace WeldaNix.ClientHelper
@@ -21,10 +20,10 @@ namespace WeldaNix.ClientHelper
         {
             com.weldanix.corgi.protocol.QueryInitDataReq req = new com.weldanix.corgi.protocol.QueryInitDataReq();
             req.callback = callback;
-            return transmitter.Send(req, (uint)(com.weldanix.corgi.protocol.Protocol.QUERY_INIT_DATA_REQ));
+            return transmitter.Send(req, (int)(com.weldanix.corgi.protocol.Protocol.QUERY_INIT_DATA_REQ));
         }
 
-        public ClientClass.HandlerAction OnQueryInitData(Common.Message message)
+        public HandlerAction OnQueryInitData(Message message)
         {
             com.weldanix.corgi.protocol.QueryInitDataRes queryInitDataRes = (com.weldanix.corgi.protocol.QueryInitDataRes)message.Protocol;
             ClientClass.InitData initData = new ClientClass.InitData();
@@ -32,7 +31,7 @@ namespace WeldaNix.ClientHelper
             initData.FromProtoBufClass(queryInitDataRes);
 
             clientHelper.OnQueryInitData(queryInitDataRes.result, initData, queryInitDataRes.callback);
-            return ClientClass.HandlerAction.TERMINAL;
+            return HandlerAction.TERMINAL;
         }
     }
 }

@@ -1,4 +1,3 @@
-using WeldaNix.Log;
 using WeldaNix.Common;
 using WeldaNix.Network;
 using System.Net;
@@ -85,7 +84,7 @@ namespace WeldaNix.ClientHelper
 
                 // Sent with SendWithTXHeader on this connection; if sending fails the helper gets
                 // result 6 and status returns to init.
-                if (!transmitter.SendWithTXHeader(connection, req, (uint)(com.weldanix.corgi.protocol.Protocol.QUERY_MANIFEST_REQ)))
+                if (!transmitter.SendWithTXHeader(connection, req, (int)(com.weldanix.corgi.protocol.Protocol.QUERY_MANIFEST_REQ)))
                 {
                     // The guard checks OnLogin but the call made is OnQueryManifest.
                     if (clientHelper != null && clientHelper.OnLogin != null)

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using WeldaNix.Log;
 using WeldaNix.Common;
 using WeldaNix.Network;
 
@@ -25,10 +24,10 @@ namespace WeldaNix.ClientHelper
             com.weldanix.corgi.protocol.QueryOpponentsReq req = new com.weldanix.corgi.protocol.QueryOpponentsReq();
             req.callback = callback;
             req.id = id;
-            return transmitter.Send(req, (uint)(com.weldanix.corgi.protocol.Protocol.QUERY_OPPONENTS_REQ));
+            return transmitter.Send(req, (int)(com.weldanix.corgi.protocol.Protocol.QUERY_OPPONENTS_REQ));
         }
 
-        public ClientClass.HandlerAction OnQueryOpponentsRes(Common.Message message)
+        public HandlerAction OnQueryOpponentsRes(Message message)
         {
             // A reply object of the wrong type gives the helper result 4, no list, cdTime 0 and
             // callback 0.
@@ -36,7 +35,7 @@ namespace WeldaNix.ClientHelper
             {
                 Logger.Error("Protocol object doesn't match the protocol id {0}", message.ProtocolID);
                 clientHelper.OnQueryOpponents(4, null, 0, 0);
-                return ClientClass.HandlerAction.TERMINAL;
+                return HandlerAction.TERMINAL;
             }
 
             Logger.Debug("Query Opponents Response");
@@ -52,7 +51,7 @@ namespace WeldaNix.ClientHelper
 
             // cdTime comes straight from the reply.
             clientHelper.OnQueryOpponents(queryOpponentsRes.result, socialUnits, queryOpponentsRes.cdTime, queryOpponentsRes.callback);
-            return ClientClass.HandlerAction.TERMINAL;
+            return HandlerAction.TERMINAL;
         }
     }
 }

@@ -1,4 +1,3 @@
-using WeldaNix.Log;
 using WeldaNix.Network;
 using WeldaNix.Common;
 
@@ -22,16 +21,16 @@ namespace WeldaNix.ClientHelper
             com.weldanix.corgi.protocol.QueryPlayerInfoReq req = new com.weldanix.corgi.protocol.QueryPlayerInfoReq();
             req.accountID = accountID;
             req.callback = callback;
-            return transmitter.Send(req, (uint)(com.weldanix.corgi.protocol.Protocol.QUERY_PLAYER_INFO_REQ));
+            return transmitter.Send(req, (int)(com.weldanix.corgi.protocol.Protocol.QUERY_PLAYER_INFO_REQ));
         }
-        public ClientClass.HandlerAction OnQueryPlayerDataRes(Common.Message message)
+        public HandlerAction OnQueryPlayerDataRes(Message message)
         {
             // A reply object of the wrong type gives result 4, null data and callback 0.
             if (message.Protocol.GetType() != typeof(com.weldanix.corgi.protocol.QueryPlayerInfoRes))
             {
                 Logger.Error("Protocol object doesn't match the protocol id {0}", message.ProtocolID);
                 clientHelper.OnQueryMyData(4, null, null, 0);
-                return ClientClass.HandlerAction.TERMINAL;
+                return HandlerAction.TERMINAL;
             }
 
             com.weldanix.corgi.protocol.QueryPlayerInfoRes queryMyDataRes = (com.weldanix.corgi.protocol.QueryPlayerInfoRes)message.Protocol;
@@ -40,7 +39,7 @@ namespace WeldaNix.ClientHelper
             playerData.fromProtobufClass(queryMyDataRes.playerData);
 
             clientHelper.OnQueryMyData(queryMyDataRes.result, playerData, queryMyDataRes.thirdPartyName, queryMyDataRes.callback);
-            return ClientClass.HandlerAction.TERMINAL;
+            return HandlerAction.TERMINAL;
         }
     }
 }

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using WeldaNix.Log;
 using WeldaNix.Common;
 using WeldaNix.Network;
 
@@ -23,10 +22,10 @@ namespace WeldaNix.ClientHelper
         {
             com.weldanix.corgi.protocol.QueryQuestReq req = new com.weldanix.corgi.protocol.QueryQuestReq();
             req.callback = callback;
-            return transmitter.Send(req, (uint)(com.weldanix.corgi.protocol.Protocol.QUERY_QUEST_REQ));
+            return transmitter.Send(req, (int)(com.weldanix.corgi.protocol.Protocol.QUERY_QUEST_REQ));
         }
 
-        public ClientClass.HandlerAction OnQueryQuest(Common.Message message)
+        public HandlerAction OnQueryQuest(Message message)
         {
             // Direct cast: a reply of another type throws here.
             com.weldanix.corgi.protocol.QueryQuestRes queryQuestRes = (com.weldanix.corgi.protocol.QueryQuestRes)message.Protocol;
@@ -41,7 +40,7 @@ namespace WeldaNix.ClientHelper
 
             // The list is empty, not null, when there are no quests.
             clientHelper.OnQueryQuest(queryQuestRes.result, questList, queryQuestRes.callback);
-            return ClientClass.HandlerAction.TERMINAL;
+            return HandlerAction.TERMINAL;
         }
     }
 }

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using WeldaNix.Log;
 using WeldaNix.Network;
 
 namespace WeldaNix.ClientHelper
@@ -23,10 +22,10 @@ namespace WeldaNix.ClientHelper
             com.weldanix.corgi.protocol.QueryRankListReq req = new com.weldanix.corgi.protocol.QueryRankListReq();
             req.callback = callback;
             req.type = type;
-            return transmitter.Send(req, (uint)(com.weldanix.corgi.protocol.Protocol.QUERY_RANK_LIST_REQ));
+            return transmitter.Send(req, (int)(com.weldanix.corgi.protocol.Protocol.QUERY_RANK_LIST_REQ));
         }
 
-        public ClientClass.HandlerAction OnQueryRankList(Common.Message message)
+        public HandlerAction OnQueryRankList(Message message)
         {
             com.weldanix.corgi.protocol.QueryRankListRes res = (com.weldanix.corgi.protocol.QueryRankListRes)message.Protocol;
             List<ClientClass.RankUnit> rankUnitList = new List<ClientClass.RankUnit>();
@@ -45,7 +44,7 @@ namespace WeldaNix.ClientHelper
 
             // The type is taken from the reply.
             clientHelper.OnQueryRankList(res.result, res.type, rankUnitList, res.callback);
-            return ClientClass.HandlerAction.TERMINAL;
+            return HandlerAction.TERMINAL;
         }
     }
 }

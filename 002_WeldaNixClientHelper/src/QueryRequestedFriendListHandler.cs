@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using WeldaNix.Log;
 using WeldaNix.Common;
 using WeldaNix.Network;
 
@@ -23,7 +22,7 @@ namespace WeldaNix.ClientHelper
         /// <summary>
         /// Direct cast: a reply of another type throws here.
         /// </summary>
-        public ClientClass.HandlerAction OnQueryRequestedFriendList(Common.Message message)
+        public HandlerAction OnQueryRequestedFriendList(Message message)
         {
             com.weldanix.corgi.protocol.QueryRequestedFriendListRes res = (com.weldanix.corgi.protocol.QueryRequestedFriendListRes)message.Protocol;
             List<ClientClass.Friend> friendList = new List<ClientClass.Friend>();
@@ -38,7 +37,7 @@ namespace WeldaNix.ClientHelper
             Logger.Debug("OnQueryRequestedFriendList");
             // The helper gets an empty list when nobody has requested this player.
             clientHelper.OnQueryRequestedFriendList(res.result, friendList, res.callback);
-            return ClientClass.HandlerAction.TERMINAL;
+            return HandlerAction.TERMINAL;
         }
     }
 }

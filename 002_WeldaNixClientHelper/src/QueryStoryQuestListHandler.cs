@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using WeldaNix.Log;
 using WeldaNix.Network;
 
 namespace WeldaNix.ClientHelper
@@ -22,10 +21,10 @@ namespace WeldaNix.ClientHelper
         {
             com.weldanix.corgi.protocol.QueryStoryQuestListReq req = new com.weldanix.corgi.protocol.QueryStoryQuestListReq();
             req.callback = callback;
-            return transmitter.Send(req, (uint)(com.weldanix.corgi.protocol.Protocol.QUERY_STORY_QUEST_LIST_REQ));
+            return transmitter.Send(req, (int)(com.weldanix.corgi.protocol.Protocol.QUERY_STORY_QUEST_LIST_REQ));
         }
 
-        public ClientClass.HandlerAction OnQueryStoryQuest(Common.Message message)
+        public HandlerAction OnQueryStoryQuest(Message message)
         {
             com.weldanix.corgi.protocol.QueryStoryQuestListRes queryStoryQuestRes = (com.weldanix.corgi.protocol.QueryStoryQuestListRes)message.Protocol;
             List<ClientClass.Quest> questList = new List<ClientClass.Quest>();
@@ -39,7 +38,7 @@ namespace WeldaNix.ClientHelper
 
             // The finished list is passed through unconverted.
             clientHelper.OnQueryStoryQuest(queryStoryQuestRes.result, questList, queryStoryQuestRes.finishedStoryQuestList, queryStoryQuestRes.callback);
-            return ClientClass.HandlerAction.TERMINAL;
+            return HandlerAction.TERMINAL;
         }
     }
 }

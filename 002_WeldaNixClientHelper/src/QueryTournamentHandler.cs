@@ -1,4 +1,3 @@
-using WeldaNix.Log;
 using WeldaNix.Network;
 
 namespace WeldaNix.ClientHelper
@@ -24,10 +23,10 @@ namespace WeldaNix.ClientHelper
             req.callback = callback;
             req.tournamentID = tournamentID;
 
-            return transmitter.Send(req, (uint)(com.weldanix.corgi.protocol.Protocol.QUERY_TOURNAMENT_REQ));
+            return transmitter.Send(req, (int)(com.weldanix.corgi.protocol.Protocol.QUERY_TOURNAMENT_REQ));
         }
 
-        public ClientClass.HandlerAction OnQueryTournament(Common.Message message)
+        public HandlerAction OnQueryTournament(Message message)
         {
             com.weldanix.corgi.protocol.QueryTournamentRes res = (com.weldanix.corgi.protocol.QueryTournamentRes)message.Protocol;
             ClientClass.Tournament tournament = new ClientClass.Tournament();
@@ -47,7 +46,7 @@ namespace WeldaNix.ClientHelper
 
             // res.status is passed separately from res.result.
             clientHelper.OnQueryTournament(res.result, res.status, tournament, info, result, res.callback);
-            return ClientClass.HandlerAction.TERMINAL;
+            return HandlerAction.TERMINAL;
         }
     }
 }

@@ -39,7 +39,7 @@ public class PreLoadGroup
 
         foreach ( AssetCreatorBase creator in mCreators )
         {
-            if ( creator.GetCreateState() == AssetCreatorBase.CreateState.Loading )
+            if ( creator.GetCreateState() == AssetCreatorBase.State.NotFinisned )
             {
                 return false;
             }

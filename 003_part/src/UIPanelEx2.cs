@@ -77,7 +77,7 @@ public class UIPanelEx2 : UIPanel
 		if(obj == null){
 			return	(T)null;
 		}
-		return (T)obj.GetComponent("MonoBehaviour");
+		return (T)obj.GetComponent(typeof(T));
 	}
 	
 	public void ResetOffsetZ(float offset)

@@ -1,6 +1,6 @@
 using UnityEngine;
 using ClientServerCommon;
-using ClientServerCommon.QuestSystem;
+using static ClientServerCommon.QuestSystem;
 
 /// <summary>
 /// Relays platform login, logout, invite, microblog and sign-ticket callbacks to the game systems.
@@ -42,16 +42,18 @@ public class AppleJuiceListener : MonoBehaviour, IAppleJuiceLisenter
 	public void OnAuthServiceSuccessResponse(string message)
 	{
 		// If the login module is not registered, the message is dropped.
+#if (UNITY_IOS || UNITY_ANDROID) && !UNITY_EDITOR
 		SysLogin_AppleJuice loginSystem = GameMain.Inst.GetSysModule<SysLogin_AppleJuice>();
 		
 		if(loginSystem != null)
 	    	loginSystem.OnAuthServiceSuccess(message);
+#endif
 	}
 	
 	public void OnLogoutResponse(string message)
 	{
 		// Any logout sends the game back to the title state.
-		GameMain.Inst.ChangeState((int)GameDefines.gs.Title, true);
+		GameMain.Inst.ChangeState(GameState.CNCT_SRV, true);
 	}
 
 	public void OnInviteServiceSuccessResponse(string message)
@@ -65,7 +67,7 @@ public class AppleJuiceListener : MonoBehaviour, IAppleJuiceLisenter
 		    SysQuest questSystem = GameMain.Inst.GetSysModule<SysQuest>();
 			if(questSystem != null)
 			{
-				QuestEvent questEvent = new QuestEvent(PlayerCache.Inst.MyAccountId, QuestManager.QUEST_EVENT_TYPE.InviteServiceSuccess);
+				QuestEvent questEvent = new QuestEvent(PlayerCache.Inst.MyAccountId, QuestConfig._QuestFinishType.InviteFriendFromPlatform);
 		    	questSystem.ProcessGoalQuestEvent(questEvent);
 			}
 		}
@@ -96,10 +98,12 @@ public class AppleJuiceListener : MonoBehaviour, IAppleJuiceLisenter
 	
 	public void OnQueryUserIdentitiesResponse(string message)
 	{
+#if (UNITY_IOS || UNITY_ANDROID) && !UNITY_EDITOR
 		SysLogin_AppleJuice loginSystem = GameMain.Inst.GetSysModule<SysLogin_AppleJuice>();
 		
 		if(loginSystem != null)
 	    	loginSystem.OnQueryUserIdentities(message);
+#endif
 	}
 	
 	public void OnGetGameFriendsNumResponse(string message)

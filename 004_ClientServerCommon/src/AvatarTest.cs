@@ -298,7 +298,7 @@ public class AvatarTest : MonoBehaviour
         if (cmpList.Count > 0)
         {
             // Style lists are always queried for the male gender.
-            styList = avatarCfg.GetStyList(cmpList[curCmpInd], (int)GenderType._GT_MALE);
+            styList = avatarCfg.GetStyList(cmpList[curCmpInd], STY_MD.MAJOR);
         }
         LoadStyle();
     }

@@ -38,7 +38,7 @@ public class CombatRequest : Request
 		// Event popups stay paused while the combat runs.
 		GameMain.Inst.GetSysModule<SysUIEnv>().PauseShowEvent = true;
 
-        if (CombatType.DUNGEON == cmbType)
+        if (_CombatType.COMBAT_WITH_DUNGEON_MONSTER == cmbType)
         {
             WeldaNix.ClientClass.Dungeon dungeon = PlayerCache.Inst.GetDungeonByID(avtID);
             // An unknown dungeon ID leaves skipping allowed.

@@ -1,7 +1,7 @@
 using WeldaNix.ClientClass;
 using UnityEngine;
 using ClientServerCommon;
-using ClientServerCommon.QuestSystem;
+using QuestEvent = ClientServerCommon.QuestSystem.QuestEvent;
 using System.Collections.Generic;
 using System;
 

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class DlyGObj : DlyObj {
 	protected GameObject dlyObj = null;
-	public DlyGObj( GameObject obj, DelayCb cb, object usd0, object usd1 )
+	public DlyGObj( GameObject obj, DelayCb cb=null, object usd0=null, object usd1=null )
 	{
 		dlyObj = obj;
 		dlyCb = cb;

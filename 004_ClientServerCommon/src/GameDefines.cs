@@ -55,6 +55,16 @@ public static class GameDefines
     public const int loadingPlayer = 20;
     public const int uiWpnViewerLayer = 21;
 
+    // Layer of a character shown in the scene: the default layer, which the main camera renders.
+    public enum gameLayer { Actor = 0 }
+
+    // Weapon and state keys of action lookups for a character acting alone, unarmed.
+    public enum EntityType { ACTION_SELF = 0 }
+    public enum actionTarget { NO_TARGET = 0 }
+
+    // Reason sent with a player-data query: opening the player's profile.
+    public enum PlayerViewRequestAction { DIRECT_VIEW = 1 }
+
 
 
     // Crave name: weapon throwing curve.

@@ -4,6 +4,28 @@ using WeldaNix.ClientClass;
 using Protocols;
 
 /// <summary>
+/// The platform's in-app purchase service, chosen by GameMain for the publisher.
+/// </summary>
+public abstract class IAPListener
+{
+    public enum VerifyPaymentResult
+    {
+        Successed,
+        Successed_AlreadyProcessed,
+        Payment_Failed,
+        VerifyPayment_Failed,
+    }
+
+    public abstract bool CanMakePayment();
+
+    public abstract bool PayProduct(string productID, int goodsID, int count, int callback);
+
+    public abstract bool TencentExchangeCurrency(string appName, string offerId, string appUnit, int amt1, int amt2, int amt3);
+
+    public abstract void OnVerifyPaymentTransaction(VerifyPaymentResult result, string transactionID, int goodsID, int count);
+}
+
+/// <summary>
 /// Caches the store item list and reports the request to the data query module. Success and error
 /// both report under the same request ID, with true marking an error.
 /// </summary>

@@ -37,7 +37,7 @@ public class LogoutRequest : Request
         }
 
         // call after Facebook Logout.
-        GameMain.Inst.ChangeState((int)SysGameState.LXLogin, true);
+        GameMain.Inst.ChangeState(GameState.CNCT_SRV, true);
 
         // Resetting the saved login type stops the next launch from reusing the previous sign-in
         // method.

@@ -88,7 +88,7 @@ public class MultiAvatarTest : MonoBehaviour
                 break;
 
             int cmpId = cmpList[rnd.Next(cmpList.Count)];
-            List<int> styList = cfg.GetStyList(cmpId, (int)(GenderType._GT_MALE));
+            List<int> styList = cfg.GetStyList(cmpId, STY_MD.MAJOR);
             int styId = styList[rnd.Next(styList.Count)];
 
             avt.UseStyle(styId);

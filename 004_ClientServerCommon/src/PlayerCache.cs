@@ -7,7 +7,7 @@ using WeldaNix;
 using WeldaNix.ClientClass;
 using WeldaNix.ClientHelper;
 using ClientServerCommon;
-using ClientServerCommon.QuestSystem;
+using QuestEvent = ClientServerCommon.QuestSystem.QuestEvent;
 using UnityEngine;
 
 public class PlayerCache
@@ -1524,7 +1524,7 @@ public class PlayerCache
         }
 
         // 如果是时装，添加到时装列表中
-        if (IDSeg.ToAssetType(rwItem.ItemID) == (int)AssetManager.AssetType.FACADE)
+        if (IDSeg.ToAssetType(rwItem.ItemID) == (int)IDSeg._AssetType.Facade)
         {
             // Facades are recognised by the asset type of their ID and receive ItemDurationTime;
             // count is not used for them.
@@ -1630,7 +1630,7 @@ public class PlayerCache
         weaponCategory.AcquiredTime = GameDefines.DateTimeToInt64(System.DateTime.UtcNow);
         weaponCategoryList.Add(weaponCategory);
 
-        GameMain.Inst.GetSysModule<SysStats>().ChangeStatsValue(StatsManager.StatsType.WeaponAcquired, 1);
+        GameMain.Inst.GetSysModule<SysStats>().ChangeStatsValue(_StatsType.WeaponBookCount, 1);
     }
 
     public WeaponCategory GetWeaponInWeaponBook(int ID)
@@ -1729,7 +1729,7 @@ public class PlayerCache
                 || Inst.GoodsList[i].GoodsItem.Count == 0)
                 continue;
             int itemID = Inst.GoodsList[i].GoodsItem[0].ItemID;
-            if (IDSeg.ToAssetType(itemID) == (int)AssetManager.AssetType.FACADE)
+            if (IDSeg.ToAssetType(itemID) == (int)IDSeg._AssetType.Facade)
             {
                 Inst.GoodsList.RemoveAt(i);
                 --i;

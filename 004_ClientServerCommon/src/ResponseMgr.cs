@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Protocols;
 using WeldaNix.ClientClass;
 using ClientServerCommon;
-using ClientServerCommon.QuestSystem;
+using static ClientServerCommon.QuestSystem;
 
 /// <summary>
 /// On success the quest event is sent before the password dialog is told. PrcErr sends the message
@@ -28,7 +28,7 @@ public class UpdatePasswordResponse : Response
             // 如果返回失败的话，直接return
             return false;
         }
-        QuestEvent questEvent = new QuestEvent(PlayerCache.Inst.MyPlayer.AvatarData.AvatarID, (int)QuestGoalType.ChangePassword);
+        QuestEvent questEvent = new QuestEvent(PlayerCache.Inst.MyPlayer.AvatarData.AvatarID, QuestConfig._QuestFinishType.SetPassword);
         GameMain.Inst.GetSysModule<SysQuest>().ProcessGoalQuestEvent(questEvent);
         GameMain.Inst.GetSysModule<SysUIEnv>().GetUIModule<UIDlgChgPassWord>().ChangPWSuccess();
         return true;
@@ -165,7 +165,7 @@ public class SetReferrerCodeResponse : Response
             // 如果返回失败的话，直接return
             return false;
         }
-        QuestEvent questEvent = new QuestEvent(PlayerCache.Inst.MyPlayer.AvatarData.AvatarID, (int)QuestGoalType.ToBeFriend);
+        QuestEvent questEvent = new QuestEvent(PlayerCache.Inst.MyPlayer.AvatarData.AvatarID, QuestConfig._QuestFinishType.AddFriendByReferrerCode);
         GameMain.Inst.GetSysModule<SysQuest>().ProcessGoalQuestEvent(questEvent);
         GameMain.Inst.GetSysModule<SysUIEnv>().GetUIModule<UIDlgProfile>().ShowFriendCode(myFriend);
         return true;
@@ -327,7 +327,7 @@ public class AddFriendResponse : Response
 			uiPnlFans.OnAddFriendResponse(tempFriendList);
 		}
 
-        QuestEvent questEvent = new QuestEvent(PlayerCache.Inst.MyPlayer.AvatarData.AvatarID, (int)QuestGoalType.AddFriend);
+        QuestEvent questEvent = new QuestEvent(PlayerCache.Inst.MyPlayer.AvatarData.AvatarID, QuestConfig._QuestFinishType.AddRival);
         GameMain.Inst.GetSysModule<SysQuest>().ProcessGoalQuestEvent(questEvent);
 
         return true;

@@ -1039,17 +1039,17 @@ public class ServerBusiness : IBusiness
         }
         else if (result == 393220)
         {
-            if (PlayerCache.Inst.GameContext.CurrentCombatType == CombatType.Certain)
+            if (PlayerCache.Inst.GameContext.CurrentCombatType == _CombatType.COMBAT_WITH_MASTER)
             {
                 PlayerCache.Inst.MyPlayer.AvatarData.FriendUnit.IsSeekSaveHelp = false;
                 PlayerCache.Inst.MyPlayer.AvatarData.MasterFollowerUnit = null;
                 // In a Certain combat, the follower is dropped and the Sp refresh handler is
                 // invoked with a null argument, so the main menu redraws.
                 SysMainMenu.UIRefreshControl refreshCtr = GameMain.Inst.GetSysModule<SysMainMenu>().RefreshCtrManage;
-                SysMainMenu.UIRefreshControl.RefreshControlHandler handlerCb = refreshCtr.GetHandlerCb((int)CtrRefreshType.Sp);
+                SysMainMenu.UIRefreshControl.RefreshControlHandler handlerCb = refreshCtr.GetHandlerCb(_RefreshControlType.RefreshSelfAvatarIcon);
                 handlerCb(null);
             }
-            else if (PlayerCache.Inst.GameContext.CurrentCombatType == CombatType.FollowerSteal)
+            else if (PlayerCache.Inst.GameContext.CurrentCombatType == _CombatType.COMBAT_WITH_FRIEND_MASTRE)
             {
                 // GetFriend is called twice. The null check avoids a null dereference when the
                 // friend is no longer cached.

@@ -1,4 +1,4 @@
-using ClientServerCommon.QuestSystem;
+using static ClientServerCommon.QuestSystem;
 
 // 任务完成提示
 public class ShowTaskCompleteUIEvent : SysUIEnv.UIModleShowEvent

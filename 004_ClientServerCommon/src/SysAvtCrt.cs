@@ -120,7 +120,7 @@ public class SysAvtCrt : SysModule
 
     public void RegisterScc()
     {
-        GameMain.Inst.ChangeState((int)GameDefines.gs.Slct, null);
+        GameMain.Inst.ChangeState(GameState.QRY_DT, null);
     }
 
     public void RegisterFld(string msg)
@@ -241,12 +241,12 @@ public class SysAvtCrt : SysModule
         // avatar is ready.
         sys_loading.SetLoadingStep(0.7f);
 
-        int scnCount = ConfigDatabase.sceneConfig.GetSceneCountByType((int)GameDefines.scnType.RndCrt);
+        int scnCount = ConfigDatabase.sceneConfig.GetSceneCountByType(SceneConfig._Type.AvatarCreation);
         // If no creation scene is configured, the current scene stays and no music is chosen.
         if (scnCount > 0)
         {
             SceneConfig.Scene scn = ConfigDatabase.sceneConfig.GetScentByIndexInType(
-                (int)GameDefines.scnType.RndCrt, Random.Range(0, scnCount));
+                SceneConfig._Type.AvatarCreation, Random.Range(0, scnCount));
 
             bgMsc = scn.SceneMusic;
             yield return sys_loading.ChangeScene(string.Format("{0}/{1}", GameDefines.levPath, scn.SceneName));
@@ -255,7 +255,7 @@ public class SysAvtCrt : SysModule
 
         sys_loading.SetLoadingStep(0.8f);
 
-        int[] avatarTypes = { (int)GameDefines.avatarResType.Dnc, (int)GameDefines.avatarResType.Wrr };
+        int[] avatarTypes = { _AvatarResType.Female, _AvatarResType.Male };
         // Each of the two avatar types has an equal chance.
         LoadAvt(avatarTypes[Random.Range(0, avatarTypes.Length)]);
         // Waits one frame at a time until the avatar object exists.
@@ -290,7 +290,7 @@ public class SysAvtCrt : SysModule
         ClientServerCommon.AvatarAction ca =
                     ConfigDatabase.actionConfig.GetActionByType((int)GameDefines.EntityType.ACTION_SELF,
                     (int)GameDefines.actionTarget.NO_TARGET,
-                    (int)GameDefines.avatarAction.Idle,
+                    ClientServerCommon.AvatarAction._Type.Idle,
                     Random.Range(0, 1000));
         if (ca == null)
             return;
@@ -320,6 +320,6 @@ public class SysAvtCrt : SysModule
 
     private void ErrBoxCb(object data)
     {
-        GameMain.Inst.ChangeState((int)GameDefines.gs.Title, true);
+        GameMain.Inst.ChangeState(GameState.CNCT_SRV, true);
     }
 }

@@ -84,15 +84,15 @@ public class SysFx : SysModule {
 
         // An unknown hurt type pops nothing. Only Hurt and Heal get a number; the other types keep
         // the prefab text.
-        if (hrtTp == (int)GlobalResource._HurtType.Miss) {
+        if (hrtTp == HURT_TEXT_TP.MISS) {
             txtObj = PopUIObj(GameDefines.uiPackPath, GameDefines.uiMnNnPath + "/UILblMiss", pos, false);
-        } else if (hrtTp == (int)GlobalResource._HurtType.Crit) {
+        } else if (hrtTp == HURT_TEXT_TP.CRITICAL) {
             txtObj = PopUIObj(GameDefines.uiPackPath, GameDefines.uiMnNnPath + "/UILblCritical", pos, false);
-        } else if (hrtTp == (int)GlobalResource._HurtType.Block) {
+        } else if (hrtTp == HURT_TEXT_TP.BLOCK) {
             txtObj = PopUIObj(GameDefines.uiPackPath, GameDefines.uiMnNnPath + "/UILblBlock", pos, false);
-        } else if (hrtTp == (int)GlobalResource._HurtType.Hurt) {
+        } else if (hrtTp == HURT_TEXT_TP.HURT) {
             txtObj = PopUIObj(GameDefines.uiPackPath, GameDefines.uiBtlPath + "/UILblHurt", pos, false);
-        } else if (hrtTp == (int)GlobalResource._HurtType.Heal) {
+        } else if (hrtTp == HURT_TEXT_TP.HEAL) {
             txtObj = PopUIObj(GameDefines.uiPackPath, GameDefines.uiBtlPath + "/UILblHeal", pos, false);
         }
 
@@ -105,10 +105,10 @@ public class SysFx : SysModule {
         }
         txt.parseColorTags = true;
         txt.Color = UnityEngine.Color.white;
-        if (hrtTp == (int)GlobalResource._HurtType.Hurt) {
+        if (hrtTp == HURT_TEXT_TP.HURT) {
             // F0 rounds, so 12.6 shows as "- 13".
             txt.Text = string.Format("- {0:F0}", pDltVal);
-        } else if (hrtTp == (int)GlobalResource._HurtType.Heal) {
+        } else if (hrtTp == HURT_TEXT_TP.HEAL) {
             txt.Text = string.Format("+ {0:F0}", pDltVal);
         }
     }

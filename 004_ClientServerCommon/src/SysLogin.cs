@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using ClientServerCommon;
 
-using PlayerPrefs = FastPlayerPrefs;
 
 public abstract class SysLogin : SysModule
 {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using ClientServerCommon;
 
-using PlayerPrefs = FastPlayerPrefs;
 
 public class SysLogin_Normal : SysLogin
 {

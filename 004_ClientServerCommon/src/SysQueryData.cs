@@ -88,11 +88,11 @@ public class SysQueryData : SysModule
             }
             // The state changes as soon as the requests are sent, not when they are answered.
             // Later code has to poll IsQueryOtherDataFinished.
-            GameMain.Inst.ChangeState(GameDefines.EGameState.LoadingFinish, null);
+            GameMain.Inst.ChangeState(GameState.MN_MENU, null);
         }
         else
         {
-            GameMain.Inst.ChangeState(GameDefines.EGameState.UpdateVersionCheck, null);
+            GameMain.Inst.ChangeState(GameState.CRT_AVT, null);
         }
 
     }
@@ -144,7 +144,7 @@ public class SysQueryData : SysModule
 
     private void ErrBoxCb(System.Object data)
     {
-        GameMain.Inst.ChangeState(GameDefines.EGameState.VersionCheckOK, true);
+        GameMain.Inst.ChangeState(GameState.CNCT_SRV, true);
     }
 
     #endregion Error

@@ -5,7 +5,7 @@ using ClientServerCommon;
 using UnityEngine;
 
 using WeldaNix.ClientClass;
-using ClientServerCommon.QuestSystem;
+using QuestEvent = ClientServerCommon.QuestSystem.QuestEvent;
 /************************************************************************************
 * 类说明：对战结果UI
 **********************************************************************************/
@@ -512,7 +512,7 @@ public class UIDlgBattleSummary : UIModule
 
             // Update goal quest.
             QuestEvent evt = new QuestEvent(PlayerCache.Inst.MyPlayer.AvatarData.AvatarID,
-                    (int)GoalQuestEventsList.SEND_BATTLE_INFO);
+                    QuestConfig._QuestFinishType.LeaveBattleMessage);
             GameMain.Inst.GetSysModule<SysQuest>().ProcessGoalQuestEvent(evt);
         }
     }

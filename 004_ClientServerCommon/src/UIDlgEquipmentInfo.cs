@@ -408,7 +408,7 @@ public class UIDlgEquipmentInfo : UIModule
         SetResetingSkill(true);
 
         // Notify server
-        RequestMgr.Inst.Request(new RefreshWeaponSkillRequest((int)WorldStallCommon._RefreshWeaponSkillType.ByCoin,
+        RequestMgr.Inst.Request(new RefreshWeaponSkillRequest(_CurrencyType.Coin,
                                                                equipment.Guid,
                                                                GetLockedSkills().Count));
     }
@@ -593,7 +593,7 @@ public class UIDlgEquipmentInfo : UIModule
         UIDlgMessage.ShowData showMsg = new UIDlgMessage.ShowData();
         showMsg.title = ConfigDatabase.stringsConfig.GetString("Code_UIWeaponList", "UIDlgWeaponList_MessageBox_Title");
         showMsg.useSellStype = true;
-        showMsg.costCurrentType = (int)_CurrencyType.CurrencyType_Money;
+        showMsg.costCurrentType = (int)_CurrencyType.Coin;
         showMsg.cost = sellPrice;
         showMsg.OKCallback = OnSellEquipmentConfirmed;
         showMsg.OKCallbackData = equipment;

@@ -60,7 +60,7 @@ public class UIDlgGoldWash : UIModule
 		    return; 
 		
 		SysStats statsModule = GameMain.Inst.GetSysModule<SysStats>();
-		int times            = statsModule.GetStatsValue(StatsData.StatsType_General.Type_GetGoldTimes);
+		int times            = statsModule.GetStatsValue(_StatsType.GoldWashCount_Daily);
 		int costCount        = setting.GetCostCountByDailyTimes(times);
 		// If the deduction fails, nothing is granted and the daily count is unchanged.
 		if (!uiEnv.DeductMoneyCostAndTryToShowDialog((int)setting.FromCurrencyType, costCount))
@@ -72,7 +72,7 @@ public class UIDlgGoldWash : UIModule
 		PlayerCache.Inst.MyPlayer.GameMoney += ConfigDatabase.levelConfig.GetLevelData((int)PlayerCache.Inst.MyPlayer.AvatarData.AvatarAttrib.Level).ExchangeGoldReward;
 
 		SysStats sysStats = GameMain.Inst.GetSysModule<SysStats>();
-		sysStats.ChangeStatsValue(StatsData.StatsType_General.Type_GetGoldTimes, 1);
+		sysStats.ChangeStatsValue(_StatsType.GoldWashCount_Daily, 1);
         
         ClientServerCommon.QuestSystem.QuestEvent logEvent = new ClientServerCommon.QuestSystem.QuestEvent(PlayerCache.Inst.MyAccountId, (int)QuestConfig.GoalType.Type_VirusPointConvertToGold);
 		GameMain.Inst.GetSysModule<SysQuest>().ProcessGoalQuestEvent(logEvent);	
@@ -98,7 +98,7 @@ public class UIDlgGoldWash : UIModule
 
 		
 		SysStats statsModule = GameMain.Inst.GetSysModule<SysStats>();
-		int times            = statsModule.GetStatsValue(StatsData.StatsType_General.Type_GetGoldTimes);
+		int times            = statsModule.GetStatsValue(_StatsType.GoldWashCount_Daily);
 		int costCount        = setting.GetCostCountByDailyTimes(times);
 
 		PlayerCache playerCache = PlayerCache.Inst;

@@ -93,7 +93,7 @@ public class UIDlgLockSkill : UIModule
     private void RefreshDescText()
     {
         SysStats statsModule = GameMain.Inst.GetSysModule<SysStats>();
-        int times = statsModule.GetStatsValue(StatsData.StatsType_General.Type_SkillResetTimes);
+        int times = statsModule.GetStatsValue(_StatsType.ResetSkillCount_Daily);
 
         int lockCnt = GetLockedSkills().Count;
         int cost      = ConfigDatabase.skillUpgradeConfig.GetResetSkillTotalCost(lockCnt, times);

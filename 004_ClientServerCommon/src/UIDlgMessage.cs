@@ -200,9 +200,9 @@ public class UIDlgMessage : UIModule
 
                     foreach (WeaponAttribute wa in showData.skillData.weapon.Attributes)
                     {
-                        if (wa.Type == (int)WeaponAttributeEnum.ATTACK_POWER)
+                        if (wa.Type == AvatarAttributeType.AP)
                             parser.SetVariable("AP", (double)wa.Value);
-                        else if (wa.Type == (int)WeaponAttributeEnum.ATTACK_SPEED)
+                        else if (wa.Type == AvatarAttributeType.AS)
                             parser.SetVariable("AS", (double)wa.Value);
                     }
 

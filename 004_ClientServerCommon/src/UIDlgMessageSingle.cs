@@ -233,7 +233,7 @@ public class UIDlgMessageSingle : UIModule
         scrollList.ScrollListTo(1.0f);
 
         // Sends the text before the field is cleared. The text sent is the untrimmed input.
-        RequestMgr.Inst.Request(new ChatRequest(gameAccountId, txMsgField.Text,(int)ChatTypeEnum.PRIVATE));
+        RequestMgr.Inst.Request(new ChatRequest(gameAccountId, txMsgField.Text,_ChatType.PrivateChat));
         txMsgField.Text = string.Empty;
     }
 }

@@ -121,7 +121,7 @@ public class UIDlgPlayerWorkList : UIModule
 
             limitText.Text = string.Format(
                 ConfigDatabase.stringsConfig.GetString("UI", "UIDlgStealResult_TotalReward_Times"),
-                GameMain.Inst.GetSysModule<SysStats>().GetStatsValue((int) StatsDefine.ID.GatherFriendFollowerWorkTimes),
+                GameMain.Inst.GetSysModule<SysStats>().GetStatsValue(_StatsType.GatherOtherFollowerWork_Daily),
                 ConfigDatabase.exchangeConfig.GetVIPSettingByVIPLevel(PlayerCache.Inst.MyPlayer.AvatarData.Vip).GatherFriendFollowerWorkTimes);
         }
     }
@@ -157,7 +157,7 @@ public class UIDlgPlayerWorkList : UIModule
             return;
         }
 
-        if (GameMain.Inst.GetSysModule<SysStats>().GetStatsValue((int) StatsDefine.ID.GatherFriendFollowerWorkTimes) >=
+        if (GameMain.Inst.GetSysModule<SysStats>().GetStatsValue(_StatsType.GatherOtherFollowerWork_Daily) >=
             ConfigDatabase.exchangeConfig.GetVIPSettingByVIPLevel(PlayerCache.Inst.MyPlayer.AvatarData.Vip)
                 .GatherFriendFollowerWorkTimes)
         {
@@ -208,7 +208,7 @@ public class UIDlgPlayerWorkList : UIModule
         limitText.Text = string.Format(
             ConfigDatabase.stringsConfig.GetString("UI",
                 "UIDlgStealResult_TotalReward_Times"),
-            GameMain.Inst.GetSysModule<SysStats>().GetStatsValue((int)StatsDefine.ID.GatherFriendFollowerWorkTimes),
+            GameMain.Inst.GetSysModule<SysStats>().GetStatsValue(_StatsType.GatherOtherFollowerWork_Daily),
             ConfigDatabase.exchangeConfig.GetVIPSettingByVIPLevel(PlayerCache.Inst.MyPlayer.AvatarData.Vip)
                 .GatherFriendFollowerWorkTimes);
     }

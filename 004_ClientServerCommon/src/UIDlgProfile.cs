@@ -1,7 +1,7 @@
 using UnityEngine;
 using WeldaNix.ClientClass;
 using ClientServerCommon;
-using ClientServerCommon.QuestSystem;
+using static ClientServerCommon.QuestSystem;
 using System;
 using System.Text;
 
@@ -277,7 +277,7 @@ public class UIDlgProfile : UIModule
         playerNameCtrl.Text = PlayerCache.Inst.MyPlayer.AvatarData.SocialUnit.ThirdPartyName;
         GameMain.Inst.GetSysModule<SysUIEnv>().GetUIModule<UIPnlMainMenuTop>().nameCtrl.Text = PlayerCache.Inst.MyPlayer.AvatarData.SocialUnit.ThirdPartyName;
 
-        QuestEvent qe = new QuestEvent(PlayerCache.Inst.MyPlayer.AvatarData.AvatarID, (int)QuestGoal.EventIDDefine.EventID_EditName);
+        QuestEvent qe = new QuestEvent(PlayerCache.Inst.MyPlayer.AvatarData.AvatarID, QuestConfig._QuestFinishType.ChangeNickName);
         GameMain.Inst.GetSysModule<SysQuest>().ProcessGoalQuestEvent(qe);
     }
     
@@ -290,7 +290,7 @@ public class UIDlgProfile : UIModule
         PlayerCache.Inst.MyPlayer.RealMoney += friendCodeMoneyAdd;
 
         // 完成任务集中处理
-        QuestEvent qe = new QuestEvent(PlayerCache.Inst.MyPlayer.AvatarData.AvatarID, (int)QuestGoal.EventIDDefine.EventID_SetEmail);
+        QuestEvent qe = new QuestEvent(PlayerCache.Inst.MyPlayer.AvatarData.AvatarID, QuestConfig._QuestFinishType.SetEmail);
         GameMain.Inst.GetSysModule<SysQuest>().ProcessGoalQuestEvent(qe);
 
         SysFx fx = GameMain.Inst.GetSysModule<SysFx>();
@@ -347,7 +347,7 @@ public class UIDlgProfile : UIModule
             ConfigDatabase.stringsConfig.GetString(GameDefines.strBlkCodeUIPageProfile, "UIProfile_Text_AddMessage_title"),
             ConfigDatabase.stringsConfig.GetString(GameDefines.strBlkCodeUIPageProfile, "UIProfile_Text_AddMessage_contents"));
 
-        QuestEvent qe = new QuestEvent(PlayerCache.Inst.MyPlayer.AvatarData.AvatarID, (int)QuestGoal.EventIDDefine.EventID_WriteHero);
+        QuestEvent qe = new QuestEvent(PlayerCache.Inst.MyPlayer.AvatarData.AvatarID, QuestConfig._QuestFinishType.SetChallengeMessage);
         GameMain.Inst.GetSysModule<SysQuest>().ProcessGoalQuestEvent(qe);
     }
     

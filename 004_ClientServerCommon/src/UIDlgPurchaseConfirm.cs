@@ -147,10 +147,10 @@ public class UIDlgPurchaseConfirm : UIModule
             }
             switch (goods.CurrencyType)
             {
-                case GoodsConfig._CurrencyType.Gold:
+                case _CurrencyType.Gold:
                     totalGoldCost += (int)(goods.Price * item.Count * goods.Discount);
                     break;
-                case GoodsConfig._CurrencyType.Coins:
+                case _CurrencyType.Coin:
                     totalCoinCost += (int)(goods.Price * item.Count * goods.Discount);
                     break;
             }
@@ -206,12 +206,12 @@ public class UIDlgPurchaseConfirm : UIModule
         GetTotalCost(ref totalGoldCost, ref totalCoinCost);
         if (totalGoldCost > PlayerCache.Inst.MyPlayer.GameMoney)
         {
-            GameMain.Inst.GetSysModule<SysUIEnv>().ShowExchangeCurrencyPreConfirmDialog(GoodsConfig._CurrencyType.Gold);
+            GameMain.Inst.GetSysModule<SysUIEnv>().ShowExchangeCurrencyPreConfirmDialog(_CurrencyType.Gold);
             return false;
         }
         else if (totalCoinCost > PlayerCache.Inst.MyPlayer.RealMoney)
         {
-            GameMain.Inst.GetSysModule<SysUIEnv>().ShowExchangeCurrencyPreConfirmDialog(GoodsConfig._CurrencyType.Coins);
+            GameMain.Inst.GetSysModule<SysUIEnv>().ShowExchangeCurrencyPreConfirmDialog(_CurrencyType.Coin);
             return false;
         }
         return true;
@@ -440,25 +440,25 @@ public class UIDlgPurchaseConfirm : UIModule
         // Notice: Decimal precision,maybe it's not 100% accurate
         int cost = (int)(goodsDetail.Price * count * goodsDetail.Discount);
 
-        if (goodsDetail.CurrencyType != GoodsConfig._CurrencyType.Gold
-            && goodsDetail.CurrencyType != GoodsConfig._CurrencyType.Coins)
+        if (goodsDetail.CurrencyType != _CurrencyType.Gold
+            && goodsDetail.CurrencyType != _CurrencyType.Coin)
         {
             return false;
         }
 
-        if (goodsDetail.CurrencyType == GoodsConfig._CurrencyType.Gold)
+        if (goodsDetail.CurrencyType == _CurrencyType.Gold)
         {
             if (cost > PlayerCache.Inst.MyPlayer.GameMoney)
             {
-                GameMain.Inst.GetSysModule<SysUIEnv>().ShowExchangeCurrencyPreConfirmDialog(GoodsConfig._CurrencyType.Gold);
+                GameMain.Inst.GetSysModule<SysUIEnv>().ShowExchangeCurrencyPreConfirmDialog(_CurrencyType.Gold);
                 return false;
             }
         }
-        else if (goodsDetail.CurrencyType == GoodsConfig._CurrencyType.Coins)
+        else if (goodsDetail.CurrencyType == _CurrencyType.Coin)
         {
             if (cost > PlayerCache.Inst.MyPlayer.RealMoney)
             {
-                GameMain.Inst.GetSysModule<SysUIEnv>().ShowExchangeCurrencyPreConfirmDialog(GoodsConfig._CurrencyType.Coins);
+                GameMain.Inst.GetSysModule<SysUIEnv>().ShowExchangeCurrencyPreConfirmDialog(_CurrencyType.Coin);
                 return false;
             }
         }
@@ -489,10 +489,10 @@ public class UIDlgPurchaseConfirm : UIModule
         int cost = (int)(goodsDetail.Price * count * goodsDetail.Discount);
         switch (goodsDetail.CurrencyType)
         {
-            case GoodsConfig._CurrencyType.Gold:
+            case _CurrencyType.Gold:
                 PlayerCache.Inst.MyPlayer.GameMoney -= cost;
                 break;
-            case GoodsConfig._CurrencyType.Coins:
+            case _CurrencyType.Coin:
                 PlayerCache.Inst.MyPlayer.RealMoney -= cost;
                 break;
         }

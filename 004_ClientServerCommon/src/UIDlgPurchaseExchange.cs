@@ -48,7 +48,7 @@ public class UIDlgPurchaseExchange : UIModule
 
     #endregion
 
-    public void ShowDialog(GoodsConfig._CurrencyType currencyType, UIDlgMessage.ShowData.Calback closeCallBack, object closeCallBackData)
+    public void ShowDialog(int currencyType, UIDlgMessage.ShowData.Calback closeCallBack, object closeCallBackData)
     {
         this.closeCb = closeCallBack;
         this.closeCbData = closeCallBackData;
@@ -56,23 +56,23 @@ public class UIDlgPurchaseExchange : UIModule
         Show();
         switch (currencyType)
         {
-            case GoodsConfig._CurrencyType.Gold:
+            case _CurrencyType.Gold:
                 titleText.Text = ConfigDatabase.stringsConfig.GetString(GameDefines.strBlkCodeUIDlgPurchaseExchange, "UIDlgPurchaseExchange_Text_Gold");
                 break;
-            case GoodsConfig._CurrencyType.Coins:
+            case _CurrencyType.Coin:
                 titleText.Text = ConfigDatabase.stringsConfig.GetString(GameDefines.strBlkCodeUIDlgPurchaseExchange, "UIDlgPurchaseExchange_Text_Coins");
                 break;
         }
         ShowType(currencyType);
     }
 
-    public void ShowDialog(GoodsConfig._CurrencyType currencyType)
+    public void ShowDialog(int currencyType)
     {
         ShowDialog(currencyType, null, null);
     }
 
     // it is used for show different goods list
-    private void ShowType(GoodsConfig._CurrencyType currencyType)
+    private void ShowType(int currencyType)
     {
         int purchaseIndex = 0;
         int goodsListIndex = 0;

@@ -211,7 +211,7 @@ public class UIDlgRobSlave : UIModule
             }
             // Only successful captures add to the statistic; failures change only the message
             // text.
-            GameMain.Inst.GetSysModule<SysStats>().ChangeStatsValue(SysStats.StatsType.RobSlaveCount, 1);
+            GameMain.Inst.GetSysModule<SysStats>().ChangeStatsValue(ClientServerCommon._StatsType.CatchingFollowerCount, 1);
         }
         else
         {

@@ -4,7 +4,7 @@ using System.Text;
 using WeldaNix;
 using WeldaNix.ClientClass;
 using ClientServerCommon;
-using ClientServerCommon.QuestSystem;
+using static ClientServerCommon.QuestSystem;
 using Bestcode.MathParser;
 
 /// <summary>
@@ -101,13 +101,13 @@ public class UIDlgSkillInfor : UIModule
         if (combatTurn == null)
             return string.Empty;
 
-        if (combatTurn.WeapontType == WeaponType.Normal)
+        if (combatTurn.WeapontType == EquipmentConfig._WeaponType.Empty)
             return ConfigDatabase.stringsConfig.GetString("Code_WeaponSkillType", "WeaponSkillType_Normal");
-        else if (combatTurn.WeapontType == WeaponType.Heavy)
+        else if (combatTurn.WeapontType == EquipmentConfig._WeaponType.Heavy)
             return ConfigDatabase.stringsConfig.GetString("Code_WeaponSkillType", "WeaponSkillType_Heavy");
-        else if ((combatTurn.WeapontType == WeaponType.Light) || (combatTurn.WeapontType == WeaponType.SecondaryLight))
+        else if ((combatTurn.WeapontType == EquipmentConfig._WeaponType.Light) || (combatTurn.WeapontType == EquipmentConfig._WeaponType.DualWield))
             return ConfigDatabase.stringsConfig.GetString("Code_WeaponSkillType", "WeaponSkillType_Light");
-        else if (combatTurn.WeapontType == WeaponType.Remote || combatTurn.WeapontType == WeaponType.RemoteAutomatic)
+        else if (combatTurn.WeapontType == EquipmentConfig._WeaponType.Bow || combatTurn.WeapontType == EquipmentConfig._WeaponType.Dart)
             return ConfigDatabase.stringsConfig.GetString("Code_WeaponSkillType", "WeaponSkillType_Bow");
         else
             return string.Empty;
@@ -163,7 +163,7 @@ public class UIDlgSkillInfor : UIModule
             else
             {
                 //@ IsMaxGuildLevel
-                if (combatCfg.SkillType == ActionConfigConstDefine.CombatTurnSkillTypeGuild && skill.Level >= PlayerCache.Inst.MyPlayer.AvatarData.AvatarGuild.Guild.Level)
+                if (combatCfg.SkillType == _SkillType.GuildSkill && skill.Level >= PlayerCache.Inst.MyPlayer.AvatarData.AvatarGuild.Guild.Level)
                 {
                     upgradeNoticeText.Text = ConfigDatabase.stringsConfig.GetString("Guild", "Guild_Text_UnionLevelLow");
                     upgradeCost.Hide(true);
@@ -196,7 +196,7 @@ public class UIDlgSkillInfor : UIModule
                     }
                     upgradeNoticeText.Text = text;
 
-                    ItemConfig.Item cfg = ConfigDatabase.itemConfig.GetItemByType(ActionConfigConstDefine.CastItemTypeSkillStone);
+                    ItemConfig.Item cfg = ConfigDatabase.itemConfig.GetItemByType(ItemConfig.Item._Type.SkillStone);
                     upgradeCost.SetData(cfg.ID);
                     upgradeCost.border.Text = upgrade.Count.ToString();
                     upgradeCost.Hide(false);
@@ -207,7 +207,7 @@ public class UIDlgSkillInfor : UIModule
                     if (protect != null && PlayerCache.Inst.MyPlayer.AvatarData.Vip >= protect.VipLevel)
                     {
                         protectNoticeText.Text = ConfigDatabase.stringsConfig.GetString("UI", "UIDlgSkillInfor_ProtectText");
-                        uiMainMenu.CurrencyIconTemplate.SetUIIcon(protectCost, CurrencyData.CurrencyTypeGold);
+                        uiMainMenu.CurrencyIconTemplate.SetUIIcon(protectCost, _CurrencyType.Gold);
                         protectCost.Hide(false);
                         protectCost.Text = protect.Count.ToString();
                         protectBtn.Hide(false);
@@ -226,7 +226,7 @@ public class UIDlgSkillInfor : UIModule
         }
 
         // Description Border
-        if (equipment == null && combatCfg.SkillType == ActionConfigConstDefine.CombatTurnSkillTypePublic)
+        if (equipment == null && combatCfg.SkillType == _SkillType.PlayerSkill)
         {
             skillDescBorder.Text = ConfigDatabase.stringsConfig.GetString("UI", "UIDlgSkillInfor_Text_MessageNotice");
         }
@@ -363,9 +363,9 @@ public class UIDlgSkillInfor : UIModule
         // WLV
         var proficients = new List<CommonAlgorithm.Proficient>();
         // Each proficiency is the base value plus the bonus value.
-        proficients.Add(new CommonAlgorithm.Proficient(WeaponProficentType.Remote, myAvatarData.AvatarProperty.BaseRemoteWeaponProficient + myAvatarData.AvatarProperty.RemoteWeaponProficient));
-        proficients.Add(new CommonAlgorithm.Proficient(WeaponProficentType.SecondaryLight, myAvatarData.AvatarProperty.BaseLightWeaponProficient + myAvatarData.AvatarProperty.LightWeaponProficient));
-        proficients.Add(new CommonAlgorithm.Proficient(WeaponProficentType.Heavy, myAvatarData.AvatarProperty.BaseHeavyWeaponProficient + myAvatarData.AvatarProperty.HeavyWeaponProficient));
+        proficients.Add(new CommonAlgorithm.Proficient(_EquipmentProficientType.Piercing, myAvatarData.AvatarProperty.BaseRemoteWeaponProficient + myAvatarData.AvatarProperty.RemoteWeaponProficient));
+        proficients.Add(new CommonAlgorithm.Proficient(_EquipmentProficientType.Slashing, myAvatarData.AvatarProperty.BaseLightWeaponProficient + myAvatarData.AvatarProperty.LightWeaponProficient));
+        proficients.Add(new CommonAlgorithm.Proficient(_EquipmentProficientType.Bludgeoning, myAvatarData.AvatarProperty.BaseHeavyWeaponProficient + myAvatarData.AvatarProperty.HeavyWeaponProficient));
 
         // 计算属性
         var equipments = new List<CommonAlgorithm.Equipment>();
@@ -544,13 +544,13 @@ public class UIDlgSkillInfor : UIModule
             SkillUpgradeConfig.SkillUpgradeSetting.Upgrade protect = upgradecfg.GetUpgradeSettingByType(SkillUpgradeConfig.SUConsumeType.Coin);
             // When it returns false the gold check failed and the dialog it opens takes over, so
             // the request is dropped.
-            if (!GameMain.Inst.GetSysModule<SysUIEnv>().DeductMoneyCostAndTryToShowDialog(ClientServerCommon.CurrencyData.CurrencyTypeGold, protect.Count))
+            if (!GameMain.Inst.GetSysModule<SysUIEnv>().DeductMoneyCostAndTryToShowDialog(_CurrencyType.Gold, protect.Count))
             {
                 return;
             } 
         }
 
-        ItemConfig.Item cfg = ConfigDatabase.itemConfig.GetItemByType(ActionConfigConstDefine.CastItemTypeSkillStone);
+        ItemConfig.Item cfg = ConfigDatabase.itemConfig.GetItemByType(ItemConfig.Item._Type.SkillStone);
 
 
         // Stones are deducted locally before the server replies, so the cached count updates
@@ -566,8 +566,8 @@ public class UIDlgSkillInfor : UIModule
     public void OnUpgradeSkillResult()
     {
         RefreshUI();
-        QuestEvent questEvent = new QuestEvent(PlayerCache.Inst.MyPlayer.AvatarData.AvatarID, GoalQuestConst.SkillLevelUp);
-        questEvent.AddParam(GoalQuestConst.SkillLevelUp_skilllevel, skill.Level);
+        QuestEvent questEvent = new QuestEvent(PlayerCache.Inst.MyPlayer.AvatarData.AvatarID, QuestConfig._QuestFinishType.UpdateSkill);
+        questEvent.AddParam(QuestConfig._ConditionType.SkillLevel, skill.Level);
         Debug.Log("skill.Level " + skill.Level);
         GameMain.Inst.GetSysModule<SysQuest>().ProcessGoalQuestEvent(questEvent);
         if (skillUpgradeCB != null)

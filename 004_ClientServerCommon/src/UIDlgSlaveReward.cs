@@ -113,10 +113,10 @@ public class UIDlgSlaveReward : UIModule
     {
         UIElemThiefItem eti = btn.Data as UIElemThiefItem;
         RequestMgr.Inst.Request(new QueryPlayerDataRequest(eti.StealMsg.ThiefSocialUnit.GameAccountID,
-                                                            (int)PlayerInfoType.FacadeArena,
+                                                            _CombatType.COMBAT_FROM_MESSAGE_LIST,
                                                             UIDlgPlayerProfile.Mode.PlayerInfo));
         // Switches the default menu panel so closing the profile returns to the leaderboard.
-        PlayerCache.Inst.GameContext.SetDefaultMainMenuPanel(UIMenuButtonList.MenuTagLeaderBoard);
+        PlayerCache.Inst.GameContext.SetDefaultMainMenuPanel(_UIType.UIPnlRank);
     }
 
     private void PlayRewardEffect(int rewardValue, UnityEngine.GameObject rewardObj)

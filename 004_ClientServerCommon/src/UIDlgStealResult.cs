@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 
 using ClientServerCommon;
-using ClientServerCommon.QuestSystem;
+using static ClientServerCommon.QuestSystem;
 using WeldaNix;
 using WeldaNix.ClientClass;
 
@@ -71,7 +71,7 @@ public class UIDlgStealResult : UIModule
         // whatever the outcome.
         RequestMgr.Inst.Request(new StealFollowerWorkRequest(this.master, follower.MasterFollowerUnit.SocialUnit.GameAccountID));
 
-        QuestEvent questEvent = new QuestEvent(PlayerCache.Inst.MyPlayer.AvatarData.AvatarID, GoalQuestConst.ThiefRobSlave);
+        QuestEvent questEvent = new QuestEvent(PlayerCache.Inst.MyPlayer.AvatarData.AvatarID, QuestConfig._QuestFinishType.RobSlave);
         GameMain.Inst.GetSysModule<SysQuest>().ProcessGoalQuestEvent(questEvent);
 
         // Resets the timers and flags so a reused dialog doesn't carry an earlier result.
@@ -153,7 +153,7 @@ public class UIDlgStealResult : UIModule
         waitingText3.gameObject.SetActiveRecursively(false);
         messageText.gameObject.SetActiveRecursively(true);
 
-        if (result == StealFollowerWorkResponse.Result.Succ)
+        if (result == StealFollowerWorkResponse.Result.Success)
         {
             npcCryUI.gameObject.SetActiveRecursively(false);
             successUI.gameObject.SetActiveRecursively(true);
@@ -169,7 +169,7 @@ public class UIDlgStealResult : UIModule
             GameMain.Inst.GetSysModule<SysFx>().PlaySound("YouWin", false, 1.0f);
             GameMain.Inst.GetSysModule<SysStats>().ChangeStatsValue(GameStatsType.TypeWinSteal, 1);
 
-            QuestEvent questEvent = new QuestEvent(PlayerCache.Inst.MyPlayer.AvatarData.AvatarID, GoalQuestConst.ThiefStealSucc);
+            QuestEvent questEvent = new QuestEvent(PlayerCache.Inst.MyPlayer.AvatarData.AvatarID, QuestConfig._QuestFinishType.StealFollowerWork);
             GameMain.Inst.GetSysModule<SysQuest>().ProcessGoalQuestEvent(questEvent);
         }
         else

@@ -382,12 +382,12 @@ public class UIDlgTaskComplete : UIModule
                         int t = ClientServerCommon.IDSeg.ToAssetType(id);
                         switch (t)
                         {
-                            case (int)ClientServerCommon.GameDefines.AssetType.Goods:
+                            case ClientServerCommon.IDSeg._AssetType.GoodItem:
                                 {
                                     GetGoodsItemReward(reward);
                                     break;
                                 }
-                            case (int)ClientServerCommon.GameDefines.AssetType.Equipment:
+                            case ClientServerCommon.IDSeg._AssetType.Weapon:
                                 {
                                     GetEquipmentReward(reward, ref weaponGuid);
                                     break;
@@ -452,7 +452,7 @@ public class UIDlgTaskComplete : UIModule
     void GetGoodsItemReward(QuestConfig.Reward reward)
     {       
         //time flat
-        if (ClientServerCommon.IDSeg.ToAssetType(reward.ItemID) == (int)ClientServerCommon.GameDefines.AssetType.Facade)
+        if (ClientServerCommon.IDSeg.ToAssetType(reward.ItemID) == ClientServerCommon.IDSeg._AssetType.Facade)
         {
             ClientServerCommon.FacadeConfig.Facade facade = ConfigDatabase.facadeConfig.GetFacadeByID(reward.ItemID);
             if (facade.AvatarResType == PlayerCache.Inst.MyPlayer.AvatarData.AvatarResType)

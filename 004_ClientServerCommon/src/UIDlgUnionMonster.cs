@@ -101,12 +101,12 @@ public class UIDlgUnionMonster : UIModule
         int bossID = (int)btn.Data;
         if (CanFightWithMonster(PlayerCache.Inst.MyPlayer.AvatarData.AvatarGuild))
         {
-            PlayerCache.Inst.GameContext.CurrentCombatType = WeldaNix.ClientClass.CombatType.CombatType_Boss;
+            PlayerCache.Inst.GameContext.CurrentCombatType = _CombatType.COMBAT_WITH_GUILD_MONSTER;
             // Only the low 24 bits of the boss ID are sent with the combat request.
             CombatRequest request = new CombatRequest(bossID & 0x00FFFFFF, PlayerCache.Inst.GameContext.CurrentCombatType);
             RequestMgr.Inst.Request(request);
             // This sets which panel the main menu returns to after the combat.
-            PlayerCache.Inst.GameContext.SetDefaultMainMenuPanel(UI_ID.UIDlgUnionMsgInfo, 3);
+            PlayerCache.Inst.GameContext.SetDefaultMainMenuPanel(_UIType.UIDlgUnionMonster, 3);
             ClientServerCommon.QuestSystem.QuestEvent e = new ClientServerCommon.QuestSystem.QuestEvent(PlayerCache.Inst.MyPlayer.AvatarData.AvatarID, 41);
             GameMain.Inst.GetSysModule<SysQuest>().ProcessGoalQuestEvent(e);
         }

@@ -217,7 +217,7 @@ public class UIDlgUseItem : UIModule
 			if(onUseItemCallback(control.Consumable, onUseItemCallbackData))
 			{
 				ClientServerCommon.QuestSystem.QuestEvent questEvent = new ClientServerCommon.QuestSystem.QuestEvent(PlayerCache.Inst.MyPlayer.AvatarData.AvatarID, ClientServerCommon.QuestConfig.QuestTarget.UseItem);
-				questEvent.AddParam((byte)Protocols.TagAvatarQuestEvent.ItemID, control.Consumable.ConsumableID);
+				questEvent.AddParam(QuestConfig._ConditionType.UseItemID, control.Consumable.ConsumableID);
 				GameMain.Inst.GetSysModule<SysQuest>().ProcessGoalQuestEvent(questEvent);
 			}
 		}

@@ -79,7 +79,7 @@ public class UIDlgWpnLtryShuffle : UIModule
             }
             else if (drItem != null)
             {
-                if (IDSeg.ToAssetType(drItem.ItemID) == InventoryItemType.CostumeItem)
+                if (IDSeg.ToAssetType(drItem.ItemID) == IDSeg._AssetType.Facade)
                 {
                     spName.Text = UIUtility.GetTextColorTag(GameDefines.colorWpnNameOrange) + ConfigDatabase.stringsConfig.GetString("Code_UIDlgLtyshuffle", "UIDlgLtyshuffle_Clothes");
                     spLv.Text = PlayerCache.GetFacadeTimeString(drItem.ItemDurationTime, false);

@@ -19,16 +19,16 @@ public class UIElemCurrencyBorder {
 	public void SetCurrency(int currencyType, int count, UIElemCurrencyBorderTemplate template) {
 		UIUtility.CopyIcon(border, template.GetByType(currencyType));
 		switch (currencyType) {
-		case (int)GameDefines.enumCurrencyType.CurrencyType_Gold:
+		case (int)ClientServerCommon._CurrencyType.Gold:
 			border.Text = GameDefines.GetGoldString(count);
 			break;
-		case (int)GameDefines.enumCurrencyType.CurrencyType_Diamond:
+		case (int)ClientServerCommon._CurrencyType.Coin:
 			border.Text = count.ToString();
 			break;
-		case (int)GameDefines.enumCurrencyType.CurrencyType_Package_RMB_USD:
+		case (int)ClientServerCommon._CurrencyType.USD:
             border.Text = string.Format(ClientServerCommon.ConfigDatabase.stringsConfig.GetString("Code_UIElemCurrency", "UIElemCurrency_USD"), (count / 100.0f));
 			break;
-		case (int)GameDefines.enumCurrencyType.CurrencyType_Package_RMB_CNY:
+		case (int)ClientServerCommon._CurrencyType.CYN:
             border.Text =  string.Format(ClientServerCommon.ConfigDatabase.stringsConfig.GetString("Code_UIElemCurrency", "UIElemCurrency_CYN"), (count / 100.0f));
 			break;
 		default:

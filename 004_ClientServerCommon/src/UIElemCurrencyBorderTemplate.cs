@@ -24,9 +24,9 @@ public class UIElemCurrencyBorderTemplate {
 	
 	public UIButton GetByType(int currencyType) {
 		switch (currencyType) {
-		case (int)GameDefines.enumCurrencyType.CurrencyType_Gold:
+		case (int)ClientServerCommon._CurrencyType.Gold:
 			return this.gold;
-		case (int)GameDefines.enumCurrencyType.CurrencyType_Diamond:
+		case (int)ClientServerCommon._CurrencyType.Coin:
 			return this.coin;
 		default:
 			return this.dolor;

@@ -14,11 +14,11 @@ public class UIElemCurrencyIconTemplate {
 
 	public UIButton GetByType(int currencyType) {
 		switch (currencyType) {
-		case (int)GameDefines.enumCurrencyType.CurrencyType_Gold:
+		case (int)ClientServerCommon._CurrencyType.Gold:
 			return this.gold;
-		case (int)GameDefines.enumCurrencyType.CurrencyType_Diamond:
+		case (int)ClientServerCommon._CurrencyType.Coin:
 			return this.coin;
-        case (int)GameDefines.enumCurrencyType.CurrencyType_Contribution:
+        case (int)ClientServerCommon._CurrencyType.Contribution:
             return this.contribution;
 		default:
 			return this.gold;
@@ -30,13 +30,13 @@ public class UIElemCurrencyIconTemplate {
 	/// </summary>
 	public void SetUIIcon(AutoSpriteControlBase sprite, int currencyType) {
 		switch (currencyType) {
-		case (int)GameDefines.enumCurrencyType.CurrencyType_Gold:
+		case (int)ClientServerCommon._CurrencyType.Gold:
 			UIUtility.CopyIcon(sprite, this.gold);
 			break;
-		case (int)GameDefines.enumCurrencyType.CurrencyType_Diamond:
+		case (int)ClientServerCommon._CurrencyType.Coin:
 			UIUtility.CopyIcon(sprite, this.coin);
 			break;
-        case (int)GameDefines.enumCurrencyType.CurrencyType_Contribution:
+        case (int)ClientServerCommon._CurrencyType.Contribution:
             UIUtility.CopyIcon(sprite, this.contribution);
             break;
 		}

@@ -18,13 +18,13 @@ public class UIElemElementTemplate {
 	/// </summary>
 	public UIBox GetByElement(int element) {
 		switch (element) {
-		case (int)GameDefines.enumElementType.Water:
+		case ClientServerCommon._ElementType.Water:
             return this.water;
-		case (int)GameDefines.enumElementType.Fire:
+		case ClientServerCommon._ElementType.Fire:
             return this.fire;
-		case (int)GameDefines.enumElementType.Earth:
+		case ClientServerCommon._ElementType.Earth:
             return this.earth;
-		case (int)GameDefines.enumElementType.Wind:
+		case ClientServerCommon._ElementType.Wind:
             return this.wind;
 		default:
             return this.fire;

@@ -52,8 +52,8 @@ public class UIElemFacadeItem : MonoBehaviour {
     private void SetCurrentGoods(Goods goods) {
         if (goods == null) {
             UIMainMenuTemplate t = GameMain.Inst.GetSysModule<SysUIEnv>().GetUIModule<UIMainMenuTemplate>();
-            this.priceCtrl.SetCurrency((int)GameDefines.enumCurrencyType.CurrencyType_Gold, 0, t.CurrencyBorderTemplate);
-            SetPromotionState((int)GoodsConstant.PromotionType.PromotionType_Default);
+            this.priceCtrl.SetCurrency((int)ClientServerCommon._CurrencyType.Gold, 0, t.CurrencyBorderTemplate);
+            SetPromotionState((int)ClientServerCommon._PromotionType.Unkonw);
         }
         else {
             UIMainMenuTemplate t = GameMain.Inst.GetSysModule<SysUIEnv>().GetUIModule<UIMainMenuTemplate>();
@@ -178,7 +178,7 @@ public class UIElemFacadeItem : MonoBehaviour {
     /// </summary>
     private void SetPromotionState(int promotionType) {
         UIMainMenuTemplate t = GameMain.Inst.GetSysModule<SysUIEnv>().GetUIModule<UIMainMenuTemplate>();
-        if (promotionType == (int)GoodsConstant.PromotionType.PromotionType_Default) {
+        if (promotionType == (int)ClientServerCommon._PromotionType.Unkonw) {
             this.stateBorder.Hide(true);
             this.stateIcon.Hide(true);
         }
@@ -188,9 +188,9 @@ public class UIElemFacadeItem : MonoBehaviour {
 
             // New, hot and special offer get the red border; every other promotion gets the blue
             // one.
-            if (promotionType == (int)GoodsConstant.PromotionType.PromotionType_New ||
-                promotionType == (int)GoodsConstant.PromotionType.PromotionType_Hot ||
-                promotionType == (int)GoodsConstant.PromotionType.PromotionType_SpecialOffer) {
+            if (promotionType == (int)ClientServerCommon._PromotionType.NewGoods ||
+                promotionType == (int)ClientServerCommon._PromotionType.HotGoods ||
+                promotionType == (int)ClientServerCommon._PromotionType.DiscountGoods) {
                 UIUtility.CopyIcon(this.stateBorder, t.promotionBorderTemplate.redBorder);
             }
             else {

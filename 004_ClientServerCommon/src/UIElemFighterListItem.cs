@@ -64,7 +64,7 @@ public class UIElemFighterListItem {
             DisplayWeapon weapon = null;
             for (; j < playerData.WeaponList.Count; j++) {
                 ClientServerCommon.EquipmentConfig.Equipment config = ClientServerCommon.ConfigDatabase.equipmentConfig.GetEquipmentByID(playerData.WeaponList[j].WeaponID);
-                if (config == null || config.EquipmentType != (int)GameDefines.enumEquipmentType.EquipmentType_Weapon) {
+                if (config == null || config.EquipmentType != ClientServerCommon.EquipmentConfig._EquipmentType.Weapon) {
                     continue;
                 }
                 

@@ -164,7 +164,7 @@ public class UIElemGoalQuestItem : UIElemBaseQuestItem
             }
             else
             {
-                RequestMgr.Inst.Request(new CombatRequest(this.questData.QuestConfig.FinishLink, CombatRequest.Combat.FIELD_QUEST));
+                RequestMgr.Inst.Request(new CombatRequest(this.questData.QuestConfig.FinishLink, ClientServerCommon._CombatType.COMBAT_QUEST_CHALLENGENPC));
             }
 
      

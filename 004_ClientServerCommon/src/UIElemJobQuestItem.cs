@@ -2,7 +2,7 @@ using UnityEngine;
 using WeldaNix;
 using System.Collections.Generic;
 using ClientServerCommon;
-using ClientServerCommon.QuestSystem;
+using static ClientServerCommon.QuestSystem;
 using WeldaNix.ClientClass;
 
 /// <summary>
@@ -71,11 +71,11 @@ public class UIElemJobQuestItem : UIElemBaseQuestItem
             }
             switch (cost.Type)
             {
-                case QuestDefines.QuestCostType.CostQuestPoint:
+                case QuestConfig.Cost._Type.QuestPoint:
                     costQuestPoint.Hide(false);
                     costQuestPoint.Text = "-" + cost.Count;
                     break;
-                case QuestDefines.QuestCostType.CostItem:
+                case QuestConfig.Cost._Type.Item:
                     // Each item cost takes the next free icon slot, so a quest with more item
                     // costs than costItemList has slots throws here.
                     costItemList[j].Hide(false);
@@ -95,10 +95,10 @@ public class UIElemJobQuestItem : UIElemBaseQuestItem
             }
             switch (reward.Type)
             {
-                case QuestDefines.QuestRewardType.RewardAvatarExp:
+                case QuestConfig.Reward._Type.Exp:
                     rewardExp.Text = "+" + UIDlgTaskComplete.GetRewardCount(reward);
                     break;
-                case QuestDefines.QuestRewardType.RewardGold:
+                case QuestConfig.Reward._Type.Gold:
                     rewardGold.Text = "+" + UIDlgTaskComplete.GetRewardCount(reward);
                     break;
             }
@@ -196,17 +196,17 @@ public class UIElemJobQuestItem : UIElemBaseQuestItem
             }
             switch (cost.Type)
             {
-                case QuestDefines.QuestCostType.CostQuestPoint:
+                case QuestConfig.Cost._Type.QuestPoint:
                         // Quest points are checked on every press, so one shortfall opens the
                         // recover dialog and stops the whole action.
                         if (cost.Count > PlayerCache.Inst.MyPlayer.AvatarData.QuestPoint)
                         {
-                            GameMain.Inst.GetSysModule<SysUIEnv>().GetUIModule<UIDlgRecoverEnergy>().ShowDialog(QuestDefines.QuestCostType.CostQuestPoint);
+                            GameMain.Inst.GetSysModule<SysUIEnv>().GetUIModule<UIDlgRecoverEnergy>().ShowDialog(EnergyConfig._EnergyType.QuestPoint);
                             RequestMgr.Inst.FlushAllRequest();
                             return;
                         }
                     break;
-                case QuestDefines.QuestCostType.CostItem:
+                case QuestConfig.Cost._Type.Item:
                         //只有每个任务执行的时候第一次检查 扣取
                         if (questData.Progress != 0)
                             break;
@@ -261,13 +261,13 @@ public class UIElemJobQuestItem : UIElemBaseQuestItem
             }
             switch (cost.Type)
             {
-                case QuestDefines.QuestCostType.CostQuestPoint:
+                case QuestConfig.Cost._Type.QuestPoint:
                         // The deduction runs inside Debug.Assert, so it must stay the argument's
                         // expression and not be moved to a separate check.
                         Debug.Assert(GameMain.Inst.GetSysModule<SysUIEnv>().GetUIModule<UIPnlMainMenuTop>().AddQuestPoint(-cost.Count),
                             "Internal Error");
                     break;
-                case QuestDefines.QuestCostType.CostItem:
+                case QuestConfig.Cost._Type.Item:
                     //只有每个任务执行的时候第一次检查 扣取
                         if (questData.Progress != 0)
                             break;
@@ -304,7 +304,7 @@ public class UIElemJobQuestItem : UIElemBaseQuestItem
             if (questData.Finished)
             {
                 QuestEvent questEvent = new QuestEvent(
-                    PlayerCache.Inst.MyPlayer.AvatarData.AvatarID, QuestDefines.QuestType.DailyQuest);
+                    PlayerCache.Inst.MyPlayer.AvatarData.AvatarID, QuestConfig._QuestFinishType.FinishJobQuest);
                 GameMain.Inst.GetSysModule<SysQuest>().ProcessGoalQuestEvent(questEvent);
             }
             GameMain.Inst.GetSysModule<SysUIEnv>().GetUIModule<UIDlgTaskComplete>().ShowDialog(questData);
@@ -323,7 +323,7 @@ public class UIElemJobQuestItem : UIElemBaseQuestItem
             RequestMgr.Inst.Request(new DoJobQuestRequest(questData.QuestID, questData.Progress, questData.CurrentStep,
               true));
         }
-        GameMain.Inst.GetSysModule<SysStats>().ChangeStatsValue(Statistics.DefaultStats.DailyQuestDoTime, 1);
+        GameMain.Inst.GetSysModule<SysStats>().ChangeStatsValue(_StatsType.JobQuestDoCount, 1);
     }
     public QuestData QuestData
     {

@@ -19,13 +19,13 @@ public class UIElemPromotionIconTemplate
     {
         switch (promotionType)
         {
-            case (int)GoodsDefines.PromotionType.Pkt_New:
+            case (int)ClientServerCommon._PromotionType.NewGoods:
                 return newGoods;
-            case (int)GoodsDefines.PromotionType.Pkt_Hot:
+            case (int)ClientServerCommon._PromotionType.HotGoods:
                 return hotGoods;
-            case (int)GoodsDefines.PromotionType.Pkt_Discount:
+            case (int)ClientServerCommon._PromotionType.DiscountGoods:
                 return discountGoods;
-            case (int)GoodsDefines.PromotionType.Pkt_ReducedPriceLimitedTime:
+            case (int)ClientServerCommon._PromotionType.SaleTimeLimitGoods:
                 return saleTimeLimitGoods;
         }
         return null;

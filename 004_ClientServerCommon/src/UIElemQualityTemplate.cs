@@ -57,7 +57,7 @@ public class UIElemQualityTemplate
         QualityStar star = null;
         switch (qualitySetting.QualityType)
         {
-            case EquipmentDefines.QualityType.QT_Epic:
+            case EquipmentConfig._QualityType.Epic:
                 star = epicStar;
                 break;
             default:

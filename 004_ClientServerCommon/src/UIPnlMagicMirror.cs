@@ -248,7 +248,7 @@ public class UIPnlMagicMirror : UIModule
             // Get first assert of the goods
             GoodsItem goodsItem = goods.GoodsItem[0];
             // Only the first item of each goods entry decides whether it is a facade.
-            if (ClientServerCommon.IDSeg.ToAssetType(goodsItem.ItemID) != (int)AssetTypeDef.Facade)
+            if (ClientServerCommon.IDSeg.ToAssetType(goodsItem.ItemID) != (int)IDSeg._AssetType.Facade)
                 continue;
 
             int facadeID = goodsItem.ItemID;
@@ -374,11 +374,11 @@ public class UIPnlMagicMirror : UIModule
         {
             UIDlgMessage.ShowData data = new UIDlgMessage.ShowData();
             data.title = ClientServerCommon.ConfigDatabase.stringsConfig.GetString("Code_UIWeaponList", "UIDlgWeaponList_MessageBox_Title");
-            data.message = ClientServerCommon.ConfigDatabase.stringsConfig.GetString(ClientServerCommon.GameDefines.strBlkCodeUIPnlMagicMirror, "UIMagicMirrorLeft_Text_ChangeLimitFacade");
-            data.OKText = ClientServerCommon.ConfigDatabase.stringsConfig.GetString(ClientServerCommon.GameDefines.strBlkCodeUIPnlMagicMirror, "UIMagicMirrorLeft_Text_ChangeLimitFacade_OK");
+            data.message = ClientServerCommon.ConfigDatabase.stringsConfig.GetString(GameDefines.strBlkCodeUIPnlMagicMirror, "UIMagicMirrorLeft_Text_ChangeLimitFacade");
+            data.OKText = ClientServerCommon.ConfigDatabase.stringsConfig.GetString(GameDefines.strBlkCodeUIPnlMagicMirror, "UIMagicMirrorLeft_Text_ChangeLimitFacade_OK");
             data.OKCallback = DoChangeFacade;
             data.useButton2 = true;
-            data.button2Text = ClientServerCommon.ConfigDatabase.stringsConfig.GetString(ClientServerCommon.GameDefines.strBlkCodeUIPnlMagicMirror, "UIMagicMirrorLeft_Text_ChangeLimitFacade_Cancel");
+            data.button2Text = ClientServerCommon.ConfigDatabase.stringsConfig.GetString(GameDefines.strBlkCodeUIPnlMagicMirror, "UIMagicMirrorLeft_Text_ChangeLimitFacade_Cancel");
             data.button2Callback = ResetAndQuit;
             GameMain.Inst.GetSysModule<SysUIEnv>().GetUIModule<UIDlgMessage>().ShowDialog(data);
         }
@@ -472,13 +472,13 @@ public class UIPnlMagicMirror : UIModule
         UIDlgMessage.ShowData data = new UIDlgMessage.ShowData();
         data.title = ClientServerCommon.ConfigDatabase.stringsConfig.GetString("Code_UIWeaponList", "UIDlgWeaponList_MessageBox_Title");
         data.useSellStype = true;
-        data.costCurrentType = CurrentType.GameMoney;
+        data.costCurrentType = _CurrencyType.Gold;
         data.cost = menu.FacadeItem.GetSellPrice();
         data.OKCallback = OnSellFacadeConfirmed;
         data.OKCallbackData = menu;
-        data.OKText = ClientServerCommon.ConfigDatabase.stringsConfig.GetString(ClientServerCommon.GameDefines.strBlkCodeUIPnlMagicMirror, "UIMagicMirrorLeft_Text_ChangeLimitFacade_OK");
+        data.OKText = ClientServerCommon.ConfigDatabase.stringsConfig.GetString(GameDefines.strBlkCodeUIPnlMagicMirror, "UIMagicMirrorLeft_Text_ChangeLimitFacade_OK");
         data.useButton2 = true;
-        data.button2Text = ClientServerCommon.ConfigDatabase.stringsConfig.GetString(ClientServerCommon.GameDefines.strBlkCodeUIPnlMagicMirror, "UIMagicMirrorLeft_Text_ChangeLimitFacade_Cancel");
+        data.button2Text = ClientServerCommon.ConfigDatabase.stringsConfig.GetString(GameDefines.strBlkCodeUIPnlMagicMirror, "UIMagicMirrorLeft_Text_ChangeLimitFacade_Cancel");
         data.sellFacadeText = ClientServerCommon.ConfigDatabase.stringsConfig.GetString("UI", "UIDlgMessage_SellFacadeType_textUpUp");
         GameMain.Inst.GetSysModule<SysUIEnv>().GetUIModule<UIDlgMessage>().ShowDialog(data);
     }
@@ -788,7 +788,7 @@ public class UIPnlMagicMirror : UIModule
 
             // Get first assert of the goods
             GoodsItem goodsItem = goods.GoodsItem[0];
-            if (ClientServerCommon.IDSeg.ToAssetType(goodsItem.ItemID) != (int)AssetTypeDef.Facade)
+            if (ClientServerCommon.IDSeg.ToAssetType(goodsItem.ItemID) != (int)IDSeg._AssetType.Facade)
                 continue;
             ClientServerCommon.FacadeConfig.Facade facadeCfg = ClientServerCommon.ConfigDatabase.facadeConfig.GetFacadeByID(goodsItem.ItemID);
             if (facadeCfg == null)

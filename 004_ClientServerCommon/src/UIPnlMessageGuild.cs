@@ -193,7 +193,7 @@ public class UIPnlMessageGuild : UIModule
             return;
         if (NoticeMessageShow())
             return;
-        RequestMgr.Inst.Request(new ChatRequest(PlayerCache.Inst.MyPlayer.AvatarData.SocialUnit.GameAccountID, txMsgField.Text, (byte)WeldaNix.ClientClass.ChatChannel.Guild));
+        RequestMgr.Inst.Request(new ChatRequest(PlayerCache.Inst.MyPlayer.AvatarData.SocialUnit.GameAccountID, txMsgField.Text, _ChatType.GuildChat));
         //发送消息之后清空
         txMsgField.Text = string.Empty;
     }
@@ -205,10 +205,7 @@ public class UIPnlMessageGuild : UIModule
         int gameAccountID = (int)btn.Data;
         if (gameAccountID != 0 && gameAccountID != PlayerCache.Inst.MyPlayer.AvatarData.SocialUnit.GameAccountID)
         {
-            RequestMgr.Inst.Request(new QueryPlayerDataRequest(gameAccountID, (byte)(WeldaNix.ClientClass.PlayerTabType.Common |
-                                                                                    WeldaNix.ClientClass.PlayerTabType.PlayerData |
-                                                                                    WeldaNix.ClientClass.PlayerTabType.Social |
-                                                                                    WeldaNix.ClientClass.PlayerTabType.Pet),
+            RequestMgr.Inst.Request(new QueryPlayerDataRequest(gameAccountID, _CombatType.COMBAT_FROM_RIVAL_LIST,
                                                                                     UIDlgPlayerProfile.Mode.UnionPlayerInfo));
         }
         else

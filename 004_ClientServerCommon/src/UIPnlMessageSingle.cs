@@ -119,7 +119,7 @@ public class UIPnlMessageSingle : UIModule
         if (gameAccountID != 0 && gameAccountID != PlayerCache.Inst.MyPlayer.AvatarData.SocialUnit.GameAccountID)
         {
            
-            RequestMgr.Inst.Request(new QueryPlayerDataRequest(gameAccountID, (int)Consts_DataUse.PLAYER_ID, UIDlgPlayerProfile.Mode.PlayerInfo));
+            RequestMgr.Inst.Request(new QueryPlayerDataRequest(gameAccountID, _CombatType.COMBAT_FROM_RANDOM_LIST, UIDlgPlayerProfile.Mode.PlayerInfo));
         }
         else
         {

@@ -323,7 +323,7 @@ public class UIPnlMessageWorld : UIModule
         {
             //发送消息
             RequestMgr.Inst.Request(
-                new QueryPlayerDataRequest(gameAccountID, (int)Consts_DataUse.PLAYER_ID, UIDlgPlayerProfile.Mode.PlayerInfo));
+                new QueryPlayerDataRequest(gameAccountID, _CombatType.COMBAT_FROM_RANDOM_LIST, UIDlgPlayerProfile.Mode.PlayerInfo));
         }
         else
         {

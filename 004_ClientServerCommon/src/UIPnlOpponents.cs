@@ -36,12 +36,12 @@ public class UIPnlOpponents : UIModule
 
         RequestMgr.Inst.Request(new QueryPlayerDataRequest(
             e.PlayerData.GameAccountID,
-            (int)Consts_DataUse.OPPONENT_ID,
+            ClientServerCommon._CombatType.COMBAT_FROM_RANDOM_LIST,
             UIDlgPlayerProfile.Mode.PlayerInfo));
 
         // Sets the main menu's default panel to the challenge dialog before the profile request is
         // answered.
-        PlayerCache.Inst.GameContext.SetDefaultMainMenuPanel((int)SysMainMenu.DialogID.Charge);
+        PlayerCache.Inst.GameContext.SetDefaultMainMenuPanel(ClientServerCommon._UIType.UIPnlOpponents);
     }
 
     public void SetOpponents(List<SocialUnit> opponents)
@@ -161,9 +161,9 @@ public class UIPnlOpponents : UIModule
 
         RequestMgr.Inst.Request(new QueryPlayerDataRequest(
             item.PlayerData.GameAccountID,
-            (int)Consts_DataUse.OPPONENT_ID));
+            ClientServerCommon._CombatType.COMBAT_FROM_RANDOM_LIST));
 
-        PlayerCache.Inst.GameContext.SetDefaultMainMenuPanel((int)SysMainMenu.DialogID.Charge);
+        PlayerCache.Inst.GameContext.SetDefaultMainMenuPanel(ClientServerCommon._UIType.UIPnlOpponents);
     }
 
     protected void OnRefresh(UIButton btn)

@@ -180,8 +180,8 @@ public class UIPnlPassMap : UIModule
             // from the server's reply.
             int cityID = (int)btn.Data;
 
-            PlayerCache.Inst.GameContext.SetDefaultMainMenuPanel((int)SysMainMenu.DialogID.StageMap, cityID);
-            RequestMgr.Inst.Request(new CombatRequest((int)btn.Data, (int)GameContext.CombatType.Dungeon));         //进入副本首先想服务器通信，再通过服务器发送的ID信息决定调用的方法
+            PlayerCache.Inst.GameContext.SetDefaultMainMenuPanel(ClientServerCommon._UIType.UIPnlPassMap, cityID);
+            RequestMgr.Inst.Request(new CombatRequest((int)btn.Data, _CombatType.COMBAT_WITH_DUNGEON_MONSTER));         //进入副本首先想服务器通信，再通过服务器发送的ID信息决定调用的方法
         }
     }
 

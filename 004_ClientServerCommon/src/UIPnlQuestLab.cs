@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
-using ClientServerCommon.QuestSystem;
+using static ClientServerCommon.QuestSystem;
 
 /// <summary>
 /// 任务中心

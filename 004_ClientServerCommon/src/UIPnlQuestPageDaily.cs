@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections;
-using ClientServerCommon.QuestSystem;
+using static ClientServerCommon.QuestSystem;
 
 /// <summary>
 /// Lists goal quests of type 4 with reset type 1 whose display type is 3.

@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using ClientServerCommon.QuestSystem;
+using static ClientServerCommon.QuestSystem;
 
 /// <summary>
 /// Goal quest page: non-daily goal quests with display type 1, with reset-type-1 quests placed at

@@ -55,21 +55,21 @@ public class UIPnlRank : UIModule
         // OnClickScoreTab read back with an int cast.
         allPlayerButton.Data = _Page.Worldwide;
         friendButton.Data = _Page.FighterList;
-        btnTab1.Data = ProtoRankType.RankWorldwideForce;
-        btnTab2.Data = ProtoRankType.RankWorldwideWin;
-        btnTab3.Data = ProtoRankType.RankWorldwidePVE;
-        btnTab4.Data = ProtoRankType.RankWorldwideArenaScore;
-        btnTab5.Data = ProtoRankType.RankWorldwideGuildContribution;
+        btnTab1.Data = RankType.RANK_TYPE_POWER;
+        btnTab2.Data = RankType.RANK_TYPE_WIN_COUNT;
+        btnTab3.Data = RankType.RANK_TYPE_PVE;
+        btnTab4.Data = RankType.RANK_TYPE_ARENA;
+        btnTab5.Data = RankType.RANK_TYPE_GUILD;
         tabButtons.Add(_Page.Worldwide, allPlayerButton);
         tabButtons.Add(_Page.FighterList, friendButton);
 
         // Keys must match the values stored in the tabs' Data, because SelectRankType checks a tab
         // when its key equals the chosen rank type.
-        scoreTabButtons.Add(ProtoRankType.RankWorldwideForce, btnTab1);
-        scoreTabButtons.Add(ProtoRankType.RankWorldwideWin, btnTab2);
-        scoreTabButtons.Add(ProtoRankType.RankWorldwidePVE, btnTab3);
-        scoreTabButtons.Add(ProtoRankType.RankWorldwideArenaScore, btnTab4);
-        scoreTabButtons.Add(ProtoRankType.RankWorldwideGuildContribution, btnTab5);
+        scoreTabButtons.Add(RankType.RANK_TYPE_POWER, btnTab1);
+        scoreTabButtons.Add(RankType.RANK_TYPE_WIN_COUNT, btnTab2);
+        scoreTabButtons.Add(RankType.RANK_TYPE_PVE, btnTab3);
+        scoreTabButtons.Add(RankType.RANK_TYPE_ARENA, btnTab4);
+        scoreTabButtons.Add(RankType.RANK_TYPE_GUILD, btnTab5);
 
         return true;
     }
@@ -124,23 +124,23 @@ public class UIPnlRank : UIModule
         allPlayerButton.Hide(false);
         friendButton.Hide(false);
 
-        if (currRankType == ProtoRankType.RankWorldwideForce)
+        if (currRankType == RankType.RANK_TYPE_POWER)
         {
             scoreText.Text = ConfigDatabase.DefaultCfg.StringsConfig.GetString("UI", "UIPnlRank_Power");
         }
-        else if (currRankType == ProtoRankType.RankWorldwideWin)
+        else if (currRankType == RankType.RANK_TYPE_WIN_COUNT)
         {
             scoreText.Text = ConfigDatabase.DefaultCfg.StringsConfig.GetString("UI", "UIPnlRank_Score");
         }
-        else if (currRankType == ProtoRankType.RankWorldwidePVE)
+        else if (currRankType == RankType.RANK_TYPE_PVE)
         {
             scoreText.Text = ConfigDatabase.DefaultCfg.StringsConfig.GetString("UI", "UIPnlRank_PVE");
         }
-        else if (currRankType == ProtoRankType.RankWorldwideArenaScore)
+        else if (currRankType == RankType.RANK_TYPE_ARENA)
         {
             scoreText.Text = ConfigDatabase.DefaultCfg.StringsConfig.GetString("Arena", "Arena_Rank_Score");
         }
-        else if (currRankType == ProtoRankType.RankWorldwideGuildContribution)
+        else if (currRankType == RankType.RANK_TYPE_GUILD)
         {
             scoreText.Text = ConfigDatabase.DefaultCfg.StringsConfig.GetString("Guild", "UIPnlRank_Contribution");
             allPlayerButton.Hide(true);
@@ -166,7 +166,7 @@ public class UIPnlRank : UIModule
         switch (page)
         {
             case _Page.Worldwide:
-                if (currRankType == ProtoRankType.RankWorldwideForce)
+                if (currRankType == RankType.RANK_TYPE_POWER)
                 {
                     // An empty cached list means no data yet, so a server request is sent; the
                     // response is expected to come back through OnQueryLinkListResponse. A list
@@ -180,7 +180,7 @@ public class UIPnlRank : UIModule
                         OnQueryLinkListResponse(PlayerCache.Inst.WorldwidePowerRankList);
                     }
                 }
-                else if (currRankType == ProtoRankType.RankWorldwideWin)
+                else if (currRankType == RankType.RANK_TYPE_WIN_COUNT)
                 {
                     if (PlayerCache.Inst.WorldwideWinCountRankList.Count == 0)
                     {
@@ -191,7 +191,7 @@ public class UIPnlRank : UIModule
                         OnQueryLinkListResponse(PlayerCache.Inst.WorldwideWinCountRankList);
                     }
                 }
-                else if (currRankType == ProtoRankType.RankWorldwidePVE)
+                else if (currRankType == RankType.RANK_TYPE_PVE)
                 {
                     if (PlayerCache.Inst.WorldwidePVERankList.Count == 0)
                     {
@@ -202,7 +202,7 @@ public class UIPnlRank : UIModule
                         OnQueryLinkListResponse(PlayerCache.Inst.WorldwidePVERankList);
                     }
                 }
-                else if (currRankType == ProtoRankType.RankWorldwideArenaScore)
+                else if (currRankType == RankType.RANK_TYPE_ARENA)
                 {
                     if (PlayerCache.Inst.WorldwideArenaRankList.Count == 0)
                     {
@@ -213,7 +213,7 @@ public class UIPnlRank : UIModule
                         OnQueryLinkListResponse(PlayerCache.Inst.WorldwideArenaRankList);
                     }
                 }
-                else if (currRankType == ProtoRankType.RankWorldwideGuildContribution)
+                else if (currRankType == RankType.RANK_TYPE_GUILD)
                 {
                     if (PlayerCache.Inst.UnionRankList.Count == 0)
                     {

@@ -170,12 +170,12 @@ public class UIPnlShop : UIModule
 
     void OnRechargeGold(UIButton btn)
     {
-        SysUIEnv.ShowExchangeCurrencyDlg(ProtoCurrencyType.Gold);
+        SysUIEnv.ShowExchangeCurrencyDlg(_CurrencyType.Gold);
     }
 
     void OnRechargeMoney(UIButton btn)
     {
-        SysUIEnv.ShowExchangeCurrencyDlg(ProtoCurrencyType.Money);
+        SysUIEnv.ShowExchangeCurrencyDlg(_CurrencyType.Coin);
     }
 
     void OnClickGoods(UIButton btn)

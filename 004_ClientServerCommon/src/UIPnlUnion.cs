@@ -368,7 +368,7 @@ public class UIPnlUnion : UIModule
                 ShowDialog(ConfigDatabase.stringsConfig.GetString("Guild", "UIPnlUnion_Text_UnionNoMembers"));
             return;
         }
-        RequestMgr.Inst.Request(new InitiativeQuitGuildRequset());
+        RequestMgr.Inst.Request(new InitiativeQuitGuildRequest());
 
     }
 }

@@ -31,15 +31,15 @@ public class UIPnlWeaponLab : UIModule {
 		SysUIEnv env = GameMain.Inst.GetSysModule<SysUIEnv>();
 
 		tab1.Data = env.GetUIModule<UIPnlWpnStrengthen>();
-		tabButtons.Add((int)UIPnlLab.TabID.WeaponLevelUpTab, tab1);
+		tabButtons.Add(_UIType.UIPnlWpnStrengthen, tab1);
 		
 		tab2.Data = env.GetUIModule<UIPnlWpnChangeQuality>();
 
-		tabButtons.Add((int)UIPnlLab.TabID.WeaponQualityTab, tab2);
+		tabButtons.Add(_UIType.UIPnlWpnChangeQuality, tab2);
 
 		tab3.Data = env.GetUIModule<UIPnlWpnInherit>();
 
-        tabButtons.Add((int)UIPnlLab.TabID.WeaponInheritTab, tab3);
+        tabButtons.Add(_UIType.UIPnlWpnInherit, tab3);
 
 		tab4.gameObject.SetActiveRecursively(false);
 		
@@ -86,7 +86,7 @@ public class UIPnlWeaponLab : UIModule {
 			 && (tabButtons.ContainsKey(defaultPage))) {
 			ShowPage(tabButtons[defaultPage].name);
 		} else {
-			ShowPage(tabButtons[(int)UIPnlLab.TabID.WeaponLevelUpTab].name);
+			ShowPage(tabButtons[_UIType.UIPnlWpnStrengthen].name);
 		}
 		defaultPage = 0;
 		return true;

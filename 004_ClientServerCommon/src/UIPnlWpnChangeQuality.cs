@@ -401,7 +401,7 @@ public class UIPnlWpnChangeQuality : UIModule
             for (int i = 0; i < upgradeSetting.GetRequirementCount(); i++)
             {
                 EquipmentConfig.UpgradeQualitySetting.Requirement requirement = upgradeSetting.GetRequirement(i);
-                if (requirement.Type == ClientServerCommon.WeaponUpgradeMaterialType.EquipmentMaterial)
+                if (requirement.Type == EquipmentConfig.UpgradeQualitySetting.Requirement._Type.Item)
                 {
                     ItemConfig.Item materialItem = ConfigDatabase.itemConfig.GetItemByID(requirement.Value);
                     // The unlock scroll goes in its own slot and is left out of the purchasable

@@ -268,7 +268,7 @@ public class UIPnlWpnStrengthen : UIModule
                 // 武器所有属性
                 nextLvContents.SetAttributeData(ClientServerCommon.TypeNameContainer<ClientServerCommon.AvatarAttributeType>.GetDisplayNameByType(key), (int)attrDictionary[key]);
             }
-            HideBuckIcons((int)CurrencyType.CurrencyType_Gold);
+            HideBuckIcons((int)_CurrencyType.Gold);
             ClientServerCommon.EquipmentConfig.UpgradeLevelSetting upgradeSetting = ConfigDatabase.equipmentConfig.GetUpgradeLevelSetting(equipment.EquipmentType, weapon.QualityLevel);
             this.buckValue.Text = GameDefines.GetGoldString(upgradeSetting.GetUpgradeCost(weapon.Level));
         }
@@ -316,7 +316,7 @@ public class UIPnlWpnStrengthen : UIModule
         ClientServerCommon.EquipmentConfig.UpgradeLevelSetting upgradeSetting = ConfigDatabase.equipmentConfig.GetUpgradeLevelSetting(equipment.EquipmentType, weapon.QualityLevel);
 
         // 金钱判断
-        if (!GameMain.Inst.GetSysModule<SysUIEnv>().DeductMoneyCostAndTryToShowDialog((int)CurrencyType.CurrencyType_Gold, upgradeSetting.GetUpgradeCost(weapon.Level)))
+        if (!GameMain.Inst.GetSysModule<SysUIEnv>().DeductMoneyCostAndTryToShowDialog((int)_CurrencyType.Gold, upgradeSetting.GetUpgradeCost(weapon.Level)))
         {
             return;
         }
@@ -333,7 +333,7 @@ public class UIPnlWpnStrengthen : UIModule
 
         #region Guide
         // Reports the level-up as a quest event for the guide.
-        ClientServerCommon.QuestSystem.QuestEvent questEvent = new ClientServerCommon.QuestSystem.QuestEvent(PlayerCache.Inst.MyPlayer.AvatarData.AvatarID, (int)ClientServerCommon.QuestConfig.QuestGoalType._Type.WpnLvUp);
+        ClientServerCommon.QuestSystem.QuestEvent questEvent = new ClientServerCommon.QuestSystem.QuestEvent(PlayerCache.Inst.MyPlayer.AvatarData.AvatarID, ClientServerCommon.QuestConfig._QuestFinishType.UpgradeWeaponLevel);
         GameMain.Inst.GetSysModule<SysQuest>().ProcessGoalQuestEvent(questEvent);
         #endregion
     }
@@ -342,9 +342,9 @@ public class UIPnlWpnStrengthen : UIModule
     #region IconManger
     public void HideBuckIcons(int currencyType)
     {
-        goldIcon.Hide(!((int)CurrencyType.CurrencyType_Gold == currencyType));
-        coinIcon.Hide(!((int)CurrencyType.CurrencyType_Coin == currencyType));
-        contributionIcon.Hide(!((int)CurrencyType.CurrencyType_Contribution == currencyType));
+        goldIcon.Hide(!((int)_CurrencyType.Gold == currencyType));
+        coinIcon.Hide(!((int)_CurrencyType.Coin == currencyType));
+        contributionIcon.Hide(!((int)_CurrencyType.Contribution == currencyType));
     }
     #endregion
 

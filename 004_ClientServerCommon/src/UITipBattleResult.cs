@@ -53,6 +53,6 @@ public class UITipBattleResult : UIModule
     {
         GameMain.Inst.GetSysModule<SysUIEnv>().GetUIModule<UIDlgBattleSummary>().Hide();
 
-        GameMain.Inst.ChangeState(GameState.State_BackToTown, null);
+        GameMain.Inst.ChangeState(GameState.MN_MENU, null);
     }
 }

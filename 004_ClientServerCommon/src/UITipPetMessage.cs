@@ -139,7 +139,7 @@ public class UITipPetMessage : UIModule
         }
         else
         {
-            if (PlayerCache.Inst.CastleLostMsgType == (byte)PlayerCastleStatus.eCastleByOthers &&
+            if (PlayerCache.Inst.CastleLostMsgType == (byte)_LostCastleMsgType.LOST_CASTLE_BY_OTHERS &&
                 curTime > tipShowTime / 2f)
             {
                 if (!base.Show())
@@ -220,7 +220,7 @@ public class UITipPetMessage : UIModule
 
         MailCat petMailCat = petObj.GetComponent<MailCat>();
         petMailCat.HasNewMessage = false;
-        PlayerCache.Inst.CastleLostMsgType = (byte)PlayerCastleStatus.eNone;
+        PlayerCache.Inst.CastleLostMsgType = (byte)_LostCastleMsgType.Unknown;
 
         curTime = 0;
         idleMessage = string.Empty;
@@ -248,11 +248,11 @@ public class UITipPetMessage : UIModule
         {
             // Halfway through, the bubble is rebuilt as the castle-lost message. Clearing the type
             // afterwards means it is shown only once.
-            if (curTime > tipShowTime / 2f && PlayerCache.Inst.CastleLostMsgType == (byte)PlayerCastleStatus.eCastleByOthers)
+            if (curTime > tipShowTime / 2f && PlayerCache.Inst.CastleLostMsgType == (byte)_LostCastleMsgType.LOST_CASTLE_BY_OTHERS)
             {
                 Hide();
                 Show();
-                PlayerCache.Inst.CastleLostMsgType = (byte)PlayerCastleStatus.eNone;
+                PlayerCache.Inst.CastleLostMsgType = (byte)_LostCastleMsgType.Unknown;
             }
             else if (curTime >= tipShowTime)
             {

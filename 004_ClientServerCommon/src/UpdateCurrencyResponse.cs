@@ -31,7 +31,7 @@ public class UpdateCurrencyResponse : Response
         // The recharge stat gets the difference before RealMoney is overwritten. For example, 120
         // cached and 150 in the reply adds 30. Moving this line after the overwrite would always
         // record 0.
-        GameMain.Inst.GetSysModule<SysStats>().ChangeStatsValue((int)WeldaNix.ClientClass.PlayerStatisticsType.IncomeRecharge, this.coinCount - PlayerCache.Inst.MyPlayer.RealMoney);
+        GameMain.Inst.GetSysModule<SysStats>().ChangeStatsValue(ClientServerCommon._StatsType.BuyCoinCount, this.coinCount - PlayerCache.Inst.MyPlayer.RealMoney);
         PlayerCache.Inst.MyPlayer.GameMoney = this.goldCount;
         PlayerCache.Inst.MyPlayer.RealMoney = this.coinCount;
         PlayerCache.Inst.MyPlayer.AvatarData.Vip = this.vipLevel;

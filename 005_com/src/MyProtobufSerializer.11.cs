@@ -8,7 +8,7 @@ using com.weldanix.corgi.protocol;
 /// Writers skip fields holding defaults, readers skip field numbers they do not know, and every
 /// reader returns a new instance when it is passed null.
 /// </summary>
-public sealed class MyProtobufSerializer : TypeModel {
+public sealed partial class MyProtobufSerializer : TypeModel {
 	private static global::com.weldanix.corgi.protocol.AddCombatMessage Read(global::com.weldanix.corgi.protocol.AddCombatMessage obj, ProtoReader source)
 	{
 		int fieldNumber;

@@ -75,13 +75,13 @@ public sealed partial class MyProtobufSerializer : TypeModel
         int num = obj.callback;
         if (num != 0)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             ProtoWriter.WriteInt32(num, dest);
         }
         num = obj.result;
         if (num != 0)
         {
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
             ProtoWriter.WriteInt32(num, dest);
         }
         List<WeaponCategory> list = obj.weaponCategory;
@@ -200,13 +200,13 @@ public sealed partial class MyProtobufSerializer : TypeModel
         int num = obj.callback;
         if (num != 0)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             ProtoWriter.WriteInt32(num, dest);
         }
         num = obj.type;
         if (num != 0)
         {
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
             ProtoWriter.WriteInt32(num, dest);
         }
     }
@@ -276,13 +276,13 @@ public sealed partial class MyProtobufSerializer : TypeModel
         int num = obj.callback;
         if (num != 0)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             ProtoWriter.WriteInt32(num, dest);
         }
         num = obj.result;
         if (num != 0)
         {
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
             ProtoWriter.WriteInt32(num, dest);
         }
         // A null or empty list writes nothing. Each RankUnit becomes its own length-delimited
@@ -302,7 +302,7 @@ public sealed partial class MyProtobufSerializer : TypeModel
         num = obj.type;
         if (num != 0)
         {
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
             ProtoWriter.WriteInt32(num, dest);
         }
     }
@@ -433,7 +433,7 @@ public sealed partial class MyProtobufSerializer : TypeModel
         int num2 = obj.callback;
         if (num2 != 0)
         {
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
             ProtoWriter.WriteInt32(num2, dest);
         }
     }
@@ -525,13 +525,13 @@ public sealed partial class MyProtobufSerializer : TypeModel
         int num = obj.result;
         if (num != 0)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             ProtoWriter.WriteInt32(num, dest);
         }
         num = obj.callback;
         if (num != 0)
         {
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
             ProtoWriter.WriteInt32(num, dest);
         }
     }
@@ -616,7 +616,7 @@ public sealed partial class MyProtobufSerializer : TypeModel
         int num = obj.callback;
         if (num != 0)
         {
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
             ProtoWriter.WriteInt32(num, dest);
         }
     }
@@ -722,7 +722,7 @@ public sealed partial class MyProtobufSerializer : TypeModel
         int num = obj.result;
         if (num != 0)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             ProtoWriter.WriteInt32(num, dest);
         }
         List<Friend> list = obj.friends;
@@ -740,7 +740,7 @@ public sealed partial class MyProtobufSerializer : TypeModel
         num = obj.callback;
         if (num != 0)
         {
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
             ProtoWriter.WriteInt32(num, dest);
         }
     }
@@ -832,7 +832,7 @@ public sealed partial class MyProtobufSerializer : TypeModel
         int num = obj.callback;
         if (num != 0)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             ProtoWriter.WriteInt32(num, dest);
         }
         // Both null and empty content are left off the wire. A reader therefore cannot tell them

@@ -20,7 +20,7 @@ public sealed partial class MyProtobufSerializer : TypeModel
 		int callback = instance.callback;
 		if (callback != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 			// WriteInt32 encodes a negative value as a sign-extended varint, which takes ten
 			// bytes, while small positive values take one.
 			ProtoWriter.WriteInt32(callback, dest);
@@ -28,7 +28,7 @@ public sealed partial class MyProtobufSerializer : TypeModel
 		int result = instance.result;
 		if (result != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(result, dest);
 		}
 	}
@@ -106,7 +106,7 @@ public sealed partial class MyProtobufSerializer : TypeModel
 		int callback = instance.callback;
 		if (callback != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(callback, dest);
 		}
 	}
@@ -176,13 +176,13 @@ public sealed partial class MyProtobufSerializer : TypeModel
 		int result = instance.result;
 		if (result != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(result, dest);
 		}
 		int callback = instance.callback;
 		if (callback != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(callback, dest);
 		}
 	}
@@ -240,7 +240,7 @@ public sealed partial class MyProtobufSerializer : TypeModel
 		int callback = instance.callback;
 		if (callback != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(callback, dest);
 		}
 	}
@@ -290,13 +290,13 @@ public sealed partial class MyProtobufSerializer : TypeModel
 		int result = instance.result;
 		if (result != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(result, dest);
 		}
 		int callback = instance.callback;
 		if (callback != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(callback, dest);
 		}
 		// Each Quest is framed as a length-delimited sub-item. StartSubItem and EndSubItem must
@@ -327,7 +327,7 @@ public sealed partial class MyProtobufSerializer : TypeModel
 			while (enumerator2.MoveNext())
 			{
 				int current2 = enumerator2.Current;
-				ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+				ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
 				ProtoWriter.WriteInt32(current2, dest);
 			}
 		}
@@ -398,7 +398,7 @@ public sealed partial class MyProtobufSerializer : TypeModel
 							// EndSubItem must follow, or the reader stays positioned inside the
 							// block.
 							SubItemToken token = ProtoReader.StartSubItem(source);
-							while (ProtoReader.HasSubValue(WireType.Varint, source))
+							while (ProtoReader.HasSubValue(WireType.Variant, source))
 							{
 								list.Add(source.ReadInt32());
 							}
@@ -430,7 +430,7 @@ public sealed partial class MyProtobufSerializer : TypeModel
 						SubItemToken token2 = ProtoReader.StartSubItem(source);
 						// Passing null makes the Quest reader create and register its own object,
 						// so no existing Quest is merged into.
-						global::com.weldanix.corgi.protocol.Quest item = MyProtobufSerializer.Read(null, source);
+						global::com.weldanix.corgi.protocol.Quest item = MyProtobufSerializer.Read((global::com.weldanix.corgi.protocol.Quest)null, source);
 						ProtoReader.EndSubItem(token2, source);
 						list3.Add(item);
 					}
@@ -472,13 +472,13 @@ public sealed partial class MyProtobufSerializer : TypeModel
 		int callback = instance.callback;
 		if (callback != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(callback, dest);
 		}
 		int questID = instance.questID;
 		if (questID != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(questID, dest);
 		}
 		// A null array writes nothing. An empty, non-null array still writes field 3 with length
@@ -568,13 +568,13 @@ public sealed partial class MyProtobufSerializer : TypeModel
 		int result = instance.result;
 		if (result != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(result, dest);
 		}
 		int callback = instance.callback;
 		if (callback != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(callback, dest);
 		}
 		// questID is field 3 here but field 2 in FinishStoryQuestReq. The two messages number it
@@ -582,7 +582,7 @@ public sealed partial class MyProtobufSerializer : TypeModel
 		int questID = instance.questID;
 		if (questID != 0)
 		{
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(questID, dest);
 		}
 	}
@@ -651,7 +651,7 @@ public sealed partial class MyProtobufSerializer : TypeModel
 		int callback = instance.callback;
 		if (callback != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(callback, dest);
 		}
 		int eventType = instance.eventType;
@@ -659,13 +659,13 @@ public sealed partial class MyProtobufSerializer : TypeModel
 		{
 			// A zero eventType is never sent, so if 0 is meant as a real event type it arrives the
 			// same as an absent field.
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(eventType, dest);
 		}
 		int eventParam = instance.eventParam;
 		if (eventParam != 0)
 		{
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(eventParam, dest);
 		}
 	}
@@ -738,13 +738,13 @@ public sealed partial class MyProtobufSerializer : TypeModel
 		int result = instance.result;
 		if (result != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(result, dest);
 		}
 		int callback = instance.callback;
 		if (callback != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(callback, dest);
 		}
 	}
@@ -802,13 +802,13 @@ public sealed partial class MyProtobufSerializer : TypeModel
 		int callback = instance.callback;
 		if (callback != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(callback, dest);
 		}
 		int questID = instance.questID;
 		if (questID != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(questID, dest);
 		}
 	}
@@ -870,13 +870,13 @@ public sealed partial class MyProtobufSerializer : TypeModel
 		int result = instance.result;
 		if (result != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(result, dest);
 		}
 		int callback = instance.callback;
 		if (callback != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(callback, dest);
 		}
 	}

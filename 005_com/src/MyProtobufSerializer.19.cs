@@ -54,7 +54,7 @@ public sealed partial class MyProtobufSerializer : TypeModel
 					SubItemToken token = ProtoReader.StartSubItem(reader);
 					// Pass null so that each element is a fresh object rather than a merge into an
 					// earlier one.
-					ChatMessage item = Read(null, reader);
+					ChatMessage item = Read((ChatMessage)null, reader);
 					ProtoReader.EndSubItem(token, reader);
 					list.Add(item);
 				}
@@ -135,7 +135,7 @@ public sealed partial class MyProtobufSerializer : TypeModel
 				{
 					List<SystemMessage> list = systemMessage;
 					SubItemToken token = ProtoReader.StartSubItem(reader);
-					SystemMessage item = Read(null, reader);
+					SystemMessage item = Read((SystemMessage)null, reader);
 					ProtoReader.EndSubItem(token, reader);
 					list.Add(item);
 				}
@@ -164,7 +164,7 @@ public sealed partial class MyProtobufSerializer : TypeModel
 		int num = instance.callback;
 		if (num != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			// WriteInt32 uses a plain varint. For example, 150 takes 2 bytes, but any negative
 			// value such as -1 takes 10 bytes, because it is sign-extended to 64 bits.
 			ProtoWriter.WriteInt32(num, writer);
@@ -172,7 +172,7 @@ public sealed partial class MyProtobufSerializer : TypeModel
 		int num2 = instance.facadeID;
 		if (num2 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(num2, writer);
 		}
 	}
@@ -238,13 +238,13 @@ public sealed partial class MyProtobufSerializer : TypeModel
 		int num = instance.callback;
 		if (num != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(num, writer);
 		}
 		int num2 = instance.result;
 		if (num2 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(num2, writer);
 		}
 	}
@@ -306,7 +306,7 @@ public sealed partial class MyProtobufSerializer : TypeModel
 		int num = instance.callback;
 		if (num != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(num, writer);
 		}
 	}
@@ -356,31 +356,31 @@ public sealed partial class MyProtobufSerializer : TypeModel
 		int num = instance.callback;
 		if (num != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(num, writer);
 		}
 		int num2 = instance.result;
 		if (num2 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(num2, writer);
 		}
 		int num3 = instance.gameMoney;
 		if (num3 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(num3, writer);
 		}
 		int num4 = instance.realMoney;
 		if (num4 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(num4, writer);
 		}
 		int num5 = instance.vip;
 		if (num5 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(num5, writer);
 		}
 	}
@@ -478,13 +478,13 @@ public sealed partial class MyProtobufSerializer : TypeModel
 		int num = instance.callback;
 		if (num != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(num, writer);
 		}
 		int num2 = instance.tournamentID;
 		if (num2 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(num2, writer);
 		}
 	}
@@ -542,19 +542,19 @@ public sealed partial class MyProtobufSerializer : TypeModel
 		int num = instance.callback;
 		if (num != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(num, writer);
 		}
 		int num2 = instance.result;
 		if (num2 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(num2, writer);
 		}
 		int num3 = instance.status;
 		if (num3 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(num3, writer);
 		}
 		// Each nested object is written only when it is non-null. The reader then keeps whatever
@@ -717,25 +717,25 @@ public sealed partial class MyProtobufSerializer : TypeModel
 		int num = instance.callback;
 		if (num != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(num, writer);
 		}
 		int num2 = instance.levelID;
 		if (num2 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(num2, writer);
 		}
 		int num3 = instance.gameMoneyWager;
 		if (num3 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(num3, writer);
 		}
 		int num4 = instance.realMoneyWager;
 		if (num4 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(num4, writer);
 		}
 		// A bool is written only when true. A false value and an absent field read back the same
@@ -743,7 +743,7 @@ public sealed partial class MyProtobufSerializer : TypeModel
 		bool flag = instance.buffOpen;
 		if (flag)
 		{
-			ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
 			ProtoWriter.WriteBoolean(flag, writer);
 		}
 	}
@@ -843,13 +843,13 @@ public sealed partial class MyProtobufSerializer : TypeModel
 		int num = instance.callback;
 		if (num != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(num, writer);
 		}
 		int num2 = instance.result;
 		if (num2 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(num2, writer);
 		}
 	}

@@ -232,7 +232,7 @@ public sealed partial class MyProtobufSerializer : TypeModel
         // Field 1 is written even when it is zero. Unlike CombatAttribute, a reader therefore
         // always sees eventIdx explicitly.
         int eventIdx = __type.eventIdx;
-        ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         ProtoWriter.WriteInt32(eventIdx, writer);
         // Each target record goes out as its own length-delimited field 2 entry, repeated once per
         // element rather than packed. The first byte of each entry is the header (2 << 3) | 2 =
@@ -333,19 +333,19 @@ public sealed partial class MyProtobufSerializer : TypeModel
         // Fields 1 to 5 are always written, including zeros, so each encoded target record carries
         // at least five varint fields.
         int targetIndex = __type.targetIndex;
-        ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         ProtoWriter.WriteInt32(targetIndex, writer);
         int eventType = __type.eventType;
-        ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
         ProtoWriter.WriteInt32(eventType, writer);
         int testType = __type.testType;
-        ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
         ProtoWriter.WriteInt32(testType, writer);
         int value = __type.value;
-        ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
         ProtoWriter.WriteInt32(value, writer);
         int value1 = __type.value1;
-        ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, writer);
         ProtoWriter.WriteInt32(value1, writer);
         com.weldanix.corgi.protocol.ActionRecord passiveActionRecord = __type.passiveActionRecord;
         // The passive action record is optional and must stay the last field written, because the
@@ -554,10 +554,10 @@ public sealed partial class MyProtobufSerializer : TypeModel
         // turnType and avatarIndex are always written, so even an empty turn occupies at least
         // four bytes: two headers and two one-byte varints when the values are below 128.
         int turnType = __type.turnType;
-        ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         ProtoWriter.WriteInt32(turnType, writer);
         int avatarIndex = __type.avatarIndex;
-        ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
         ProtoWriter.WriteInt32(avatarIndex, writer);
         List<com.weldanix.corgi.protocol.ActionRecord> records = __type.actionRecords;
         // A null action list ends the message after field 2, and this early return must remain the
@@ -668,7 +668,7 @@ public sealed partial class MyProtobufSerializer : TypeModel
         int HP = __type.HP;
         if (HP != 0)
         {
-            ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             ProtoWriter.WriteInt32(HP, writer);
         }
         // Negative values are still written, and as int32 varints they take ten bytes each plus
@@ -676,85 +676,85 @@ public sealed partial class MyProtobufSerializer : TypeModel
         int AP = __type.AP;
         if (AP != 0)
         {
-            ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
             ProtoWriter.WriteInt32(AP, writer);
         }
         int DgR = __type.DgR;
         if (DgR != 0)
         {
-            ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
             ProtoWriter.WriteInt32(DgR, writer);
         }
         int AS = __type.AS;
         if (AS != 0)
         {
-            ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
             ProtoWriter.WriteInt32(AS, writer);
         }
         int CHR = __type.CHR;
         if (CHR != 0)
         {
-            ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, writer);
             ProtoWriter.WriteInt32(CHR, writer);
         }
         int DfR = __type.DfR;
         if (DfR != 0)
         {
-            ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, writer);
             ProtoWriter.WriteInt32(DfR, writer);
         }
         int MAR = __type.MAR;
         if (MAR != 0)
         {
-            ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, writer);
             ProtoWriter.WriteInt32(MAR, writer);
         }
         int PR = __type.PR;
         if (PR != 0)
         {
-            ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Variant, writer);
             ProtoWriter.WriteInt32(PR, writer);
         }
         int RR = __type.RR;
         if (RR != 0)
         {
-            ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.Variant, writer);
             ProtoWriter.WriteInt32(RR, writer);
         }
         int CR = __type.CR;
         if (CR != 0)
         {
-            ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.Variant, writer);
             ProtoWriter.WriteInt32(CR, writer);
         }
         int DrWR = __type.DrWR;
         if (DrWR != 0)
         {
-            ProtoWriter.WriteFieldHeader(11, ProtoBuf.WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(11, ProtoBuf.WireType.Variant, writer);
             ProtoWriter.WriteInt32(DrWR, writer);
         }
         int TWR = __type.TWR;
         if (TWR != 0)
         {
-            ProtoWriter.WriteFieldHeader(12, ProtoBuf.WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(12, ProtoBuf.WireType.Variant, writer);
             ProtoWriter.WriteInt32(TWR, writer);
         }
         int DsWR = __type.DsWR;
         if (DsWR != 0)
         {
-            ProtoWriter.WriteFieldHeader(13, ProtoBuf.WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(13, ProtoBuf.WireType.Variant, writer);
             ProtoWriter.WriteInt32(DsWR, writer);
         }
         int USR = __type.USR;
         if (USR != 0)
         {
-            ProtoWriter.WriteFieldHeader(14, ProtoBuf.WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(14, ProtoBuf.WireType.Variant, writer);
             ProtoWriter.WriteInt32(USR, writer);
         }
         int UIR = __type.UIR;
         if (UIR != 0)
         {
-            ProtoWriter.WriteFieldHeader(15, ProtoBuf.WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(15, ProtoBuf.WireType.Variant, writer);
             ProtoWriter.WriteInt32(UIR, writer);
         }
         // Fields 16 and up need a two-byte header, because 16 << 3 = 128 does not fit in a single
@@ -762,7 +762,7 @@ public sealed partial class MyProtobufSerializer : TypeModel
         int MaxHP = __type.MaxHP;
         if (MaxHP != 0)
         {
-            ProtoWriter.WriteFieldHeader(16, ProtoBuf.WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(16, ProtoBuf.WireType.Variant, writer);
             ProtoWriter.WriteInt32(MaxHP, writer);
         }
         // Field numbers 1 to 17 must match the reader's switch exactly. Renumbering any of them
@@ -770,7 +770,7 @@ public sealed partial class MyProtobufSerializer : TypeModel
         int OriginalHP = __type.OriginalHP;
         if (OriginalHP != 0)
         {
-            ProtoWriter.WriteFieldHeader(17, ProtoBuf.WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(17, ProtoBuf.WireType.Variant, writer);
             ProtoWriter.WriteInt32(OriginalHP, writer);
         }
     }

@@ -3,7 +3,7 @@
 /// and a Read that must agree on field numbers and wire types, or data written by one side will not
 /// decode on the other.
 /// </summary>
-public sealed class MyProtobufSerializer : global::ProtoBuf.Meta.TypeModel
+public sealed partial class MyProtobufSerializer : global::ProtoBuf.Meta.TypeModel
 {
     /// <summary>
     /// Builds a WeaponLevelup from the reader. An existing instance can be passed in, and a new one

@@ -10,7 +10,7 @@ public sealed partial class MyProtobufSerializer : TypeModel
 	/// which can fail or fill the wrong object without warning. Add new kinds under a new number
 	/// after 296 instead.
 	/// </summary>
-	protected internal override object Deserialize(int key, object value, ProtoBuf.ProtoReader source)
+	protected override object Deserialize(int key, object value, ProtoBuf.ProtoReader source)
 	{
 		// Keys run without gaps from 0 to 296, one message or record type each, and no type
 		// appears twice. A negative key, or any key above 296, matches no case and falls through

@@ -332,18 +332,18 @@ public sealed partial class MyProtobufSerializer : TypeModel
         }
         int num;
         num = obj.type;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         // Int32 varints for negative values take ten bytes on the wire, because the value is
         // sign-extended to 64 bits. For example, -1 encodes as 10 bytes and 300 encodes as 2
         // bytes.
         ProtoWriter.WriteInt32(num, writer);
         int num2;
         num2 = obj.accountID;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteInt32(num2, writer);
         int num3;
         num3 = obj.sequenceID;
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
         ProtoWriter.WriteInt32(num3, writer);
         int num4;
         num4 = obj.data1;
@@ -352,14 +352,14 @@ public sealed partial class MyProtobufSerializer : TypeModel
         // clear a non-zero value.
         if (num4 != default(int))
         {
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
             ProtoWriter.WriteInt32(num4, writer);
         }
         int num5;
         num5 = obj.data2;
         if (num5 != default(int))
         {
-            ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
             ProtoWriter.WriteInt32(num5, writer);
         }
     }
@@ -489,11 +489,11 @@ public sealed partial class MyProtobufSerializer : TypeModel
         }
         int num;
         num = obj.weaponID;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(num, writer);
         int num2;
         num2 = obj.qualityLevel;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteInt32(num2, writer);
     }
     /// <summary>
@@ -570,21 +570,21 @@ public sealed partial class MyProtobufSerializer : TypeModel
         num = obj.skillID;
         if (num != default(int))
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32(num, writer);
         }
         int num2;
         num2 = obj.level;
         if (num2 != default(int))
         {
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
             ProtoWriter.WriteInt32(num2, writer);
         }
         int num3;
         num3 = obj.skillPoint;
         if (num3 != default(int))
         {
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
             ProtoWriter.WriteInt32(num3, writer);
         }
         bool num4;
@@ -593,7 +593,7 @@ public sealed partial class MyProtobufSerializer : TypeModel
         // it therefore stays true.
         if (num4 != default(bool))
         {
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
             // A bool is written as a one-byte varint, 1 for true.
             ProtoWriter.WriteBoolean(num4, writer);
         }

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 
-using com.weldanix.annotation;
 
 namespace com.weldanix.corgi.protocol
 {
@@ -76,5 +75,42 @@ namespace com.weldanix.corgi.protocol
             get { return _popupTimes; }
             set { _popupTimes = value; }
         }
+    }
+
+    [global::ProtoBuf.ProtoContract(Name=@"Announcement")]
+    public class Announcement
+    {
+      private string _title = "";
+      [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"title", DataFormat = global::ProtoBuf.DataFormat.Default)]
+      [global::System.ComponentModel.DefaultValue("")]
+      public string title
+      {
+        get { return _title; }
+        set { _title = value; }
+      }
+      private string _content = "";
+      [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"content", DataFormat = global::ProtoBuf.DataFormat.Default)]
+      [global::System.ComponentModel.DefaultValue("")]
+      public string content
+      {
+        get { return _content; }
+        set { _content = value; }
+      }
+      private long _startTime = default(long);
+      [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"startTime", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
+      [global::System.ComponentModel.DefaultValue(default(long))]
+      public long startTime
+      {
+        get { return _startTime; }
+        set { _startTime = value; }
+      }
+      private int _lineCount = default(int);
+      [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"lineCount", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+      [global::System.ComponentModel.DefaultValue(default(int))]
+      public int lineCount
+      {
+        get { return _lineCount; }
+        set { _lineCount = value; }
+      }
     }
 }

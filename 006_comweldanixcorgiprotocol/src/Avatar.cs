@@ -1,4 +1,3 @@
-using com.weldanix.annotation;
 
 namespace com.weldanix.corgi.protocol
 {

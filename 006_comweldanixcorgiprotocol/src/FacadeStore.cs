@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 
-using com.weldanix.annotation;
 
 namespace com.weldanix.corgi.protocol
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Security;
-using ClientHelper;
 
 namespace ClientServerCommon
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Security;
 using System.Collections.Generic;
+using UnityEngine;
 
 namespace ClientServerCommon
 {

@@ -237,7 +237,7 @@ namespace ClientServerCommon
             /// </summary>
             public int GetCostCountByLevel(int level)
             {
-                if (this.currencyType == _CurrencyType.Money)
+                if (this.currencyType == _CurrencyType.Gold)
                 {
                     LevelConfig.LevelData levelData = ConfigDatabase.levelConfig.GetLevelData(level);
                     return levelData.SellTrainingGoldCost;

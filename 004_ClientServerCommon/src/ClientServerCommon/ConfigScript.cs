@@ -172,7 +172,7 @@ namespace ClientServerCommon
             // Guild facade ids are mapped to their BaseID through facadeConfig before lookup, so
             // facadeConfig must be loaded before this is called. GetFacadeByID returning null
             // would throw here.
-            if (type == (int)AssetType.GUILD_FACADE) { ID = ConfigDatabase.facadeConfig.GetFacadeByID(ID).BaseID; } // 对于联盟徽记, 查询BaseID
+            if (type == IDSeg._AssetType.Facade) { ID = ConfigDatabase.facadeConfig.GetFacadeByID(ID).BaseID; } // 对于联盟徽记, 查询BaseID
 
             if (!id_itemMap.ContainsKey(ID)) { return null; }
 
@@ -368,20 +368,20 @@ namespace ClientServerCommon
             }
 
             /// <summary>
-            /// type is compared against the ItemCompense.DamageType values. Any other value yields
+            /// type is compared against the _EquipmentProficientType values. Any other value yields
             /// 0, which is indistinguishable from a configured limit of 0.
             /// </summary>
             public int GetLimit(int type)
             {
                 switch (type)
                 {
-                    case (int)ItemCompense.DamageType.PIERCING:
+                    case _EquipmentProficientType.Piercing:
                         return piercing;
 
-                    case (int)ItemCompense.DamageType.BLUDGEONING:
+                    case _EquipmentProficientType.Bludgeoning:
                         return bludgeoning;
 
-                    case (int)ItemCompense.DamageType.SLASHING:
+                    case _EquipmentProficientType.Slashing:
                         return slashing;
 
                     default:

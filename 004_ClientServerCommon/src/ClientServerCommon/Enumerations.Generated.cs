@@ -331,6 +331,18 @@ namespace ClientServerCommon
         
         public const int SlaveWorkPage = 6;
         
+        public const int NPCDataBattleID = 7;
+        
+        public const int NPCDataRobSlaveID = 8;
+        
+        public const int NpcDataIDRobGuildID = 9;
+        
+        public const int NpcBattleResult = 10;
+        
+        public const int DungeonID = 11;
+        
+        public const int IsDailyTaskAll = 12;
+        
         public static bool Initialize()
         {
             bool success = false;
@@ -340,6 +352,12 @@ namespace ClientServerCommon
             success &= TypeNameContainer<_GameContextType>.RegisterType("ShowFunctionBarAsDefault", 4);
             success &= TypeNameContainer<_GameContextType>.RegisterType("RaffleSpecificWeapon", 5);
             success &= TypeNameContainer<_GameContextType>.RegisterType("SlaveWorkPage", 6);
+            success &= TypeNameContainer<_GameContextType>.RegisterType("NPCDataBattleID", 7);
+            success &= TypeNameContainer<_GameContextType>.RegisterType("NPCDataRobSlaveID", 8);
+            success &= TypeNameContainer<_GameContextType>.RegisterType("NpcDataIDRobGuildID", 9);
+            success &= TypeNameContainer<_GameContextType>.RegisterType("NpcBattleResult", 10);
+            success &= TypeNameContainer<_GameContextType>.RegisterType("DungeonID", 11);
+            success &= TypeNameContainer<_GameContextType>.RegisterType("IsDailyTaskAll", 12);
             return success;
         }
     }

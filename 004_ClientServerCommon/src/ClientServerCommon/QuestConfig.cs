@@ -3,6 +3,7 @@ namespace ClientServerCommon
     using System.Collections.Generic;
     using System.Security;
     using System;
+    using UnityEngine;
 
     /// <summary>
     /// Holds every quest kind in one list keyed by a shared id, with per-kind position lists and

@@ -129,7 +129,7 @@ namespace ClientServerCommon
                 {
                     switch (questCfg.FinishCountType)
                     {
-                        case ClientServerCommon.QuestConfig.Quest.FinishCountType_ID.Fixed:
+                        case ClientServerCommon.QuestConfig._FinishCountType.Value:
                             return questCfg.FinishCount;
                     }
                     return questContextBridge.GetFinishCount(questSystem, playerData, this);
@@ -239,7 +239,7 @@ namespace ClientServerCommon
                     for (int j = 0; j < questCount; j++)
                     {
                         QuestConfig.Quest questCfg = ConfigDatabase.questConfig.GetQuestByActiveLevel(level, j);
-                        if (questCfg == null || questCfg.Type != QuestConfig.Quest.Type_ID.Job)
+                        if (questCfg == null || questCfg.Type != QuestConfig._Type.Job)
                             continue;
                         AddActiveQuest(questCfg.ID, true, 0, 0);
                     }
@@ -289,7 +289,7 @@ namespace ClientServerCommon
                     for(int j = 0; j < questCount; j++)
                     {
                         QuestConfig.Quest questCfg = ConfigDatabase.questConfig.GetQuestByActiveLevel(i, j);
-                        if (questCfg == null || questCfg.Type != QuestConfig.Quest.Type_ID.Job)continue;
+                        if (questCfg == null || questCfg.Type != QuestConfig._Type.Job)continue;
                         QuestData questData = AddActiveQuest(questCfg.ID, true, 0, 0);
                         // A config entry that is missing or is not a job quest ends the whole
                         // level update, so any later quests at this level and at higher levels are
@@ -321,7 +321,7 @@ namespace ClientServerCommon
                 int count = 0;
                 foreach(JobQuestData questData in activeQuestList)
                 {
-                    if(questData.IsNew && questData.QuestConfig.DisplayType == QuestConfig.Quest.DisplayType_ID.InJobList)
+                    if(questData.IsNew && questData.QuestConfig.DisplayType == QuestConfig._DisplayType.JobList)
                     {
                         ++count;
                     }
@@ -439,15 +439,15 @@ namespace ClientServerCommon
 
             public void DoGoalQuestAction(GoalQuestData questData)
             {
-                for (int i = 0; i < questData.QuestConfig.GetActionCount(QuestConfig.Quest.ActionLife_ID.Active); ++i )
+                for (int i = 0; i < questData.QuestConfig.GetActionCount(QuestConfig._PhaseType.Active); ++i )
                 {
-                    QuestConfig.Quest.Action action = questData.QuestConfig.GetAction(QuestConfig.Quest.ActionLife_ID.Active, i);
+                    QuestConfig.Quest.Action action = questData.QuestConfig.GetAction(QuestConfig._PhaseType.Active, i);
                     switch (action.Type)
                     {
-                        case QuestConfig.Quest.Action_ID.GetUserDataIntAndStr:
+                        case QuestConfig.Quest.Action._Type.GetUserDataIntAndStr:
                             {
                                 QuestConfig.Quest.Action_GetUserDataIntAndStr actionGetUserDataIntAndStr = action as QuestConfig.Quest.Action_GetUserDataIntAndStr;
-                                if (actionGetUserDataIntAndStr.UserDataIntAndStrType == QuestConfig.Quest.Action_GetUserDataIntAndStr.UserDataIntAndStrType_ID.RandomOpponentIDAndName)
+                                if (actionGetUserDataIntAndStr.UserDataIntAndStrType == QuestConfig.Quest.Action_GetUserDataIntAndStr._UserDataIntAndStrType.RandomOpponentIDAndName)
                                 {
                                     RandomOpponentIDAndName opponentIDAndName = questSystem.stateChangeListener.GetRandomOpponentIDAndName(0, 2);
                                     if (opponentIDAndName != null)
@@ -634,7 +634,7 @@ namespace ClientServerCommon
                 for (int i = 0; i < activeQuestList.Count; ++i)
                 {
                     GoalQuestData activeQuestData = activeQuestList[i];
-                    if (activeQuestData.QuestConfig.ResetType == QuestConfig.Quest.ResetType_ID.Daily)
+                    if (activeQuestData.QuestConfig.ResetType == QuestConfig._ResetType.Daily)
                     {
                         activeQuestData.IsNew = true;
                         activeQuestData.CurrentStep = 0;
@@ -649,7 +649,7 @@ namespace ClientServerCommon
                 for (int i = 0; i < finishedQuestIDList.Count; ++i )
                 {
                     QuestConfig.StoryQuest storyQuestCfg = ConfigDatabase.questConfig.GetStoryQuestByID(finishedQuestIDList[i]);
-                    if (storyQuestCfg != null && storyQuestCfg.ResetType == QuestConfig.Quest.ResetType_ID.Daily)
+                    if (storyQuestCfg != null && storyQuestCfg.ResetType == QuestConfig._ResetType.Daily)
                     {
                         finishedQuestIDList.RemoveAt(i);
                         // The index is moved back because RemoveAt shifts the next ID into slot i.
@@ -679,14 +679,14 @@ namespace ClientServerCommon
                         // For each level gained, quests that unlock at that level are activated
                         // first, then quests that lock at that level are closed, so a quest with
                         // both levels in the range ends up closed.
-                        if (questCfg == null || questCfg.Type != QuestConfig.Quest.Type_ID.GoalList) continue;
+                        if (questCfg == null || questCfg.Type != QuestConfig._Type.StoryQuest) continue;
                         TryToActiveQuest(questCfg.ID);
                     }
                     questCount = ConfigDatabase.questConfig.GetQuestCountByInactiveLevel(i);
                     for (int j = 0; j < questCount; j++)
                     {
                         QuestConfig.Quest questCfg = ConfigDatabase.questConfig.GetQuestByInactiveLevel(i, j);
-                        if (questCfg == null || questCfg.Type != QuestConfig.Quest.Type_ID.GoalList) continue;
+                        if (questCfg == null || questCfg.Type != QuestConfig._Type.StoryQuest) continue;
                         TryToCloseQuest(questCfg.ID);
                     }
                 }
@@ -698,11 +698,11 @@ namespace ClientServerCommon
             private QuestConfig.Condition GetQuestCondition(GoalQuestData questData, int lifeID, int idx)
             {
                 QuestConfig.Condition condition = questData.QuestConfig.GetCondition(lifeID, idx);
-                if(condition.Type == QuestConfig.Condition_ID.CheckUserDataIntValue)
+                if(condition.Type == QuestConfig._ConditionType.UserDataInt)
                 {
                     condition.IntValue = questData.UserDataInt;
                 }
-                else if(condition.Type == QuestConfig.Condition_ID.CheckUserDataStrValue)
+                else if(condition.Type == QuestConfig._ConditionType.UserDataStr)
                 {
                     condition.StrValue = questData.UserDataStr;
                 }
@@ -729,9 +729,9 @@ namespace ClientServerCommon
                     bool questStepUpdated = true;
                     // All finish conditions must hold; a missing event parameter fails the
                     // condition, and the first failure stops the check.
-                    for (int j = 0; j < activeQuestData.QuestConfig.GetConditionCount(QuestConfig.Quest.ActionLife_ID.Finish); ++j)
+                    for (int j = 0; j < activeQuestData.QuestConfig.GetConditionCount(QuestConfig._PhaseType.Finish); ++j)
                     {
-                        QuestConfig.Condition condition = GetQuestCondition(activeQuestData, QuestConfig.Quest.ActionLife_ID.Finish, j);
+                        QuestConfig.Condition condition = GetQuestCondition(activeQuestData, QuestConfig._PhaseType.Finish, j);
                         if (!questEvent.ContainsParam(condition.Type, condition.SubType))
                         {
                             questStepUpdated = false;
@@ -809,9 +809,9 @@ namespace ClientServerCommon
                             continue;
                     }
                     bool preReqQuestsFinished = true;
-                    for (int j = 0; j < questCfg.GetConditionCount(QuestConfig.Quest.ActionLife_ID.Active); ++j)
+                    for (int j = 0; j < questCfg.GetConditionCount(QuestConfig._PhaseType.Active); ++j)
                     {
-                        QuestConfig.Condition condition = questCfg.GetCondition(QuestConfig.Quest.ActionLife_ID.Active, j);
+                        QuestConfig.Condition condition = questCfg.GetCondition(QuestConfig._PhaseType.Active, j);
                         if (!questEvent.ContainsParam(condition.Type, condition.SubType))
                         {
                             preReqQuestsFinished = false;
@@ -909,10 +909,10 @@ namespace ClientServerCommon
                 if (questCfg.PrevQuestID != 0 && !IsQuestFinisned(questCfg.PrevQuestID))
                     return false;
 
-                int condition_count = questCfg.GetConditionCount(QuestConfig.Quest.ActionLife_ID.Active);
+                int condition_count = questCfg.GetConditionCount(QuestConfig._PhaseType.Active);
                 for (int j = 0; j < condition_count; ++j)
                 {
-                    QuestConfig.Condition condition = questCfg.GetCondition(QuestConfig.Quest.ActionLife_ID.Active, j);
+                    QuestConfig.Condition condition = questCfg.GetCondition(QuestConfig._PhaseType.Active, j);
                     if (!CheckCondition(condition))
                     {
                         return false;
@@ -993,9 +993,9 @@ namespace ClientServerCommon
             {
                 switch(condition.Type)
                 {
-                    case QuestConfig.Condition_ID.QuestActived:
+                    case QuestConfig._ConditionType.QuestActived:
                         return QuestConfig.CompareConditionValue(condition, IsQuestActived(condition.IntValue));
-                    case QuestConfig.Condition_ID.QuestFinished:
+                    case QuestConfig._ConditionType.QuestFinished:
                         return QuestConfig.CompareConditionValue(condition, IsQuestFinisned(condition.IntValue));
                 }
                 return false;
@@ -1007,7 +1007,7 @@ namespace ClientServerCommon
                 foreach (GoalQuestData questData in activeQuestList)
                 {
                     // Counts goal-list quests that have no steps yet, leaving out daily tasks.
-                    if (!questData.Started && questData.QuestConfig.DisplayType == QuestConfig.Quest.DisplayType_ID.InGoalList && !questData.QuestConfig.IsDailyTask)
+                    if (!questData.Started && questData.QuestConfig.DisplayType == QuestConfig._DisplayType.GoalList && !questData.QuestConfig.IsDailyTask)
                     {
                         ++count;
                     }
@@ -1020,7 +1020,7 @@ namespace ClientServerCommon
                 int count = 0;
                 foreach (GoalQuestData questData in activeQuestList)
                 {
-                    if (!questData.Started && questData.QuestConfig.DisplayType == QuestConfig.Quest.DisplayType_ID.InJobList)
+                    if (!questData.Started && questData.QuestConfig.DisplayType == QuestConfig._DisplayType.JobList)
                     {
                         ++count;
                     }
@@ -1138,9 +1138,9 @@ namespace ClientServerCommon
                     if (activeQuestData.Finished) continue;
 
                     bool questStepUpdated = true;
-                    for (int j = 0; j < activeQuestData.QuestConfig.GetConditionCount(QuestConfig.Quest.ActionLife_ID.Finish); ++j)
+                    for (int j = 0; j < activeQuestData.QuestConfig.GetConditionCount(QuestConfig._PhaseType.Finish); ++j)
                     {
-                        QuestConfig.Condition condition = activeQuestData.QuestConfig.GetCondition(QuestConfig.Quest.ActionLife_ID.Finish, j);
+                        QuestConfig.Condition condition = activeQuestData.QuestConfig.GetCondition(QuestConfig._PhaseType.Finish, j);
                         if (!questEvent.ContainsParam(condition.Type, condition.SubType))
                         {
                             questStepUpdated = false;

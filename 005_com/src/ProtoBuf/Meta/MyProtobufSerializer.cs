@@ -1,8 +1,8 @@
 using System;
 using System.Reflection.Emit;
 
-namespace ProtoBuf.Meta
-{
+using ProtoBuf;
+using ProtoBuf.Meta;
 		public sealed partial class MyProtobufSerializer : global::ProtoBuf.Meta.TypeModel
 	{
 		
@@ -611,4 +611,3 @@ namespace ProtoBuf.Meta
 		}
 	}
 
-}

@@ -1,8 +1,7 @@
 using ProtoBuf;
 using ProtoBuf.Meta;
 
-namespace com.weldanix.corgi.protocol
-{
+using com.weldanix.corgi.protocol;
   public sealed partial class MyProtobufSerializer : TypeModel
   {
     /// <summary>
@@ -10,7 +9,7 @@ namespace com.weldanix.corgi.protocol
     /// and the Write overload, so index and object have to describe the same type. The method only
     /// writes fields and returns nothing, so the caller cannot tell whether anything was written.
     /// </summary>
-    protected internal override void Serialize(int index, object msg, ProtoWriter writer)
+    protected override void Serialize(int index, object msg, ProtoWriter writer)
     {
       // The runtime type of msg is never checked before the cast. If an index is paired with an
       // object of another class, the cast throws InvalidCastException and nothing is written for
@@ -942,4 +941,3 @@ namespace com.weldanix.corgi.protocol
     }
   }
 
-}

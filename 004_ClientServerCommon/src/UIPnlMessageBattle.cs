@@ -1,0 +1,6 @@
+/// <summary>
+/// The battle messages page of UIPnlMessageLab.
+/// </summary>
+public class UIPnlMessageBattle : UIModule
+{
+}

@@ -1,0 +1,31 @@
+namespace com.weldanix.corgi.protocol
+{
+  [global::ProtoBuf.ProtoContract(Name=@"AddMoneyReq")]
+  public class AddMoneyReq
+  {
+    private int _callback = default(int);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"callback", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int callback
+    {
+      get { return _callback; }
+      set { _callback = value; }
+    }
+    private int _type = default(int);
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"type", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int type
+    {
+      get { return _type; }
+      set { _type = value; }
+    }
+    private int _moneyCount = default(int);
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"moneyCount", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int moneyCount
+    {
+      get { return _moneyCount; }
+      set { _moneyCount = value; }
+    }
+  }
+}

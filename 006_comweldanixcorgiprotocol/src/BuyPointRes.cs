@@ -1,0 +1,23 @@
+namespace com.weldanix.corgi.protocol
+{
+  [global::ProtoBuf.ProtoContract(Name=@"BuyPointRes")]
+  public class BuyPointRes
+  {
+    private int _callback = default(int);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"callback", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int callback
+    {
+      get { return _callback; }
+      set { _callback = value; }
+    }
+    private int _result = default(int);
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"result", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int result
+    {
+      get { return _result; }
+      set { _result = value; }
+    }
+  }
+}

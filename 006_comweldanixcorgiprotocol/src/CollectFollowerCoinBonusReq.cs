@@ -1,0 +1,23 @@
+namespace com.weldanix.corgi.protocol
+{
+  [global::ProtoBuf.ProtoContract(Name=@"CollectFollowerCoinBonusReq")]
+  public class CollectFollowerCoinBonusReq
+  {
+    private int _callback = default(int);
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"callback", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int callback
+    {
+      get { return _callback; }
+      set { _callback = value; }
+    }
+    private int _followerAccountID = default(int);
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"followerAccountID", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int followerAccountID
+    {
+      get { return _followerAccountID; }
+      set { _followerAccountID = value; }
+    }
+  }
+}

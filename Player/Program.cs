@@ -1,0 +1,190 @@
+// The host example: does the engine's part for the game and no more. It sets up the engine stand-in, creates the camera
+// and the GameObject carrying GameMain, runs frames, and reads commands from standard input, one a line:
+//   click <Screen> <Handler> [<Control>]  calls the handler the screen's button would call (passing that control field,
+//                                          else the control wired to the handler, else null)
+//   click <Screen> <Control>              clicks the named control field
+//   type <Screen> <Field> <text>          sets a text field
+//   wait <seconds>                        runs frames for that long
+//   show                                  prints each shown screen with the texts of its controls
+//   quit
+// Blank lines and lines starting with '#' are skipped. The run-time data (persistentDataPath) goes to the folder named
+// by PLAYER_DATA, else ./PlayerData.
+using System;
+using System.IO;
+using System.Reflection;
+using UnityEngine;
+using Object = UnityEngine.Object;
+
+static class Program
+{
+	const float FrameTime = 1f / 30f;
+	const int FramesAfterCommand = 5;
+	const BindingFlags Members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+
+	static void Main()
+	{
+		string resources = FindUp(AppContext.BaseDirectory, Path.Combine("Assets", "Resources"));
+		if (resources != null)
+			Resources.RootFolder = resources;
+		Application.persistentDataPath = Path.GetFullPath(Environment.GetEnvironmentVariable("PLAYER_DATA") ?? "PlayerData");
+
+		// The scene's part: a main camera.
+		if (Camera.main == null)
+			new GameObject("Main Camera", typeof(Camera)).tag = "MainCamera";
+
+		GameObject main = new GameObject("GameMain");
+		main.AddComponent<GameMain>();
+		RunFrames(FramesAfterCommand);
+
+		string line;
+		while ((line = Console.ReadLine()) != null)
+		{
+			string[] a = line.Trim().Split(' ', 4, StringSplitOptions.RemoveEmptyEntries);
+			if (a.Length == 0 || a[0].StartsWith("#"))
+				continue;
+			if (a[0] == "quit")
+				break;
+			try
+			{
+				Execute(a);
+				RunFrames(FramesAfterCommand);
+			}
+			catch (Exception e)
+			{
+				Console.WriteLine("Error: " + (e is TargetInvocationException && e.InnerException != null ? e.InnerException : e));
+			}
+		}
+
+		// GameMain's OnDestroy lets the business layer write its data back.
+		Object.DestroyImmediate(main);
+	}
+
+	static void Execute(string[] a)
+	{
+		UIModule screen;
+		switch (a[0])
+		{
+			case "click":
+				if (a.Length >= 3 && (screen = FindShown(a[1])) != null)
+					Click(screen, a[2], a.Length > 3 ? a[3] : null);
+				break;
+			case "type":
+				if (a.Length >= 3 && (screen = FindShown(a[1])) != null)
+				{
+					UITextField field = GetField(screen, a[2]) as UITextField;
+					if (field == null)
+						Console.WriteLine(a[1] + " has no text field " + a[2]);
+					else
+						field.Text = a.Length > 3 ? a[3] : string.Empty;
+				}
+				break;
+			case "wait":
+				RunFrames((int)Math.Ceiling(float.Parse(a[1], System.Globalization.CultureInfo.InvariantCulture) / FrameTime));
+				break;
+			case "show":
+				Show();
+				break;
+			default:
+				Console.WriteLine("Unknown command: " + a[0]);
+				break;
+		}
+	}
+
+	static void RunFrames(int count)
+	{
+		for (int i = 0; i < count; i++)
+			Engine.Step(FrameTime);
+	}
+
+	static string FindUp(string dir, string sub)
+	{
+		for (DirectoryInfo d = new DirectoryInfo(dir); d != null; d = d.Parent)
+			if (Directory.Exists(Path.Combine(d.FullName, sub)))
+				return Path.Combine(d.FullName, sub);
+		return null;
+	}
+
+	// The registered screen of that type name, if it is loaded and shown.
+	static UIModule FindShown(string name)
+	{
+		SysUIEnv uiEnv = GameMain.Inst.GetSysModule<SysUIEnv>();
+		foreach (UIModuleData d in GameDefines.GetAllUIModuleDatas())
+			if (d.type.Name == name && uiEnv.IsUIModuleLoaded(d.type) && uiEnv.GetUIModule(d.type).IsShown)
+				return uiEnv.GetUIModule(d.type);
+		Console.WriteLine(name + " is not shown");
+		return null;
+	}
+
+	static void Show()
+	{
+		SysUIEnv uiEnv = GameMain.Inst.GetSysModule<SysUIEnv>();
+		foreach (UIModuleData d in GameDefines.GetAllUIModuleDatas())
+		{
+			if (!uiEnv.IsUIModuleLoaded(d.type) || !uiEnv.GetUIModule(d.type).IsShown)
+				continue;
+			UIModule screen = uiEnv.GetUIModule(d.type);
+			Console.WriteLine("[" + d.type.Name + "]");
+			for (Type t = screen.GetType(); t != typeof(UIModule); t = t.BaseType)
+				foreach (FieldInfo f in t.GetFields(Members))
+				{
+					object v = f.GetValue(screen);
+					if (v is SpriteText && (SpriteText)v != null)
+						Console.WriteLine("  " + f.Name + " = " + ((SpriteText)v).Text);
+					else if (v is AutoSpriteControlBase && (AutoSpriteControlBase)v != null)
+						Console.WriteLine("  " + f.Name + " = " + ((AutoSpriteControlBase)v).Text);
+				}
+		}
+	}
+
+	static void Click(UIModule screen, string name, string controlName)
+	{
+		AutoSpriteControlBase control = GetField(screen, controlName ?? name) as AutoSpriteControlBase;
+		if (controlName == null && control != null)
+		{
+			control.SimulateClick();
+			return;
+		}
+
+		MethodInfo handler = null;
+		for (Type t = screen.GetType(); t != null && handler == null; t = t.BaseType)
+			foreach (MethodInfo m in t.GetMethods(Members))
+				if (m.Name == name && m.GetParameters().Length <= 1)
+				{
+					handler = m;
+					break;
+				}
+		if (handler == null)
+		{
+			Console.WriteLine(screen.GetType().Name + " has no control or handler " + name);
+			return;
+		}
+
+		// Without a named control, the one whose button calls this handler.
+		if (control == null)
+			for (Type t = screen.GetType(); t != typeof(UIModule) && control == null; t = t.BaseType)
+				foreach (FieldInfo f in t.GetFields(Members))
+				{
+					AutoSpriteControlBase c = f.GetValue(screen) as AutoSpriteControlBase;
+					if (c != null && c.scriptWithMethodToInvoke == screen && c.methodToInvoke == name)
+					{
+						control = c;
+						break;
+					}
+				}
+
+		ParameterInfo[] ps = handler.GetParameters();
+		object arg = ps.Length == 1 && control != null && ps[0].ParameterType.IsInstanceOfType(control) ? control : null;
+		handler.Invoke(screen, ps.Length == 0 ? null : new object[] { arg });
+	}
+
+	static object GetField(object target, string name)
+	{
+		for (Type t = target.GetType(); t != null; t = t.BaseType)
+		{
+			FieldInfo f = t.GetField(name, Members);
+			if (f != null)
+				return f.GetValue(target);
+		}
+		return null;
+	}
+}

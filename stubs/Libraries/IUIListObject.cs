@@ -1,0 +1,4 @@
+// Part of the plain stand-in for the EZGUI UI library.
+public interface IUIListObject : IUIObject
+{
+}

@@ -1,0 +1,58 @@
+// Stand-in for the native Facebook plugin: there is never a session, and a login attempt is answered at once as failed.
+using System.Collections.Generic;
+
+public static class FaceBookPlugin
+{
+    public static void Initialize(string appID, string permission)
+    {
+    }
+
+    public static void Login()
+    {
+        FacebookListener listener = GameMain.Inst.GetFacebookLinstener();
+        if (listener != null)
+        {
+            listener.FB_OnLoginResponse(bool.FalseString);
+        }
+    }
+
+    public static void Logout()
+    {
+    }
+
+    public static bool IsSessionValid()
+    {
+        return false;
+    }
+
+    public static long GetAccessTokenUID()
+    {
+        return 0;
+    }
+
+    public static string GetAccessTokenKey()
+    {
+        return string.Empty;
+    }
+
+    public static List<long> GetFriendsInAppUIDs()
+    {
+        return new List<long>();
+    }
+
+    public static void QueryUserInfo()
+    {
+    }
+
+    public static void QueryFriendsInApp()
+    {
+    }
+
+    public static void UploadImage(string imageName, string imageCaption)
+    {
+    }
+
+    public static void ShareWithoutDialog(string name, string caption, string description, string link, string picture)
+    {
+    }
+}

@@ -1,0 +1,43 @@
+// Part of the plain stand-in for the Unity engine: the running application, editor-like.
+// persistentDataPath is settable (default: a folder under the temp folder); dataPath is the folder holding
+// Resources.RootFolder; LoadLevel only changes loadedLevelName.
+using System.IO;
+
+namespace UnityEngine
+{
+	public static class Application
+	{
+		static string persistent;
+
+		public static RuntimePlatform platform { get { return RuntimePlatform.WindowsEditor; } }
+		public static bool isEditor { get { return true; } }
+		public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
+		public static string loadedLevelName { get; private set; }
+
+		public static string dataPath
+		{
+			get { return Resources.RootFolder != null ? Path.GetDirectoryName(Resources.RootFolder) : Path.Combine(Directory.GetCurrentDirectory(), "Assets"); }
+		}
+
+		public static string persistentDataPath
+		{
+			get
+			{
+				if (persistent == null) persistent = Path.Combine(Path.GetTempPath(), "unity-standin-persistent");
+				Directory.CreateDirectory(persistent);
+				return persistent;
+			}
+			set { persistent = value; }
+		}
+
+		public static void LoadLevel(string name) { loadedLevelName = name; }
+
+		public static AsyncOperation LoadLevelAsync(string levelName)
+		{
+			LoadLevel(levelName);
+			return new AsyncOperation();
+		}
+
+		public static void OpenURL(string url) { Debug.Log("OpenURL " + url); }
+	}
+}

@@ -1,0 +1,13 @@
+// Part of the plain stand-in for the Unity engine: a 32-bit RGBA colour.
+namespace UnityEngine
+{
+	public struct Color32
+	{
+		public byte r;
+		public byte g;
+		public byte b;
+		public byte a;
+
+		public Color32(byte r, byte g, byte b, byte a) { this.r = r; this.g = g; this.b = b; this.a = a; }
+	}
+}

@@ -1,0 +1,60 @@
+// Part of the plain stand-in for the Unity engine: a running coroutine; it resumes when what it yielded is done.
+using System.Collections;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public sealed class Coroutine : YieldInstruction
+	{
+		readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
+		internal string method;
+		internal bool done;
+		object waitOn;
+		float waitUntil;
+		int yieldFrame;
+		bool yielded;
+
+		internal Coroutine(IEnumerator routine, string method)
+		{
+			stack.Push(routine);
+			this.method = method;
+		}
+
+		internal bool IsFor(IEnumerator routine) { return stack.Count > 0 && stack.ToArray()[stack.Count - 1] == routine; }
+
+		bool Ready()
+		{
+			if (waitOn == null) return Time.frameCount > yieldFrame;
+			if (waitOn is WaitForSeconds) return Time.time >= waitUntil;
+			if (waitOn is WWW) return ((WWW)waitOn).isDone;
+			if (waitOn is Coroutine) return ((Coroutine)waitOn).done;
+			if (waitOn is AsyncOperation) return ((AsyncOperation)waitOn).isDone;
+			return Time.frameCount > yieldFrame;
+		}
+
+		internal void Advance()
+		{
+			if (yielded && !Ready()) return;
+			while (!done)
+			{
+				IEnumerator top = stack.Peek();
+				bool more;
+				try { more = top.MoveNext(); }
+				catch (System.Exception e) { Debug.LogError(e); done = true; return; }
+				if (!more)
+				{
+					stack.Pop();
+					if (stack.Count == 0) done = true;
+					continue;
+				}
+				object v = top.Current;
+				if (v is IEnumerator) { stack.Push((IEnumerator)v); continue; }
+				waitOn = v;
+				yieldFrame = Time.frameCount;
+				yielded = true;
+				if (v is WaitForSeconds) waitUntil = Time.time + ((WaitForSeconds)v).seconds;
+				return;
+			}
+		}
+	}
+}

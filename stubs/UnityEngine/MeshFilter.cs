@@ -1,0 +1,9 @@
+// Part of the plain stand-in for the Unity engine: holds a mesh.
+namespace UnityEngine
+{
+	public class MeshFilter : Component
+	{
+		public Mesh mesh { get; set; }
+		public Mesh sharedMesh { get { return mesh; } set { mesh = value; } }
+	}
+}

@@ -1,0 +1,5 @@
+// Part of the plain stand-in for the Unity engine: how an animation repeats.
+namespace UnityEngine
+{
+	public enum WrapMode { Once = 1, Loop = 2, PingPong = 4, Default = 0, ClampForever = 8, Clamp = 1 }
+}
