@@ -16,7 +16,7 @@ public class AIEvent_SkillStart : AIEvent
 		SysFx sf = GameMain.Inst.GetSysModule<SysFx>();
 		
 		// Item IDs pop an item icon and stop before the combat-turn lookup.
-		if (ClientServerCommon.IDSeg.ToAssetType(cmbID) == ClientServerCommon.AssetType.ITEM)
+		if (ClientServerCommon.IDSeg.ToAssetType(cmbID) == ClientServerCommon.IDSeg._AssetType.GoodItem)
 		{
 			 sf.PopItemIcon(actRole.Trans.position, cmbID);
 			return;

@@ -44,12 +44,12 @@ public class AvtCmp
 		// Body and body-add-on styles only retexture existing meshes, so they preload no models.
 		switch(usedCmp.partAsmbType)
 		{
-		case AvatarConfig.asmbBody:
-		case AvatarConfig.asmbBodyAdtt:
+		case AVT_PRT_ASMB_TP.BASE_TEX:
+		case AVT_PRT_ASMB_TP.ADDTNL_TEX:
 			break;
 		
-		case AvatarConfig.asmbMnt:
-		case AvatarConfig.asmbAtch:
+		case AVT_PRT_ASMB_TP.MOUNT:
+		case AVT_PRT_ASMB_TP.USE_BASE_SKL:
 			if (usedCmp.cmpMdl != string.Empty)
 			{
 				dltList.Add(dl.AddTask(ResWrapper.PreloadGameObject(PathUtility.CmbPath(GameDefines.chrPath, avtCfg.MshPath, usedCmp.cmpMdl))));
@@ -292,18 +292,18 @@ public class AvtCmp
 		
 		switch(newStyle.partAsmbType)
 		{
-		case AvatarConfig.asmbBody:
+		case AVT_PRT_ASMB_TP.BASE_TEX:
 			// sknMshName set here is what later mount and attach styles check for in TryUseSknMat.
 			sknMshName	= newStyle.prtMdl;
 			sknTex 		= UseStyBaseTex(newStyle.styTex);
 			newStyle.tex= sknTex;
 			break;
 		
-		case AvatarConfig.asmbBodyAdtt:
+		case AVT_PRT_ASMB_TP.ADDTNL_TEX:
 			newStyle.tex = UseStyAddtTex(newStyle.styTex, newStyle.prtMdl);
 			break;
 		
-		case AvatarConfig.asmbMnt:
+		case AVT_PRT_ASMB_TP.MOUNT:
 			UseMntSty(newStyle.styMat, newStyle.styTex, newStyle.cmpMdl, newStyle.prtMntBone,
 				out newStyle.obj, out newStyle.mat, out newStyle.tex);
 		
@@ -314,7 +314,7 @@ public class AvtCmp
 			}
 			break;
 			
-		case AvatarConfig.asmbAtch:
+		case AVT_PRT_ASMB_TP.USE_BASE_SKL:
 			UseAtchSty(newStyle.styMat, newStyle.styTex, newStyle.cmpMdl, 
 				out newStyle.obj, out newStyle.mat, out newStyle.tex);
 		
@@ -712,7 +712,7 @@ public class AvtCmp
 			prtMdl			= avtCfg.GetPartMdl(AvatarConfig.ToPartID(styID));
 			avtCfg.GetPartMountBone(AvatarConfig.ToPartID(styID), out prtMntBone, out prtScdMntBone);
 			
-			mnStyList		= avtCfg.GetStyList(AvatarConfig.ToCmpID(styID), AvatarConfig.styTpMinor);
+			mnStyList		= avtCfg.GetStyList(AvatarConfig.ToCmpID(styID), STY_MD.MINOR);
 			isMjSty			= avtCfg.IsMajorStyle(styID);
 		}
 		

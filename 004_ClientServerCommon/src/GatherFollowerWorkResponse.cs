@@ -1,5 +1,4 @@
 using WeldaNix;
-using Protocols;
 using WeldaNix.ClientClass;
 
 /// <summary>

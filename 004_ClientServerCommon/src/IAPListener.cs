@@ -1,7 +1,7 @@
+using UnityEngine;
 using System.Collections.Generic;
 using System.Security.Cryptography;
 using WeldaNix.ClientClass;
-using Protocols;
 
 /// <summary>
 /// The platform's in-app purchase service, chosen by GameMain for the publisher.

@@ -80,7 +80,7 @@ public class MultiAvatarTest : MonoBehaviour
             if (AvatarConfig.IsSuitePart(i))
                 continue;
 
-            if (AvatarConfig.ToPartType(i) != (int)(_AvatarPartType._APT_WEAPON))
+            if (AvatarConfig.ToPartType(i) != _AvatarPartType.Weapon)
                 continue;
 
             List<int> cmpList = cfg.GetCmpList(i);

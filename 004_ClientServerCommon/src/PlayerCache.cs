@@ -2,7 +2,6 @@ using System;
 using System.Globalization;
 using System.Collections;
 using System.Collections.Generic;
-using com.weldanix.corgi.protocol;
 using WeldaNix;
 using WeldaNix.ClientClass;
 using WeldaNix.ClientHelper;
@@ -241,7 +240,7 @@ public class PlayerCache
             // Only items configured as type Weapon are returned; other equipment in
             // EquippedWeapons is skipped.
             if (ConfigDatabase.equipmentConfig.GetEquipmentByID(weapon.WeaponID).EquipmentType 
-                == EquipmentConfig.Equipment._EquipmentType.Weapon)
+                == EquipmentConfig._EquipmentType.Weapon)
                 weaponList.Add(weapon);
         }
         return weaponList;
@@ -390,9 +389,9 @@ public class PlayerCache
         // Proficiency for each weapon class is base plus extra: a base of 10 with an extra of 5
         // gives Bow 15.
         List<CommonAlgorithm.Proficient> proficientList = new List<CommonAlgorithm.Proficient>();
-        proficientList.Add(new CommonAlgorithm.Proficient(EquipmentConfig.Equipment._EquipmentType.Bow, avatarData.AvatarProperty.BaseRemoteWeaponProficient + avatarData.AvatarProperty.RemoteWeaponProficient));
-        proficientList.Add(new CommonAlgorithm.Proficient(EquipmentConfig.Equipment._EquipmentType.Sword, avatarData.AvatarProperty.BaseLightWeaponProficient + avatarData.AvatarProperty.LightWeaponProficient));
-        proficientList.Add(new CommonAlgorithm.Proficient(EquipmentConfig.Equipment._EquipmentType.Axe, avatarData.AvatarProperty.BaseHeavyWeaponProficient + avatarData.AvatarProperty.HeavyWeaponProficient));
+        proficientList.Add(new CommonAlgorithm.Proficient(_EquipmentProficientType.Piercing, avatarData.AvatarProperty.BaseRemoteWeaponProficient + avatarData.AvatarProperty.RemoteWeaponProficient));
+        proficientList.Add(new CommonAlgorithm.Proficient(_EquipmentProficientType.Slashing, avatarData.AvatarProperty.BaseLightWeaponProficient + avatarData.AvatarProperty.LightWeaponProficient));
+        proficientList.Add(new CommonAlgorithm.Proficient(_EquipmentProficientType.Bludgeoning, avatarData.AvatarProperty.BaseHeavyWeaponProficient + avatarData.AvatarProperty.HeavyWeaponProficient));
 
         List<CommonAlgorithm.Equipment> equipmentList = new List<CommonAlgorithm.Equipment>();
         foreach (Weapon equippedWeapon in avatarData.EquippedWeapons)
@@ -614,13 +613,13 @@ public class PlayerCache
             {
                 int type = ConfigDatabase.equipmentConfig.GetEquipmentByID(equippedWeapon.WeaponID).EquipmentType;
 
-                if (type == EquipmentConfig.Equipment._EquipmentType.Weapon)
+                if (type == EquipmentConfig._EquipmentType.Weapon)
                 {
                     ++weaponCount;
                     // weaponCount counts weapons already equipped, so reaching the limit here
                     // means a new weapon would go over it.
                     if (weaponCount >= ConfigDatabase.equipmentConfig.MaxWeaponSlotCount
-                        && equipmentType == EquipmentConfig.Equipment._EquipmentType.Weapon)
+                        && equipmentType == EquipmentConfig._EquipmentType.Weapon)
                     {
                         weaponSlotAvaiable = false;
                     }
@@ -712,7 +711,7 @@ public class PlayerCache
         foreach (Weapon weapon in player.AvatarData.Weapons)
         {
             EquipmentConfig.Equipment equip = ConfigDatabase.equipmentConfig.GetEquipmentByID(weapon.WeaponID);
-            if (equip != null && equip.EquipmentType == EquipmentConfig.Equipment._EquipmentType.Weapon)
+            if (equip != null && equip.EquipmentType == EquipmentConfig._EquipmentType.Weapon)
                 ++weaponCount;
         }
         if (weaponCount > maxWeaponCount)
@@ -857,7 +856,7 @@ public class PlayerCache
             if (facade.IsEquipped != facadeIdList.Contains(facade.FacadeID))
             {
                 // 统计换时装的次数用作任务系统使用
-                QuestEvent event0 = new QuestEvent(PlayerCache.Inst.MyPlayer.AvatarData.AvatarID, EventType.UseFacades);
+                QuestEvent event0 = new QuestEvent(PlayerCache.Inst.MyPlayer.AvatarData.AvatarID, QuestConfig._QuestFinishType.ChangeAvatarPart);
                 GameMain.Inst.GetSysModule<SysQuest>().ProcessGoalQuestEvent(event0);
 
                 facade.IsEquipped = facadeIdList.Contains(facade.FacadeID);
@@ -880,8 +879,8 @@ public class PlayerCache
                     FacadeConfig.Facade ff = ConfigDatabase.facadeConfig.GetFacadeByID(facade.FacadeID);
                     if (ff != null)
                     {
-                        if (ff.AvatrPartType == (int)GameDefines.AvatarPartType.Head ||
-                            ff.AvatrPartType == (int)GameDefines.AvatarPartType.HeadFacade)
+                        if (ff.AvatrPartType == _AvatarPartType.Head ||
+                            ff.AvatrPartType == _AvatarPartType.Hair)
                         {
                             // Equipping a head or head facade also sets the avatar icon; the top
                             // menu is refreshed only when it is already loaded.
@@ -1476,16 +1475,16 @@ public class PlayerCache
         bool isProp = false;
         switch (item.Type)
         {
-            case ClientServerCommon.ItemConfig.Item._Type.GameMoney:
+            case ClientServerCommon.ItemConfig.Item._Type.AddGold:
                 Inst.MyPlayer.GameMoney += item.Value * count;
                 break;
-            case ClientServerCommon.ItemConfig.Item._Type.RealMoney:
+            case ClientServerCommon.ItemConfig.Item._Type.AddCoin:
                 Inst.MyPlayer.RealMoney += item.Value * count;
                 break;
-            case ClientServerCommon.ItemConfig.Item._Type.TempGameMoney:
+            case ClientServerCommon.ItemConfig.Item._Type.AddGoldAuto:
                 Inst.MyPlayer.GameMoney += item.Value * count;
                 break;
-            case ClientServerCommon.ItemConfig.Item._Type.TempRealMoney:
+            case ClientServerCommon.ItemConfig.Item._Type.AddCoinAuto:
                 Inst.MyPlayer.RealMoney += item.Value * count;
                 break;
             default:
@@ -1541,13 +1540,13 @@ public class PlayerCache
         bool isProp = false;
         switch (cfgItem.Type)
         {
-            case ItemConfig.Item._Type.GameMoney:
+            case ItemConfig.Item._Type.AddGold:
                 Inst.MyPlayer.GameMoney += cfgItem.Value * count;
                 break;
-            case ItemConfig.Item._Type.RealMoney:
+            case ItemConfig.Item._Type.AddCoin:
                 Inst.MyPlayer.RealMoney += cfgItem.Value * count;
                 break;
-            case ItemConfig.Item._Type.TempGameMoney:
+            case ItemConfig.Item._Type.AddGoldAuto:
                 Inst.MyPlayer.GameMoney += cfgItem.Value * count;
                 break;
             default:
@@ -1574,17 +1573,17 @@ public class PlayerCache
         string name = string.Empty;
         switch (item.Type)
         {
-            case ItemConfig.Item._Type.GameMoney:
+            case ItemConfig.Item._Type.AddGold:
                 name = string.Format(" x {0} Gold bag  x {1}, ", item.Value, count);
                 break;
-            case ItemConfig.Item._Type.RealMoney:
+            case ItemConfig.Item._Type.AddCoin:
                 name = string.Format(" x {0} Coin bag  x {1}, ", item.Value, count);
                 break;
-            case ItemConfig.Item._Type.TempGameMoney:
+            case ItemConfig.Item._Type.AddGoldAuto:
                 name = string.Format(ConfigDatabase.stringsConfig.GetString("UI", "Reward_Text_GoldBag"),
                     item.Value, count);
                 break;
-            case ItemConfig.Item._Type.TempRealMoney:
+            case ItemConfig.Item._Type.AddCoinAuto:
                 name = string.Format(ConfigDatabase.stringsConfig.GetString("UI", "Reward_Text_CoinBag"),
                     item.Value, count);
                 break;
@@ -1622,7 +1621,7 @@ public class PlayerCache
         if (GetWeaponInWeaponBook(ID) != null)
             return;/*表示数据库中已存在对应的WeaponCategory*/
         EquipmentConfig.Equipment equipment = ConfigDatabase.equipmentConfig.GetEquipmentByID(ID);
-        if (equipment == null || equipment.EquipmentType != EquipmentConfig.Equipment._EquipmentType.Weapon)
+        if (equipment == null || equipment.EquipmentType != EquipmentConfig._EquipmentType.Weapon)
             return;
         /*不存在新建一个WeaponCategory*/
         WeaponCategory weaponCategory = new WeaponCategory();
@@ -1956,15 +1955,15 @@ public class PlayerCache
             rankList.Add(rankUnit);
         }
 
-        if (rankType == (int)RankType.PowerRank)
+        if (rankType == RankType.RANK_TYPE_POWER)
         {
             rankList.Sort(RankUnitPowerComparison);
         }
-        else if (rankType == (int)RankType.WinCountRank)
+        else if (rankType == RankType.RANK_TYPE_WIN_COUNT)
         {
             rankList.Sort(RankUnitWinCountComparison);
         }
-        else if (rankType == (int)RankType.PVERank)
+        else if (rankType == RankType.RANK_TYPE_PVE)
         {
             rankList.Sort(RankUnitPVEComparison);
         }
@@ -2221,7 +2220,7 @@ public class PlayerCache
                     {
                         ++newFailMessageCount;
                         if (combatMessage.MessageType == CombatMessage._MessageType.CANFIGHT ||
-                            combatMessage.MessageType == GuildMessage._MessageType.ATTACKTOWER_NORMAL)
+                            combatMessage.MessageType == CombatMessageType.YOU_GRAB_CITY_AND_GRAB_FOLLOWER)
                         {
                             ++newSlaveFleeMessageCount;
                         }
@@ -2232,8 +2231,8 @@ public class PlayerCache
                         ++newSlaveFleeMessageCount;
                     }
                     //集市被抢
-                    if (combatMessage.MessageType == GuildMessage._MessageType.ATTACK_GUILD_BASE_SUCCESS ||
-                        combatMessage.MessageType == GuildMessage._MessageType.ATTACKTOWER_ALLOUT)
+                    if (combatMessage.MessageType == CombatMessageType.YOU_LOST_CITY ||
+                        combatMessage.MessageType == CombatMessageType.YOU_LOST_CITY_AND_LOST_FOLLOWER)
                     {
                         // Only ever set to 1 here, never back to 0; ClearAllData and the property
                         // setter reset it.

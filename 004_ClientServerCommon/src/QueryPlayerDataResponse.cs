@@ -1,5 +1,3 @@
-using WeldaNix.ZhiBo;
-
 public class QueryPlayerDataResponse : Response
 {
     private WeldaNix.ClientClass.PlayerData playerdata;

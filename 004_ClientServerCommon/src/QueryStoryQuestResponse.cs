@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using WeldaNix;
 using WeldaNix.ClientClass;
-using Protocols;
 
 public class QueryStoryQuestResponse : Response
 {

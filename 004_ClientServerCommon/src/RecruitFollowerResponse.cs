@@ -1,6 +1,5 @@
 using WeldaNix;
 using WeldaNix.ClientClass;
-using Protocols;
 
 /// <summary>
 /// Handles the reply to a recruit request. On success the follower is added to the player cache,

@@ -1,6 +1,6 @@
+using UnityEngine;
 using System;
 using System.Collections.Generic;
-using Protocols;
 using WeldaNix.ClientClass;
 using ClientServerCommon;
 using static ClientServerCommon.QuestSystem;

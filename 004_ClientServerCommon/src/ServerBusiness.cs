@@ -4,7 +4,7 @@ using UnityEngine;
 using WeldaNix.ClientHelper;
 using WeldaNix.ClientClass;
 using ClientServerCommon;
-using com.weldanix.corgi.protocol;
+using Protocols = com.weldanix.corgi.protocol.Protocols;
 
 public class ServerBusiness : IBusiness
 {

@@ -1,5 +1,3 @@
-using WeldaNix.ZhiBo;
-
 public class SharpenWeaponResponse : Response
 {
     long sharpenTime;

@@ -1,3 +1,4 @@
+using UnityEngine;
 using static ClientServerCommon.QuestSystem;
 
 // 任务完成提示

@@ -1,7 +1,6 @@
 using System;
 using WeldaNix;
 using WeldaNix.ClientClass;
-using Protocols;
 using UnityEngine;
 
 /// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Text;
 using System.Collections.Generic;
-using ClientHelper;
 using ClientServerCommon;
 
 /// <summary>
@@ -342,7 +341,7 @@ public class SysFx : SysModule {
 
         CombatTurn skillItem = ConfigDatabase.actionConfig.GetCombatTurnByID(skillID);
         // The quality label shows only for Blue rarity.
-        quality.Hide(!(skillItem.Rarity == (int)CombatTurn._Rarity.Blue));
+        quality.Hide(!(skillItem.Rarity == EquipmentConfig._QualityType.Rare));
 
         SysIconManger iconMngr = GameMain.Inst.GetSysModule<SysIconManger>();
         UIButton[] objs = txtObj.GetComponentsInChildren<UIButton>();

@@ -67,7 +67,7 @@ public class SysStats : SysModule
         statsDict[statsType] += value;
 
         // Needs PlayerCache to hold a player with avatar data, and SysQuest to be registered.
-        QuestSystem.QuestEvent e2 = new QuestSystem.QuestEvent(PlayerCache.Inst.MyPlayer.AvatarData.AvatarID, QuestSystem.QuestEvent.EventType.DoAnAction);
+        QuestSystem.QuestEvent e2 = new QuestSystem.QuestEvent(PlayerCache.Inst.MyPlayer.AvatarData.AvatarID, QuestConfig._QuestFinishType.StatsValueChanged);
         e2.AddParam(137, statsType, statsDict[statsType]);
         GameMain.Inst.GetSysModule<SysQuest>().ProcessGoalQuestEvent(e2);
     }

@@ -146,7 +146,7 @@ public class UIDlgDailyTask : UIModule
             rewardText.Hide(false);
 
             // The reward area shows only one reward; the loop below breaks after the first entry.
-            global::Debug.Assert(taskReward.Rewards.Count <= 1);
+            UnityEngine.Debug.Assert(taskReward.Rewards.Count <= 1);
 
             foreach (QuestConfig.Reward r in taskReward.Rewards)
             {

@@ -501,7 +501,7 @@ public class UIDlgEquipmentInfo : UIModule
 
         // Displayed rate = BaseUWSR + per-skill attribute × skill count, as a whole percent. For
         // example, 0.05 + 0.02 × 3 = 0.11 shows as 11.
-        totalRate = ConfigDatabase.gameConstantsConfig.BaseUWSR + ConfigDatabase.gameConstantsConfig.GetBaseAttributeByType((int)_AvatarAttributeType.Attribute_41_OWSR) * equipment.Skills.Count;
+        totalRate = ConfigDatabase.gameConstantsConfig.BaseUWSR + ConfigDatabase.gameConstantsConfig.GetBaseAttributeByType(AvatarAttributeType.UWSR) * equipment.Skills.Count;
         skillRateText.Text = string.Format(ConfigDatabase.stringsConfig.GetString(GameDefines.strBlkCodeUIDlgEquipmentInfor, "DlgEquipmentInfor_SkillRate")
             , (int)System.Math.Round(totalRate * 100));
     }

@@ -165,7 +165,7 @@ public class UIDlgExchange : UIModule
         ExchangeConfig.VIPSetting settingSec = ConfigDatabase.exchangeConfig.GetVIPSettingByVIPLevel(PlayerCache.Inst.MyPlayer.AvatarData.Vip + 1);
         // Progress counts only exchange above the current level's threshold. For example,
         // thresholds 100 and 300 with 180 exchanged give 80/200 and a bar at 0.4.
-        int stats = GameMain.Inst.GetSysModule<SysStats>().GetStatsValue((int)_StatsType.HasTencentExchangeCurrentcy) - setting.Count;
+        int stats = GameMain.Inst.GetSysModule<SysStats>().GetStatsValue(_StatsType.BuyCoinCount) - setting.Count;
 
         if (settingSec != null)
         {

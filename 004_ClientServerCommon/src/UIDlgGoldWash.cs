@@ -74,7 +74,7 @@ public class UIDlgGoldWash : UIModule
 		SysStats sysStats = GameMain.Inst.GetSysModule<SysStats>();
 		sysStats.ChangeStatsValue(_StatsType.GoldWashCount_Daily, 1);
         
-        ClientServerCommon.QuestSystem.QuestEvent logEvent = new ClientServerCommon.QuestSystem.QuestEvent(PlayerCache.Inst.MyAccountId, (int)QuestConfig.GoalType.Type_VirusPointConvertToGold);
+        ClientServerCommon.QuestSystem.QuestEvent logEvent = new ClientServerCommon.QuestSystem.QuestEvent(PlayerCache.Inst.MyAccountId, QuestConfig._QuestFinishType.GoldWash);
 		GameMain.Inst.GetSysModule<SysQuest>().ProcessGoalQuestEvent(logEvent);	
 
 		PlayRewardEffect(ConfigDatabase.levelConfig.GetLevelData((int)PlayerCache.Inst.MyPlayer.AvatarData.AvatarAttrib.Level).ExchangeGoldReward, rewardValueText.gameObject);

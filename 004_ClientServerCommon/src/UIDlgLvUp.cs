@@ -35,8 +35,8 @@ public class UIDlgLvUp : UIModule
 	public override bool Show()
     {
 		// Process quest event
-		ClientServerCommon.QuestSystem.QuestEvent logEvent = new ClientServerCommon.QuestSystem.QuestEvent(PlayerCache.Inst.MyPlayer.AvatarData.AvatarID, (int)QuestConfig.GoalType.Type_WarriorReachLevel);
-		logEvent.AddParam((int)QuestConfig.QuestParamType.Type_WarriorLevel, PlayerCache.Inst.MyPlayer.AvatarData.AvatarAttrib.Level);
+		ClientServerCommon.QuestSystem.QuestEvent logEvent = new ClientServerCommon.QuestSystem.QuestEvent(PlayerCache.Inst.MyPlayer.AvatarData.AvatarID, QuestConfig._QuestFinishType.AvatarLevelUp);
+		logEvent.AddParam(QuestConfig._ConditionType.AvatarLevel, PlayerCache.Inst.MyPlayer.AvatarData.AvatarAttrib.Level);
 		GameMain.Inst.GetSysModule<SysQuest>().ProcessGoalQuestEvent(logEvent);	
 
 		// Hides the dialog first when it is already shown, so it can be shown again for a second

@@ -108,8 +108,8 @@ public class UIDlgOpenBagGift : UIModule
         }
 
         // Reports a USE_ITEM quest event marked with this consumable's ID.
-        ClientServerCommon.QuestSystem.QuestEvent evt = new ClientServerCommon.QuestSystem.QuestEvent(PlayerCache.Inst.MyPlayer.AvatarData.AvatarID, (int)ClientServerCommon.QuestSystem.GoalTypeEnum.USE_ITEM);
-        evt.AddParam((int)ClientServerCommon.QuestSystem.GoalParamsEnumMark.GOAL_CHARACTERS_TO_MARK, item.ConsumableID);
+        ClientServerCommon.QuestSystem.QuestEvent evt = new ClientServerCommon.QuestSystem.QuestEvent(PlayerCache.Inst.MyPlayer.AvatarData.AvatarID, ClientServerCommon.QuestConfig._QuestFinishType.UseItem);
+        evt.AddParam(ClientServerCommon.QuestConfig._ConditionType.UseItemID, item.ConsumableID);
         GameMain.Inst.GetSysModule<SysQuest>().ProcessGoalQuestEvent(evt);
 
         RequestMgr.Inst.Request(new UseConsumableRequest(item.ConsumableID));

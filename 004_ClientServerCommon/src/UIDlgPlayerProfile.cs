@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using WeldaNix.ClientClass;
 using ClientServerCommon;
-using Protocols;
 
 /// <summary>
 /// 玩家信息查看界面

@@ -612,11 +612,11 @@ public class UIDlgPlayerProfile_Info : UIModule
 		}
 		if (playerData.AvatarData.SocialUnit.GameAccountID != PlayerCache.Inst.MyPlayer.AvatarData.SocialUnit.GameAccountID)
 		{
-			GameMain.Inst.GetSysModule<SysUIEnv>().GetUIModule<UIDlgEquipmentInfo>().ShowDialog(weaponIcon.Equipment, readOnlyMode: true);
+			GameMain.Inst.GetSysModule<SysUIEnv>().GetUIModule<UIDlgEquipmentInfo>().ShowDialog(weaponIcon.Equipment, viewMode: true);
 		}
 		else
 		{
-			GameMain.Inst.GetSysModule<SysUIEnv>().GetUIModule<UIDlgEquipmentInfo>().ShowDialog(weaponIcon.Equipment, readOnlyMode: false);
+			GameMain.Inst.GetSysModule<SysUIEnv>().GetUIModule<UIDlgEquipmentInfo>().ShowDialog(weaponIcon.Equipment, viewMode: false);
 		}
 	}
 

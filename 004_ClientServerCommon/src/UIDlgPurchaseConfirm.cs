@@ -518,10 +518,10 @@ public class UIDlgPurchaseConfirm : UIModule
                 // Special treatment
                 switch (itemCfg.Type)
                 {
-                    case ItemConfig._ItemType.Gold:
+                    case ItemConfig.Item._Type.AddGold:
                         PlayerCache.Inst.MyPlayer.GameMoney += itemCfg.Value;
                         break;
-                    case ItemConfig._ItemType.Coins:
+                    case ItemConfig.Item._Type.AddCoin:
                         PlayerCache.Inst.MyPlayer.RealMoney += itemCfg.Value;
                         break;
                     default:

@@ -129,8 +129,8 @@ public class UIDlgPurchaseExchange : UIModule
         ItemConfig.Item item = ConfigDatabase.itemConfig.GetItemByID(uiitem.Goods.GoodsItem[0].ItemID);
         switch (item.Type)
         {
-            case ItemConfig._ItemType.IGS_BUY_COINS:
-            case ItemConfig._ItemType.IGS_BUY_GOLD:
+            case ItemConfig.Item._Type.AddFreeCoin:
+            case ItemConfig.Item._Type.AddFreeGold:
                 if (GameMain.Inst.GetGalviTraListener() != null)
                 {
                     GameMain.Inst.GetGalviTraListener().DisplayVideoAds(OnDisplayVideoAdsCallback, uiitem.Goods);
@@ -156,10 +156,10 @@ public class UIDlgPurchaseExchange : UIModule
         {
             switch (item.Type)
             {
-                case ItemConfig._ItemType.IGS_BUY_COINS:
+                case ItemConfig.Item._Type.AddFreeCoin:
                     PlayerCache.Inst.MyPlayer.RealMoney += item.Value;
                     break;
-                case ItemConfig._ItemType.IGS_BUY_GOLD:
+                case ItemConfig.Item._Type.AddFreeGold:
                     PlayerCache.Inst.MyPlayer.GameMoney += item.Value;
                     break;
             }

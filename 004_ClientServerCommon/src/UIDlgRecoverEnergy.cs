@@ -20,7 +20,7 @@ public class UIDlgRecoverEnergy : UIModule
     #region Public Method
 
 
-    public void ShowDialog(ClientServerCommon.EnergyConfig._EnergyType energyType)
+    public void ShowDialog(int energyType)
     {
         if (!Show())
         {
@@ -31,7 +31,7 @@ public class UIDlgRecoverEnergy : UIModule
     #endregion
 
     #region Private Method
-    private void RefreshUI(ClientServerCommon.EnergyConfig._EnergyType energyType)
+    private void RefreshUI(int energyType)
     {
         energyCfg = ConfigDatabase.energyConfig.GetEnergySettingByEnergyType(energyType);
         if (energyCfg == null)

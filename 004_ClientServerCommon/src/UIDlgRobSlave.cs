@@ -226,14 +226,14 @@ public class UIDlgRobSlave : UIModule
 
         if (robSuccessful)
         {
-            QuestSystem.QuestEvent questEvent = new QuestSystem.QuestEvent(PlayerCache.Inst.MyPlayer.AvatarData.AvatarID, (int)QuestSystem.QuestTypes.RobSlave);
+            QuestSystem.QuestEvent questEvent = new QuestSystem.QuestEvent(PlayerCache.Inst.MyPlayer.AvatarData.AvatarID, QuestConfig._QuestFinishType.RobSlave);
             // The quest parameter is 1 when the opponent is in the friend list and 0 otherwise.
             int isFriend = 0;
             if (PlayerCache.Inst.GetFriend(opponentID) != null)
             {
                 isFriend = 1;
             }
-            questEvent.AddParam((int)QuestSystem.QuestParams.SlaveIsFriend, isFriend);
+            questEvent.AddParam(QuestConfig._ConditionType.OpponentIsFriend, isFriend);
             GameMain.Inst.GetSysModule<SysQuest>().ProcessGoalQuestEvent(questEvent);
         }
         return;
@@ -379,12 +379,12 @@ public class UIDlgRobSlave : UIModule
         FollowerConfig.FollowerSlot slot = data as FollowerConfig.FollowerSlot;
         switch (slot.PurchaseCurrentType)
         {
-            case ClientServerCommon.Protocols.CURRENCY_TYPE_GAME_MONEY:
+            case ClientServerCommon._CurrencyType.Gold:
                 // If funds are short, the exchange dialog opens and nothing changes: no money is
                 // taken, no slot is added and no request is sent.
                 if (slot.PurchaseCost > PlayerCache.Inst.MyPlayer.GameMoney)
                 {
-                    GameMain.Inst.GetSysModule<SysUIEnv>().ShowExchangeCurrencyPreConfirmDialog(ClientServerCommon.Protocols.CURRENCY_TYPE_GAME_MONEY);
+                    GameMain.Inst.GetSysModule<SysUIEnv>().ShowExchangeCurrencyPreConfirmDialog(ClientServerCommon._CurrencyType.Gold);
                     return;
                 }
                 // Money and the slot count change on the client first, and the server is told
@@ -392,10 +392,10 @@ public class UIDlgRobSlave : UIModule
                 PlayerCache.Inst.MyPlayer.GameMoney -= slot.PurchaseCost;
                 break;
 
-            case ClientServerCommon.Protocols.CURRENCY_TYPE_REAL_MONEY:
+            case ClientServerCommon._CurrencyType.Coin:
                 if (slot.PurchaseCost > PlayerCache.Inst.MyPlayer.RealMoney)
                 {
-                    GameMain.Inst.GetSysModule<SysUIEnv>().ShowExchangeCurrencyPreConfirmDialog(ClientServerCommon.Protocols.CURRENCY_TYPE_REAL_MONEY);
+                    GameMain.Inst.GetSysModule<SysUIEnv>().ShowExchangeCurrencyPreConfirmDialog(ClientServerCommon._CurrencyType.Coin);
                     return;
                 }
                 PlayerCache.Inst.MyPlayer.RealMoney -= slot.PurchaseCost;

@@ -1,11 +1,9 @@
-using US_Common;
 using System.Collections.Generic;
 using UnityEngine;
 using WeldaNix;
 using ClientServerCommon;
 using System;
 using WeldaNix.ClientClass;
-using bcl.Common;
 
 /// <summary>
 /// Training screen for the heavy, light and remote weapon proficiencies. Each paid roll is shown as

@@ -1,8 +1,6 @@
 using UnityEngine;
-using US_Common;
 using WeldaNix;
 using ClientServerCommon;
-using ClientCommon;
 
 /// <summary>
 /// Declares only the dialog's fields: the weapon name, five sharpening icon buttons, four item

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Text;
-
+using UnityEngine;
 using WeldaNix;
 using WeldaNix.ClientClass;
 using ClientServerCommon;
@@ -383,7 +383,7 @@ public class UIDlgSkillInfor : UIModule
             }
         }
 
-        var attributes = CommonAlgorithm.CalculateAvatarAttribute(myAvatarData.AvatarAttrib.Level, proficients, equipments, facadeIDArray);
+        var attributes = CommonAlgorithm.CalculateAvatarAttribute(myAvatarData.AvatarAttrib.Level, proficients, equipments, facadeIDArray, false, false);
 
         // 计算
         MathParser mathParser = new MathParser();
@@ -436,7 +436,7 @@ public class UIDlgSkillInfor : UIModule
                 try
                 {
                     // The results are cast to int for the format placeholders.
-                    values[i] = mathParser.Evaluate().ToInt32();
+                    values[i] = mathParser.Evaluate().ToInt32(null);
                 }
                 catch (System.Exception e)
                 {
@@ -502,11 +502,11 @@ public class UIDlgSkillInfor : UIModule
         SysFx sysFx = GameMain.Inst.GetSysModule<SysFx>();
         if (isSuccess)
         {
-            sysFx.PlayPfx("p_UI_SkillLevelUp", skillIcon.gameObject);
+            sysFx.PlayPfx("p_UI_SkillLevelUp", skillIcon.gameObject, true);
         }
         else
         {
-            sysFx.PlayPfx("p_UI_SkillLevelUpFail", skillIcon.gameObject);
+            sysFx.PlayPfx("p_UI_SkillLevelUpFail", skillIcon.gameObject, true);
         }
     }
 

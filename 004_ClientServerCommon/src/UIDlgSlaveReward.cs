@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections;
-
+using UnityEngine;
 using ClientServerCommon;
 using WeldaNix;
 using WeldaNix.ClientClass;

@@ -279,15 +279,15 @@ public class UIDlgTaskComplete : UIModule
         count = GetRewardCount(reward.Count_Str);
 
         //经验金币乘以变量
-        if(reward.Type == (int)ClientServerCommon.QuestConfig.RewardType.Type_Exp)
+        if(reward.Type == (int)ClientServerCommon.QuestConfig.Reward._Type.Exp)
         {
             count = (int)(count * ConfigDatabase.gameConstantsConfig.QuestRewardEXPFactor);
         }
-        else if (reward.Type == (int)ClientServerCommon.QuestConfig.RewardType.Type_Gold)
+        else if (reward.Type == (int)ClientServerCommon.QuestConfig.Reward._Type.Gold)
         {
             count = (int)(count * ConfigDatabase.gameConstantsConfig.QuestRewardGoldFactor);
         }
-        else if (reward.Type == (int)ClientServerCommon.QuestConfig.RewardType.Type_TomatoCoin)
+        else if (reward.Type == (int)ClientServerCommon.QuestConfig.Reward._Type.Coin)
         {
             count = (int)(count * ConfigDatabase.gameConstantsConfig.QuestRewardCoinFactor);
         }
@@ -334,7 +334,7 @@ public class UIDlgTaskComplete : UIModule
 
             switch (reward.Type)
             {
-                case (int)ClientServerCommon.QuestConfig.RewardType.Type_Exp:
+                case (int)ClientServerCommon.QuestConfig.Reward._Type.Exp:
                     {
                         GetExpReward(reward);
                         
@@ -344,7 +344,7 @@ public class UIDlgTaskComplete : UIModule
                             bxRewardExp.Hide(true);
                         break;
                     }
-                case (int)ClientServerCommon.QuestConfig.RewardType.Type_Gold:
+                case (int)ClientServerCommon.QuestConfig.Reward._Type.Gold:
                     {
                         GetGoldReward(reward);
                         if (!hide)
@@ -353,7 +353,7 @@ public class UIDlgTaskComplete : UIModule
                             bxRewardGold.Hide(true);
                         break;
                     }
-                case (int)ClientServerCommon.QuestConfig.RewardType.Type_TomatoCoin:
+                case (int)ClientServerCommon.QuestConfig.Reward._Type.Coin:
                     {
                         GetCoinReward(reward);
                         if (!hide)
@@ -362,7 +362,7 @@ public class UIDlgTaskComplete : UIModule
                             bxRewardCoin.Hide(true);
                         break;
                     }
-                case (int)ClientServerCommon.QuestConfig.RewardType.Type_Facade:
+                case (int)ClientServerCommon.QuestConfig.Reward._Type.Facade:
                     {
                         ClientServerCommon.FacadeConfig.Facade facade = ConfigDatabase.facadeConfig.GetFacadeByID(reward.ItemID);
                         Debug.Log("reward facade ID " + reward.ItemID.ToString("X"));
@@ -376,7 +376,7 @@ public class UIDlgTaskComplete : UIModule
                         }
                         break;
                     }
-                case (int)ClientServerCommon.QuestConfig.RewardType.Type_OtherDrop:
+                case (int)ClientServerCommon.QuestConfig.Reward._Type.Item:
                     {
                         int id = reward.ItemID;
                         int t = ClientServerCommon.IDSeg.ToAssetType(id);
@@ -414,7 +414,7 @@ public class UIDlgTaskComplete : UIModule
             RequestMgr.Inst.Request(new FinishStoryQuestRequest(myQuestData.QuestID, weaponGuid));
             
             //指引系统处理
-            GameMain.Inst.GetSysModule<SysStats>().ChangeStatsValue((int)SysStats.StatsType.FinishStoryQuest, 1);
+            GameMain.Inst.GetSysModule<SysStats>().ChangeStatsValue(_StatsType.GoalQuestFinishedCount, 1);
         }
     }
 
@@ -473,9 +473,9 @@ public class UIDlgTaskComplete : UIModule
 
             switch (item.Type)
             {
-                case (int)ClientServerCommon.ItemConfig.ItemType.Equipment: //装备
-                case (int)ClientServerCommon.ItemConfig.ItemType.Consumble: //消耗品
-                case (int)ClientServerCommon.ItemConfig.ItemType.Pill: // 丹药
+                case (int)ClientServerCommon.ItemConfig.Item._Type.EquipmentMaterial: //装备
+                case (int)ClientServerCommon.ItemConfig.Item._Type.Consumable: //消耗品
+                case (int)ClientServerCommon.ItemConfig.Item._Type.BattleItem: // 丹药
                     {
                         PlayerCache.AddConsumbleToPlayer(PlayerCache.Inst.MyPlayer, item.ID, GetRewardCount(reward));
                         UIElemGameIcon wpnIcon = bxRewardExtraIcon.gameObject.GetComponent<UIElemGameIcon>();

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using ClientServerCommon;
-using Protocols;
 using WeldaNix.ClientClass;
 using UnityEngine;
 

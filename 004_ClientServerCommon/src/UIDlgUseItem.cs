@@ -216,7 +216,7 @@ public class UIDlgUseItem : UIModule
 			// the consumable.
 			if(onUseItemCallback(control.Consumable, onUseItemCallbackData))
 			{
-				ClientServerCommon.QuestSystem.QuestEvent questEvent = new ClientServerCommon.QuestSystem.QuestEvent(PlayerCache.Inst.MyPlayer.AvatarData.AvatarID, ClientServerCommon.QuestConfig.QuestTarget.UseItem);
+				ClientServerCommon.QuestSystem.QuestEvent questEvent = new ClientServerCommon.QuestSystem.QuestEvent(PlayerCache.Inst.MyPlayer.AvatarData.AvatarID, ClientServerCommon.QuestConfig._QuestFinishType.UseItem);
 				questEvent.AddParam(QuestConfig._ConditionType.UseItemID, control.Consumable.ConsumableID);
 				GameMain.Inst.GetSysModule<SysQuest>().ProcessGoalQuestEvent(questEvent);
 			}

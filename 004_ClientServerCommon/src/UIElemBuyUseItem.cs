@@ -2,7 +2,6 @@ using System;
 using WeldaNix;
 using WeldaNix.ClientClass;
 using UnityEngine;
-using WeldaNix.UI;
 /// <summary>
 /// 展示件购买使用
 /// </summary>
@@ -80,13 +79,13 @@ public class UIElemBuyUseItem {
 		// Only these item types show their config value as a "+N" amount; all others leave the
 		// description empty.
 		switch (itemConfig.Type) {
-		case (int)GameDefines.enumItemType.ItemType_Consumable:
-		case (int)GameDefines.enumItemType.ItemType_IllusionStone:
-		case (int)GameDefines.enumItemType.ItemType_BoxKey:
-		case (int)GameDefines.enumItemType.ItemType_FacadeStone:
-		case (int)GameDefines.enumItemType.ItemType_EquipmentPiece:
-		case (int)GameDefines.enumItemType.ItemType_Frag:
-		case (int)GameDefines.enumItemType.ItemType_ExpPupet:
+		case ClientServerCommon.ItemConfig.Item._Type.AddBattlePoint:
+		case ClientServerCommon.ItemConfig.Item._Type.AddQuestPoint:
+		case ClientServerCommon.ItemConfig.Item._Type.AddGold:
+		case ClientServerCommon.ItemConfig.Item._Type.AddCoin:
+		case ClientServerCommon.ItemConfig.Item._Type.AddFreeGold:
+		case ClientServerCommon.ItemConfig.Item._Type.AddFreeCoin:
+		case ClientServerCommon.ItemConfig.Item._Type.AddChatTimes:
 			this.desc.Text = "+" + itemConfig.Value;
 			break;
 		}

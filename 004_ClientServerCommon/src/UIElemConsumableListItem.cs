@@ -1,6 +1,5 @@
 using UnityEngine;
 using WeldaNix;
-using WeldaNix.UI;
 using WeldaNix.ClientClass;
 
 /// <summary>

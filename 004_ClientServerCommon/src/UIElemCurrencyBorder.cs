@@ -1,5 +1,4 @@
 using WeldaNix;
-using WeldaNix.UI;
 using UnityEngine;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using WeldaNix;
-using WeldaNix.UI;
 using UnityEngine;
 
 

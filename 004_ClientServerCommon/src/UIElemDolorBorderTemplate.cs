@@ -1,6 +1,5 @@
 using UnityEngine;
 using WeldaNix;
-using WeldaNix.UI;
 
 /// <summary>
 /// 购买价格的货币图标

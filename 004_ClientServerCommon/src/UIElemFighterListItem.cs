@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using WeldaNix;
 using WeldaNix.ClientClass;
-using WeldaNix.UI;
 using UnityEngine;
 /// <summary>
 /// 列表图元素

@@ -4,8 +4,6 @@ using UnityEngine;
 using WeldaNix.ClientClass;
 using ClientServerCommon;
 using System.Text;
-using WeldaNix.UI;
-using RALRELINInterface;
 
 //目标条目（主线，支线，日常）
 public class UIElemGoalQuestItem : UIElemBaseQuestItem
@@ -68,22 +66,22 @@ public class UIElemGoalQuestItem : UIElemBaseQuestItem
         {
             switch (questData.QuestConfig.GetReward(i).Type)
             {
-                case QuestSystem.QuestDef.QuestRewardType.EXP:
+                case QuestConfig.Reward._Type.Exp:
                     this.stExp.Text = UIUtility.GetTextColorTag(GameDefines.colorExpBlue) + "+" + UIDlgTaskComplete.GetRewardCount(questData.QuestConfig.GetReward(i));
                     break;
-                case QuestSystem.QuestDef.QuestRewardType.ITEM_GOLD:
+                case QuestConfig.Reward._Type.Gold:
                     this.stGld.Text = UIUtility.GetTextColorTag(GameDefines.colorGoldYellow) + "+" + UIDlgTaskComplete.GetRewardCount(questData.QuestConfig.GetReward(i));
                     this.bxCoin.Hide(true);
                     this.bxGold.Hide(false);
                     break;
-                case QuestSystem.QuestDef.QuestRewardType.ITEM_COIN:
+                case QuestConfig.Reward._Type.Coin:
                     this.stGld.Text = UIUtility.GetTextColorTag(GameDefines.uiRCnTxtClr) + "+" + UIDlgTaskComplete.GetRewardCount(questData.QuestConfig.GetReward(i));
                     this.bxCoin.Hide(false);
                     this.bxGold.Hide(true);
                     break;
-                case QuestSystem.QuestDef.QuestRewardType.ITEM_OTHER:
+                case QuestConfig.Reward._Type.Item:
                     break;
-                case QuestSystem.QuestDef.QuestRewardType.FOLLOWER:
+                case QuestConfig.Reward._Type.Follower:
                     break;
                 default:
                     break;
@@ -91,7 +89,7 @@ public class UIElemGoalQuestItem : UIElemBaseQuestItem
         }
         
         this.stQpt.Text = this.questData.CurrentStep + "/" + this.questData.QuestConfig.FinishCount;
-        if (questData.QuestConfig.FinishType == QuestSystem.QuestDef.QuestFinishType.QFT_COMBAT_CNT)
+        if (questData.QuestConfig.FinishType == QuestConfig._QuestFinishType.ChallengeNpc)
         {
             this.stBtlQpt.Text = "-1";
             this.bxBtl.Hide(false);
@@ -155,7 +153,7 @@ public class UIElemGoalQuestItem : UIElemBaseQuestItem
         }
         // Combat-count quests start a battle using FinishLink as the combat target; other quests
         // open the screen FinishLink names.
-        if (this.questData.QuestConfig.FinishType == ClientServerCommon.QuestSystem.QuestDef.QuestFinishType.QFT_COMBAT_CNT)
+        if (this.questData.QuestConfig.FinishType == ClientServerCommon.QuestConfig._QuestFinishType.ChallengeNpc)
         {
             //检测体力
             if (PlayerCache.Inst.MyPlayer.AvatarData.BattlePoint == 0)

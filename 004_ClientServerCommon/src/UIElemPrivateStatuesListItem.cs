@@ -1,7 +1,6 @@
 using UnityEngine;
 using WeldaNix;
 using WeldaNix.ClientClass;
-using ClientServer;
 using ClientServerCommon;
 
 /// <summary>

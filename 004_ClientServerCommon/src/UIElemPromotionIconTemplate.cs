@@ -1,5 +1,4 @@
 using UnityEngine;
-using ClientServer;
 
 [System.Serializable]
 public class UIElemPromotionIconTemplate

@@ -78,7 +78,7 @@ public class UIElemWeaponListItem: MonoBehaviour
     public void ChangeEquipmentHandler()
     {
         int type = ClientServerCommon.ConfigDatabase.equipmentConfig.GetEquipmentByID(weapon.WeaponID).EquipmentType;
-        if (type == ClientServerCommon.EquipmentConfig.Equipment._EquipmentType.Weapon)
+        if (type == ClientServerCommon.EquipmentConfig._EquipmentType.Weapon)
         {
             if (PlayerCache.Inst.GetEquippedWeapons().Count >= ClientServerCommon.ConfigDatabase.equipmentConfig.MaxWeaponSlotCount)
             {

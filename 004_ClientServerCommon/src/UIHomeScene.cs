@@ -176,7 +176,7 @@ public class UIHomeScene : UIModule
             sceneWeaponList[i].Initialize(markerObj, txtUI, this, "OnClickWeapon");
         }
 
-        Weapon[] weaponds = PlayerCache.Inst.MyPlayer.AvatarData.EquippedWeapons;
+        System.Collections.Generic.List<Weapon> weaponds = PlayerCache.Inst.MyPlayer.AvatarData.EquippedWeapons;
         foreach (Weapon wpn in weaponds)
         {
             SetSceneWeapon(wpn);
@@ -272,7 +272,7 @@ public class UIHomeScene : UIModule
 
         ClientServerCommon.EquipmentConfig.Equipment equipment = ClientServerCommon.ConfigDatabase.equipmentConfig.GetEquipmentByID(weapon.WeaponID);
         if (equipment == null
-            || equipment.EquipmentType != ClientServerCommon.EquipmentConfig.Equipment._EquipmentType.Weapon)
+            || equipment.EquipmentType != ClientServerCommon.EquipmentConfig._EquipmentType.Weapon)
         {
             return;
         }
@@ -304,7 +304,7 @@ public class UIHomeScene : UIModule
 
         ClientServerCommon.EquipmentConfig.Equipment equipment = ClientServerCommon.ConfigDatabase.equipmentConfig.GetEquipmentByID(weapon.WeaponID);
         if (equipment == null 
-            || equipment.EquipmentType != ClientServerCommon.EquipmentConfig.Equipment._EquipmentType.Weapon)
+            || equipment.EquipmentType != ClientServerCommon.EquipmentConfig._EquipmentType.Weapon)
         {
             return;
         }

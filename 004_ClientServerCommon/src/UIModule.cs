@@ -33,6 +33,14 @@ public abstract class UIModule : MonoBehaviour
         get { return pnl != null && pnl.IsShown; }
     }
 
+    /// <summary>
+    /// True while the panel is on its way in (a delayed Show still waiting).
+    /// </summary>
+    protected bool InAnim
+    {
+        get { return delayShowTime > 0; }
+    }
+
     public virtual bool Initialize()
     {
         pnl = GetComponent<UIPanelEx>();

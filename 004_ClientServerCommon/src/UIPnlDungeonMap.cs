@@ -4,7 +4,6 @@ using System.Text;
 using UnityEngine;
 using WeldaNix;
 using ClientServerCommon;
-using ClientGame;
 using WeldaNix.ClientClass;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using UnityEngine;
 using WeldaNix;
-using ClientGame;
 using WeldaNix.ClientClass;
 using ClientServerCommon;
 

@@ -52,7 +52,7 @@ public class UIPnlInventory : UIModule
         {
             // Refused when the current battle points equal the level's maximum; the refill goes
             // through the top menu so its display updates along with the value.
-            case (int)ClientServerCommon.ItemConfig.TYPE.BATTLE_POINT_PLUS:
+            case (int)ClientServerCommon.ItemConfig.Item._Type.AddBattlePoint:
                 {
                     ClientClass.AvatarData data = PlayerCache.Inst.MyPlayer.AvatarData;
                     ClientServerCommon.LevelConfig.LevelData levelCommonData = ClientServerCommon.ConfigDatabase.levelConfig.GetLevelData(data.AvatarAttrib.Level);
@@ -66,7 +66,7 @@ public class UIPnlInventory : UIModule
                     break;
                 }
             // Same rule as battle points, checked against the level's quest point maximum.
-            case (int)ClientServerCommon.ItemConfig.TYPE.TASK_POINT_PLUS:
+            case (int)ClientServerCommon.ItemConfig.Item._Type.AddQuestPoint:
                 {
                     ClientClass.AvatarData data = PlayerCache.Inst.MyPlayer.AvatarData;
                     ClientServerCommon.LevelConfig.LevelData levelCommonData = ClientServerCommon.ConfigDatabase.levelConfig.GetLevelData(data.AvatarAttrib.Level);
@@ -80,7 +80,7 @@ public class UIPnlInventory : UIModule
                     break;
                 }
             // Adds the item value straight to the chat quota; there is no upper bound here.
-            case (int)ClientServerCommon.ItemConfig.TYPE.WORLD_CHAT_TIMES:
+            case (int)ClientServerCommon.ItemConfig.Item._Type.AddChatTimes:
                 {
                     PlayerCache.Inst.SelfWorldChatTimes += itemCfg.Value;
                     bUsed = true;
@@ -88,7 +88,7 @@ public class UIPnlInventory : UIModule
                 }
             // For a buff item, itemCfg.Value is the buff/state ID. If the same buff is already
             // active, a message is shown and bUsed stays false, so nothing is consumed.
-            case (int)ClientServerCommon.ItemConfig.TYPE.BUFF:
+            case (int)ClientServerCommon.ItemConfig.Item._Type.AddBuff:
                 {
                     if (PlayerCache.Inst.MyPlayer.AvatarData.HasValidAvatarState(itemCfg.Value))
                     {
@@ -143,17 +143,17 @@ public class UIPnlInventory : UIModule
                         }
                     }
                 }
-            case (int)ClientServerCommon.ItemConfig.TYPE.POTION:
+            case (int)ClientServerCommon.ItemConfig.Item._Type.BattleItem:
                 {
                     GameMain.Inst.GetSysModule<SysUIEnv>().GetUIModule<UIDlgMessage>().ShowDialog(ClientServerCommon.ConfigDatabase.stringsConfig.GetString("Code_UIPnlInventory", "UIPnlInventory_UsePotions_click"));
                 }
                 break;
             // Gift bags are not consumed here; the dialog consumes them and calls
             // OnUseConsumableCb, so bUsed stays false and the list row is left for the refresh.
-            case (int)ClientServerCommon.ItemConfig.TYPE.GIFTBAG:
+            case (int)ClientServerCommon.ItemConfig.Item._Type.GiftBag:
                 {
                     UIDlgOpenBagGift.ShowData data = new UIDlgOpenBagGift.ShowData();
-                    data.itemType = (int)ClientServerCommon.ItemConfig.TYPE.GIFTBAG;
+                    data.itemType = (int)ClientServerCommon.ItemConfig.Item._Type.GiftBag;
                     data.OKCallback = OnUseConsumableCb;
                     data.consumable = consumable;
                     data.useLv = ClientServerCommon.ConfigDatabase.itemConfig.GetItemByID(consumable.ConsumableID).UseMinLevel;
@@ -162,13 +162,13 @@ public class UIPnlInventory : UIModule
                 break;
             // Mall packages can only be sold, and the price quoted covers the whole stack:
             // SellPrice 50 with Amount 3 shows a cost of 150.
-            case (int)ClientServerCommon.ItemConfig.TYPE.MALL_GIFT_PACKAGE_7_DAYS:
-            case (int)ClientServerCommon.ItemConfig.TYPE.MALL_GIFT_PACKAGE_30_DAYS:
+            case (int)ClientServerCommon.ItemConfig.Item._Type.MallGiftPackage7Days:
+            case (int)ClientServerCommon.ItemConfig.Item._Type.MallGiftPackage30Days:
                 {
                     UIDlgMessage.ShowData data = new UIDlgMessage.ShowData();
                     data.title = ClientServerCommon.ConfigDatabase.stringsConfig.GetString("Code_UIWeaponList", "UIDlgWeaponList_MessageBox_Title");
                     data.useSellStype = true;
-                    data.costCurrentType = (int)ClientServerCommon.ItemConfig.ItemCurrencyType.Gold;
+                    data.costCurrentType = (int)ClientServerCommon._CurrencyType.Gold;
                     data.cost = (int)(itemCfg.SellPrice * (int)consumable.Amount);
                     data.OKCallback = OnSellConsumableConfirmed;
                     data.OKCallbackData = (object)consumable;
@@ -179,7 +179,7 @@ public class UIPnlInventory : UIModule
                     GameMain.Inst.GetSysModule<SysUIEnv>().GetUIModule<UIDlgMessage>().ShowDialog(data);
                 }
                 break;
-            case (int)ClientServerCommon.ItemConfig.TYPE.QUEST:
+            case (int)ClientServerCommon.ItemConfig.Item._Type.QuestItem:
                 {
                     GameMain.Inst.GetSysModule<SysUIEnv>().GetUIModule<UIDlgMessage>().ShowDialog(ClientServerCommon.ConfigDatabase.stringsConfig.GetString("Code_UIPnlInventory", "UIPnlInventory_questItem_click"));
                 }
@@ -197,8 +197,8 @@ public class UIPnlInventory : UIModule
         // The local count is decremented and the quest event raised before the server request, so
         // the UI does not wait for a reply.
         consumable.Amount--;
-        ClientServerCommon.QuestSystem.QuestEvent evt = new ClientServerCommon.QuestSystem.QuestEvent(PlayerCache.Inst.MyPlayer.AvatarData.AvatarID, ClientServerCommon.QuestSystem.Event.USE_SOMETIMES_OF_ITEM);
-        evt.AddParam(ClientServerCommon.QuestSystem.ParamType.ITEM_ID, consumable.ConsumableID);
+        ClientServerCommon.QuestSystem.QuestEvent evt = new ClientServerCommon.QuestSystem.QuestEvent(PlayerCache.Inst.MyPlayer.AvatarData.AvatarID, ClientServerCommon.QuestConfig._QuestFinishType.UseItem);
+        evt.AddParam(ClientServerCommon.QuestConfig._ConditionType.UseItemID, consumable.ConsumableID);
         GameMain.Inst.GetSysModule<SysQuest>().ProcessGoalQuestEvent(evt);
 
         RequestMgr.Inst.Request(new UseConsumableRequest(itemID));
@@ -256,8 +256,8 @@ public class UIPnlInventory : UIModule
     {
         ClientClass.Consumable consumable = (ClientClass.Consumable)data;
         consumable.Amount--;
-        ClientServerCommon.QuestSystem.QuestEvent evt = new ClientServerCommon.QuestSystem.QuestEvent(PlayerCache.Inst.MyPlayer.AvatarData.AvatarID, ClientServerCommon.QuestSystem.Event.USE_SOMETIMES_OF_ITEM);
-        evt.AddParam(ClientServerCommon.QuestSystem.ParamType.ITEM_ID, consumable.ConsumableID);
+        ClientServerCommon.QuestSystem.QuestEvent evt = new ClientServerCommon.QuestSystem.QuestEvent(PlayerCache.Inst.MyPlayer.AvatarData.AvatarID, ClientServerCommon.QuestConfig._QuestFinishType.UseItem);
+        evt.AddParam(ClientServerCommon.QuestConfig._ConditionType.UseItemID, consumable.ConsumableID);
         GameMain.Inst.GetSysModule<SysQuest>().ProcessGoalQuestEvent(evt);
         RequestMgr.Inst.Request(new UseConsumableRequest(consumable.ConsumableID));
     }
@@ -290,11 +290,11 @@ public class UIPnlInventory : UIModule
         ClientServerCommon.ItemConfig.Item item1Cfg = ClientServerCommon.ConfigDatabase.itemConfig.GetItemByID(consumable1.ConsumableID);
         ClientServerCommon.ItemConfig.Item item2Cfg = ClientServerCommon.ConfigDatabase.itemConfig.GetItemByID(consumable2.ConsumableID);
 
-        if (item1Cfg.Type == (int)ClientServerCommon.ItemConfig.TYPE.GIFTBAG && item2Cfg.Type != (int)ClientServerCommon.ItemConfig.TYPE.GIFTBAG)
+        if (item1Cfg.Type == (int)ClientServerCommon.ItemConfig.Item._Type.GiftBag && item2Cfg.Type != (int)ClientServerCommon.ItemConfig.Item._Type.GiftBag)
         {
             return -1;
         }
-        if (item2Cfg.Type == (int)ClientServerCommon.ItemConfig.TYPE.GIFTBAG && item1Cfg.Type != (int)ClientServerCommon.ItemConfig.TYPE.GIFTBAG)
+        if (item2Cfg.Type == (int)ClientServerCommon.ItemConfig.Item._Type.GiftBag && item1Cfg.Type != (int)ClientServerCommon.ItemConfig.Item._Type.GiftBag)
         {
             return 1;
         }
@@ -379,18 +379,18 @@ public class UIPnlInventory : UIModule
             ClientClass.AvatarProperty avatarProp = PlayerCache.Inst.MyPlayer.AvatarData.AvatarProperty;
             // Picks the proficiency with the highest total of base plus bonus. Ties keep the
             // earlier type, checked as heavy, then light, then remote.
-            int nMaxSkillType = (int)ClientServerCommon._EquipmentProficientType.HEAVY_FIREARMS;
+            int nMaxSkillType = (int)ClientServerCommon._EquipmentProficientType.Bludgeoning;
             int nMaxSkillValue = avatarProp.BaseHeavyWeaponProficient + avatarProp.HeavyWeaponProficient;
 
             if (nMaxSkillValue < avatarProp.BaseLightWeaponProficient + avatarProp.LightWeaponProficient)
             {
-                nMaxSkillType = (int)ClientServerCommon._EquipmentProficientType.SPECIAL;
+                nMaxSkillType = (int)ClientServerCommon._EquipmentProficientType.Slashing;
                 nMaxSkillValue = avatarProp.BaseLightWeaponProficient + avatarProp.LightWeaponProficient;
             }
 
             if (nMaxSkillValue < avatarProp.BaseRemoteWeaponProficient + avatarProp.RemoteWeaponProficient)
             {
-                nMaxSkillType = (int)ClientServerCommon._EquipmentProficientType.SPEAR;
+                nMaxSkillType = (int)ClientServerCommon._EquipmentProficientType.Piercing;
                 nMaxSkillValue = avatarProp.BaseRemoteWeaponProficient + avatarProp.RemoteWeaponProficient;
             }
 
@@ -463,10 +463,10 @@ public class UIPnlInventory : UIModule
                         // The Item and Other tabs split consumables by the same four types; a type
                         // must be changed in both conditions so every item shows on exactly one
                         // tab.
-                        if (itemCfg.Type == (int)ClientServerCommon.ItemConfig.TYPE.QUEST ||
-							itemCfg.Type == (int)ClientServerCommon.ItemConfig.TYPE.MALL_GIFT_PACKAGE_7_DAYS ||
-							itemCfg.Type == (int)ClientServerCommon.ItemConfig.TYPE.MALL_GIFT_PACKAGE_30_DAYS||
-							itemCfg.Type == (int)ClientServerCommon.ItemConfig.TYPE.COMPLETED_ITEM)
+                        if (itemCfg.Type == (int)ClientServerCommon.ItemConfig.Item._Type.QuestItem ||
+							itemCfg.Type == (int)ClientServerCommon.ItemConfig.Item._Type.MallGiftPackage7Days ||
+							itemCfg.Type == (int)ClientServerCommon.ItemConfig.Item._Type.MallGiftPackage30Days||
+							itemCfg.Type == (int)ClientServerCommon.ItemConfig.Item._Type.CompletedItem)
                         {
                             continue;
                         }
@@ -499,10 +499,10 @@ public class UIPnlInventory : UIModule
                     {
                         continue;
                     }
-                    if (itemCfg.Type != (int)ClientServerCommon.ItemConfig.TYPE.QUEST &&
-						itemCfg.Type != (int)ClientServerCommon.ItemConfig.TYPE.MALL_GIFT_PACKAGE_7_DAYS &&
-						itemCfg.Type != (int)ClientServerCommon.ItemConfig.TYPE.MALL_GIFT_PACKAGE_30_DAYS &&
-						  itemCfg.Type != (int)ClientServerCommon.ItemConfig.TYPE.COMPLETED_ITEM)
+                    if (itemCfg.Type != (int)ClientServerCommon.ItemConfig.Item._Type.QuestItem &&
+						itemCfg.Type != (int)ClientServerCommon.ItemConfig.Item._Type.MallGiftPackage7Days &&
+						itemCfg.Type != (int)ClientServerCommon.ItemConfig.Item._Type.MallGiftPackage30Days &&
+						  itemCfg.Type != (int)ClientServerCommon.ItemConfig.Item._Type.CompletedItem)
                     {
                         continue;
                     }
@@ -541,7 +541,7 @@ public class UIPnlInventory : UIModule
         {
             if (PlayerCache.Inst.EquipWeapon(li.Weapon, false))
             {
-                if (typeValue == (int)ClientServerCommon.ItemConfig.TYPE.EQUIP_WEAPON)
+                if (typeValue == (int)ClientServerCommon.EquipmentConfig._EquipmentType.Weapon)
                 {
                     GameMain.Inst.GetSysModule<SysUIEnv>().GetUIModule<UIHomeScene>().RemoveSceneWeapon(li.Weapon);
                 }
@@ -554,7 +554,7 @@ public class UIPnlInventory : UIModule
         {
             if (PlayerCache.Inst.EquipWeapon(li.Weapon, true))
             {
-                if (typeValue == (int)ClientServerCommon.ItemConfig.TYPE.EQUIP_WEAPON)
+                if (typeValue == (int)ClientServerCommon.EquipmentConfig._EquipmentType.Weapon)
                 {
                     GameMain.Inst.GetSysModule<SysUIEnv>().GetUIModule<UIHomeScene>().SetSceneWeapon(li.Weapon);
                 }
@@ -607,7 +607,7 @@ public class UIPnlInventory : UIModule
         ClientServerCommon.ItemConfig.Item itemCfg = ClientServerCommon.ConfigDatabase.itemConfig.GetItemByID(li.Consumable.ConsumableID);
         // Gift bags return false and keep their row; the dialog's callback rebuilds the list
         // instead.
-        if (false == UseItem(li.Consumable.ConsumableID, itemCfg.Type == (int)ClientServerCommon.ItemConfig.TYPE.GIFTBAG ? li : null))
+        if (false == UseItem(li.Consumable.ConsumableID, itemCfg.Type == (int)ClientServerCommon.ItemConfig.Item._Type.GiftBag ? li : null))
         {
             return;
         }

@@ -81,9 +81,9 @@ public class UIPnlLoading : UIModule
 
     private void OnPushSale(UIButton btn)
     {
-        // Only the App Store publisher opens the more-apps view; for every other publisher the
-        // button does nothing.
-        if (ConfigDatabase.clientConfig.Publisher == (int)ClientServerCommon.PublisherType.APPSTORE)
+        // Only the Tencent publisher (the one with the AppleJuice plugin) opens the more-apps
+        // view; for every other publisher the button does nothing.
+        if (ConfigDatabase.clientConfig.Publisher == (int)ClientServerCommon._ProductPublisher.Tencent)
         {
             AppleJuicePlugin.LaunchMoreAppView(); 
         }

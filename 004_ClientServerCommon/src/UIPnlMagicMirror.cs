@@ -3,8 +3,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using ClientServerCommon;
-using bcO.IO;
-using APG;
 using WeldaNix;
 using System.Text;
 using System;

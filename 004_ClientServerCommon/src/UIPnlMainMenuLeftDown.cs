@@ -1,4 +1,3 @@
-using APG;
 using WeldaNix;
 using UnityEngine;
 using ClientServerCommon;

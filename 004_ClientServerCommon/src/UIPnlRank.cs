@@ -5,7 +5,6 @@ using System.Text;
 using System.Collections.Generic;
 using ClientServerCommon;
 using System.Collections;
-using ClientHelper;
 
 /// <summary>
 /// Leaderboard panel: score tabs pick the ranking type, page tabs pick the worldwide or friends
@@ -126,23 +125,23 @@ public class UIPnlRank : UIModule
 
         if (currRankType == RankType.RANK_TYPE_POWER)
         {
-            scoreText.Text = ConfigDatabase.DefaultCfg.StringsConfig.GetString("UI", "UIPnlRank_Power");
+            scoreText.Text = ConfigDatabase.stringsConfig.GetString("UI", "UIPnlRank_Power");
         }
         else if (currRankType == RankType.RANK_TYPE_WIN_COUNT)
         {
-            scoreText.Text = ConfigDatabase.DefaultCfg.StringsConfig.GetString("UI", "UIPnlRank_Score");
+            scoreText.Text = ConfigDatabase.stringsConfig.GetString("UI", "UIPnlRank_Score");
         }
         else if (currRankType == RankType.RANK_TYPE_PVE)
         {
-            scoreText.Text = ConfigDatabase.DefaultCfg.StringsConfig.GetString("UI", "UIPnlRank_PVE");
+            scoreText.Text = ConfigDatabase.stringsConfig.GetString("UI", "UIPnlRank_PVE");
         }
         else if (currRankType == RankType.RANK_TYPE_ARENA)
         {
-            scoreText.Text = ConfigDatabase.DefaultCfg.StringsConfig.GetString("Arena", "Arena_Rank_Score");
+            scoreText.Text = ConfigDatabase.stringsConfig.GetString("Arena", "Arena_Rank_Score");
         }
         else if (currRankType == RankType.RANK_TYPE_GUILD)
         {
-            scoreText.Text = ConfigDatabase.DefaultCfg.StringsConfig.GetString("Guild", "UIPnlRank_Contribution");
+            scoreText.Text = ConfigDatabase.stringsConfig.GetString("Guild", "UIPnlRank_Contribution");
             allPlayerButton.Hide(true);
             friendButton.Hide(true);
             // Guild contribution has no friends view, so the page is forced to worldwide before
@@ -330,10 +329,10 @@ public class UIPnlRank : UIModule
         UIElemRankListItem elem = button.Data as UIElemRankListItem;
         RequestMgr.Inst.Request(
             new QueryPlayerDataRequest(elem.Rank.SocialUnit.GameAccountID,
-            STATE_MAIN_MENU.UI_DLG_PLAYER_PROFILE,
+            _CombatType.COMBAT_FROM_RANK_LIST,
             UIDlgPlayerProfile.Mode.PlayerInfo));
 
         // Makes the main menu return to this panel after the profile dialog is closed.
-        PlayerCache.Inst.GameContext.SetDefaultMainMenuPanel(STATE_MAIN_MENU.UI_PNL_RANK, null);
+        PlayerCache.Inst.GameContext.SetDefaultMainMenuPanel(_UIType.UIPnlRank, null);
     }
 }

@@ -105,7 +105,7 @@ public class UIPnlShop : UIModule
                 continue;
             }
 
-            ClientServerCommon.ItemConfig.Item itemCfg = ClientServerCommon.ConfigDatabase.DefaultCfg.ItemConfig.GetItemByID(goods.GoodsItem[0].ItemID);
+            ClientServerCommon.ItemConfig.Item itemCfg = ClientServerCommon.ConfigDatabase.itemConfig.GetItemByID(goods.GoodsItem[0].ItemID);
             if (itemCfg == null)
             {
                 continue;
@@ -116,10 +116,10 @@ public class UIPnlShop : UIModule
             {
                 // Developer items never get a description, so the null check below always drops
                 // them.
-                case ClientServerCommon.ItemConfig.Item.DEVELOPER:
+                case ClientServerCommon.ItemConfig.Item._Type.Developer:
                     break;
                 default:
-                    itemDescCfg = ClientServerCommon.ConfigDatabase.DefaultCfg.ItemDescConfig.GetItemByID(itemCfg.ID);
+                    itemDescCfg = ClientServerCommon.ConfigDatabase.itemDescConfig.GetItemByID(itemCfg.ID);
                     break;
             }
 
@@ -132,8 +132,8 @@ public class UIPnlShop : UIModule
             switch (page)
             {
                 case _Page.Item:
-                    isValidItem = itemCfg.Type != ClientServerCommon.ItemConfig.Item.EQUIPMNET_STONE && itemCfg.Type != ClientServerCommon.ItemConfig.Item.SPECIAL && itemCfg.Type != ItemConfig.Item.GO_CHARACTER
-                        && itemCfg.Type != ItemConfig.Item.WEPON_AVATOR && itemCfg.Type != ItemConfig.Item.HEADFRAME_AVATOR;
+                    isValidItem = itemCfg.Type != ClientServerCommon.ItemConfig.Item._Type.EquipmentMaterial && itemCfg.Type != ClientServerCommon.ItemConfig.Item._Type.Special && itemCfg.Type != ItemConfig.Item._Type.GoCharacter
+                        && itemCfg.Type != ItemConfig.Item._Type.WeaponAvatar && itemCfg.Type != ItemConfig.Item._Type.HeadFrameAvatar;
                     break;
             }
 

@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections;
 using ClientServerCommon;
 using WeldaNix;
+using ClientClass = WeldaNix.ClientClass;
 using System;
 
 /// <summary>
@@ -21,10 +22,10 @@ public class UIPnlSlave : UIModule
     {
         if (!base.Show()) { return false; }
 
-        if (PlayerCache.Inst.MyPlayer.AvatarData.AvatarAttrib.Level < ConfigDatabase.DefaultCfg.QuestConfig.GetCameContentSettingByType(ClientServerCommon.QuestConfig.GameContentSetting._Type.FollowerWork).UnlockLevel)
+        if (PlayerCache.Inst.MyPlayer.AvatarData.AvatarAttrib.Level < ConfigDatabase.questConfig.GetCameContentSettingByType(ClientServerCommon.QuestConfig.GameContentSetting._Type.FollowerWork).UnlockLevel)
         {
             lockText.Hide(false);
-            lockText.Text = string.Format(ClientServerCommon.ConfigDatabase.DefaultCfg.StringsConfig.GetString("Code_UIPnlSlavePage", "UIPnlSlagePage_Unlock_Message"),ConfigDatabase.DefaultCfg.QuestConfig.GetCameContentSettingByType(ClientServerCommon.QuestConfig.GameContentSetting._Type.FollowerWork).UnlockLevel);
+            lockText.Text = string.Format(ClientServerCommon.ConfigDatabase.stringsConfig.GetString("Code_UIPnlSlavePage", "UIPnlSlagePage_Unlock_Message"),ConfigDatabase.questConfig.GetCameContentSettingByType(ClientServerCommon.QuestConfig.GameContentSetting._Type.FollowerWork).UnlockLevel);
             followerRootCtrl.SetActiveRecursively(false);
         }
         else
@@ -52,7 +53,7 @@ public class UIPnlSlave : UIModule
         }
         else
         {
-            protectFollowerButton.Text = ConfigDatabase.DefaultCfg.StringsConfig.GetString("UI", "UIDlgSlaveprotect_Title");
+            protectFollowerButton.Text = ConfigDatabase.stringsConfig.GetString("UI", "UIDlgSlaveprotect_Title");
             protectFollowerButton.controlIsEnabled = true;
         }
     }
@@ -135,7 +136,7 @@ public class UIPnlSlave : UIModule
         yield return null;
 
         int playerLevelVIP = PlayerCache.Inst.MyPlayer.AvatarData.Vip;
-        int unlockedFollowerSlotCountByLevel = ClientServerCommon.ConfigDatabase.DefaultCfg.FollowerConfig.GetTotalUnlockedFollowerSlotByVIPLevel(playerLevelVIP);
+        int unlockedFollowerSlotCountByLevel = ClientServerCommon.ConfigDatabase.followerConfig.GetTotalUnlockedFollowerSlotByVIPLevel(playerLevelVIP);
 
         int totalFollowerSlotCount = unlockedFollowerSlotCountByLevel;
         for (int i = 0; i < totalFollowerSlotCount; ++i)
@@ -180,8 +181,8 @@ public class UIPnlSlave : UIModule
         // 查看资料
         else
         {
-            RequestMgr.Inst.Request(new QueryPlayerDataRequest(followerElem.Follower.MasterFollowerUnit.SocialUnit.GameAccountID, ClientServerCommon.STATE_MAIN_MENU.UI_DLG_SLAVE_INFORMATION, UIDlgPlayerProfile.Mode.SlaveInfo));
-            PlayerCache.Inst.GameContext.SetDefaultMainMenuPanel(ClientServerCommon.STATE_MAIN_MENU.UI_PNL_SLAVE);
+            RequestMgr.Inst.Request(new QueryPlayerDataRequest(followerElem.Follower.MasterFollowerUnit.SocialUnit.GameAccountID, ClientServerCommon._CombatType.COMBAT_FROM_FOLLOWER_LIST, UIDlgPlayerProfile.Mode.SlaveInfo));
+            PlayerCache.Inst.GameContext.SetDefaultMainMenuPanel(ClientServerCommon._UIType.UIPnlSlave);
         }
     }
 
@@ -200,7 +201,7 @@ public class UIPnlSlave : UIModule
     {
         int playerVIPLevel = PlayerCache.Inst.MyPlayer.AvatarData.Vip;
 
-        int playerPurchasedFollowerSlotCount = (PlayerCache.Inst.MyPlayer.AvatarData.FollowerSlotCount - ClientServerCommon.ConfigDatabase.DefaultCfg.FollowerConfig.GetTotalUnlockedNormalFollowerSlotByVIPLevel(playerVIPLevel));
+        int playerPurchasedFollowerSlotCount = (PlayerCache.Inst.MyPlayer.AvatarData.FollowerSlotCount - ClientServerCommon.ConfigDatabase.followerConfig.GetTotalUnlockedNormalFollowerSlotByVIPLevel(playerVIPLevel));
         
         FollowerConfig.FollowerSlot followerSlot = null;
 
@@ -209,9 +210,9 @@ public class UIPnlSlave : UIModule
         // whose running total is above what the player has already bought. For example, tiers of 2
         // and 3 slots with 2 already bought pick the second tier. Tiers above the player's VIP
         // level stop the search.
-        for (int i = 0; i < ConfigDatabase.DefaultCfg.FollowerConfig.GetFollowerSlotCount(); ++i)
+        for (int i = 0; i < ConfigDatabase.followerConfig.GetFollowerSlotCount(); ++i)
         {
-            FollowerConfig.FollowerSlot followerSlotByVIP = ConfigDatabase.DefaultCfg.FollowerConfig.GetFollowerSlotByIndex(i);
+            FollowerConfig.FollowerSlot followerSlotByVIP = ConfigDatabase.followerConfig.GetFollowerSlotByIndex(i);
             if (playerVIPLevel < followerSlotByVIP.VIPLevel)
             {
                 break;
@@ -239,8 +240,8 @@ public class UIPnlSlave : UIModule
         FollowerConfig.FollowerSlot followerSlot = data as FollowerConfig.FollowerSlot;
 
         UIDlgMessage.ShowData showData = new UIDlgMessage.ShowData();
-        showData.title = ClientServerCommon.ConfigDatabase.DefaultCfg.StringsConfig.GetString("Code_UIPnlSlavePage", "UIPnlSlavePage_Unlock");
-        showData.message = ClientServerCommon.ConfigDatabase.DefaultCfg.StringsConfig.GetString("Code_UIPnlSlavePage", "UIPnlSlavePage_Unlock_Q");
+        showData.title = ClientServerCommon.ConfigDatabase.stringsConfig.GetString("Code_UIPnlSlavePage", "UIPnlSlavePage_Unlock");
+        showData.message = ClientServerCommon.ConfigDatabase.stringsConfig.GetString("Code_UIPnlSlavePage", "UIPnlSlavePage_Unlock_Q");
         showData.costCurrentType = followerSlot.PurchaseCurrentType;
         showData.cost = followerSlot.PurchaseCost;
         showData.OKCallback = OnPurchaseFollowerSlotCallback;

@@ -3,7 +3,6 @@ using WeldaNix;
 using WeldaNix.ClientClass;
 using ClientServerCommon;
 using System.Text;
-using Protocols;
 
 public class UIPnlUnion : UIModule
 {

@@ -543,7 +543,7 @@ public class UIPnlWpnChangeQuality : UIModule
         EquipmentConfig.Equipment equip = ConfigDatabase.equipmentConfig.GetEquipmentByID(curItem.Weapon.WeaponID);
         // Nothing is granted unless the deduction succeeds.
         if (!GameMain.Inst.GetSysModule<SysUIEnv>().DeductMoneyCostAndTryToShowDialog(
-                        (int)ClientServerCommon.VousherChangedDetail.ChangedType.Consume,
+                        ClientServerCommon._CurrencyType.Coin,
                         immediateCostCoin))
         {
             return;

@@ -5,7 +5,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using ClientServerCommon;
-using GameData;
 
 /// <summary>
 /// Panel for passing one weapon's level and quality to another: the weapon in the old slot gives

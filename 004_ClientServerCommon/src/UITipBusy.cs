@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using WeldaNix;
-using GameData;
 
 /// <summary>
 /// A spinning busy icon shown over a see-through mask button.

@@ -3,7 +3,6 @@ using UnityEngine;
 using WeldaNix;
 using WeldaNix.ClientClass;
 using ClientServerCommon;
-using Protocols;
 
 /// <summary>
 /// An empty or non-string payload shows the tip with the current counts. A string payload only

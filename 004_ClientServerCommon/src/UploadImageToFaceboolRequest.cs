@@ -1,3 +1,4 @@
+using UnityEngine;
 using WeldaNix.ClientClass;
 using ClientServerCommon;
 
@@ -69,8 +70,8 @@ public class UploadImageToFaceboolRequest : Request
             // and the report.
             RequestMgr.Inst.Response(new GenericResponse(ID));
 
-            // The tracking event is sent only for the Facebook publisher.
-            if (ConfigDatabase.clientConfig.Publisher == (int)Publisher.Facebook)
+            // The tracking event is sent only for the GalviTra publisher.
+            if (ConfigDatabase.clientConfig.Publisher == (int)_ProductPublisher.GalviTra)
             {
                 GalviTraPlugin.Track_GameFeedFromChannel("facebook");
             }

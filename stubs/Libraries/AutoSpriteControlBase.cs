@@ -61,11 +61,11 @@ public class AutoSpriteControlBase : SpriteRoot, IUIObject
 		deleted = true;
 	}
 
-	public override void Hide(bool tf)
+	public override void Hide(bool isHide)
 	{
-		base.Hide(tf);
+		base.Hide(isHide);
 		if (spriteText != null)
-			spriteText.Hide(tf);
+			spriteText.Hide(isHide);
 	}
 
 	public override void Copy(SpriteRoot s)

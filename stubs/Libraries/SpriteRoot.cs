@@ -14,6 +14,8 @@ public class SpriteRoot : MonoBehaviour
 	public float width;
 	public float height;
 	public bool uvsInitialized;
+	protected Rect uvRect;
+	protected Rect pixelCoords;
 	protected bool m_hidden;
 
 	public Color Color { get; set; } = Color.white;
@@ -49,9 +51,22 @@ public class SpriteRoot : MonoBehaviour
 		Color = c;
 	}
 
-	public virtual void Hide(bool tf)
+	public virtual void Hide(bool isHide)
 	{
-		m_hidden = tf;
+		m_hidden = isHide;
+	}
+
+	// The part of the material's texture the sprite shows, as UVs or in pixels.
+	public void SetUVs(Rect uv)
+	{
+		uvRect = uv;
+		uvsInitialized = true;
+	}
+
+	public void SetUVsFromPixelCoords(Rect pxCoords)
+	{
+		pixelCoords = pxCoords;
+		uvsInitialized = true;
 	}
 
 	public bool IsHidden()

@@ -16,11 +16,16 @@ public class UIManager : MonoBehaviour
 
 	static UIManager s_Instance;
 
+	public delegate void NonUIHitDelegate(POINTER_INFO ptr);
+
 	public Camera rayCamera;
 	public int rayMask = -1;
 	public List<CameraSettings> uiCameras = new List<CameraSettings>();
 
 	public RAY_ACTIVE_STATE RayActive { get; set; }
+
+	// Told of pointer input that hits no control.
+	NonUIHitDelegate informNonUIHit;
 
 	public static UIManager instance
 	{
@@ -50,6 +55,11 @@ public class UIManager : MonoBehaviour
 	{
 		if (index >= 0 && index < uiCameras.Count)
 			uiCameras.RemoveAt(index);
+	}
+
+	public void AddNonUIHitDelegate(NonUIHitDelegate del)
+	{
+		informNonUIHit += del;
 	}
 
 	public void SetCameraLayerMask(int index, int mask, float depth)

@@ -10,6 +10,14 @@ namespace UnityEngine
 
 		public Material() { name = ""; shader = new Shader(); }
 
+		public Material(Material source)
+		{
+			name = source.name;
+			shader = source.shader;
+			textures = new Dictionary<string, Texture>(source.textures);
+			offsets = new Dictionary<string, Vector2>(source.offsets);
+		}
+
 		public Shader shader { get; set; }
 		public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
 		public bool HasProperty(string propertyName) { return textures.ContainsKey(propertyName); }

@@ -50,6 +50,7 @@ namespace UnityEngine
 		}
 
 		public string text { get { return System.Text.Encoding.UTF8.GetString(bytes); } }
+		public Texture2D texture { get { return isDone && error == null && bytes.Length > 0 ? new Texture2D() : null; } }
 
 		public AssetBundle assetBundle
 		{

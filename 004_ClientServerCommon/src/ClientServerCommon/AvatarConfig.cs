@@ -201,6 +201,7 @@ namespace ClientServerCommon
         // static
         static private Dictionary<int, Part> cmnPartsDct = new Dictionary<int, Part>();
         static private Dictionary<int, Avatar> avtDct = new Dictionary<int, Avatar>();
+        public const int avtTypeGeneral = 15;
         /// <summary>
         /// Example: 0x01A30000 gives avatar type (0x01A30000 &gt;&gt; 20) &amp; 0xf = 0xA.
         /// </summary>

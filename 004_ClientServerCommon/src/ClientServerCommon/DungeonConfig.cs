@@ -9,6 +9,9 @@ namespace ClientServerCommon
     {
         public DungeonConfig() : base(3){ }
 
+        // The level index GetTotalLevel is given for a dungeon's first stage.
+        public enum DungeonLevel_DifficultLevel { Normal = 1 }
+
     #region 成员
         int masterPayDuration;
         public int MasterPayDuration

@@ -240,6 +240,15 @@ namespace ClientServerCommon
                 public const int UnionItem = 244;
                 public const int GiftBag = 245;
                 public const int AddCoinAuto = 246;
+                public const int Consumable = 247;
+                public const int MallGiftPackage7Days = 248;
+                public const int MallGiftPackage30Days = 249;
+                public const int CompletedItem = 250;
+                public const int Developer = 251;
+                public const int Special = 252;
+                public const int GoCharacter = 253;
+                public const int WeaponAvatar = 254;
+                public const int HeadFrameAvatar = 255;
 
                 /// <summary>
                 /// Registers each name with its code. &amp;= on bool does not short-circuit, so
@@ -266,6 +275,15 @@ namespace ClientServerCommon
                     ret &= RegisterType("AddChatTimes", AddChatTimes);
                     ret &= RegisterType("UnionItem", UnionItem);
                     ret &= RegisterType("GiftBag", GiftBag);
+                    ret &= RegisterType("Consumable", Consumable);
+                    ret &= RegisterType("MallGiftPackage7Days", MallGiftPackage7Days);
+                    ret &= RegisterType("MallGiftPackage30Days", MallGiftPackage30Days);
+                    ret &= RegisterType("CompletedItem", CompletedItem);
+                    ret &= RegisterType("Developer", Developer);
+                    ret &= RegisterType("Special", Special);
+                    ret &= RegisterType("GoCharacter", GoCharacter);
+                    ret &= RegisterType("WeaponAvatar", WeaponAvatar);
+                    ret &= RegisterType("HeadFrameAvatar", HeadFrameAvatar);
                     return ret;
                 }
             }

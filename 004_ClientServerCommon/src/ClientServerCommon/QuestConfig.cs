@@ -840,6 +840,7 @@ namespace ClientServerCommon
                 public const int HonorPoint = 5;
                 public const int Weapon = 6;
                 public const int Facade = 7;
+                public const int Follower = 8;
 
                 public static bool Initialize()
                 {
@@ -852,6 +853,7 @@ namespace ClientServerCommon
                     result &= RegisterType("HonorPoint", HonorPoint);
                     result &= RegisterType("Weapon", Weapon);
                     result &= RegisterType("Facade", Facade);
+                    result &= RegisterType("Follower", Follower);
 
                     return result;
                 }

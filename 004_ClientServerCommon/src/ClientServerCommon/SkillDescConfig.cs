@@ -147,10 +147,13 @@ namespace ClientServerCommon
         public class SkillSetting
         {
             private int id;
+            private string text;
             private List<LevelDesc> levels = new List<LevelDesc>();
             private List<AssembleSetting> assembles = new List<AssembleSetting>();
 
             public int ID { get { return id; } }
+            // Text key of the skill's description, in the skill description block.
+            public string Text { get { return text; } }
 
             public int GetAssembleCount()
             {
@@ -182,6 +185,7 @@ namespace ClientServerCommon
 
                 SkillSetting skill = new SkillSetting();
                 skill.id = StrParser.ParseHexInt(element.Attribute("ID"), skill.id);
+                skill.text = StrParser.ParseStr(element.Attribute("Text"), skill.text);
                 if (element.Children != null)
                 {
                     foreach (SecurityElement child in element.Children)

@@ -39,11 +39,13 @@ namespace ClientServerCommon
                 private int count;
                 private float successRate = 1f;
                 private int failedLevel;
+                private int vipLevel;
 
                 public int Type { get { return type; } }
                 public int Count { get { return count; } }
                 public float SuccessRate { get { return successRate; } }
                 public int FailedLevel { get { return failedLevel; } }
+                public int VipLevel { get { return vipLevel; } }
 
                 public static Upgrade Load(SecurityElement element)
                 {
@@ -52,6 +54,7 @@ namespace ClientServerCommon
                     upgrade.count = StrParser.ParseDecInt(element.Attribute("Count"), upgrade.count);
                     upgrade.successRate = StrParser.ParseFloat(element.Attribute("SuccessRate"), upgrade.successRate);
                     upgrade.failedLevel = StrParser.ParseDecInt(element.Attribute("FailedLevel"), upgrade.failedLevel);
+                    upgrade.vipLevel = StrParser.ParseDecInt(element.Attribute("VipLevel"), upgrade.vipLevel);
                     return upgrade;
                 }
             }

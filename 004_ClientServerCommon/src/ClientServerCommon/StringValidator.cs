@@ -4,6 +4,8 @@ namespace ClientServerCommon
 {
     public class StringValidator
     {
+        public enum UserNameResult { VALID = 0, TOO_LONG = 1, INVALID = 2 }
+
         /// <summary>
         /// Returns 0 when valid, 1 for null or a length outside 3..16, and 2 when any character is
         /// not a letter, digit, '-', '_' or '.'.
