@@ -28,9 +28,10 @@ static class Program
 			Resources.RootFolder = resources;
 		Application.persistentDataPath = Path.GetFullPath(Environment.GetEnvironmentVariable("PLAYER_DATA") ?? "PlayerData");
 
-		// The scene's part: a main camera.
-		if (Camera.main == null)
-			new GameObject("Main Camera", typeof(Camera)).tag = "MainCamera";
+		// The scene's part: a main camera, kept across levels as each level would have one.
+		GameObject cam = new GameObject("Main Camera", typeof(Camera));
+		cam.tag = "MainCamera";
+		Object.DontDestroyOnLoad(cam);
 
 		GameObject main = new GameObject("GameMain");
 		main.AddComponent<GameMain>();

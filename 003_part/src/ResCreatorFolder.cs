@@ -27,7 +27,7 @@ public class ResCreatorFolder : IResCreator
 
 	public Texture LoadTexture( string resfile )
 	{
-		return Resources.Load( resfile ) as Texture;
+		return Resources.Load( resfile, typeof( Texture ) ) as Texture;
 	}
 	
 	public Texture NewTexture( string resfile )
@@ -39,7 +39,7 @@ public class ResCreatorFolder : IResCreator
 	{
 		// Each call makes a new copy, so materials from here can be changed without touching the
 		// shared asset.
-		return GameObject.Instantiate( Resources.Load( resfile ) ) as Material;
+		return GameObject.Instantiate( Resources.Load( resfile, typeof( Material ) ) ) as Material;
 	}
 	
 	public GameObject NewGameObject( string resfile )

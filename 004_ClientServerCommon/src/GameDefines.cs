@@ -751,12 +751,12 @@ public static class GameDefines
 
     public static string lclAccData()
     {
-        return Application.persistentDataPath + "LocalAccountData.txt";
+        return Application.persistentDataPath + "/LocalAccountData.txt";
     }
 
     public static string lclBattle()
     {
-        return Application.persistentDataPath + "battle.bytes";
+        return Application.persistentDataPath + "/battle.bytes";
     }
 
     public static string anmCrvObj

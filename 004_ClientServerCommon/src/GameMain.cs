@@ -67,6 +67,7 @@ public class GameMain : MonoBehaviour
         if (curState == GameState.FRST_DL && GetSysModule<SysResDL>().IsFirstDLFinished)
         {
             CreateListeners();
+            RequestMgr.Inst.Initialize(ConfigDatabase.clientConfig.UseLocalBusiness ? (IBusiness)new LocalBusiness() : new ServerBusiness());
             ChangeState(GameState.CHECK_VERSION, null);
         }
 
@@ -279,8 +280,6 @@ public class GameMain : MonoBehaviour
         {
             sysUIEnv.RegisterUIModule(d.type, d.prefabPath, d.prefabName);
         }
-
-        RequestMgr.Inst.Initialize(new ServerBusiness());
     }
 
     /// <summary>

@@ -326,6 +326,9 @@ public class LocalBusiness : IBusiness
 			social.KodIconID = ConfigDatabase.avatarIconConfig.GetIconCountInAvatarResTypeByIndex(avatarResType, UnityEngine.Random.Range(0, iconCnt)).ID;
 		}
 		social.KodName = avatarName;
+		// Empty, as the wire's defaults give them.
+		social.ThirdPartyName = string.Empty;
+		social.ThirdPartyIcon = string.Empty;
 		social.Level = 1;
 		social.WinCount = 0;
 		social.WeaponList = new List<DisplayWeapon>();
@@ -333,13 +336,14 @@ public class LocalBusiness : IBusiness
 		// The avatar ID is the account ID.
 		avatarDt.AvatarID = playerData.AccountID;
 		avatarDt.AvatarResType = avatarResType;
-		// Every chosen facade is marked both default and equipped.
+		// Every chosen facade is marked both default and equipped, and never runs out (-1).
 		foreach (var eachFacade in facades)
 		{
 			var fd = new Facade();
 			fd.FacadeID = eachFacade;
 			fd.IsDefault = true;
 			fd.IsEquipped = true;
+			fd.RemainTime = -1;
 			avatarDt.Facades.Add(fd);
 		}
 		avatarDt.AvatarAttrib = attrib;
@@ -360,7 +364,7 @@ public class LocalBusiness : IBusiness
 		}
 		var player = new PlayerData();
 		player.fromProtobufClass(account.PlayerDatas[0]);
-		RequestMgr.Inst.Response(new QueryPlayerDataResponse(callback, PlayerCache.Inst.MyPlayer));
+		RequestMgr.Inst.Response(new QueryPlayerDataResponse(callback, player));
 		return true;
 	}
 	public bool QueryOpponents(int listID, int callback)

@@ -8,9 +8,16 @@ public static class ObjectUtility
 {
     /// <summary>
     /// First descendant of root named name, searched depth first down to maxDepth levels (1 means
-    /// direct children only); root itself is not checked. Null when none matches.
+    /// direct children only); root itself is not checked. Null when none matches, but a placeholder
+    /// prefab's Transform.Find makes the child on demand.
     /// </summary>
     public static GameObject FindChildObject(GameObject root, string name, uint maxDepth = uint.MaxValue)
+    {
+        Transform t;
+        return FindIn(root, name, maxDepth) ?? (maxDepth > 0 && (t = root.transform.Find(name)) != null ? t.gameObject : null);
+    }
+
+    private static GameObject FindIn(GameObject root, string name, uint maxDepth)
     {
         if (maxDepth == 0)
         {
@@ -24,7 +31,7 @@ public static class ObjectUtility
                 return child.gameObject;
             }
 
-            GameObject found = FindChildObject(child.gameObject, name, maxDepth - 1);
+            GameObject found = FindIn(child.gameObject, name, maxDepth - 1);
             if (found != null)
             {
                 return found;

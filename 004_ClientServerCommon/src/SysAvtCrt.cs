@@ -41,6 +41,8 @@ public class SysAvtCrt : SysModule
     public override void Dispose()
     {
         ReleaseAvatar();
+        // Its screen reads this module every frame, so it goes too (as SysLoading unloads its own).
+        GameMain.Inst.GetSysModule<SysUIEnv>().UnloadUIModule(typeof(UIPnlAvtCrtLeft));
     }
 
     public override void OnGUIUpdate()

@@ -100,6 +100,14 @@ public class SysResDL : SysModule
     {
         isGameContentDownloadFinished = false;
 
+        // LocalBusiness (offline) hands out no URL: the game configs are read from the resources.
+        if (string.IsNullOrEmpty(url))
+        {
+            LoadGameConfig(null);
+            isGameContentDownloadFinished = true;
+            return;
+        }
+
         SysPrefs sysPrefs = GameMain.Inst.GetSysModule<SysPrefs>();
 
         ResDL dl = GameMain.Inst.gameObject.AddComponent(typeof(ResDL)) as ResDL;
@@ -250,7 +258,7 @@ public class SysResDL : SysModule
         }
         else
         {
-            ConfigDatabase.LoadClientConfig(new CfgXmlParserFromResource(), setting);
+            ConfigDatabase.LoadGameConfig(new CfgXmlParserFromResource(), setting);
         }
     }
 

@@ -49,6 +49,9 @@ public abstract class UIModule : MonoBehaviour
             // A prefab without its own panel gets one.
             pnl = gameObject.AddComponent<UIPanelEx>();
         }
+        // Under the UI root, which outlives scene changes, so a screen (the loading screen above all)
+        // stays across a level load.
+        ObjectUtility.AttachToParentAndResetLocalTrans(GameMain.Inst.GetSysModule<SysUIEnv>().UIRoot, gameObject);
         return true;
     }
 

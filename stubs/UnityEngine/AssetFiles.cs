@@ -1,4 +1,4 @@
-// Part of the plain stand-in for the Unity engine: finds asset files in a folder, with or without their extension.
+// Part of the plain stand-in for the Unity engine: finds asset files in a folder (a leading slash is relative to it), with or without their extension.
 using System.IO;
 
 namespace UnityEngine
@@ -10,7 +10,7 @@ namespace UnityEngine
 		public static string Find(string folder, string name)
 		{
 			if (folder == null || string.IsNullOrEmpty(name)) return null;
-			string path = Path.Combine(folder, name);
+			string path = Path.Combine(folder, name.TrimStart('/'));
 			if (File.Exists(path)) return path;
 			foreach (string ext in TextExtensions)
 				if (File.Exists(path + ext)) return path + ext;

@@ -123,6 +123,7 @@ namespace UnityEngine
 		{
 			GameObject go = new GameObject(src.name);
 			go.isAsset = true;
+			go.placeholder = src.placeholder;
 			go.layer = src.layer;
 			go.tag = src.tag;
 			go.SetActiveFlag(src.activeSelf);

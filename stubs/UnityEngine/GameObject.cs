@@ -11,6 +11,7 @@ namespace UnityEngine
 		readonly Transform tr;
 		bool activeFlag = true;
 		internal bool isAsset;
+		internal bool placeholder, keepOnLoad;
 		public int layer;
 		public string tag = "Untagged";
 
@@ -72,11 +73,16 @@ namespace UnityEngine
 		public Component GetComponent(Type type)
 		{
 			foreach (Component c in components) if (type.IsInstanceOfType(c)) return c;
-			return null;
+			return placeholder && Placeholders.CanMake(type) ? AddComponent(type) : null;
 		}
 
 		public T GetComponent<T>() where T : Component { return (T)GetComponent(typeof(T)); }
-		public Component GetComponent(string type) { return components.Find(c => c.GetType().Name == type); }
+		public Component GetComponent(string type)
+		{
+			Component found = components.Find(c => c.GetType().Name == type);
+			Type t = found == null && placeholder ? Placeholders.FindType(type, typeof(Component)) : null;
+			return t != null && Placeholders.CanMake(t) ? AddComponent(t) : found;
+		}
 		public Component[] GetComponents(Type type) { return components.FindAll(c => type.IsInstanceOfType(c)).ToArray(); }
 		public T[] GetComponents<T>() where T : Component { return Array.ConvertAll(GetComponents(typeof(T)), c => (T)c); }
 		public Component GetComponentInChildren(Type type) { return tr.GetComponentInChildren(type); }
@@ -120,9 +126,10 @@ namespace UnityEngine
 						Transform t = go.tr.Find(parts[1]);
 						if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
 					}
-				return null;
+				return Application.loadedLevelName == null ? null : Placeholders.SceneObject(name);
 			}
-			return Engine.objects.Find(go => go.name == name && go.activeInHierarchy);
+			return Engine.objects.Find(go => go.name == name && go.activeInHierarchy)
+				?? (Application.loadedLevelName == null ? null : Placeholders.SceneObject(name));
 		}
 
 		public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }

@@ -49,7 +49,7 @@ namespace UnityEngine
 				GameObject go;
 				if (placeholders.TryGetValue(key, out go) && go != null) return go;
 				placeholders[key] = go = new GameObject(name);
-				go.isAsset = true;
+				go.isAsset = go.placeholder = true;
 				Type script = Placeholders.FindType(name, typeof(MonoBehaviour));
 				if (script != null) go.AddComponent(script);
 				return go;

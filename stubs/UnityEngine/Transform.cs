@@ -48,7 +48,9 @@ namespace UnityEngine
 			Transform t = this;
 			foreach (string part in name.Split('/'))
 			{
+				Transform parent = t;
 				t = t.children.Find(c => c.name == part);
+				if (t == null && parent.gameObject.placeholder) t = Placeholders.NewChild(part, parent).transform;
 				if (t == null) return null;
 			}
 			return t;

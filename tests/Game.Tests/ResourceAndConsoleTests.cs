@@ -4,6 +4,8 @@ using Xunit;
 
 namespace Game.Tests;
 
+// Its LoadLevel clears the engine's scene objects, so it shares the collection of the tests that start GameMain.
+[Collection("ConfigDatabase")]
 public class ResourceAndConsoleTests
 {
     [Fact]

@@ -142,6 +142,10 @@ namespace ClientServerCommon
             }
         }
 
+        // The offline mode: LocalBusiness answers the requests instead of the servers.
+        private bool useLocalBusiness;
+        public bool UseLocalBusiness { get { return this.useLocalBusiness; } }
+
         /// <summary>
         /// Values come from the child elements' text, not from attributes, except DeviceType on
         /// GameConfigDownloadPath. Unknown tags are ignored. If a tag repeats, the last one wins,
@@ -193,6 +197,9 @@ namespace ClientServerCommon
                         break;
                     case "UseApplePay":
                         this.useApplePay = StrParser.ParseBool(child.Text, this.useApplePay);
+                        break;
+                    case "UseLocalBusiness":
+                        this.useLocalBusiness = StrParser.ParseBool(child.Text, this.useLocalBusiness);
                         break;
                     case "GameConfigDownloadPath":
                         // An unrecognised or missing DeviceType gives 0, so such paths are stored
