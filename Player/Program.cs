@@ -2,16 +2,19 @@
 // and the GameObject carrying GameMain, runs frames, and reads commands from standard input, one a line:
 //   click <Screen> <Handler> [<Control>]  calls the handler the screen's button would call (passing that control field,
 //                                          else the control wired to the handler, else null)
-//   click <Screen> <Control>              clicks the named control field
+//   click <Screen> <Control>              clicks the named control field (also a row's: list[0].button)
 //   type <Screen> <Field> <text>          sets a text field
 //   wait <seconds>                        runs frames for that long
-//   show                                  prints each shown screen with the texts of its controls
+//   rows <Screen> <ListField> <count>     gives a screen's list field that many blank rows, as its prefab would hold
+//   show                                  prints each shown screen with the texts of its controls and list rows
 //   quit
 // Blank lines and lines starting with '#' are skipped. The run-time data (persistentDataPath) goes to the folder named
-// by PLAYER_DATA, else ./PlayerData.
+// by PLAYER_DATA, else ./PlayerData; the resources are read from the folder named by PLAYER_RESOURCES, else the
+// Assets/Resources above the program.
 using System;
 using System.IO;
 using System.Reflection;
+using System.Threading;
 using UnityEngine;
 using Object = UnityEngine.Object;
 
@@ -23,7 +26,7 @@ static class Program
 
 	static void Main()
 	{
-		string resources = FindUp(AppContext.BaseDirectory, Path.Combine("Assets", "Resources"));
+		string resources = Environment.GetEnvironmentVariable("PLAYER_RESOURCES") ?? FindUp(AppContext.BaseDirectory, Path.Combine("Assets", "Resources"));
 		if (resources != null)
 			Resources.RootFolder = resources;
 		Application.persistentDataPath = Path.GetFullPath(Environment.GetEnvironmentVariable("PLAYER_DATA") ?? "PlayerData");
@@ -85,6 +88,18 @@ static class Program
 			case "show":
 				Show();
 				break;
+			case "rows":
+				if (a.Length >= 4)
+				{
+					System.Collections.IList list = (System.Collections.IList)GetField(LoadedScreen(a[1]), a[2]);
+					Type row = typeof(Row<>).MakeGenericType(list.GetType().GetGenericArguments()[0]);
+					for (int i = int.Parse(a[3]); i > 0; i--)
+					{
+						Component holder = new GameObject(a[2]).AddComponent(row);
+						list.Add(row.GetField("row").GetValue(holder));
+					}
+				}
+				break;
 			default:
 				Console.WriteLine("Unknown command: " + a[0]);
 				break;
@@ -93,8 +108,12 @@ static class Program
 
 	static void RunFrames(int count)
 	{
+		// Frames run in real time, as the engine's do, so the servers' replies arrive within a wait.
 		for (int i = 0; i < count; i++)
+		{
 			Engine.Step(FrameTime);
+			Thread.Sleep((int)(FrameTime * 1000));
+		}
 	}
 
 	static string FindUp(string dir, string sub)
@@ -116,6 +135,14 @@ static class Program
 		return null;
 	}
 
+	static UIModule LoadedScreen(string name)
+	{
+		foreach (UIModuleData d in GameDefines.GetAllUIModuleDatas())
+			if (d.type.Name == name)
+				return GameMain.Inst.GetSysModule<SysUIEnv>().GetUIModule(d.type);
+		return null;
+	}
+
 	static void Show()
 	{
 		SysUIEnv uiEnv = GameMain.Inst.GetSysModule<SysUIEnv>();
@@ -129,12 +156,26 @@ static class Program
 				foreach (FieldInfo f in t.GetFields(Members))
 				{
 					object v = f.GetValue(screen);
-					if (v is SpriteText && (SpriteText)v != null)
-						Console.WriteLine("  " + f.Name + " = " + ((SpriteText)v).Text);
-					else if (v is AutoSpriteControlBase && (AutoSpriteControlBase)v != null)
-						Console.WriteLine("  " + f.Name + " = " + ((AutoSpriteControlBase)v).Text);
+					if (v is System.Collections.IList && !(v is Array))
+					{
+						System.Collections.IList rows = (System.Collections.IList)v;
+						for (int i = 0; i < rows.Count; i++)
+							if (rows[i] != null && !(rows[i] is Object))
+								foreach (FieldInfo rf in rows[i].GetType().GetFields(Members))
+									PrintText(f.Name + "[" + i + "]." + rf.Name, rf.GetValue(rows[i]));
+					}
+					else
+						PrintText(f.Name, v);
 				}
 		}
+	}
+
+	static void PrintText(string name, object v)
+	{
+		if (v is SpriteText && (SpriteText)v != null)
+			Console.WriteLine("  " + name + " = " + ((SpriteText)v).Text);
+		else if (v is AutoSpriteControlBase && (AutoSpriteControlBase)v != null)
+			Console.WriteLine("  " + name + " = " + ((AutoSpriteControlBase)v).Text);
 	}
 
 	static void Click(UIModule screen, string name, string controlName)
@@ -178,8 +219,17 @@ static class Program
 		handler.Invoke(screen, ps.Length == 0 ? null : new object[] { arg });
 	}
 
+	// A field, a row of a list field (list[0]) or a field of either (list[0].button).
 	static object GetField(object target, string name)
 	{
+		if (target == null || name == null)
+			return null;
+		int dot = name.IndexOf('.');
+		if (dot > 0)
+			return GetField(GetField(target, name.Substring(0, dot)), name.Substring(dot + 1));
+		int br = name.IndexOf('[');
+		if (br > 0)
+			return ((System.Collections.IList)GetField(target, name.Substring(0, br)))[int.Parse(name.Substring(br + 1, name.Length - br - 2))];
 		for (Type t = target.GetType(); t != null; t = t.BaseType)
 		{
 			FieldInfo f = t.GetField(name, Members);
@@ -188,4 +238,10 @@ static class Program
 		}
 		return null;
 	}
+}
+
+// Holds one blank row of a list field; the engine stand-in fills its serialized field as a prefab's row would be.
+public class Row<T> : MonoBehaviour
+{
+	public T row;
 }

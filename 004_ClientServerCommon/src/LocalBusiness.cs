@@ -348,6 +348,7 @@ public class LocalBusiness : IBusiness
 		}
 		avatarDt.AvatarAttrib = attrib;
 		avatarDt.SocialUnit = social;
+		avatarDt.MasterFollowerUnit = new MasterFollowerUnit();
 		playerData.AvatarData = avatarDt;
 		this.myAccDt.PlayerDatas.Add(playerData.toProtobufClass());
 		RequestMgr.Inst.Response(new CreateAvatarResponse(callback));
@@ -427,7 +428,7 @@ public class LocalBusiness : IBusiness
 		// A new Guid is made on each call, so each reply carries a distinct combat ID.
 		RequestMgr.Inst.Response(new CombatResponse(
 			callback, combatType, combatResult, false, System.Guid.NewGuid()
-			, null, 0, null, null, 0, null ));
+			, new List<MasterFollowerUnit>(), 0, null, null, 0, null ));
 		return true;
 	}
 	public bool QueryCombatRecord(System.Guid combatGuid, int callback)

@@ -280,11 +280,13 @@ namespace GameServer
 				iconID = icon,
 				createTime = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds(),
 				socialUnit = new SocialUnit { gameAccountID = s.Account.ID, kodName = req.name, kodIconID = icon, level = level.Level, battlePower = (long)level.BaseAttribute.BP },
+				masterFollowerUnit = new MasterFollowerUnit(),
 			};
+			// The chosen looks are worn and, like the extra ones, never run out (-1).
 			foreach (int id in req.facades)
-				avatar.facades.Add(new Facade { facadeID = id, isEquipped = true, isDefault = true });
+				avatar.facades.Add(new Facade { facadeID = id, isEquipped = true, isDefault = true, RemainTime = -1 });
 			foreach (int id in req.additionalFacade)
-				avatar.facades.Add(new Facade { facadeID = id });
+				avatar.facades.Add(new Facade { facadeID = id, RemainTime = -1 });
 			s.Account.Player.avatarData = avatar;
 			return E_GAME_CREATE_AVATAR_SUCCESS;
 		}
