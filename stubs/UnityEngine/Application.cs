@@ -1,7 +1,7 @@
 // Part of the plain stand-in for the Unity engine: the running application, editor-like.
 // persistentDataPath is settable (default: a folder under the temp folder); dataPath is the folder holding
-// Resources.RootFolder; LoadLevel changes loadedLevelName and destroys the root objects not kept by DontDestroyOnLoad;
-// the level's own objects are blank ones made on demand (GameObject.Find).
+// Resources.RootFolder; LoadLevel is a scene-name change (loadedLevelName); no object goes with the old level,
+// and the level's own objects are blank ones made on demand (GameObject.Find).
 using System.IO;
 
 namespace UnityEngine
@@ -31,7 +31,7 @@ namespace UnityEngine
 			set { persistent = value; }
 		}
 
-		public static void LoadLevel(string name) { Placeholders.UnloadScene(); loadedLevelName = name; }
+		public static void LoadLevel(string name) { loadedLevelName = name; }
 
 		public static AsyncOperation LoadLevelAsync(string levelName)
 		{

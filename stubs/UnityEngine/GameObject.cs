@@ -11,7 +11,7 @@ namespace UnityEngine
 		readonly Transform tr;
 		bool activeFlag = true;
 		internal bool isAsset;
-		internal bool placeholder, keepOnLoad;
+		internal bool placeholder;
 		public int layer;
 		public string tag = "Untagged";
 

@@ -25,11 +25,7 @@ namespace UnityEngine
 		public static void Destroy(Object obj, float t) { Engine.Destroy(obj, t); }
 		public static void DestroyImmediate(Object obj) { Engine.DestroyNow(obj); }
 		public static void DestroyImmediate(Object obj, bool allowDestroyingAssets) { Engine.DestroyNow(obj); }
-		public static void DontDestroyOnLoad(Object target)
-		{
-			GameObject go = target is Component ? ((Component)target).gameObject : target as GameObject;
-			if (go != null) go.transform.root.gameObject.keepOnLoad = true;
-		}
+		public static void DontDestroyOnLoad(Object target) { }
 
 		public static Object Instantiate(Object original) { return Engine.Clone(original); }
 

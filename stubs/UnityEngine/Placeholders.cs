@@ -55,13 +55,6 @@ namespace UnityEngine
 			return parts.Length > 1 ? root.transform.Find(parts[1]).gameObject : root;
 		}
 
-		// Like Unity's LoadLevel: the root objects not kept by DontDestroyOnLoad go with the old level.
-		internal static void UnloadScene()
-		{
-			foreach (GameObject go in Engine.objects.ToArray())
-				if (go.transform.parent == null && !go.keepOnLoad && !go.isAsset) Object.Destroy(go);
-		}
-
 		internal static void Fill(Component c) { Fill(c, c.transform); }
 
 		// Like Unity's deserialization, serialized arrays, lists and [Serializable] classes are never null either.
