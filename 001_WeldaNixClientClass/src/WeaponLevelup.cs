@@ -18,11 +18,6 @@ namespace WeldaNix.ClientClass
 
         private List<WeaponLevelData> weaponLevelDatas = new List<WeaponLevelData>();
 
-        public List<WeaponLevelData> WeaponLevelDatas
-        {
-            get { return weaponLevelDatas; }
-        }
-
         public com.weldanix.corgi.protocol.WeaponLevelup ToProtoBufClass()
         {
             com.weldanix.corgi.protocol.WeaponLevelup weaponLevelup = new com.weldanix.corgi.protocol.WeaponLevelup();

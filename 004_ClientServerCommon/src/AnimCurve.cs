@@ -4,7 +4,7 @@ using UnityEngine;
 /// <summary>
 /// Holds unit motion curves by clip and attribute (e.g. clip "DropCoin 1", attribute
 /// "m_LocalPosition.x", rising from 0 to 1) and builds from them clips scaled to a real distance
-/// for other objects. Animation events of its object go to the callback set with SetEventCb.
+/// for other objects. No clip here raises animation events, so SetEventCb keeps no callback.
 /// </summary>
 public class AnimCurve : MonoBehaviour
 {
@@ -20,24 +20,8 @@ public class AnimCurve : MonoBehaviour
 
     public List<UnitCurve> unitCurves = new List<UnitCurve>();
 
-    private EventCallback eventCb;
-    private object eventUsd;
-
     public void SetEventCb(EventCallback cb, object usd)
     {
-        eventCb = cb;
-        eventUsd = usd;
-    }
-
-    /// <summary>
-    /// Called by the animation events of the clips on this object.
-    /// </summary>
-    public void OnAnimEvent(string evnName)
-    {
-        if (eventCb != null)
-        {
-            eventCb(evnName, eventUsd);
-        }
     }
 
     /// <summary>

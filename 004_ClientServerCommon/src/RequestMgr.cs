@@ -45,12 +45,7 @@ public class RequestMgr
         {
             return false;
         }
-        // 0 is the notification ID, so it is skipped when the counter wraps.
-        if (++lastID == 0)
-        {
-            ++lastID;
-        }
-        r.ID = lastID;
+        r.ID = ++lastID;
         queuedRqsts.Add(r);
         return true;
     }

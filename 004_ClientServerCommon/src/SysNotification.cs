@@ -1,10 +1,8 @@
 /// <summary>
-/// Registers the device for remote (push) notifications, once a run.
+/// Registers the device for remote (push) notifications.
 /// </summary>
 public class SysNotification : SysModule
 {
-    private bool registered;
-
     public override bool Initialize()
     {
         return true;
@@ -28,11 +26,6 @@ public class SysNotification : SysModule
 
     public void RegisterRemoteNotification()
     {
-        if (registered)
-        {
-            return;
-        }
-        registered = true;
         AppleJuicePlugin.RegisterPushService();
     }
 }

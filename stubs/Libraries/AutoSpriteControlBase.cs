@@ -4,7 +4,7 @@ using System.Reflection;
 using System.Runtime.ExceptionServices;
 using UnityEngine;
 
-// A control keeps its text (shown by its spriteText), data and enabled state, and passes input on.
+// A control keeps its text (shown by its spriteText), data and enabled state; subclasses act on input.
 public class AutoSpriteControlBase : SpriteRoot, IUIObject
 {
 	public SpriteText spriteText;
@@ -16,8 +16,6 @@ public class AutoSpriteControlBase : SpriteRoot, IUIObject
 	protected bool m_controlIsEnabled = true;
 	protected bool deleted;
 	protected bool m_started;
-	protected EZInputDelegate inputDelegate;
-	protected EZValueChangedDelegate changeDelegate;
 
 	public bool Started
 	{
@@ -91,20 +89,8 @@ public class AutoSpriteControlBase : SpriteRoot, IUIObject
 		}
 	}
 
-	public void AddInputDelegate(EZInputDelegate del)
-	{
-		inputDelegate += del;
-	}
-
-	public void AddValueChangedDelegate(EZValueChangedDelegate del)
-	{
-		changeDelegate += del;
-	}
-
 	public virtual void OnInput(ref POINTER_INFO ptr)
 	{
-		if (inputDelegate != null)
-			inputDelegate(ref ptr);
 	}
 
 	// A tap as the pointer would make it; the host's way to click this control.
@@ -116,7 +102,7 @@ public class AutoSpriteControlBase : SpriteRoot, IUIObject
 		OnInput(ref ptr);
 	}
 
-	// Calls methodToInvoke on scriptWithMethodToInvoke, passing this control, then the changed delegates.
+	// Calls methodToInvoke on scriptWithMethodToInvoke, passing this control.
 	protected void InvokeMethod()
 	{
 		if (scriptWithMethodToInvoke != null && !string.IsNullOrEmpty(methodToInvoke))
@@ -130,8 +116,6 @@ public class AutoSpriteControlBase : SpriteRoot, IUIObject
 				catch (TargetInvocationException e) { ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
 			}
 		}
-		if (changeDelegate != null)
-			changeDelegate(this);
 	}
 
 	static MethodInfo FindHandler(Type type, string name, Type control)

@@ -14,8 +14,6 @@ public class SpriteRoot : MonoBehaviour
 	public float width;
 	public float height;
 	public bool uvsInitialized;
-	protected Rect uvRect;
-	protected Rect pixelCoords;
 	protected bool m_hidden;
 
 	public Color Color { get; set; } = Color.white;
@@ -56,16 +54,14 @@ public class SpriteRoot : MonoBehaviour
 		m_hidden = isHide;
 	}
 
-	// The part of the material's texture the sprite shows, as UVs or in pixels.
+	// Nothing is drawn, so only that the UVs were set is kept.
 	public void SetUVs(Rect uv)
 	{
-		uvRect = uv;
 		uvsInitialized = true;
 	}
 
 	public void SetUVsFromPixelCoords(Rect pxCoords)
 	{
-		pixelCoords = pxCoords;
 		uvsInitialized = true;
 	}
 

@@ -24,9 +24,6 @@ public class UIManager : MonoBehaviour
 
 	public RAY_ACTIVE_STATE RayActive { get; set; }
 
-	// Told of pointer input that hits no control.
-	NonUIHitDelegate informNonUIHit;
-
 	public static UIManager instance
 	{
 		get
@@ -57,9 +54,9 @@ public class UIManager : MonoBehaviour
 			uiCameras.RemoveAt(index);
 	}
 
+	// Pointer input here never misses every control, so nothing is told of non-UI hits.
 	public void AddNonUIHitDelegate(NonUIHitDelegate del)
 	{
-		informNonUIHit += del;
 	}
 
 	public void SetCameraLayerMask(int index, int mask, float depth)

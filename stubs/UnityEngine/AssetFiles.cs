@@ -1,5 +1,6 @@
-// Part of the plain stand-in for the Unity engine: finds asset files in a folder (a leading slash is relative to it), with or without their extension.
+// Part of the plain stand-in for the Unity engine: finds asset files in a folder (a leading slash is relative to it), with or without their extension; zips a folder.
 using System.IO;
+using System.IO.Compression;
 
 namespace UnityEngine
 {
@@ -21,6 +22,13 @@ namespace UnityEngine
 				if (found.Length > 0) return found[0];
 			}
 			return null;
+		}
+
+		public static byte[] Zip(string folder)
+		{
+			MemoryStream m = new MemoryStream();
+			ZipFile.CreateFromDirectory(folder, m);
+			return m.ToArray();
 		}
 
 		public static string PathFromUrl(string url)

@@ -18,7 +18,6 @@ namespace UnityEngine
 		public int cullingMask { get; set; } = -1;
 		public float orthographicSize { get; set; } = 5f;
 		public float pixelWidth { get { return Screen.width; } }
-		public float pixelHeight { get { return Screen.height; } }
 		public Rect pixelRect { get { return new Rect(0f, 0f, Screen.width, Screen.height); } }
 
 		public Vector3 WorldToScreenPoint(Vector3 position) { return position; }

@@ -10,7 +10,6 @@ namespace UnityEngine
 		internal string method;
 		internal bool done;
 		object waitOn;
-		float waitUntil;
 		int yieldFrame;
 		bool yielded;
 
@@ -20,12 +19,9 @@ namespace UnityEngine
 			this.method = method;
 		}
 
-		internal bool IsFor(IEnumerator routine) { return stack.Count > 0 && stack.ToArray()[stack.Count - 1] == routine; }
-
 		bool Ready()
 		{
 			if (waitOn == null) return Time.frameCount > yieldFrame;
-			if (waitOn is WaitForSeconds) return Time.time >= waitUntil;
 			if (waitOn is WWW) return ((WWW)waitOn).isDone;
 			if (waitOn is Coroutine) return ((Coroutine)waitOn).done;
 			if (waitOn is AsyncOperation) return ((AsyncOperation)waitOn).isDone;
@@ -52,7 +48,6 @@ namespace UnityEngine
 				waitOn = v;
 				yieldFrame = Time.frameCount;
 				yielded = true;
-				if (v is WaitForSeconds) waitUntil = Time.time + ((WaitForSeconds)v).seconds;
 				return;
 			}
 		}

@@ -51,8 +51,6 @@ namespace UnityEngine
 				this[2, 0] * p.x + this[2, 1] * p.y + this[2, 2] * p.z + this[2, 3]);
 		}
 
-		public Vector3 MultiplyPoint(Vector3 p) { return MultiplyPoint3x4(p); }
-
 		public Vector3 MultiplyVector(Vector3 v)
 		{
 			return new Vector3(

@@ -10,7 +10,7 @@ namespace UnityEngine
 		readonly List<Coroutine> coroutines = new List<Coroutine>();
 		readonly List<InvokeEntry> invokes = new List<InvokeEntry>();
 
-		class InvokeEntry { public string method; public float due, rate; }
+		class InvokeEntry { public string method; public float due; }
 
 		internal bool IsLive { get { return !destroyed && enabled && gameObject.activeInHierarchy; } }
 
@@ -64,8 +64,6 @@ namespace UnityEngine
 		}
 
 		public void StopCoroutine(string methodName) { coroutines.RemoveAll(c => c.method == methodName && (c.done = true)); }
-		public void StopCoroutine(IEnumerator routine) { coroutines.RemoveAll(c => c.IsFor(routine) && (c.done = true)); }
-		public void StopCoroutine(Coroutine routine) { if (routine != null) { routine.done = true; coroutines.Remove(routine); } }
 		public void StopAllCoroutines() { coroutines.RemoveAll(c => c.done = true); }
 
 		internal void RunCoroutines()
@@ -77,22 +75,16 @@ namespace UnityEngine
 			}
 		}
 
-		public void Invoke(string methodName, float time) { invokes.Add(new InvokeEntry { method = methodName, due = Time.time + time, rate = -1f }); }
-		public void InvokeRepeating(string methodName, float time, float repeatRate) { invokes.Add(new InvokeEntry { method = methodName, due = Time.time + time, rate = repeatRate }); }
-		public void CancelInvoke() { invokes.Clear(); }
-		public void CancelInvoke(string methodName) { invokes.RemoveAll(i => i.method == methodName); }
-		public bool IsInvoking(string methodName) { return invokes.Exists(i => i.method == methodName); }
+		public void Invoke(string methodName, float time) { invokes.Add(new InvokeEntry { method = methodName, due = Time.time + time }); }
 
 		internal void RunInvokes()
 		{
 			foreach (InvokeEntry i in invokes.ToArray())
 			{
 				if (i.due > Time.time || !invokes.Contains(i)) continue;
-				if (i.rate > 0f) i.due += i.rate; else invokes.Remove(i);
+				invokes.Remove(i);
 				Engine.Call(this, i.method);
 			}
 		}
-
-		public static void print(object message) { Debug.Log(message); }
 	}
 }

@@ -19,8 +19,6 @@ namespace UnityEngine
 		internal virtual string NameOf() { return objName; }
 		internal virtual void SetName(string value) { objName = value; }
 
-		public int GetInstanceID() { return id; }
-
 		public static void Destroy(Object obj) { Engine.Destroy(obj, 0f); }
 		public static void Destroy(Object obj, float t) { Engine.Destroy(obj, t); }
 		public static void DestroyImmediate(Object obj) { Engine.DestroyNow(obj); }

@@ -45,7 +45,6 @@ namespace UnityEngine
 			return b.ToString();
 		}
 
-		public static bool HasKey(string key) { return Values.ContainsKey(key); }
 		public static string GetString(string key) { return GetString(key, ""); }
 		public static string GetString(string key, string defaultValue) { string v; return Values.TryGetValue(key, out v) ? v : defaultValue; }
 		public static int GetInt(string key) { return GetInt(key, 0); }
@@ -54,7 +53,6 @@ namespace UnityEngine
 		public static void SetString(string key, string value) { Values[key] = value; Save(); }
 		public static void SetInt(string key, int value) { SetString(key, value.ToString()); }
 		public static void SetFloat(string key, float value) { SetString(key, value.ToString("R", CultureInfo.InvariantCulture)); }
-		public static void DeleteKey(string key) { Values.Remove(key); Save(); }
 
 		public static void Save()
 		{

@@ -1,4 +1,4 @@
-// Part of the plain stand-in for the Unity engine: a download; file:// URLs are read at once (a folder reads as an asset bundle), http(s) through HttpClient.
+// Part of the plain stand-in for the Unity engine: a download; file:// URLs are read at once (a folder reads as an asset bundle, its bytes a zip of its files), http(s) on 127.0.0.1 only, through HttpClient.
 using System;
 using System.IO;
 using System.Net.Http;
@@ -18,9 +18,16 @@ namespace UnityEngine
 		public WWW(string url)
 		{
 			this.url = url;
-			if (url.StartsWith("http://") || url.StartsWith("https://")) { request = http.GetByteArrayAsync(url); return; }
+			if (url.StartsWith("http://") || url.StartsWith("https://"))
+			{
+				// Only this machine is reached: a stand-in may serve http on 127.0.0.1.
+				if (new Uri(url).IsLoopback) request = http.GetByteArrayAsync(url);
+				else fileError = "Couldn't reach " + url;
+				return;
+			}
 			string path = AssetFiles.PathFromUrl(url);
 			if (File.Exists(path)) fileBytes = File.ReadAllBytes(path);
+			else if (Directory.Exists(path)) fileBytes = AssetFiles.Zip(path);
 			else if (AssetBundle.CreateFromFile(path) == null) fileError = "Couldn't open file " + path;
 		}
 

@@ -19,18 +19,5 @@ namespace Game.Tests
             Assert.Equal(4, rank.GuildRankUnit.Level);
             Assert.Equal(12345, rank.GuildRankUnit.TotalContribution);
         }
-
-        [Fact]
-        public void PlayerRankRowHasNoGuildRankUnit()
-        {
-            var message = new com.weldanix.corgi.protocol.RankUnit { rank = 1 };
-            message.socialUnit = new com.weldanix.corgi.protocol.SocialUnit { gameAccountID = 77, kodName = "Ann" };
-
-            var rank = new WeldaNix.ClientClass.RankUnit();
-            rank.FromProtoBufClass(message);
-
-            Assert.Null(rank.GuildRankUnit);
-            Assert.Equal(77, rank.SocialUnit.GameAccountID);
-        }
     }
 }

@@ -1,5 +1,0 @@
-// Part of the plain stand-in for the Unity engine: whether SendMessage needs a receiver.
-namespace UnityEngine
-{
-	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
-}
