@@ -8,9 +8,10 @@ using static com.weldanix.corgi.protocol.Protocols;
 
 namespace GameServer
 {
-	public class GameService
+	// Split by area: each GameService.<Area>.cs registers its area's requests in its Add<Area>Jobs (a later Add replaces an earlier one).
+	public partial class GameService
 	{
-		public class Account
+		public partial class Account
 		{
 			public int ID;
 			public string Name, Password, Token;
@@ -19,7 +20,7 @@ namespace GameServer
 		}
 
 		// One per connection; an interface connection is bound to its account by AuthToken.
-		public class Session
+		public partial class Session
 		{
 			public string Host;
 			public int Port;
@@ -158,7 +159,21 @@ namespace GameServer
 			Add<UpgradeEquipmentQualityReq, UpgradeEquipmentQualityRes>(P_GAME_UPGRADE_EQUIPMENT_QUALITY_REQ, P_GAME_UPGRADE_EQUIPMENT_QUALITY_RES, E_COMMON_UNKNOWN_ERROR);
 			Add<UpgradeSkillReq, UpgradeSkillRes>(P_GAME_UPGRADE_SKILL_REQ, P_GAME_UPGRADE_SKILL_RES, E_COMMON_UNKNOWN_ERROR);
 			Add<UseConsumableReq, UseConsumableRes>(P_GAME_USE_CONSUMABLE_REQ, P_GAME_USE_CONSUMABLE_RES, E_COMMON_UNKNOWN_ERROR);
+
+			AddPlayerJobs(parser);
+			AddWeaponJobs(parser);
+			AddShopJobs(parser);
+			AddSocialJobs(parser);
+			AddChatGuildJobs(parser);
+			AddQuestJobs(parser);
 		}
+
+		partial void AddPlayerJobs(ICfgParser parser);
+		partial void AddWeaponJobs(ICfgParser parser);
+		partial void AddShopJobs(ICfgParser parser);
+		partial void AddSocialJobs(ICfgParser parser);
+		partial void AddChatGuildJobs(ICfgParser parser);
+		partial void AddQuestJobs(ICfgParser parser);
 
 		static T Load<T>(ICfgParser parser, string name) where T : ConfigBase, new()
 		{
