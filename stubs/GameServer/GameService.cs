@@ -271,6 +271,11 @@ namespace GameServer
 			if (!accountsByID.TryGetValue(req.avatarID, out a) || a.Player.avatarData == null)
 				return E_GAME_QUERY_AVATAR_INFO_FAILED;
 			res.playerData = a.Player;
+			// What beating this player gives (UIDlgOppStart), by the rule Combat uses.
+			int exp, gold;
+			CommonAlgorithm.CalculateRewardByBattlePower((float)a.Player.avatarData.avatarAttrib.battlePower, out exp, out gold);
+			res.exp = exp;
+			res.money = gold;
 			return E_GAME_QUERY_AVATAR_INFO_SUCCESS;
 		}
 
@@ -288,6 +293,7 @@ namespace GameServer
 			AvatarData avatar = new AvatarData
 			{
 				avatarID = s.Account.ID,
+				avatarType = _AvatarType.Player,
 				avatarName = req.name,
 				avatarResID = req.avatarResID,
 				avatarAttrib = new AvatarAttribute { level = level.Level, HP = (int)level.BaseAttribute.GetAttrib(AvatarAttributeType.MaxHP), battlePower = (int)level.BaseAttribute.BP },
@@ -295,7 +301,7 @@ namespace GameServer
 				questPoint = level.MaxQuestPoint,
 				iconID = icon,
 				createTime = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds(),
-				socialUnit = new SocialUnit { gameAccountID = s.Account.ID, kodName = req.name, kodIconID = icon, level = level.Level, battlePower = (long)level.BaseAttribute.BP },
+				socialUnit = new SocialUnit { gameAccountID = s.Account.ID, kodName = req.name, kodIconID = icon, level = level.Level, battlePower = (long)level.BaseAttribute.BP, avatarType = _AvatarType.Player },
 				masterFollowerUnit = new MasterFollowerUnit(),
 			};
 			// The chosen looks are worn and never run out (-1); the extra ones, whose time this stand-in
