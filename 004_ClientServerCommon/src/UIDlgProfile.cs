@@ -274,7 +274,7 @@ public class UIDlgProfile : UIModule
     public void OnUpdateNameResponse()
     {
         Debug.Log("OnUpdateNameResponse");
-        playerNameCtrl.Text = PlayerCache.Inst.MyPlayer.AvatarData.SocialUnit.ThirdPartyName;
+        nickNameCtrl.Text = PlayerCache.Inst.MyPlayer.AvatarData.SocialUnit.ThirdPartyName;
         GameMain.Inst.GetSysModule<SysUIEnv>().GetUIModule<UIPnlMainMenuTop>().nameCtrl.Text = PlayerCache.Inst.MyPlayer.AvatarData.SocialUnit.ThirdPartyName;
 
         QuestEvent qe = new QuestEvent(PlayerCache.Inst.MyPlayer.AvatarData.AvatarID, QuestConfig._QuestFinishType.ChangeNickName);

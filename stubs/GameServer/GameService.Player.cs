@@ -1,5 +1,6 @@
 // Stand-in for the game server's player requests: the proficiency choice, combat and its rewards.
 using System;
+using System.Collections.Generic;
 using ClientServerCommon;
 using com.weldanix.corgi.protocol;
 using static com.weldanix.corgi.protocol.Protocols;
@@ -11,7 +12,17 @@ namespace GameServer
 		EquipmentConfig equipmentConfig;
 		SceneConfig sceneConfig;
 		ActionConfig actionConfig;
-		ItemConfig itemConfig;
+		int skillStoneID;
+		CharacterGrowthConfig growthConfig;
+
+		// The real money UIDlgProfile adds when an email is set.
+		const int EmailMoney = 5;
+
+		public partial class Account
+		{
+			// When the battle point now recovering began to recover (Unix ms).
+			public long BattlePointFrom;
+		}
 
 		// The statistics the profile reads: battles won and battles fought.
 		const int StatWins = 8, StatPlays = 13;
@@ -25,11 +36,17 @@ namespace GameServer
 			ConfigDatabase.equipmentConfig = equipmentConfig;
 			sceneConfig = Load<SceneConfig>(parser, "SceneConfig");
 			actionConfig = Load<ActionConfig>(parser, "ActionConfig");
-			itemConfig = Load<ItemConfig>(parser, "itemConfig");
+			skillStoneID = Load<ItemConfig>(parser, "itemConfig").GetItemByType(ItemConfig.Item._Type.SkillStone).ID;
+			ConfigDatabase.facadeConfig = Load<FacadeConfig>(parser, "FacadeConfig");
+			growthConfig = Load<CharacterGrowthConfig>(parser, "CharacterGrowthConfig");
 
 			Add<ChooseProficientReq, ChooseProficientRes>(P_GAME_CHOOSE_PROFICIENT_REQ, P_GAME_CHOOSE_PROFICIENT_RES, ChooseProficient);
 			Add<CombatReq, CombatRes>(P_GAME_COMBAT_REQ, P_COMBAT_COMBAT_RES, Combat);
 			Add<AddCombatBonusReq, AddCombatBonusRes>(P_GAME_ADD_COMBAT_BONUS_REQ, P_GAME_ADD_COMBAT_BONUS_RES, AddCombatBonus);
+			Add<TrainPlayerPropertyReq, TrainPlayerPropertyRes>(P_GAME_TRAIN_PLAYER_PROPERTY_REQ, P_GAME_TRAIN_PLAYER_PROPERTY_RES, TrainPlayerProperty);
+			Add<SetEmailReq, SetEmailRes>(P_GAME_SET_EMAIL_REQ, P_GAME_SET_EMAIL_RES, SetEmail);
+			Add<UpdateNameReq, UpdateNameRes>(P_GAME_UPDATE_NAME_REQ, P_GAME_UPDATE_NAME_RES, UpdateName);
+			Add<UpdatePasswordReq, UpdatePasswordRes>(P_GAME_UPDATE_PASSWORD_REQ, P_GAME_UPDATE_PASSWORD_RES, UpdatePassword);
 		}
 
 		// A new weapon of that config entry at level 1, with a fresh guid.
@@ -71,6 +88,7 @@ namespace GameServer
 			PlayerData me = s.Account.Player;
 			if (me.avatarData == null || !accountsByID.TryGetValue(req.opponentID, out opponent) || opponent == s.Account || opponent.Player.avatarData == null)
 				return E_COMBAT_COMBAT_FAILED;
+			RecoverBattlePoint(s.Account);
 			if (me.avatarData.battlePoint < constants.BattlePointCostPerBattle)
 				return E_COMBAT_COMBAT_BATTLE_POINT_NOT_ENOUGH;
 
@@ -119,6 +137,27 @@ namespace GameServer
 			return E_COMBAT_COMBAT_SUCCESS;
 		}
 
+		// A spent battle point comes back after BattlePointGenerateTime (ms), up to the level's maximum, as the main menu
+		// counts them; the client takes the time left to the next one at login.
+		void RecoverBattlePoint(Account a)
+		{
+			AvatarData avatar = a.Player.avatarData;
+			int max = levelConfig.GetLevelData(avatar.avatarAttrib.level).MaxBattlePoint;
+			int time = constants.BattlePointGenerateTime;
+			long now = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+			avatar.battlePointRecoverRemainingTime = 0;
+			if (avatar.battlePoint >= max || time <= 0)
+			{
+				a.BattlePointFrom = now;
+				return;
+			}
+			int gained = (int)Math.Min((now - a.BattlePointFrom) / time, max - avatar.battlePoint);
+			avatar.battlePoint += gained;
+			a.BattlePointFrom += (long)gained * time;
+			if (avatar.battlePoint < max)
+				avatar.battlePointRecoverRemainingTime = (int)(time - (now - a.BattlePointFrom));
+		}
+
 		// What the battle shows of a player, as it stood before the battle.
 		static PlayerData CombatantOf(PlayerData p)
 		{
@@ -163,13 +202,29 @@ namespace GameServer
 			if (attrib.level == level)
 				return null;
 
-			// The new level's base attributes, as a new avatar gets its first level's.
-			LevelConfig.LevelData reached = levelConfig.GetLevelData(attrib.level);
-			attrib.HP = (int)reached.BaseAttribute.GetAttrib(AvatarAttributeType.MaxHP);
-			attrib.battlePower = (int)reached.BaseAttribute.BP;
 			p.avatarData.socialUnit.level = attrib.level;
-			p.avatarData.socialUnit.battlePower = attrib.battlePower;
+			UpdateBattlePower(p.avatarData);
 			return new AvatarLevelup { level = attrib.level, experience = attrib.experience, hp = attrib.HP };
+		}
+
+		// HP and battle power from the level, proficiencies, equipped weapons and worn looks, as the client's
+		// PlayerCache.CalculateAttributes reckons them.
+		static void UpdateBattlePower(AvatarData avatar)
+		{
+			AvatarProperty property = avatar.avatarProperty ?? new AvatarProperty();
+			List<CommonAlgorithm.Proficient> proficients = new List<CommonAlgorithm.Proficient>
+			{
+				new CommonAlgorithm.Proficient(_EquipmentProficientType.Piercing, property.baseRemoteWeaponProficient + property.remoteWeaponProficient),
+				new CommonAlgorithm.Proficient(_EquipmentProficientType.Slashing, property.baseLightWeaponProficient + property.lightWeaponProficient),
+				new CommonAlgorithm.Proficient(_EquipmentProficientType.Bludgeoning, property.baseHeavyWeaponProficient + property.heavyWeaponProficient),
+			};
+			List<CommonAlgorithm.Equipment> weapons = avatar.equippedEquipment.ConvertAll(e => new CommonAlgorithm.Equipment(e.equipmentID, e.level, e.qualityLevel));
+			List<int> looks = avatar.facades.FindAll(f => f.isEquipped).ConvertAll(f => f.facadeID);
+			int level = avatar.avatarAttrib.level;
+			CommonAlgorithm.Attribute maxHP = CommonAlgorithm.CalculateAvatarAttribute(level, proficients, weapons, looks, false, false).Find(a => a.type == AvatarAttributeType.MaxHP);
+			avatar.avatarAttrib.HP = maxHP == null ? 0 : (int)maxHP.value;
+			avatar.avatarAttrib.battlePower = (int)CommonAlgorithm.CalculateBattlePower(level, proficients, weapons, looks);
+			avatar.socialUnit.battlePower = avatar.avatarAttrib.battlePower;
 		}
 
 		// Skill stones are the consumable of the SkillStone item type, as the client keeps them.
@@ -177,10 +232,9 @@ namespace GameServer
 		{
 			if (count == 0)
 				return;
-			int id = itemConfig.GetItemByType(ItemConfig.Item._Type.SkillStone).ID;
-			Consumable stones = avatar.consumables.Find(c => c.consumableID == id);
+			Consumable stones = avatar.consumables.Find(c => c.consumableID == skillStoneID);
 			if (stones == null)
-				avatar.consumables.Add(stones = new Consumable { consumableID = id });
+				avatar.consumables.Add(stones = new Consumable { consumableID = skillStoneID });
 			stones.amount += count;
 		}
 
@@ -200,6 +254,62 @@ namespace GameServer
 			res.bonus = req.bonus;
 			res.skillStone = req.skillStone;
 			return E_GAME_ADD_COMBAT_BONUS_SUCCESS;
+		}
+
+		// A roll (isSave false) costs what the training type costs at the player's level, as UIDlgSelfTraining deducts
+		// it; a save adds the rolled deltas, a trained value reaching the level's limit being set to the limit.
+		int TrainPlayerProperty(Session s, TrainPlayerPropertyReq req, TrainPlayerPropertyRes res)
+		{
+			PlayerData p = s.Account.Player;
+			AvatarData avatar = p.avatarData;
+			if (avatar == null || avatar.avatarProperty == null || req.trainType < 0 || req.trainType >= growthConfig.GetEquipmentProficientGrowthCount())
+				return E_GAME_TRAIN_PLAYER_PROPERTY_FAILED;
+			if (!req.isSave)
+			{
+				CharacterGrowthConfig.EquipmentProficientGrowth setting = growthConfig.GetEquipmentProficientGrowth(req.trainType);
+				int cost = setting.GetCostCountByLevel(avatar.avatarAttrib.level);
+				if (setting.CurrencyType == _CurrencyType.Gold && p.gameMoney >= cost)
+					p.gameMoney -= cost;
+				else if (setting.CurrencyType == _CurrencyType.Coin && p.realMoney >= cost)
+					p.realMoney -= cost;
+				else
+					return E_GAME_TRAIN_PLAYER_PROPERTY_FAILED_NO_ENOUGH_MONEY;
+				return E_GAME_TRAIN_PLAYER_PROPERTY_SUCCESS;
+			}
+			LevelConfig.ProficientLimitSetting limit = levelConfig.GetLevelData(avatar.avatarAttrib.level).ProficientLimit;
+			AvatarProperty property = avatar.avatarProperty;
+			foreach (DeltaValue d in req.deltaValues)
+			{
+				if (d.type == AvatarPropertyType.HeavyWeaponProficient)
+					property.heavyWeaponProficient = Math.Min(property.heavyWeaponProficient + d.deltaValue, limit.Bludgeoning);
+				else if (d.type == AvatarPropertyType.LightWeaponProficient)
+					property.lightWeaponProficient = Math.Min(property.lightWeaponProficient + d.deltaValue, limit.Slashing);
+				else if (d.type == AvatarPropertyType.RemoteWeaponProficient)
+					property.remoteWeaponProficient = Math.Min(property.remoteWeaponProficient + d.deltaValue, limit.Piercing);
+			}
+			UpdateBattlePower(avatar);
+			return E_GAME_TRAIN_PLAYER_PROPERTY_SUCCESS;
+		}
+
+		int SetEmail(Session s, SetEmailReq req, SetEmailRes res)
+		{
+			s.Account.Player.email = req.email;
+			s.Account.Player.realMoney += EmailMoney;
+			return E_GAME_SET_EMAIL_SUCCESS;
+		}
+
+		// The nickname shows before the account name wherever the client names a player.
+		int UpdateName(Session s, UpdateNameReq req, UpdateNameRes res)
+		{
+			s.Account.Player.avatarData.socialUnit.thirdPartyName = req.name;
+			return E_GAME_UPDATE_NAME_SUCCESS;
+		}
+
+		// The client sends the same MD5 of the password that its login sends.
+		int UpdatePassword(Session s, UpdatePasswordReq req, UpdatePasswordRes res)
+		{
+			s.Account.Password = req.newPassword;
+			return E_GAME_UPDATE_PASSWORD_SUCCESS;
 		}
 	}
 }

@@ -262,7 +262,10 @@ namespace GameServer
 		int QueryMyData(Session s, QueryPlayerInfoReq req, QueryPlayerInfoRes res)
 		{
 			res.playerData = s.Account.Player;
-			return res.playerData.avatarData == null ? E_GAME_QUERY_PLAYER_INFO_NO_AVATAR : E_GAME_QUERY_PLAYER_INFO_SUCCESS;
+			if (res.playerData.avatarData == null)
+				return E_GAME_QUERY_PLAYER_INFO_NO_AVATAR;
+			RecoverBattlePoint(s.Account);
+			return E_GAME_QUERY_PLAYER_INFO_SUCCESS;
 		}
 
 		int QueryPlayerData(Session s, QueryAvatarInfoReq req, QueryAvatarInfoRes res)
@@ -308,6 +311,7 @@ namespace GameServer
 			// does not know, are not kept, as LocalBusiness keeps none.
 			foreach (int id in req.facades)
 				avatar.facades.Add(new Facade { facadeID = id, isEquipped = true, isDefault = true, RemainTime = -1 });
+			UpdateBattlePower(avatar);
 			s.Account.Player.avatarData = avatar;
 			return E_GAME_CREATE_AVATAR_SUCCESS;
 		}

@@ -1,4 +1,6 @@
-// Stand-in for the native Facebook plugin: there is never a session, and a login attempt is answered at once as failed.
+// Stand-in for the native Facebook plugin: there is never a session, and a login attempt is answered as failed on the
+// next frame, after the call has returned, as the platform's reply comes.
+using System.Collections;
 using System.Collections.Generic;
 
 public static class FaceBookPlugin
@@ -12,8 +14,14 @@ public static class FaceBookPlugin
         FacebookListener listener = GameMain.Inst.GetFacebookLinstener();
         if (listener != null)
         {
-            listener.FB_OnLoginResponse(bool.FalseString);
+            listener.StartCoroutine(AnswerLogin(listener));
         }
+    }
+
+    static IEnumerator AnswerLogin(FacebookListener listener)
+    {
+        yield return null;
+        listener.FB_OnLoginResponse(bool.FalseString);
     }
 
     public static void Logout()
