@@ -5,7 +5,8 @@
 //   click <Screen> <Control>              clicks the named control field (also a row's: list[0].button)
 //   type <Screen> <Field> <text>          sets a text field
 //   wait <seconds>                        runs frames for that long
-//   rows <Screen> <ListField> <count>     gives a screen's list field that many blank rows, as its prefab would hold
+//   rows <Screen> <ListField> <count>     gives a screen's list or array field that many blank rows, as its prefab would
+//                                          hold (also before the screen first shows)
 //   show                                  prints each shown screen with the texts of its controls and list rows
 //   quit
 // Blank lines and lines starting with '#' are skipped. The run-time data (persistentDataPath) goes to the folder named
@@ -90,15 +91,16 @@ static class Program
 				break;
 			case "rows":
 				if (a.Length >= 4)
-				{
-					System.Collections.IList list = (System.Collections.IList)GetField(LoadedScreen(a[1]), a[2]);
-					Type row = typeof(Row<>).MakeGenericType(list.GetType().GetGenericArguments()[0]);
-					for (int i = int.Parse(a[3]); i > 0; i--)
-					{
-						Component holder = new GameObject(a[2]).AddComponent(row);
-						list.Add(row.GetField("row").GetValue(holder));
-					}
-				}
+					foreach (UIModuleData d in GameDefines.GetAllUIModuleDatas())
+						if (d.type.Name == a[1])
+						{
+							// The screen's prefab gets them, so a screen not loaded yet has them when it initializes; a loaded one too.
+							GameObject prefab = (GameObject)Resources.Load(PathUtility.UnifyPath(GameDefines.uiPath + "/" + d.prefabPath + "/" + d.prefabName));
+							AddRows(prefab.GetComponent(d.type), a[2], int.Parse(a[3]));
+							SysUIEnv uiEnv = GameMain.Inst.GetSysModule<SysUIEnv>();
+							if (uiEnv.IsUIModuleLoaded(d.type))
+								AddRows(uiEnv.GetUIModule(d.type), a[2], int.Parse(a[3]));
+						}
 				break;
 			default:
 				Console.WriteLine("Unknown command: " + a[0]);
@@ -135,12 +137,30 @@ static class Program
 		return null;
 	}
 
-	static UIModule LoadedScreen(string name)
+	// Blank rows added to a list or array field, as a prefab holds them: enum values in their order, other rows made by
+	// the engine stand-in on a blank holder under the screen.
+	static void AddRows(Component screen, string name, int count)
 	{
-		foreach (UIModuleData d in GameDefines.GetAllUIModuleDatas())
-			if (d.type.Name == name)
-				return GameMain.Inst.GetSysModule<SysUIEnv>().GetUIModule(d.type);
-		return null;
+		FieldInfo f = null;
+		for (Type t = screen.GetType(); t != null && f == null; t = t.BaseType)
+			f = t.GetField(name, Members);
+		System.Collections.IList list = (System.Collections.IList)f.GetValue(screen);
+		Type type = f.FieldType.IsArray ? f.FieldType.GetElementType() : f.FieldType.GetGenericArguments()[0];
+		System.Collections.ArrayList rows = new System.Collections.ArrayList(list);
+		for (int i = 0; i < count; i++)
+			if (type.IsEnum)
+				rows.Add(Enum.GetValues(type).GetValue(rows.Count % Enum.GetValues(type).Length));
+			else
+			{
+				Type row = typeof(Row<>).MakeGenericType(type);
+				Component holder = screen.transform.Find(name + rows.Count).gameObject.AddComponent(row);
+				rows.Add(row.GetField("row").GetValue(holder));
+			}
+		if (f.FieldType.IsArray)
+			f.SetValue(screen, rows.ToArray(type));
+		else
+			for (int i = list.Count; i < rows.Count; i++)
+				list.Add(rows[i]);
 	}
 
 	static void Show()

@@ -113,7 +113,7 @@ namespace UnityEngine
 			GameObject root = CloneTree(srcGo, map);
 			root.name = srcGo.name + "(Clone)";
 			foreach (KeyValuePair<Object, Object> p in map)
-				if (p.Key is MonoBehaviour) CopyFields((MonoBehaviour)p.Key, (MonoBehaviour)p.Value, map);
+				if (p.Key is MonoBehaviour) CopyFields(p.Key, p.Value, map);
 			root.isAsset = false;
 			root.transform.Refresh();
 			return map[original];
@@ -143,14 +143,18 @@ namespace UnityEngine
 			return go;
 		}
 
-		static void CopyFields(MonoBehaviour src, MonoBehaviour dst, Dictionary<Object, Object> map)
+		// Serialized fields (public ones) are copied as Unity copies them: arrays, lists and [Serializable] classes anew,
+		// down to Unity's serialization depth.
+		const int MaxCopyDepth = 7;
+		static void CopyFields(object src, object dst, Dictionary<Object, Object> map, int depth = 0)
 		{
-			for (Type t = src.GetType(); t != null && t.Assembly != typeof(Engine).Assembly; t = t.BaseType)
+			for (Type t = src.GetType(); t != null && t != typeof(object) && t.Assembly != typeof(Engine).Assembly; t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
 					object v = f.GetValue(src);
 					Object o;
 					if (v is Object && map.TryGetValue((Object)v, out o)) v = o;
+					else if (f.IsPublic && f.FieldType != typeof(object) && !f.IsDefined(typeof(NonSerializedAttribute), false)) v = CopyValue(v, map, depth + 1);
 					else if (v is Object[])
 					{
 						Object[] a = (Object[])((Object[])v).Clone();
@@ -159,6 +163,30 @@ namespace UnityEngine
 					}
 					f.SetValue(dst, v);
 				}
+		}
+
+		static object CopyValue(object v, Dictionary<Object, Object> map, int depth)
+		{
+			Object o;
+			if (depth > MaxCopyDepth) return v;
+			if (v is Object) return map.TryGetValue((Object)v, out o) ? o : v;
+			if (v is Array)
+			{
+				Array a = (Array)((Array)v).Clone();
+				for (int i = 0; i < a.Length; i++) a.SetValue(CopyValue(a.GetValue(i), map, depth), i);
+				return a;
+			}
+			Type t = v == null ? null : v.GetType();
+			if (t != null && t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>))
+			{
+				IList list = (IList)Activator.CreateInstance(t);
+				foreach (object item in (IList)v) list.Add(CopyValue(item, map, depth));
+				return list;
+			}
+			if (t == null || !t.IsClass || !t.IsSerializable || t.Assembly == typeof(object).Assembly || v is Delegate) return v;
+			object copy = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(v, null);
+			CopyFields(v, copy, map, depth);
+			return copy;
 		}
 	}
 }

@@ -85,14 +85,17 @@ namespace Game.Tests
         [Fact]
         public void OnlineStartUpReachesTheMainMenu()
         {
-            string output = online.Play(@"wait 4
+            string output = online.Play(@"rows UIPnlCartoon proficientBtns 3
+rows UIPnlCartoon proficients 3
+wait 4
 click UIDlgLogin OnJoin
 type UIDlgRegister codeText1 alice
 click UIDlgRegister OnOKClick
 wait 3
 click UIPnlAvtCrtLeft OnOK
 wait 3
-click UIPnlCartoon OnChooseProficient
+click UIPnlCartoon OnSelectProficient proficientBtns[0]
+click UIPnlCartoon OnClickNext
 wait 1
 show
 quit
