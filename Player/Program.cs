@@ -31,6 +31,8 @@ static class Program
 		if (resources != null)
 			Resources.RootFolder = resources;
 		Application.persistentDataPath = Path.GetFullPath(Environment.GetEnvironmentVariable("PLAYER_DATA") ?? "PlayerData");
+		// Where the code declares the base control, the prefabs hold a button.
+		Engine.PlaceholderTypes[typeof(AutoSpriteControlBase)] = typeof(UIButton);
 
 		// The scene's part: a main camera, kept across levels as each level would have one.
 		GameObject cam = new GameObject("Main Camera", typeof(Camera));

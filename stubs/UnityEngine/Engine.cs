@@ -16,6 +16,10 @@ namespace UnityEngine
 		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
 		static bool stepping;
 
+		// Set by the host: the component a blank placeholder holds where a field or lookup names this type, as the
+		// prefabs do (e.g. a button where the code declares the base control).
+		public static readonly Dictionary<Type, Type> PlaceholderTypes = new Dictionary<Type, Type>();
+
 		public static void Step(float dt)
 		{
 			Time.Advance(dt);
@@ -122,6 +126,7 @@ namespace UnityEngine
 		static GameObject CloneTree(GameObject src, Dictionary<Object, Object> map)
 		{
 			GameObject go = new GameObject(src.name);
+			go.source = src;
 			go.isAsset = true;
 			go.placeholder = src.placeholder;
 			go.layer = src.layer;

@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 
 namespace UnityEngine
 {
@@ -12,6 +13,7 @@ namespace UnityEngine
 		bool activeFlag = true;
 		internal bool isAsset;
 		internal bool placeholder;
+		internal GameObject source;
 		public int layer;
 		public string tag = "Untagged";
 
@@ -63,7 +65,12 @@ namespace UnityEngine
 
 		internal Component AddComponentRaw(Type type)
 		{
-			Component c = (Component)Activator.CreateInstance(type, true);
+			// As Unity, a component whose class has only constructors with arguments is made without calling one.
+			ConstructorInfo ctor = type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+			Component c = (Component)(ctor != null ? ctor.Invoke(null) : RuntimeHelpers.GetUninitializedObject(type));
+			for (Type b = type.BaseType; ctor == null; b = b.BaseType)
+				if ((ctor = b.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null)) != null)
+					ctor.Invoke(c, null);
 			c.go = this;
 			components.Add(c);
 			if (c is MonoBehaviour) Engine.behaviours.Add((MonoBehaviour)c);
@@ -73,7 +80,8 @@ namespace UnityEngine
 		public Component GetComponent(Type type)
 		{
 			foreach (Component c in components) if (type.IsInstanceOfType(c)) return c;
-			return placeholder && Placeholders.CanMake(type) ? AddComponent(type) : null;
+			Type make = placeholder ? Placeholders.ToMake(type, this) : null;
+			return make != null ? AddComponent(make) : null;
 		}
 
 		public T GetComponent<T>() where T : Component { return (T)GetComponent(typeof(T)); }
