@@ -946,6 +946,7 @@ namespace WeldaNix.ClientHelper
         public OnInheritEquipment OnInheritEquipment
         {
             get { return onInheritEquipment; }
+            set { onInheritEquipment = value; }
         }
 
         public OnSellEquipment OnSellEquipment

@@ -598,11 +598,7 @@ namespace WeldaNix.ClientHelper
         OnUpgradeEquipmentQuality OnUpgradeEquipmentQuality { get; set; }
 
         bool InheritEquipment(Guid inheritGuid, Guid beInheritGuid, int callback);
-        /// <summary>
-        /// InheritEquipment has a request method but a get-only result property, so its result
-        /// handler cannot be set through this interface.
-        /// </summary>
-        OnInheritEquipment OnInheritEquipment { get; }
+        OnInheritEquipment OnInheritEquipment { get; set; }
 
         bool SellEquipment(Guid guid, int callback);
         OnSellEquipment OnSellEquipment { get; set; }

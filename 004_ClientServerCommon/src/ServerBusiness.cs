@@ -61,6 +61,7 @@ public class ServerBusiness : IBusiness
         clHlp.OnUpgradeEquipmentLevel = new OnUpgradeEquipmentLevel(OnUpgradeEquipmentLevel);
         clHlp.OnUpgradeEquipmentQuality = new OnUpgradeEquipmentQuality(OnUpgradeEquipmentQuality);
         clHlp.OnFillUpgradeEquipmentQualityMaterial = new OnFillUpgradeEquipmentQualityMaterial(OnFillUpgradeEquipmentQualityMaterial);
+        clHlp.OnInheritEquipment = new OnInheritEquipment(OnInheritEquipment);
         clHlp.OnChangeFacade = new OnChangeFacade(OnChangeFacade);
         clHlp.OnQueryGoodsList = new OnQueryGoodsList(OnQueryGoodsList);
         clHlp.OnBuyGoods = new OnBuyGoods(OnBuyGoods);
