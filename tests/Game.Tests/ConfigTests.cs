@@ -138,7 +138,7 @@ namespace Game.Tests
             LoadShipped();
             int winExp, loseExp, winGold, loseGold, droppedGold, winStone, loseStone, droppedStone;
 
-            Assert.True(CommonAlgorithm.CalculateRewardByBattlePower(150.0, out winExp, out loseExp, out winGold, out loseGold, out droppedGold, out winStone, out loseStone, out droppedStone));
+            Assert.True(CommonAlgorithm.CalculateRewardByBattlePower(64.5, out winExp, out loseExp, out winGold, out loseGold, out droppedGold, out winStone, out loseStone, out droppedStone));
 
             Assert.Equal(15, winExp);
             Assert.Equal(7, loseExp);
