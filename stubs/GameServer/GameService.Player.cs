@@ -55,7 +55,8 @@ namespace GameServer
 			return new Equipment { guid = Guid.NewGuid().ToByteArray(), equipmentID = equipmentID, level = 1 };
 		}
 
-		// The player gets the first weapon of the chosen proficiency in EquipmentConfig and a property with no points yet.
+		// The player gets the first weapon of the chosen proficiency in EquipmentConfig, and base proficiencies from
+		// CharacterGrowthConfig's initialization entries: the chosen one's SpecialtyValue, the others' InitValue.
 		int ChooseProficient(Session s, ChooseProficientReq req, ChooseProficientRes res)
 		{
 			AvatarData avatar = s.Account.Player.avatarData;
@@ -64,7 +65,12 @@ namespace GameServer
 			if (avatar.hasChooseProficient)
 				return E_GAME_CHOOSE_PROFICIENT_FAILED_HAS_CHOOSE;
 			avatar.hasChooseProficient = true;
-			avatar.avatarProperty = new AvatarProperty();
+			avatar.avatarProperty = new AvatarProperty
+			{
+				baseRemoteWeaponProficient = InitialProficient(_EquipmentProficientType.Piercing, req.proficientType),
+				baseLightWeaponProficient = InitialProficient(_EquipmentProficientType.Slashing, req.proficientType),
+				baseHeavyWeaponProficient = InitialProficient(_EquipmentProficientType.Bludgeoning, req.proficientType),
+			};
 			res.avatarProperty = avatar.avatarProperty;
 			for (int i = 0; i < equipmentConfig.GetEquipmentCount(); i++)
 			{
@@ -77,6 +83,7 @@ namespace GameServer
 					break;
 				}
 			}
+			UpdateBattlePower(avatar);
 			return E_GAME_CHOOSE_PROFICIENT_SUCCESS;
 		}
 
@@ -126,8 +133,12 @@ namespace GameServer
 				if (i == 0 && levelup != null)
 					record.levelup = new Levelup { avatarLevelup = levelup };
 				AddStatistic(players[i].avatarData, StatPlays, 1);
+				players[i].avatarData.socialUnit.combatCount++;
 				if (r.isWinner)
+				{
 					AddStatistic(players[i].avatarData, StatWins, 1);
+					players[i].avatarData.socialUnit.winCount++;
+				}
 			}
 
 			res.combatRecord = record;
@@ -135,6 +146,12 @@ namespace GameServer
 			res.guid = Guid.NewGuid().ToByteArray();
 			res.titleID = me.avatarData.socialUnit.titleID;
 			return E_COMBAT_COMBAT_SUCCESS;
+		}
+
+		int InitialProficient(int type, int chosen)
+		{
+			CharacterGrowthConfig.EquipmentProficientInitialization init = growthConfig.GetEquipmentProficientInitializationSettingsByType(type);
+			return init == null ? 0 : type == chosen ? init.SpecialtyValue : init.InitValue;
 		}
 
 		// A spent battle point comes back after BattlePointGenerateTime (ms), up to the level's maximum, as the main menu
