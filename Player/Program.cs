@@ -2,12 +2,14 @@
 // and the GameObject carrying GameMain, runs frames, and reads commands from standard input, one a line:
 //   click <Screen> <Handler> [<Control>]  calls the handler the screen's button would call (passing that control field,
 //                                          else the control wired to the handler, else null)
-//   click <Screen> <Control>              clicks the named control field (also a row's: list[0].button)
+//   click <Screen> <Control>              clicks the named control field (also a row's of a list, array or scroll
+//                                          list field: list[0].button)
 //   type <Screen> <Field> <text>          sets a text field
 //   wait <seconds>                        runs frames for that long
 //   rows <Screen> <ListField> <count>     gives a screen's list or array field that many blank rows, as its prefab would
 //                                          hold (also before the screen first shows)
-//   show                                  prints each shown screen with the texts of its controls and list rows
+//   show                                  prints each shown screen with the texts of its controls and of its rows (of
+//                                          lists, arrays and scroll lists)
 //   quit
 // Blank lines and lines starting with '#' are skipped. The run-time data (persistentDataPath) goes to the folder named
 // by PLAYER_DATA, else ./PlayerData; the resources are read from the folder named by PLAYER_RESOURCES, else the
@@ -178,18 +180,43 @@ static class Program
 				foreach (FieldInfo f in t.GetFields(Members))
 				{
 					object v = f.GetValue(screen);
-					if (v is System.Collections.IList && !(v is Array))
+					if (v is System.Collections.IList)
 					{
 						System.Collections.IList rows = (System.Collections.IList)v;
 						for (int i = 0; i < rows.Count; i++)
-							if (rows[i] != null && !(rows[i] is Object))
-								foreach (FieldInfo rf in rows[i].GetType().GetFields(Members))
-									PrintText(f.Name + "[" + i + "]." + rf.Name, rf.GetValue(rows[i]));
+							PrintRow(f.Name + "[" + i + "]", rows[i]);
 					}
+					else if (v is UIScrollList && (UIScrollList)v != null)
+						for (int i = 0; i < ((UIScrollList)v).Count; i++)
+							PrintRow(f.Name + "[" + i + "]", ((UIScrollList)v).GetItem(i));
 					else
 						PrintText(f.Name, v);
 				}
 		}
+	}
+
+	// A row: a control, a component (the controls of each script on its object) or a plain object (its controls).
+	static void PrintRow(string name, object row)
+	{
+		if (row is SpriteText || row is AutoSpriteControlBase)
+			PrintText(name, row);
+		else if (row is Component && (Component)row != null)
+		{
+			foreach (MonoBehaviour b in ((Component)row).GetComponents<MonoBehaviour>())
+				if (b is AutoSpriteControlBase)
+					PrintText(name, b);
+				else
+					PrintFields(name, b);
+		}
+		else if (row != null && !(row is Object))
+			PrintFields(name, row);
+	}
+
+	static void PrintFields(string name, object row)
+	{
+		for (Type t = row.GetType(); t != typeof(MonoBehaviour) && t != typeof(object); t = t.BaseType)
+			foreach (FieldInfo rf in t.GetFields(Members))
+				PrintText(name + "." + rf.Name, rf.GetValue(row));
 	}
 
 	static void PrintText(string name, object v)
@@ -251,13 +278,19 @@ static class Program
 			return GetField(GetField(target, name.Substring(0, dot)), name.Substring(dot + 1));
 		int br = name.IndexOf('[');
 		if (br > 0)
-			return ((System.Collections.IList)GetField(target, name.Substring(0, br)))[int.Parse(name.Substring(br + 1, name.Length - br - 2))];
-		for (Type t = target.GetType(); t != null; t = t.BaseType)
 		{
-			FieldInfo f = t.GetField(name, Members);
-			if (f != null)
-				return f.GetValue(target);
+			object list = GetField(target, name.Substring(0, br));
+			int i = int.Parse(name.Substring(br + 1, name.Length - br - 2));
+			return list is UIScrollList ? ((UIScrollList)list).GetItem(i) : ((System.Collections.IList)list)[i];
 		}
+		// A row of a scroll list: a field of the script on its object that has one.
+		foreach (object o in target is Component ? ((Component)target).GetComponents<MonoBehaviour>() : new[] { target })
+			for (Type t = o.GetType(); t != null; t = t.BaseType)
+			{
+				FieldInfo f = t.GetField(name, Members);
+				if (f != null)
+					return f.GetValue(o);
+			}
 		return null;
 	}
 }

@@ -36,15 +36,20 @@ public class UIScrollList : MonoBehaviour
 			AddItem(go);
 	}
 
+	// A row the code adds as an object: its list item, which a row's prefab holds (a blank row gets a container).
 	public IUIListObject AddItem(GameObject go)
 	{
+		IUIListObject item = null;
 		foreach (Component c in go.GetComponents<Component>())
 			if (c is IUIListObject)
 			{
-				AddItem((IUIListObject)c);
-				return (IUIListObject)c;
+				item = (IUIListObject)c;
+				break;
 			}
-		return null;
+		if (item == null)
+			item = go.AddComponent<UIListItemContainer>();
+		AddItem(item);
+		return item;
 	}
 
 	public void AddItem(IUIListObject item)
