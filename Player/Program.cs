@@ -8,6 +8,7 @@
 //   wait <seconds>                        runs frames for that long
 //   rows <Screen> <ListField> <count>     gives a screen's list or array field that many blank rows, as its prefab would
 //                                          hold (also before the screen first shows)
+//   console <line>                        types a line into the in-game console and prints what it answers
 //   show                                  prints each shown screen with the texts of its controls and of its rows (of
 //                                          lists, arrays and scroll lists)
 //   quit
@@ -105,6 +106,13 @@ static class Program
 							if (uiEnv.IsUIModuleLoaded(d.type))
 								AddRows(uiEnv.GetUIModule(d.type), a[2], int.Parse(a[3]));
 						}
+				break;
+			case "console":
+				// The in-game console's window (not in the first commit): a typed line, and what it added to the output.
+				int seen = DebugConsole.Output.Count;
+				DebugConsole.Execute(string.Join(" ", a, 1, a.Length - 1));
+				for (int i = seen; i < DebugConsole.Output.Count; i++)
+					Console.WriteLine(DebugConsole.Output[i]);
 				break;
 			default:
 				Console.WriteLine("Unknown command: " + a[0]);
