@@ -203,11 +203,18 @@ static class Program
 		}
 	}
 
-	// A row: a control, a component (the controls of each script on its object) or a plain object (its controls).
+	// A row: a control, a list item without a script (the controls under it, by name), a component (the controls of each
+	// script on its object) or a plain object (its controls).
 	static void PrintRow(string name, object row)
 	{
 		if (row is SpriteText || row is AutoSpriteControlBase)
 			PrintText(name, row);
+		else if (row is UIListItemContainer && ((Component)row).GetComponents<MonoBehaviour>().Length == 1)
+		{
+			foreach (MonoBehaviour c in ((Component)row).GetComponentsInChildren<MonoBehaviour>())
+				if (c != row)
+					PrintText(name + "." + c.name, c);
+		}
 		else if (row is Component && (Component)row != null)
 		{
 			foreach (MonoBehaviour b in ((Component)row).GetComponents<MonoBehaviour>())
