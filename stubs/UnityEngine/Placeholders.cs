@@ -44,13 +44,14 @@ namespace UnityEngine
 
 		// The component a placeholder makes when asked for this type: the one the host names for it (Engine.PlaceholderTypes),
 		// the type itself, or for an abstract type the one subclass whose own part of the name (Job in UIElemJobQuestItem
-		// beside UIElemGoalQuestItem) is in the name of the object, its parents or the prefab it was copied from. Else null.
+		// beside UIElemGoalQuestItem) is in the name of the object asked (go), its parents or the prefab it was copied from.
+		// Else null.
 		internal static Type ToMake(Type t, GameObject go)
 		{
 			Type mapped;
 			if (Engine.PlaceholderTypes.TryGetValue(t, out mapped)) return mapped;
 			if (CanMake(t)) return t;
-			if (!t.IsAbstract || !typeof(Component).IsAssignableFrom(t)) return null;
+			if (go == null || !t.IsAbstract || !typeof(Component).IsAssignableFrom(t)) return null;
 			List<Type> found;
 			if (!subclasses.TryGetValue(t, out found))
 			{
@@ -117,10 +118,10 @@ namespace UnityEngine
 							f.SetValue(target, value);
 							Fill(value, owner);
 						}
-						else if (ft == typeof(GameObject) || ToMake(ft, owner.gameObject) != null)
+						else if (ft == typeof(GameObject) || ToMake(ft, null) != null)
 						{
 							GameObject child = NewChild(f.Name, owner);
-							f.SetValue(target, ft == typeof(GameObject) ? child : ft == typeof(Transform) ? child.transform : (object)child.AddComponent(ToMake(ft, child)));
+							f.SetValue(target, ft == typeof(GameObject) ? child : ft == typeof(Transform) ? child.transform : (object)child.AddComponent(ToMake(ft, null)));
 						}
 					}
 			}
