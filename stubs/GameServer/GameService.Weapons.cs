@@ -11,20 +11,13 @@ namespace GameServer
 {
 	public partial class GameService
 	{
-		EquipmentConfig weaponConfig;
-		ItemConfig weaponItemConfig;
-		SkillUpgradeConfig skillUpgrades;
-		ActionConfig skillActions;
+		SkillUpgradeConfig skillUpgradeConfig;
 
 		partial void AddWeaponJobs(ICfgParser parser)
 		{
-			weaponConfig = Load<EquipmentConfig>(parser, "EquipmentConfig");
-			weaponItemConfig = Load<ItemConfig>(parser, "itemConfig");
-			skillUpgrades = Load<SkillUpgradeConfig>(parser, "SkillUpgradeConfig");
-			skillActions = Load<ActionConfig>(parser, "ActionConfig");
-			// The upgrade and inherit costs read the level table through ConfigDatabase.
-			if (ConfigDatabase.levelConfig == null)
-				ConfigDatabase.levelConfig = levelConfig;
+			// The player's jobs load EquipmentConfig, itemConfig and ActionConfig, and give the level table to ConfigDatabase,
+			// where the upgrade and inherit costs read it.
+			skillUpgradeConfig = Load<SkillUpgradeConfig>(parser, "SkillUpgradeConfig");
 
 			Add<EquipWeaponReq, EquipWeaponRes>(P_GAME_EQUIP_WEAPON_REQ, P_GAME_EQUIP_WEAPON_RES, EquipWeapon);
 			Add<UnequipWeaponReq, UnequipWeaponRes>(P_GAME_UNEQUIP_WEAPON_REQ, P_GAME_UNEQUIP_WEAPON_RES, UnequipWeapon);
@@ -84,7 +77,7 @@ namespace GameServer
 			Equipment weapon = WeaponOf(s, req.guid);
 			if (weapon == null)
 				return E_GAME_UPGRADE_EQUIPMENT_LEVEL_FAILED_NO_WEAPON;
-			EquipmentConfig.UpgradeLevelSetting setting = weaponConfig.GetUpgradeLevelSetting(weaponConfig.GetEquipmentByID(weapon.equipmentID).EquipmentType, weapon.qualityLevel);
+			EquipmentConfig.UpgradeLevelSetting setting = equipmentConfig.GetUpgradeLevelSetting(equipmentConfig.GetEquipmentByID(weapon.equipmentID).EquipmentType, weapon.qualityLevel);
 			if (setting == null)
 				return E_GAME_UPGRADE_EQUIPMENT_LEVEL_FAILED;
 			s.Account.Player.gameMoney -= setting.GetUpgradeCost(weapon.level);
@@ -99,14 +92,14 @@ namespace GameServer
 			Equipment weapon = WeaponOf(s, req.guid);
 			if (weapon == null)
 				return E_GAME_UPGRADE_EQUIPMENT_QUALITY_EQUIPMENT_NOT_EXIST;
-			EquipmentConfig.Equipment cfg = weaponConfig.GetEquipmentByID(weapon.equipmentID);
-			EquipmentConfig.UpgradeQualitySetting setting = weaponConfig.GetUpgradeQualitySetting(cfg.EquipmentType, cfg.SubType, weapon.qualityLevel);
+			EquipmentConfig.Equipment cfg = equipmentConfig.GetEquipmentByID(weapon.equipmentID);
+			EquipmentConfig.UpgradeQualitySetting setting = equipmentConfig.GetUpgradeQualitySetting(cfg.EquipmentType, cfg.SubType, weapon.qualityLevel);
 			if (setting == null)
 				return E_GAME_UPGRADE_EQUIPMENT_QUALITY_CONFIG_NOT_EXIST;
 			for (int i = 0; i < setting.GetRequirementCount(); i++)
 				if (setting.GetRequirement(i).Type == EquipmentConfig.UpgradeQualitySetting.Requirement._Type.Item)
 					AddConsumable(s.Account.Player.avatarData, setting.GetRequirement(i).Value, -setting.GetRequirement(i).Count);
-			weapon.level = System.Math.Max(1, weapon.level + weaponConfig.UpgradeQualityLevelFactor);
+			weapon.level = System.Math.Max(1, weapon.level + equipmentConfig.UpgradeQualityLevelFactor);
 			weapon.qualityLevel++;
 			return E_GAME_UPGRADE_EQUIPMENT_QUALITY_SUCCESS;
 		}
@@ -118,15 +111,15 @@ namespace GameServer
 			Equipment weapon = WeaponOf(s, req.guid);
 			if (weapon == null)
 				return E_GAME_FILL_UPGRADE_EQUIPMENT_QUALITY_MATERIAL_FAILED;
-			EquipmentConfig.Equipment cfg = weaponConfig.GetEquipmentByID(weapon.equipmentID);
-			EquipmentConfig.UpgradeQualitySetting setting = weaponConfig.GetUpgradeQualitySetting(cfg.EquipmentType, cfg.SubType, weapon.qualityLevel);
+			EquipmentConfig.Equipment cfg = equipmentConfig.GetEquipmentByID(weapon.equipmentID);
+			EquipmentConfig.UpgradeQualitySetting setting = equipmentConfig.GetUpgradeQualitySetting(cfg.EquipmentType, cfg.SubType, weapon.qualityLevel);
 			if (setting == null)
 				return E_GAME_FILL_UPGRADE_EQUIPMENT_QUALITY_MATERIAL_FAILED;
 			int total = 0, filled = 0;
 			for (int i = 0; i < setting.GetRequirementCount(); i++)
 			{
 				EquipmentConfig.UpgradeQualitySetting.Requirement r = setting.GetRequirement(i);
-				if (r.Type == EquipmentConfig.UpgradeQualitySetting.Requirement._Type.Item && weaponItemConfig.GetItemByID(r.Value).Type != ItemConfig.Item._Type.EquipmentBook)
+				if (r.Type == EquipmentConfig.UpgradeQualitySetting.Requirement._Type.Item && itemConfig.GetItemByID(r.Value).Type != ItemConfig.Item._Type.EquipmentBook)
 					total += r.Count;
 			}
 			foreach (DeltaValue material in req.materials)
@@ -146,7 +139,7 @@ namespace GameServer
 			Equipment heir = WeaponOf(s, req.inheritGuid), old = WeaponOf(s, req.beInheritGuid);
 			if (heir == null || old == null || heir == old)
 				return E_GAME_INHERITE_EQUIPMENT_EQUIPMENT_NOT_EXIST;
-			s.Account.Player.gameMoney -= weaponConfig.GetEquipmentInheritCost(weaponConfig.GetEquipmentByID(old.equipmentID).EquipmentType, old.level, old.qualityLevel);
+			s.Account.Player.gameMoney -= equipmentConfig.GetEquipmentInheritCost(equipmentConfig.GetEquipmentByID(old.equipmentID).EquipmentType, old.level, old.qualityLevel);
 			heir.level = old.level;
 			heir.qualityLevel = old.qualityLevel;
 			RemoveWeapon(s.Account.Player.avatarData, old);
@@ -158,7 +151,7 @@ namespace GameServer
 			Equipment weapon = WeaponOf(s, req.guid);
 			if (weapon == null)
 				return E_GAME_SELL_EQUIPMENT_EQUIPMENT_NOT_EXIST;
-			s.Account.Player.gameMoney += weaponConfig.GetEquipmentSellPrice(weaponConfig.GetEquipmentByID(weapon.equipmentID).EquipmentType, weapon.level, weapon.qualityLevel);
+			s.Account.Player.gameMoney += equipmentConfig.GetEquipmentSellPrice(equipmentConfig.GetEquipmentByID(weapon.equipmentID).EquipmentType, weapon.level, weapon.qualityLevel);
 			RemoveWeapon(s.Account.Player.avatarData, weapon);
 			return E_GAME_SELL_EQUIPMENT_SUCCESS;
 		}
@@ -170,15 +163,13 @@ namespace GameServer
 			if (WeaponOf(s, req.weaponGuid) == null)
 				return E_GAME_REFRESH_WEAPONSKILL_FAILED;
 			AvatarData avatar = s.Account.Player.avatarData;
-			AvatarStatistics times = avatar.avatarStatistics.FirstOrDefault(x => x.id == _StatsType.ResetSkillCount);
-			if (times == null)
-				avatar.avatarStatistics.Add(times = new AvatarStatistics { id = _StatsType.ResetSkillCount });
-			int cost = skillUpgrades.GetResetSkillTotalCost(req.lockedNumber, times.value);
-			if (skillUpgrades.ResetSkillCurrencyType == _CurrencyType.Coin)
+			AvatarStatistics times = avatar.avatarStatistics.Find(x => x.id == _StatsType.ResetSkillCount);
+			int cost = skillUpgradeConfig.GetResetSkillTotalCost(req.lockedNumber, times == null ? 0 : times.value);
+			if (skillUpgradeConfig.ResetSkillCurrencyType == _CurrencyType.Coin)
 				s.Account.Player.realMoney -= cost;
 			else
 				s.Account.Player.gameMoney -= cost;
-			times.value++;
+			AddStatistic(avatar, _StatsType.ResetSkillCount, 1);
 			return E_GAME_REFRESH_WEAPONSKILL_SUCCESS;
 		}
 
@@ -210,16 +201,16 @@ namespace GameServer
 		{
 			AvatarData avatar = s.Account.Player.avatarData;
 			Skill skill = SkillOf(avatar, req.skillID);
-			CombatTurn turn = skillActions.GetCombatTurnByID(req.skillID);
+			CombatTurn turn = actionConfig.GetCombatTurnByID(req.skillID);
 			if (skill == null || turn == null)
 				return E_GAME_UPGRADE_SKILL_SKILL_NOT_EXIST;
-			SkillUpgradeConfig.SkillUpgradeSetting next = skillUpgrades.GetSkillUpgradeSettingSetting(turn.SkillType, skill.level + 1);
+			SkillUpgradeConfig.SkillUpgradeSetting next = skillUpgradeConfig.GetSkillUpgradeSettingSetting(turn.SkillType, skill.level + 1);
 			if (next == null)
 				return E_GAME_UPGRADE_SKILL_SKILL_REACHED_MAX_LEVEL;
 			SkillUpgradeConfig.SkillUpgradeSetting.Upgrade stones = next.GetUpgradeSettingByType(SkillUpgradeConfig.SUConsumeType.Stone);
 			SkillUpgradeConfig.SkillUpgradeSetting.Upgrade protect = next.GetUpgradeSettingByType(SkillUpgradeConfig.SUConsumeType.Coin);
 			if (stones != null)
-				AddConsumable(avatar, weaponItemConfig.GetItemByType(ItemConfig.Item._Type.SkillStone).ID, -stones.Count);
+				AddSkillStones(avatar, -stones.Count);
 			if (req.isVipLevelUp && protect != null)
 				s.Account.Player.gameMoney -= protect.Count;
 			skill.level++;
