@@ -85,6 +85,12 @@ namespace GameServer
 			return E_GAME_UPGRADE_EQUIPMENT_LEVEL_SUCCESS;
 		}
 
+		EquipmentConfig.UpgradeQualitySetting UpgradeQualitySettingOf(Equipment weapon)
+		{
+			EquipmentConfig.Equipment cfg = equipmentConfig.GetEquipmentByID(weapon.equipmentID);
+			return equipmentConfig.GetUpgradeQualitySetting(cfg.EquipmentType, cfg.SubType, weapon.qualityLevel);
+		}
+
 		// UIPnlWpnChangeQuality: the quality's material items are used up, the level moves by UpgradeQualityLevelFactor
 		// (never below 1) and the quality goes up by one.
 		int UpgradeEquipmentQuality(Session s, UpgradeEquipmentQualityReq req, UpgradeEquipmentQualityRes res)
@@ -92,8 +98,7 @@ namespace GameServer
 			Equipment weapon = WeaponOf(s, req.guid);
 			if (weapon == null)
 				return E_GAME_UPGRADE_EQUIPMENT_QUALITY_EQUIPMENT_NOT_EXIST;
-			EquipmentConfig.Equipment cfg = equipmentConfig.GetEquipmentByID(weapon.equipmentID);
-			EquipmentConfig.UpgradeQualitySetting setting = equipmentConfig.GetUpgradeQualitySetting(cfg.EquipmentType, cfg.SubType, weapon.qualityLevel);
+			EquipmentConfig.UpgradeQualitySetting setting = UpgradeQualitySettingOf(weapon);
 			if (setting == null)
 				return E_GAME_UPGRADE_EQUIPMENT_QUALITY_CONFIG_NOT_EXIST;
 			for (int i = 0; i < setting.GetRequirementCount(); i++)
@@ -111,8 +116,7 @@ namespace GameServer
 			Equipment weapon = WeaponOf(s, req.guid);
 			if (weapon == null)
 				return E_GAME_FILL_UPGRADE_EQUIPMENT_QUALITY_MATERIAL_FAILED;
-			EquipmentConfig.Equipment cfg = equipmentConfig.GetEquipmentByID(weapon.equipmentID);
-			EquipmentConfig.UpgradeQualitySetting setting = equipmentConfig.GetUpgradeQualitySetting(cfg.EquipmentType, cfg.SubType, weapon.qualityLevel);
+			EquipmentConfig.UpgradeQualitySetting setting = UpgradeQualitySettingOf(weapon);
 			if (setting == null)
 				return E_GAME_FILL_UPGRADE_EQUIPMENT_QUALITY_MATERIAL_FAILED;
 			int total = 0, filled = 0;
