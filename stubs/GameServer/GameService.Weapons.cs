@@ -190,6 +190,22 @@ namespace GameServer
 			return E_GAME_SAVE_WEAPONSKILL_SUCCESS;
 		}
 
+		// A story quest's item reward, as UIDlgTaskComplete gives it: a weapon under the guid the finish request names, a
+		// material or other consumable item into the consumables.
+		void GiveRewardItem(Account a, QuestConfig.Reward reward, byte[] weaponGuid)
+		{
+			if (reward.Type != QuestConfig.Reward._Type.Item)
+				return;
+			if (IDSeg.ToAssetType(reward.ItemID) == IDSeg._AssetType.Weapon && equipmentConfig.GetEquipmentByID(reward.ItemID) != null)
+				a.Player.avatarData.equipments.Add(new Equipment { guid = weaponGuid, equipmentID = reward.ItemID, level = reward.Level, qualityLevel = reward.QualityLevel });
+			else
+			{
+				ItemConfig.Item item = itemConfig.GetItemByID(reward.ItemID);
+				if (item != null && (item.Type == ItemConfig.Item._Type.EquipmentMaterial || item.Type == ItemConfig.Item._Type.Consumable || item.Type == ItemConfig.Item._Type.BattleItem))
+					AddConsumable(a.Player.avatarData, reward.ItemID, reward.Count);
+			}
+		}
+
 		// The player's skill; one that only a weapon carries yet is the player's at level 1 (PlayerCache.InitializeAvatarWeapon).
 		static Skill SkillOf(AvatarData avatar, int id)
 		{
