@@ -7,7 +7,8 @@
 //   type <Screen> <Field> <text>          sets a text field
 //   wait <seconds>                        runs frames for that long
 //   rows <Screen> <ListField> <count>     gives a screen's list or array field that many blank rows, as its prefab would
-//                                          hold (also before the screen first shows)
+//                                          hold (also before the screen first shows; also a list of an object the
+//                                          screen holds: contents.list)
 //   console <line>                        types a line into the in-game console and prints what it answers
 //   show                                  prints each shown screen with the texts of its controls and of its rows (of
 //                                          lists, arrays and scroll lists)
@@ -153,10 +154,13 @@ static class Program
 	// the engine stand-in on a blank holder under the screen.
 	static void AddRows(Component screen, string name, int count)
 	{
+		// A list of an object the screen holds (contents.list) is that object's field.
+		int dot = name.LastIndexOf('.');
+		object owner = dot > 0 ? GetField(screen, name.Substring(0, dot)) : screen;
 		FieldInfo f = null;
-		for (Type t = screen.GetType(); t != null && f == null; t = t.BaseType)
-			f = t.GetField(name, Members);
-		System.Collections.IList list = (System.Collections.IList)f.GetValue(screen);
+		for (Type t = owner.GetType(); t != null && f == null; t = t.BaseType)
+			f = t.GetField(name.Substring(dot + 1), Members);
+		System.Collections.IList list = (System.Collections.IList)f.GetValue(owner);
 		Type type = f.FieldType.IsArray ? f.FieldType.GetElementType() : f.FieldType.GetGenericArguments()[0];
 		System.Collections.ArrayList rows = new System.Collections.ArrayList(list);
 		for (int i = 0; i < count; i++)
@@ -169,7 +173,7 @@ static class Program
 				rows.Add(row.GetField("row").GetValue(holder));
 			}
 		if (f.FieldType.IsArray)
-			f.SetValue(screen, rows.ToArray(type));
+			f.SetValue(owner, rows.ToArray(type));
 		else
 			for (int i = list.Count; i < rows.Count; i++)
 				list.Add(rows[i]);
