@@ -538,7 +538,7 @@ public class UIDlgPurchaseConfirm : UIModule
         }
 
         // Notice: Buy requests are sent after player info and recources edited.
-        RequestMgr.Inst.Request(new BuyGoodsRequest(goodsID, count, (int)(goodsDetail.Discount * goodsDetail.Discount)));
+        RequestMgr.Inst.Request(new BuyGoodsRequest(goodsID, count, (int)(goodsDetail.Price * goodsDetail.Discount)));
         return true;
     }
 

@@ -354,7 +354,7 @@ namespace GameServer
 				GoodsConfig.Goods g = goodsConfig.GetGoodsByIndex(i);
 				if (!g.IsOpen)
 					continue;
-				Goods goods = new Goods { goodsID = g.ID, currencyType = g.CurrencyType, price = g.CurrencyCount };
+				Goods goods = new Goods { goodsID = g.ID, currencyType = g.CurrencyType, price = g.CurrencyCount, discount = 1000 };
 				goods.goodsItem.Add(new GoodsItem { itemID = g.ID, count = g.Count, durationType = g.DurationType, durationTime = g.DurationTime });
 				res.goods.Add(goods);
 			}
