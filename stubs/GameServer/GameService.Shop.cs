@@ -14,17 +14,16 @@ namespace GameServer
 			public Dictionary<int, int> PointsBought = new Dictionary<int, int>();
 		}
 
-		ItemConfig itemConfig;
-		FacadeConfig facadeConfig;
-		ExchangeConfig exchangeConfig;
-		EnergyConfig energyConfig;
+		// itemConfig is the one AddPlayerJobs loads.
+		FacadeConfig shopFacades;
+		ExchangeConfig shopExchange;
+		EnergyConfig shopEnergy;
 
 		partial void AddShopJobs(ICfgParser parser)
 		{
-			itemConfig = Load<ItemConfig>(parser, "itemConfig");
-			facadeConfig = Load<FacadeConfig>(parser, "FacadeConfig");
-			exchangeConfig = Load<ExchangeConfig>(parser, "ExchangeConfig");
-			energyConfig = Load<EnergyConfig>(parser, "EnergyConfig");
+			shopFacades = Load<FacadeConfig>(parser, "FacadeConfig");
+			shopExchange = Load<ExchangeConfig>(parser, "ExchangeConfig");
+			shopEnergy = Load<EnergyConfig>(parser, "EnergyConfig");
 
 			Add<SynchronizeMoneyReq, SynchronizeMoneyRes>(P_GAME_SYNCHRONIZE_MONEY_REQ, P_GAME_SYNCHRONIZE_MONEY_RES, SynchronizeMoney);
 			Add<BuyGoodsReq, BuyGoodsRes>(P_GAME_BUY_GOODS_REQ, P_GAME_BUY_GOODS_RES, BuyGoods);
@@ -60,17 +59,6 @@ namespace GameServer
 		static Consumable FindConsumable(AvatarData avatar, int id)
 		{
 			return avatar.consumables.Find(c => c.consumableID == id);
-		}
-
-		// PlayerCache.AddConsumbleToPlayer: a new entry takes its time from the goods of that item.
-		void AddConsumable(AvatarData avatar, int itemID, int count)
-		{
-			Consumable c = FindConsumable(avatar, itemID);
-			GoodsConfig.Goods g = goodsConfig.GetGoodsByID(itemID);
-			if (c != null)
-				c.amount += count;
-			else
-				avatar.consumables.Add(new Consumable { consumableID = itemID, amount = count, durationType = g == null ? 0 : g.DurationType, durationTime = g == null ? 0 : g.DurationTime });
 		}
 
 		// PlayerCache.AddRewardItemToInventory: money items add Value x count, other items are consumables.
@@ -183,7 +171,7 @@ namespace GameServer
 			PlayerData p = s.Account.Player;
 			if (p.avatarData.facades.RemoveAll(f => f.facadeID == req.facadeID) == 0)
 				return E_GAME_SELL_FACADE_FACADE_NOT_EXIST;
-			p.gameMoney += facadeConfig.CoinSellPrice;
+			p.gameMoney += shopFacades.CoinSellPrice;
 			return E_GAME_SELL_FACADE_SUCCESS;
 		}
 
@@ -191,7 +179,7 @@ namespace GameServer
 		int ExchangeGameMoney(Session s, ExchangeGameMoneyReq req, ExchangeGameMoneyRes res)
 		{
 			PlayerData p = s.Account.Player;
-			ExchangeConfig.InGameExchangeSetting setting = exchangeConfig.GetInGameExchangeSettingsByIdx(0);
+			ExchangeConfig.InGameExchangeSetting setting = shopExchange.GetInGameExchangeSettingsByIdx(0);
 			if (!Pay(p, setting.FromCurrencyType, setting.GetCostCountByDailyTimes(p.avatarData.exchangeGameMoneyTimes)))
 				return E_GAME_EXCHANGE_GAME_MONEY_REAL_MONEY_NOT_ENOUGH;
 			p.avatarData.exchangeGameMoneyTimes++;
@@ -203,7 +191,7 @@ namespace GameServer
 		int BuyPoint(Session s, BuyPointReq req, BuyPointRes res)
 		{
 			PlayerData p = s.Account.Player;
-			EnergyConfig.EnergySetting setting = energyConfig.GetEnergySettingByEnergyType(req.type);
+			EnergyConfig.EnergySetting setting = shopEnergy.GetEnergySettingByEnergyType(req.type);
 			int bought;
 			s.Account.PointsBought.TryGetValue(req.type, out bought);
 			EnergyConfig.EnergySetting.Recover recover = setting == null ? null : setting.GetRecoverByBuyTimes(bought);
