@@ -169,8 +169,13 @@ namespace GameServer
 		int SellFacade(Session s, SellFacadeReq req, SellFacadeRes res)
 		{
 			PlayerData p = s.Account.Player;
-			if (p.avatarData.facades.RemoveAll(f => f.facadeID == req.facadeID) == 0)
+			Facade look = p.avatarData.facades.Find(f => f.facadeID == req.facadeID);
+			if (look == null)
 				return E_GAME_SELL_FACADE_FACADE_NOT_EXIST;
+			// UIDlgMenuBorder.ShowMenu: a default look cannot be sold.
+			if (look.isDefault)
+				return E_GAME_SELL_FACADE_CANNOT_SELL_DEFAULT_FACADE;
+			p.avatarData.facades.Remove(look);
 			p.gameMoney += shopFacades.CoinSellPrice;
 			return E_GAME_SELL_FACADE_SUCCESS;
 		}
