@@ -71,6 +71,24 @@ wait 1
         }
 
         [Fact]
+        public void SpentBattlePointsAreBoughtWithBattleGold()
+        {
+            Rival();
+            string output = online.Play(NewPlayer("tired") + Fight + Back + Fight + Back + Fight + @"wait 1
+click UIDlgRecoverEnergy OnBuy
+wait 2
+show
+quit
+");
+            // Two won battles give 2 x 20 gold and spend both points; a third fight opens the points dialog.
+            Assert.Contains("  titleText = Buy Battle Points", output);
+            Assert.Contains("  buyTimesText = Bought today: 1/3", output);
+            Assert.Contains("  gameMoneyCtrl = 35", output);
+            Assert.Contains("  battlePointCtrl = 2", output);
+            Assert.DoesNotContain("Error:", output);
+        }
+
+        [Fact]
         public void BuyingCoinsGoesToBillingAndFailsUnpaidWithTheMoneyUnchanged()
         {
             string output = online.Play(NewPlayer("payer") + @"click UIPnlFunctionBar OnClickShop
