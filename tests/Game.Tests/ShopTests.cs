@@ -81,7 +81,7 @@ show
 quit
 ");
             // Two won battles give 2 x 20 gold and spend both points; a third fight opens the points dialog.
-            Assert.Contains("  titleText = Buy Battle Points", output);
+            Assert.Contains("  titleText = Recover Battle Points", output);
             Assert.Contains("  buyTimesText = Bought today: 1/3", output);
             Assert.Contains("  gameMoneyCtrl = 35", output);
             Assert.Contains("  battlePointCtrl = 2", output);
