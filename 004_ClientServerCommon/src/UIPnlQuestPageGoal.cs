@@ -14,10 +14,6 @@ public class UIPnlQuestPageGoal : UIModule
 
     public UIScrollList questScrollList;
 
-    /// <summary>
-    /// Every other row is assumed to carry a UIElemGoalQuestItem in Data, so the title row added
-    /// last, whose Data is null, would throw if it is reached in this loop.
-    /// </summary>
     public SpriteText titleText;
 
     public UIPnlQuestPageGoal() : base() { }
@@ -90,13 +86,12 @@ public class UIPnlQuestPageGoal : UIModule
         if (questData == null || questData.QuestConfig.Type != 4)
             return;
 
-        // Every row is assumed to carry a UIElemGoalQuestItem in Data; the title row has null
-        // Data.
+        // The title row has null Data and is passed over.
         for (int i = 0; i < questScrollList.Count; i++)
         {
             IUIListObject listObj = questScrollList.GetItem(i);
             UIElemGoalQuestItem elem = listObj.Data as UIElemGoalQuestItem;
-            if (elem.QuestData.QuestID == questData.QuestID)
+            if (elem != null && elem.QuestData.QuestID == questData.QuestID)
             {
                 questScrollList.RemoveItem(i, true);
                 break;
@@ -117,8 +112,8 @@ public class UIPnlQuestPageGoal : UIModule
         for (int i = 0; i < questScrollList.Count; i++)
         {
             IUIListObject listObj = questScrollList.GetItem(i);
-            UIElemGoalQuestItem elem = (UIElemGoalQuestItem)listObj.Data;
-            Debug.Assert(elem.QuestData.QuestID != questData.QuestID, "Internal Error");
+            UIElemGoalQuestItem elem = listObj.Data as UIElemGoalQuestItem;
+            Debug.Assert(elem == null || elem.QuestData.QuestID != questData.QuestID, "Internal Error");
         }
         AddGoalQuestToList(questData as GoalQuestData);
     }
@@ -133,8 +128,8 @@ public class UIPnlQuestPageGoal : UIModule
         for (int i = 0; i < questScrollList.Count; i++)
         {
             IUIListObject listObj = questScrollList.GetItem(i);
-            UIElemGoalQuestItem elem = (UIElemGoalQuestItem)listObj.Data;
-            if (elem.QuestData.QuestID == questData.QuestID)
+            UIElemGoalQuestItem elem = listObj.Data as UIElemGoalQuestItem;
+            if (elem != null && elem.QuestData.QuestID == questData.QuestID)
             {
                 questScrollList.RemoveItem(i, true);
                 break;

@@ -310,6 +310,7 @@ namespace GameServer
 		{
 			res.avatarID = s.Account.ID;
 			res.worldChatRemainingFreeTimes = constants.MaxWorldChatTimes;
+			FillQuestInitData(s.Account, res);
 			return E_GAME_QUERY_INIT_DATA_SUCCESS;
 		}
 

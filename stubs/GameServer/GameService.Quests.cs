@@ -1,0 +1,316 @@
+// Stand-in for the game server's quest, tutorial, rank and dungeon requests: keeps each player's job, story and help
+// quests, dungeons and dungeon ownership, and answers from them and the shipped QuestConfig and DungeonConfig.
+using System;
+using System.Collections.Generic;
+using ClientServerCommon;
+using com.weldanix.corgi.protocol;
+using static com.weldanix.corgi.protocol.Protocols;
+
+namespace GameServer
+{
+	public partial class GameService
+	{
+		public partial class Account
+		{
+			// Job quests by id, completePercentage = step * 100 + progress.
+			public Dictionary<int, Quest> JobQuests = new Dictionary<int, Quest>();
+			// Story quests: the project's own quest rules (QuestSystem) keep what is active and finished.
+			public QuestSystem.PlayerData StoryQuests;
+			// Help quests by id, completePercentage = the stage reached.
+			public Dictionary<int, Quest> HelpQuests = new Dictionary<int, Quest>();
+			public List<int> FinishedHelpQuests = new List<int>();
+			public Dictionary<int, Dungeon> Dungeons = new Dictionary<int, Dungeon>();
+			// Owner of a dungeon since this time (seconds); the money taken since then.
+			public long OwnerSince;
+			public int OwnerMoneyTaken;
+		}
+
+		QuestSystem questSystem;
+		QuestConfig questConfig;
+		DungeonConfig dungeonConfig;
+
+		partial void AddQuestJobs(ICfgParser parser)
+		{
+			// QuestSystem reads the quest rules through ConfigDatabase, as the client does.
+			if (ConfigDatabase.questConfig == null)
+				ConfigDatabase.questConfig = Load<QuestConfig>(parser, "QuestConfig");
+			if (ConfigDatabase.dungeonConfig == null)
+				ConfigDatabase.dungeonConfig = Load<DungeonConfig>(parser, "DungeonConfig");
+			questConfig = ConfigDatabase.questConfig;
+			dungeonConfig = ConfigDatabase.dungeonConfig;
+			questSystem = new QuestSystem();
+
+			Add<DoQuestReq, DoQuestRes>(P_GAME_DO_QUEST_REQ, P_GAME_DO_QUEST_RES, DoQuest);
+			Add<UpdateQuestNewFlagReq, UpdateQuestNewFlagRes>(P_GAME_UPDATE_QUEST_NEW_FLAG_REQ, P_GAME_UPDATE_QUEST_NEW_FLAG_RES, UpdateQuestNewFlag);
+			Add<FinishStoryQuestReq, FinishStoryQuestRes>(P_GAME_FINISH_STORY_QUEST_REQ, P_GAME_FINISH_STORY_QUEST_RES, FinishStoryQuest);
+			Add<UpdateHelpQuestReq, UpdateHelpQuestRes>(P_GAME_UPDATE_HELP_QUEST_REQ, P_GAME_UPDATE_HELP_QUEST_RES, UpdateHelpQuest);
+			Add<QueryRankListReq, QueryRankListRes>(P_GAME_QUERY_RANK_LIST_REQ, P_GAME_QUERY_RANK_LIST_RES, QueryRankList);
+			Add<ResetDungeonReq, ResetDungeonRes>(P_GAME_RESET_DUNGEON_REQ, P_GAME_RESET_DUNGEON_RES, ResetDungeon);
+			Add<QueryDungeonOwnerMoneyReq, QueryDungeonOwnerMoneyRes>(P_GAME_QUERY_DUNGEON_OWNER_MONEY_REQ, P_GAME_QUERY_DUNGEON_OWNER_MONEY_RES, QueryDungeonOwnerMoney);
+			Add<GetDungeonOwnerMoneyReq, GetDungeonOwnerMoneyRes>(P_GAME_GET_DUNGEON_OWNER_MONEY_REQ, P_GAME_GET_DUNGEON_OWNER_MONEY_RES, GetDungeonOwnerMoney);
+		}
+
+		// The quest lists and dungeons QueryInitData sends.
+		void FillQuestInitData(Account a, QueryInitDataRes res)
+		{
+			res.jobQuests.AddRange(a.JobQuests.Values);
+			QuestSystem.GoalQuestManager story = StoryQuestsOf(a).GoalQuestManager;
+			for (int i = 0; i < story.GetActiveQuestCount(); i++)
+			{
+				QuestSystem.GoalQuestData q = story.GetActiveQuest(i);
+				res.storyQuests.Add(new Quest { questID = q.QuestID, questType = QuestConfig._Type.StoryQuest, isNew = q.IsNew, completePercentage = q.CurrentStep, userDataInt = q.UserDataInt, userDataStr = q.UserDataStr });
+			}
+			for (int i = 0; i < story.GetFinishedQuestCount(); i++)
+				res.finishedStoryQuests.Add(story.GetFinishedQuestID(i));
+
+			// Every configured help quest not yet finished, at the stage reached.
+			for (int i = 0; i < questConfig.GetNoviceQuestCount(); i++)
+			{
+				int id = questConfig.GetNoviceQuestByIndex(i).ID;
+				if (a.FinishedHelpQuests.Contains(id))
+					continue;
+				Quest q;
+				if (!a.HelpQuests.TryGetValue(id, out q))
+					q = new Quest { questID = id, questType = QuestConfig._Type.NoviceQuest };
+				res.helpQuests.Add(q);
+			}
+			res.finishedHelpQuests.AddRange(a.FinishedHelpQuests);
+
+			foreach (DungeonConfig.InstanceSet.Instance instance in dungeonConfig.InstanceSetProp.InstanceListProp)
+				res.dungeons.Add(DungeonOf(a, instance.InstanceID));
+			foreach (Account owner in accountsByID.Values)
+				if (owner.Player.avatarData != null && owner.Player.avatarData.socialUnit.dungeonID != 0)
+					res.dungeonMaster.Add(owner.Player.avatarData.socialUnit);
+		}
+
+		QuestSystem.PlayerData StoryQuestsOf(Account a)
+		{
+			if (a.StoryQuests == null)
+			{
+				questSystem.AddPlayer(a.ID, a.Player.avatarData.avatarAttrib.level);
+				a.StoryQuests = questSystem.GetPlayerByID(a.ID);
+			}
+			a.StoryQuests.UpdatePlayerLevel(a.Player.avatarData.avatarAttrib.level);
+			return a.StoryQuests;
+		}
+
+		// A press of a job quest: the progress is kept, its quest point cost taken, and a finished step gives its reward.
+		int DoQuest(Session s, DoQuestReq req, DoQuestRes res)
+		{
+			QuestConfig.JobQuest cfg = questConfig.GetJobQuestByID(req.questID);
+			if (cfg == null)
+				return E_GAME_DO_QUEST_FAILED;
+			AvatarData avatar = s.Account.Player.avatarData;
+			if (avatar.avatarAttrib.level < cfg.ActiveLevel)
+				return E_GAME_DO_QUEST_FAILED_LEVEL_NOT_REACH_ACTIVELEVEL;
+			Quest quest;
+			if (!s.Account.JobQuests.TryGetValue(req.questID, out quest))
+				quest = new Quest { questID = req.questID, questType = QuestConfig._Type.Job };
+			int step = quest.completePercentage / 100;
+			if (step >= cfg.FinishCount)
+				return E_GAME_DO_QUEST_FAILED_QUEST_FINISHED;
+			if (req.totalProgress <= quest.completePercentage || req.totalProgress / 100 > step + 1)
+				return E_GAME_DO_QUEST_FAILED_TOTALPROGRESS;
+			for (int i = 0; i < cfg.GetCostCount(); i++)
+				if (cfg.GetCost(i).Type == QuestConfig.Cost._Type.QuestPoint)
+				{
+					if (avatar.questPoint < cfg.GetCost(i).Count)
+						return E_GAME_DO_QUEST_QUEST_POINT_NOT_ENOUGH;
+					avatar.questPoint -= cfg.GetCost(i).Count;
+				}
+			quest.completePercentage = req.totalProgress;
+			quest.isNew = false;
+			s.Account.JobQuests[req.questID] = quest;
+			res.questID = req.questID;
+			if (req.totalProgress / 100 > step)
+				for (int i = 0; i < cfg.GetRewardCount(); i++)
+					GiveReward(s.Account, cfg.GetReward(i), res);
+			return E_GAME_DO_QUEST_SUCCESS;
+		}
+
+		// Exp, gold and coins, scaled by the quest reward factors as the client's UIDlgTaskComplete does.
+		void GiveReward(Account a, QuestConfig.Reward reward, DoQuestRes res)
+		{
+			switch (reward.Type)
+			{
+				case QuestConfig.Reward._Type.Exp:
+					int exp = (int)(reward.Count * constants.QuestRewardEXPFactor);
+					a.Player.avatarData.avatarAttrib.experience += exp;
+					if (res != null)
+						res.exp += exp;
+					break;
+				case QuestConfig.Reward._Type.Gold:
+					int gold = (int)(reward.Count * constants.QuestRewardGoldFactor);
+					a.Player.gameMoney += gold;
+					if (res != null)
+						res.gold += gold;
+					break;
+				case QuestConfig.Reward._Type.Coin:
+					int coin = (int)(reward.Count * constants.QuestRewardCoinFactor);
+					a.Player.realMoney += coin;
+					if (res != null)
+						res.coin += coin;
+					break;
+			}
+		}
+
+		// The player has seen a story quest: it is kept active and no longer new.
+		int UpdateQuestNewFlag(Session s, UpdateQuestNewFlagReq req, UpdateQuestNewFlagRes res)
+		{
+			QuestSystem.GoalQuestManager story = StoryQuestsOf(s.Account).GoalQuestManager;
+			if (questConfig.GetStoryQuestByID(req.questID) == null || story.IsQuestFinisned(req.questID))
+				return E_GAME_UPDATE_QUEST_NEW_FLAG_QUEST_NOT_EXIST;
+			QuestSystem.GoalQuestData q = story.AddActivedQuest(req.questID, false, 0);
+			if (q == null)
+				q = story.GetAllActiveQuest().Find(d => d.QuestID == req.questID);
+			q.IsNew = false;
+			return E_GAME_UPDATE_QUEST_NEW_FLAG_SUCCESS;
+		}
+
+		// A finished story quest: its reward is credited and, by the quest rules, its follow quests become active.
+		int FinishStoryQuest(Session s, FinishStoryQuestReq req, FinishStoryQuestRes res)
+		{
+			res.questID = req.questID;
+			QuestConfig.StoryQuest cfg = questConfig.GetStoryQuestByID(req.questID);
+			if (cfg == null)
+				return E_GAME_FINISH_STORY_QUEST_QUEST_NOT_EXIST;
+			QuestSystem.GoalQuestManager story = StoryQuestsOf(s.Account).GoalQuestManager;
+			if (story.IsQuestFinisned(req.questID))
+				return E_GAME_FINISH_STORY_QUEST_QUEST_ALREADY_FINISHED;
+			QuestSystem.GoalQuestData q = story.AddActivedQuest(req.questID, false, 0) ?? story.GetAllActiveQuest().Find(d => d.QuestID == req.questID);
+			q.CurrentStep = q.FinishCount;
+			story.DoneFinishActiveQuest(req.questID);
+			for (int i = 0; i < cfg.GetRewardCount(); i++)
+				GiveReward(s.Account, cfg.GetReward(i), null);
+			return E_GAME_FINISH_STORY_QUEST_SUCCESS;
+		}
+
+		// A help quest's stage, or its end.
+		int UpdateHelpQuest(Session s, UpdateHelpQuestReq req, UpdateHelpQuestRes res)
+		{
+			if (questConfig.GetNoviceQuestByID(req.questID) == null)
+				return E_GAME_UPDATE_HELP_QUEST_FAILED;
+			if (req.finished)
+			{
+				s.Account.HelpQuests.Remove(req.questID);
+				if (!s.Account.FinishedHelpQuests.Contains(req.questID))
+					s.Account.FinishedHelpQuests.Add(req.questID);
+			}
+			else
+				s.Account.HelpQuests[req.questID] = new Quest { questID = req.questID, questType = QuestConfig._Type.NoviceQuest, completePercentage = req.percentage };
+			return E_GAME_UPDATE_HELP_QUEST_SUCCESS;
+		}
+
+		// Every player with an avatar (type 4: every guild), best first by the tab's value: 0 wins, 1 battle power,
+		// 2 dungeon level, 3 arena score (none kept), 4 guild contribution.
+		int QueryRankList(Session s, QueryRankListReq req, QueryRankListRes res)
+		{
+			res.type = req.type;
+			List<RankUnit> units = new List<RankUnit>();
+			foreach (Account a in accountsByID.Values)
+			{
+				if (a.Player.avatarData == null)
+					continue;
+				SocialUnit unit = a.Player.avatarData.socialUnit;
+				if (req.type == 4)
+				{
+					AvatarGuild ag = a.Player.avatarData.avatarGuild;
+					if (ag != null && ag.guild != null && !units.Exists(u => u.guildRankUnit.guildName == ag.guild.name))
+						units.Add(new RankUnit { socialUnit = unit, guildRankUnit = new GuildRankUnit { guildName = ag.guild.name, level = ag.guild.level, totalContribution = ag.guild.totalContribution } });
+				}
+				else
+					units.Add(new RankUnit { socialUnit = unit });
+			}
+			units.Sort((x, y) => RankValue(y, req.type).CompareTo(RankValue(x, req.type)));
+			for (int i = 0; i < units.Count; i++)
+				units[i].rank = i + 1;
+			res.rankUnit.AddRange(units);
+			return E_GAME_QUERY_RANK_LIST_SUCCESS;
+		}
+
+		static long RankValue(RankUnit unit, int type)
+		{
+			switch (type)
+			{
+				case 0: return unit.socialUnit.winCount;
+				case 1: return unit.socialUnit.battlePower;
+				case 2: return unit.socialUnit.pveLevel;
+				case 4: return unit.guildRankUnit.totalContribution;
+				default: return unit.value;
+			}
+		}
+
+		Dungeon DungeonOf(Account a, int dungeonID)
+		{
+			Dungeon d;
+			if (!a.Dungeons.TryGetValue(dungeonID, out d))
+			{
+				// -1: not entered yet, as the client's reset leaves it.
+				d = new Dungeon { avatarID = a.ID, dungeonID = dungeonID, currLevelIndex = -1 };
+				a.Dungeons[dungeonID] = d;
+			}
+			return d;
+		}
+
+		// Type 1 enters the dungeon at its cost (its instance's Cost for this entry), type 2 resets it.
+		int ResetDungeon(Session s, ResetDungeonReq req, ResetDungeonRes res)
+		{
+			DungeonConfig.InstanceSet.Instance instance = dungeonConfig.InstanceSetProp.GetInstanceByInstanceID(req.dungeonID);
+			if (instance == null)
+				return E_GAME_RESET_DUNGEON_FAILED;
+			if (s.Account.Player.avatarData.avatarAttrib.level < instance.OpenLevel)
+				return E_GAME_RESET_DUNGEON_FAILED_OPEN_LEVEL;
+			Dungeon d = DungeonOf(s.Account, req.dungeonID);
+			if (req.resetType == 2)
+			{
+				d.currLevelIndex = -1;
+				return E_GAME_RESET_DUNGEON_SUCCESS;
+			}
+			QuestConfig.Cost cost = instance.GetCostSetting(d.openTimes);
+			if (cost != null)
+			{
+				int price = instance.GetCost(d.openTimes);
+				if (cost.Type == QuestConfig.Cost._Type.Gold)
+				{
+					if (s.Account.Player.gameMoney < price)
+						return E_GAME_RESET_DUNGEON_FAILED_MONEY_NOT_ENOUGH;
+					s.Account.Player.gameMoney -= price;
+				}
+				else if (cost.Type == QuestConfig.Cost._Type.Coin)
+				{
+					if (s.Account.Player.realMoney < price)
+						return E_GAME_RESET_DUNGEON_FAILED_MONEY_NOT_ENOUGH;
+					s.Account.Player.realMoney -= price;
+				}
+			}
+			d.openTimes++;
+			d.currLevelIndex = 0;
+			d.isFinish = false;
+			return E_GAME_RESET_DUNGEON_SUCCESS;
+		}
+
+		// The owner is paid the instance's MasterPayCount for each MasterPayDuration begun since it became the owner.
+		int OwnerMoney(Account a)
+		{
+			DungeonConfig.InstanceSet.Instance instance = dungeonConfig.InstanceSetProp.GetInstanceByInstanceID(a.Player.avatarData.socialUnit.dungeonID);
+			if (instance == null)
+				return 0;
+			long periods = (DateTimeOffset.UtcNow.ToUnixTimeSeconds() - a.OwnerSince) / Math.Max(1, dungeonConfig.MasterPayDuration) + 1;
+			return (int)(periods * instance.MasterPayCount) - a.OwnerMoneyTaken;
+		}
+
+		int QueryDungeonOwnerMoney(Session s, QueryDungeonOwnerMoneyReq req, QueryDungeonOwnerMoneyRes res)
+		{
+			res.money = OwnerMoney(s.Account);
+			return E_GAME_QUERY_DUNGEON_OWNER_MONEY_SUCCESS;
+		}
+
+		int GetDungeonOwnerMoney(Session s, GetDungeonOwnerMoneyReq req, GetDungeonOwnerMoneyRes res)
+		{
+			res.money = OwnerMoney(s.Account);
+			s.Account.OwnerMoneyTaken += res.money;
+			s.Account.Player.gameMoney += res.money;
+			return E_GAME_GET_DUNGEON_OWNER_MONEY_SUCCESS;
+		}
+	}
+}
