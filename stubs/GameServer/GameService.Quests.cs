@@ -135,7 +135,7 @@ namespace GameServer
 			{
 				case QuestConfig.Reward._Type.Exp:
 					int exp = (int)(reward.Count * constants.QuestRewardEXPFactor);
-					a.Player.avatarData.avatarAttrib.experience += exp;
+					GainExp(a.Player.avatarData, exp);
 					if (res != null)
 						res.exp += exp;
 					break;
@@ -152,6 +152,20 @@ namespace GameServer
 						res.coin += coin;
 					break;
 			}
+		}
+
+		// Experience and level-ups as the client's PlayerCache.LocalAvatarGainExp counts them.
+		void GainExp(AvatarData avatar, int exp)
+		{
+			avatar.avatarAttrib.experience += exp;
+			while (avatar.avatarAttrib.level < levelConfig.GetMaxLevel() && avatar.avatarAttrib.experience >= levelConfig.GetLevelData(avatar.avatarAttrib.level + 1).ExpRequired)
+			{
+				avatar.avatarAttrib.experience -= levelConfig.GetLevelData(avatar.avatarAttrib.level + 1).ExpRequired;
+				avatar.avatarAttrib.level++;
+				avatar.socialUnit.level = avatar.avatarAttrib.level;
+			}
+			if (avatar.avatarAttrib.level == levelConfig.GetMaxLevel())
+				avatar.avatarAttrib.experience = 0;
 		}
 
 		// The player has seen a story quest: it is kept active and no longer new.
