@@ -73,8 +73,14 @@ namespace GameServer
 				return E_COMBAT_COMBAT_FAILED;
 			if (me.avatarData.battlePoint < constants.BattlePointCostPerBattle)
 				return E_COMBAT_COMBAT_BATTLE_POINT_NOT_ENOUGH;
+			me.avatarData.battlePoint -= constants.BattlePointCostPerBattle;
+			return Fight(me, opponent.Player, req, res);
+		}
 
-			PlayerData[] players = { me, opponent.Player };
+		// The battle between the player and another (a player, or a dungeon's monster).
+		int Fight(PlayerData me, PlayerData other, CombatReq req, CombatRes res)
+		{
+			PlayerData[] players = { me, other };
 			int winner = players[0].avatarData.avatarAttrib.battlePower >= players[1].avatarData.avatarAttrib.battlePower ? 0 : 1;
 			CombatResult record = new CombatResult { mapID = sceneConfig.GetScentByIndexInType(SceneConfig._Type.Level, 0).ID, combatRecord = new CombatRecord() };
 			for (int i = 0; i < 2; i++)
@@ -100,7 +106,6 @@ namespace GameServer
 				});
 			}
 
-			me.avatarData.battlePoint -= constants.BattlePointCostPerBattle;
 			for (int i = 0; i < 2; i++)
 			{
 				CombatResult.Result r = record.results[i];

@@ -28,6 +28,7 @@ namespace GameServer
 		QuestSystem questSystem;
 		QuestConfig questConfig;
 		DungeonConfig dungeonConfig;
+		NpcConfig npcConfig;
 
 		partial void AddQuestJobs(ICfgParser parser)
 		{
@@ -38,6 +39,7 @@ namespace GameServer
 				ConfigDatabase.dungeonConfig = Load<DungeonConfig>(parser, "DungeonConfig");
 			questConfig = ConfigDatabase.questConfig;
 			dungeonConfig = ConfigDatabase.dungeonConfig;
+			npcConfig = Load<NpcConfig>(parser, "NpcConfig");
 			questSystem = new QuestSystem();
 
 			Add<DoQuestReq, DoQuestRes>(P_GAME_DO_QUEST_REQ, P_GAME_DO_QUEST_RES, DoQuest);
@@ -45,6 +47,8 @@ namespace GameServer
 			Add<FinishStoryQuestReq, FinishStoryQuestRes>(P_GAME_FINISH_STORY_QUEST_REQ, P_GAME_FINISH_STORY_QUEST_RES, FinishStoryQuest);
 			Add<UpdateHelpQuestReq, UpdateHelpQuestRes>(P_GAME_UPDATE_HELP_QUEST_REQ, P_GAME_UPDATE_HELP_QUEST_RES, UpdateHelpQuest);
 			Add<QueryRankListReq, QueryRankListRes>(P_GAME_QUERY_RANK_LIST_REQ, P_GAME_QUERY_RANK_LIST_RES, QueryRankList);
+			// Combat against a dungeon's monster; the other kinds as the player area answers them.
+			Add<CombatReq, CombatRes>(P_GAME_COMBAT_REQ, P_COMBAT_COMBAT_RES, (s, req, res) => req.combatType == _CombatType.COMBAT_WITH_DUNGEON_MONSTER ? DungeonCombat(s, req, res) : Combat(s, req, res));
 			Add<ResetDungeonReq, ResetDungeonRes>(P_GAME_RESET_DUNGEON_REQ, P_GAME_RESET_DUNGEON_RES, ResetDungeon);
 			Add<QueryDungeonOwnerMoneyReq, QueryDungeonOwnerMoneyRes>(P_GAME_QUERY_DUNGEON_OWNER_MONEY_REQ, P_GAME_QUERY_DUNGEON_OWNER_MONEY_RES, QueryDungeonOwnerMoney);
 			Add<GetDungeonOwnerMoneyReq, GetDungeonOwnerMoneyRes>(P_GAME_GET_DUNGEON_OWNER_MONEY_REQ, P_GAME_GET_DUNGEON_OWNER_MONEY_RES, GetDungeonOwnerMoney);
@@ -135,7 +139,7 @@ namespace GameServer
 			{
 				case QuestConfig.Reward._Type.Exp:
 					int exp = (int)(reward.Count * constants.QuestRewardEXPFactor);
-					GainExp(a.Player.avatarData, exp);
+					Gain(a.Player, exp, 0, 0);
 					if (res != null)
 						res.exp += exp;
 					break;
@@ -152,20 +156,6 @@ namespace GameServer
 						res.coin += coin;
 					break;
 			}
-		}
-
-		// Experience and level-ups as the client's PlayerCache.LocalAvatarGainExp counts them.
-		void GainExp(AvatarData avatar, int exp)
-		{
-			avatar.avatarAttrib.experience += exp;
-			while (avatar.avatarAttrib.level < levelConfig.GetMaxLevel() && avatar.avatarAttrib.experience >= levelConfig.GetLevelData(avatar.avatarAttrib.level + 1).ExpRequired)
-			{
-				avatar.avatarAttrib.experience -= levelConfig.GetLevelData(avatar.avatarAttrib.level + 1).ExpRequired;
-				avatar.avatarAttrib.level++;
-				avatar.socialUnit.level = avatar.avatarAttrib.level;
-			}
-			if (avatar.avatarAttrib.level == levelConfig.GetMaxLevel())
-				avatar.avatarAttrib.experience = 0;
 		}
 
 		// The player has seen a story quest: it is kept active and no longer new.
@@ -301,6 +291,74 @@ namespace GameServer
 			d.currLevelIndex = 0;
 			d.isFinish = false;
 			return E_GAME_RESET_DUNGEON_SUCCESS;
+		}
+
+		// A fight with the monster of the dungeon's current stage (no battle points: the entry paid for it). A win moves the
+		// dungeon on; the boss (BigBoss) gives the instance's reward weapons, the first of which (the drawn one) is kept;
+		// the last stage finishes the dungeon, gives the instance's title and makes the player its owner while the
+		// player's level is within the instance's MasterLevelMax.
+		int DungeonCombat(Session s, CombatReq req, CombatRes res)
+		{
+			DungeonConfig.InstanceSet.Instance instance = dungeonConfig.InstanceSetProp.GetInstanceByInstanceID(req.id);
+			Dungeon d;
+			if (instance == null || !s.Account.Dungeons.TryGetValue(req.id, out d) || d.currLevelIndex < 0 || d.currLevelIndex >= instance.GetLevelCount())
+				return E_COMBAT_COMBAT_FAILED;
+			DungeonConfig.InstanceSet.Instance.Level stage = instance.GetLevelByIndex(d.currLevelIndex);
+			int result = Fight(s.Account.Player, MonsterOf(npcConfig.GetNpcByID(stage.NPCID)), req, res);
+			res.additionPlayerID = req.id;
+			if (result != E_COMBAT_COMBAT_SUCCESS || !res.combatRecord.results[0].isWinner)
+				return result;
+
+			AvatarData avatar = s.Account.Player.avatarData;
+			d.currLevelIndex++;
+			avatar.socialUnit.pveLevel = Math.Max(avatar.socialUnit.pveLevel, dungeonConfig.InstanceSetProp.GetTotalLevel(req.id, d.currLevelIndex));
+			if (stage.NPCType == DungeonConfig.InstanceSet.Instance.Level._NPCType.BigBoss && instance.RewardSetProp.GetRewardCount() > 0)
+			{
+				res.dungeonReward = new DungeonReward { rewardType = 2 };
+				foreach (QuestConfig.Reward reward in instance.RewardSetProp.RewardList)
+					if (reward.Type == QuestConfig.Reward._Type.Weapon)
+						res.dungeonReward.weapons.Add(NewWeapon(reward.ItemID));
+				avatar.equipments.Add(res.dungeonReward.weapons[0]);
+			}
+			if (d.currLevelIndex == instance.GetLevelCount())
+			{
+				d.isFinish = true;
+				if (instance.FinishRewardProp.TitleID != 0)
+					avatar.socialUnit.titleID = res.titleID = instance.FinishRewardProp.TitleID;
+				if (instance.isLevelCanBeOwner(avatar.avatarAttrib.level))
+				{
+					foreach (Account other in accountsByID.Values)
+						if (other.Player.avatarData != null && other.Player.avatarData.socialUnit.dungeonID == req.id)
+							other.Player.avatarData.socialUnit.dungeonID = 0;
+					avatar.socialUnit.dungeonID = req.id;
+					s.Account.OwnerSince = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+					s.Account.OwnerMoneyTaken = 0;
+				}
+				foreach (Account owner in accountsByID.Values)
+					if (owner.Player.avatarData != null && owner.Player.avatarData.socialUnit.dungeonID == req.id)
+						res.dungeonOwner = owner.Player.avatarData.socialUnit;
+			}
+			return result;
+		}
+
+		// A monster as the battle shows it: the NPC's look, level and hit points, and its level's battle power.
+		PlayerData MonsterOf(NpcConfig.Npc npc)
+		{
+			int id = npc.ID & 0xFFFFFF;
+			int bp = (int)levelConfig.GetLevelData(npc.Level).BaseAttribute.BP;
+			AvatarData avatar = new AvatarData
+			{
+				avatarID = id,
+				avatarType = _AvatarType.Npc,
+				avatarName = npc.Name,
+				avatarResID = npc.AvatarResType,
+				iconID = npc.AvatarIconID,
+				avatarAttrib = new AvatarAttribute { level = npc.Level, HP = (int)npc.MaxHP, battlePower = bp },
+				socialUnit = new SocialUnit { gameAccountID = id, kodName = npc.Name, kodIconID = npc.AvatarIconID, level = npc.Level, battlePower = bp, avatarType = _AvatarType.Npc },
+			};
+			for (int i = 0; i < npc.GetFacadeCount(); i++)
+				avatar.facades.Add(new Facade { facadeID = npc.GetFacade(i), isEquipped = true, isDefault = true, RemainTime = -1 });
+			return new PlayerData { accountID = id, avatarData = avatar };
 		}
 
 		// The owner is paid the instance's MasterPayCount for each MasterPayDuration begun since it became the owner.
