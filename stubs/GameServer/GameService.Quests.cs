@@ -299,19 +299,20 @@ namespace GameServer
 		// player's level is within the instance's MasterLevelMax.
 		int DungeonCombat(Session s, CombatReq req, CombatRes res)
 		{
-			DungeonConfig.InstanceSet.Instance instance = dungeonConfig.InstanceSetProp.GetInstanceByInstanceID(req.id);
+			// The dungeon's id comes as the opponent.
+			DungeonConfig.InstanceSet.Instance instance = dungeonConfig.InstanceSetProp.GetInstanceByInstanceID(req.opponentID);
 			Dungeon d;
-			if (instance == null || !s.Account.Dungeons.TryGetValue(req.id, out d) || d.currLevelIndex < 0 || d.currLevelIndex >= instance.GetLevelCount())
+			if (instance == null || !s.Account.Dungeons.TryGetValue(req.opponentID, out d) || d.currLevelIndex < 0 || d.currLevelIndex >= instance.GetLevelCount())
 				return E_COMBAT_COMBAT_FAILED;
 			DungeonConfig.InstanceSet.Instance.Level stage = instance.GetLevelByIndex(d.currLevelIndex);
 			int result = Fight(s.Account.Player, MonsterOf(npcConfig.GetNpcByID(stage.NPCID)), req, res);
-			res.additionPlayerID = req.id;
+			res.additionPlayerID = req.opponentID;
 			if (result != E_COMBAT_COMBAT_SUCCESS || !res.combatRecord.results[0].isWinner)
 				return result;
 
 			AvatarData avatar = s.Account.Player.avatarData;
 			d.currLevelIndex++;
-			avatar.socialUnit.pveLevel = Math.Max(avatar.socialUnit.pveLevel, dungeonConfig.InstanceSetProp.GetTotalLevel(req.id, d.currLevelIndex));
+			avatar.socialUnit.pveLevel = Math.Max(avatar.socialUnit.pveLevel, dungeonConfig.InstanceSetProp.GetTotalLevel(req.opponentID, d.currLevelIndex));
 			if (stage.NPCType == DungeonConfig.InstanceSet.Instance.Level._NPCType.BigBoss && instance.RewardSetProp.GetRewardCount() > 0)
 			{
 				res.dungeonReward = new DungeonReward { rewardType = 2 };
@@ -328,14 +329,14 @@ namespace GameServer
 				if (instance.isLevelCanBeOwner(avatar.avatarAttrib.level))
 				{
 					foreach (Account other in accountsByID.Values)
-						if (other.Player.avatarData != null && other.Player.avatarData.socialUnit.dungeonID == req.id)
+						if (other.Player.avatarData != null && other.Player.avatarData.socialUnit.dungeonID == req.opponentID)
 							other.Player.avatarData.socialUnit.dungeonID = 0;
-					avatar.socialUnit.dungeonID = req.id;
+					avatar.socialUnit.dungeonID = req.opponentID;
 					s.Account.OwnerSince = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
 					s.Account.OwnerMoneyTaken = 0;
 				}
 				foreach (Account owner in accountsByID.Values)
-					if (owner.Player.avatarData != null && owner.Player.avatarData.socialUnit.dungeonID == req.id)
+					if (owner.Player.avatarData != null && owner.Player.avatarData.socialUnit.dungeonID == req.opponentID)
 						res.dungeonOwner = owner.Player.avatarData.socialUnit;
 			}
 			return result;
