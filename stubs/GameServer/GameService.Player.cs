@@ -12,7 +12,7 @@ namespace GameServer
 		EquipmentConfig equipmentConfig;
 		SceneConfig sceneConfig;
 		ActionConfig actionConfig;
-		int skillStoneID;
+		ItemConfig itemConfig;
 		CharacterGrowthConfig growthConfig;
 
 		// The real money UIDlgProfile adds when an email is set.
@@ -36,7 +36,7 @@ namespace GameServer
 			ConfigDatabase.equipmentConfig = equipmentConfig;
 			sceneConfig = Load<SceneConfig>(parser, "SceneConfig");
 			actionConfig = Load<ActionConfig>(parser, "ActionConfig");
-			skillStoneID = Load<ItemConfig>(parser, "itemConfig").GetItemByType(ItemConfig.Item._Type.SkillStone).ID;
+			itemConfig = Load<ItemConfig>(parser, "itemConfig");
 			ConfigDatabase.facadeConfig = Load<FacadeConfig>(parser, "FacadeConfig");
 			growthConfig = Load<CharacterGrowthConfig>(parser, "CharacterGrowthConfig");
 
@@ -98,8 +98,14 @@ namespace GameServer
 			RecoverBattlePoint(s.Account);
 			if (me.avatarData.battlePoint < constants.BattlePointCostPerBattle)
 				return E_COMBAT_COMBAT_BATTLE_POINT_NOT_ENOUGH;
+			me.avatarData.battlePoint -= constants.BattlePointCostPerBattle;
+			return Fight(me, opponent.Player, req, res);
+		}
 
-			PlayerData[] players = { me, opponent.Player };
+		// The battle between the player and another (a player, or a dungeon's monster).
+		int Fight(PlayerData me, PlayerData other, CombatReq req, CombatRes res)
+		{
+			PlayerData[] players = { me, other };
 			int winner = players[0].avatarData.avatarAttrib.battlePower >= players[1].avatarData.avatarAttrib.battlePower ? 0 : 1;
 			CombatResult record = new CombatResult { mapID = sceneConfig.GetScentByIndexInType(SceneConfig._Type.Level, 0).ID, combatRecord = new CombatRecord() };
 			for (int i = 0; i < 2; i++)
@@ -125,7 +131,6 @@ namespace GameServer
 				});
 			}
 
-			me.avatarData.battlePoint -= constants.BattlePointCostPerBattle;
 			for (int i = 0; i < 2; i++)
 			{
 				CombatResult.Result r = record.results[i];
@@ -249,9 +254,10 @@ namespace GameServer
 		{
 			if (count == 0)
 				return;
-			Consumable stones = avatar.consumables.Find(c => c.consumableID == skillStoneID);
+			int id = itemConfig.GetItemByType(ItemConfig.Item._Type.SkillStone).ID;
+			Consumable stones = avatar.consumables.Find(c => c.consumableID == id);
 			if (stones == null)
-				avatar.consumables.Add(stones = new Consumable { consumableID = skillStoneID });
+				avatar.consumables.Add(stones = new Consumable { consumableID = id });
 			stones.amount += count;
 		}
 

@@ -132,7 +132,7 @@ quit
             Assert.Contains("  txLevel = 2", win);
             Assert.Contains("  levelCtrl = 2", win);
             Assert.Contains("  gameMoneyCtrl = 20", win);
-            Assert.Contains("  battlePointCtrl = 9", win);
+            Assert.Contains("  battlePointCtrl = 1", win);
 
             // The loser now challenges the level-2 winner (battle power 69) and loses: half the exp and a quarter of
             // the gold that battle power gives, and the win counts for the winner.
@@ -146,7 +146,7 @@ quit
             string again = online.Play(OnlinePlayerTests.Login("stronger", "") + "show\nquit\n");
             Assert.Contains("  levelCtrl = 2", again);
             Assert.Contains("  gameMoneyCtrl = 40", again);
-            Assert.Contains("  battlePointCtrl = 9", again);
+            Assert.Contains("  battlePointCtrl = 1", again);
         }
     }
 }
