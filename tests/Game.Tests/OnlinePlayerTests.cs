@@ -79,7 +79,7 @@ quit
 
             Assert.DoesNotContain("Error:", output);
             // The inventory names the proficiency the server gave its base value.
-            Assert.Contains("You are best with RGBA(0.431, 1.000, 0.141, 1.000)Piercing", output);
+            Assert.Contains("Your best weapon type is RGBA(0.431, 1.000, 0.141, 1.000)Piercing", output);
             Assert.DoesNotContain("[UIPnlCartoon]", output);
         }
 
