@@ -185,7 +185,10 @@ namespace GameServer
 			q.CurrentStep = q.FinishCount;
 			story.DoneFinishActiveQuest(req.questID);
 			for (int i = 0; i < cfg.GetRewardCount(); i++)
+			{
 				GiveReward(s.Account, cfg.GetReward(i), null);
+				GiveRewardItem(s.Account, cfg.GetReward(i), req.weaponGuid);
+			}
 			return E_GAME_FINISH_STORY_QUEST_SUCCESS;
 		}
 
