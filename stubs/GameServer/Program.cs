@@ -49,10 +49,23 @@ namespace GameServer
 			IPEndPoint local = (IPEndPoint)client.Client.LocalEndPoint;
 			GameService.Session session = new GameService.Session { Host = local.Address.ToString(), Port = local.Port };
 			byte[] head = new byte[NetworkParameters.TXHttpHeader.Length + HeaderSize];
-			byte[] buffer = new byte[NetworkParameters._MAX_MESSAGE_SIZE];
 			using (client)
 			using (NetworkStream stream = client.GetStream())
 			{
+				// Replies and the pushes other sessions' requests make go out through Send, one message at a time.
+				byte[] buffer = new byte[NetworkParameters._MAX_MESSAGE_SIZE];
+				session.Send = (message, protocolID) =>
+				{
+					lock (buffer)
+					{
+						int length = 0;
+						MySerializer.SerializeWithTXHeader(ref buffer, ref length, message, protocolID);
+						// The TX header goes only from client to server.
+						int skip = NetworkParameters.TXHttpHeader.Length;
+						stream.Write(buffer, skip, length - skip);
+					}
+				};
+				service.Connect(session);
 				try
 				{
 					while (stream.ReadAtLeast(head, head.Length, false) == head.Length)
@@ -72,15 +85,15 @@ namespace GameServer
 						}
 						int replyID;
 						object reply = service.Handle(session, requestID, request, out replyID);
-						int length = 0;
-						MySerializer.SerializeWithTXHeader(ref buffer, ref length, reply, replyID);
-						// The TX header goes only from client to server.
-						int skip = NetworkParameters.TXHttpHeader.Length;
-						stream.Write(buffer, skip, length - skip);
+						session.Send(reply, replyID);
 						Console.WriteLine("{0} 0x{1:X} -> 0x{2:X} result 0x{3:X}", type.Name, requestID, replyID, reply.GetType().GetProperty("result").GetValue(reply));
 					}
 				}
 				catch (IOException) { }
+				finally
+				{
+					service.Disconnect(session);
+				}
 			}
 		}
 	}
