@@ -111,7 +111,8 @@ public class UIDlgUnionControl : UIModule
         {
             PlayerCache.Inst.MyPlayer.AvatarData.AvatarGuild.Guild.Members.Sort(PlayerCache.Inst.UnionMemberSortByAuthority);
         }
-        GameMain.Inst.GetSysModule<SysUIEnv>().GetUIModule<UIDlgUnionPlayers>().RefreshCurrntData();
+        if (GameMain.Inst.GetSysModule<SysUIEnv>().GetUIModule<UIDlgUnionPlayers>().IsShown)
+            GameMain.Inst.GetSysModule<SysUIEnv>().GetUIModule<UIDlgUnionPlayers>().RefreshCurrntData();
         GameMain.Inst.GetSysModule<SysUIEnv>().GetUIModule<UIPnlUnion>().RefreshBaseData(PlayerCache.Inst.MyPlayer.AvatarData.AvatarGuild);
         RequestMgr.Inst.Request(new PassitiveQuitGuildRequest(memberAccountID));
         Hide();
