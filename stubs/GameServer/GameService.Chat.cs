@@ -30,6 +30,8 @@ namespace GameServer
 		readonly List<ChatMessage> privateMessages = new List<ChatMessage>();
 		readonly List<Announcement> announcements = new List<Announcement>();
 		readonly List<SystemMessage> systemMessages = new List<SystemMessage>();
+		// Each player combat's record by its guid, for a replay from the battle messages.
+		readonly Dictionary<string, CombatResult> combatRecords = new Dictionary<string, CombatResult>();
 
 		public void Connect(Session s)
 		{
@@ -88,6 +90,7 @@ namespace GameServer
 			Add<UpdateChallengeMessageReq, UpdateChallengeMessageRes>(P_GAME_UPDATE_CHALLENGE_MESSAGE_REQ, P_GAME_UPDATE_CHALLENGE_MESSAGE_RES, UpdateChallengeMessage);
 			Add<AddCombatMessageContentReq, AddCombatMessageContentRes>(P_GAME_ADD_COMBAT_MESSAGE_CONTENT_REQ, P_GAME_ADD_COMBAT_MESSAGE_CONTENT_RES, AddCombatMessageContent);
 			AddAfter<CombatReq, CombatRes>(P_GAME_COMBAT_REQ, AddCombatMessage);
+			Add<QueryCombatRecordReq, QueryCombatRecordRes>(P_GAME_QUERY_COMBAT_RECORD_REQ, P_GAME_QUERY_COMBAT_RECORD_RES, QueryCombatRecord);
 			AddGuildJobs(parser);
 		}
 
@@ -218,9 +221,21 @@ namespace GameServer
 			}
 			s.Account.CombatMessages.Add(m);
 			opponent.CombatMessages.Add(m);
+			if (res.guid != null)
+				combatRecords[Convert.ToBase64String(res.guid)] = res.combatRecord;
 			AddCombatMessage push = new AddCombatMessage();
 			push.combatMessage.Add(m);
 			Push(other => other.Account == opponent, push, P_GAME_ADD_COMBAT_MESSAGE);
+		}
+
+		int QueryCombatRecord(Session s, QueryCombatRecordReq req, QueryCombatRecordRes res)
+		{
+			CombatResult record;
+			if (req.combatGuid == null || !combatRecords.TryGetValue(Convert.ToBase64String(req.combatGuid), out record))
+				return E_COMMON_UNKNOWN_ERROR;
+			res.combatGuid = req.combatGuid;
+			res.combatRecord = record;
+			return E_GAME_QUERY_COMBAT_RECORD_SUCCESS;
 		}
 
 		// The note is kept on that combat's message, which both sides share.
