@@ -58,3 +58,79 @@ namespace Game.Tests
         }
     }
 }
+
+namespace Game.Tests
+{
+    // The guild authority rules the client checks before it offers a post change or a kick (UIDlgUnionControl over the
+    // shipped GuildConfig AuthoritySet: 1 president and 2 vice may kick; a post is given only below one's own, while free).
+    [Collection("ConfigDatabase")]
+    public class GuildAuthorityTests
+    {
+        const int Me = 9001;
+
+        static WeldaNix.ClientClass.GuildUnit Unit(int id, int authority)
+        {
+            WeldaNix.ClientClass.MiniSocialUnit mini = new WeldaNix.ClientClass.MiniSocialUnit();
+            mini.FromProtoBufClass(new com.weldanix.corgi.protocol.MiniSocialUnit { gameAccountID = id });
+            return new WeldaNix.ClientClass.GuildUnit { MiniSocialUnit = mini, AuthorityID = authority };
+        }
+
+        // The control dialog as the viewer (post mine) opens it on a member (post theirs); others hold the other posts.
+        static UIDlgUnionControl Control(int mine, int theirs, params int[] others)
+        {
+            ConfigTests.LoadShipped();
+            WeldaNix.ClientClass.Guild guild = new WeldaNix.ClientClass.Guild();
+            guild.Members.Add(Unit(Me, mine));
+            WeldaNix.ClientClass.GuildUnit member = Unit(Me + 1, theirs);
+            guild.Members.Add(member);
+            for (int i = 0; i < others.Length; i++)
+                guild.Members.Add(Unit(Me + 2 + i, others[i]));
+            WeldaNix.ClientClass.PlayerData me = new WeldaNix.ClientClass.PlayerData { AvatarData = new WeldaNix.ClientClass.AvatarData() };
+            me.AvatarData.AvatarID = Me;
+            me.AvatarData.AvatarAttrib = new WeldaNix.ClientClass.AvatarAttribute { Level = 1 };
+            me.AvatarData.AvatarGuild = new WeldaNix.ClientClass.AvatarGuild { Guild = guild, AuthorityID = mine };
+            PlayerCache.Inst.AddPlayer(me);
+            PlayerCache.Inst.MyAvatarId = Me;
+
+            UIDlgUnionControl control = new UnityEngine.GameObject("UIDlgUnionControl").AddComponent<UIDlgUnionControl>();
+            control.RefreshData(member);
+            PlayerCache.Inst.MyAvatarId = 0;
+            PlayerCache.Inst.DelPlayer(Me);
+            return control;
+        }
+
+        static bool[] Posts(UIDlgUnionControl c)
+        {
+            return new[] { c.authorityItem2.baseButton.controlIsEnabled, c.authorityItem3.baseButton.controlIsEnabled, c.authorityItem4.baseButton.controlIsEnabled, c.authorityItem5.baseButton.controlIsEnabled };
+        }
+
+        [Fact]
+        public void ThePresidentMayKickAndGiveEveryPostBelowItsOwn()
+        {
+            UIDlgUnionControl c = Control(1, 5);
+            Assert.True(c.btnKickOut.controlIsEnabled);
+            Assert.Equal(new[] { true, true, true, true }, Posts(c));
+        }
+
+        [Fact]
+        public void AnElderMayNeitherKickNorGiveItsOwnPostOrAHigherOne()
+        {
+            UIDlgUnionControl c = Control(3, 5);
+            Assert.False(c.btnKickOut.controlIsEnabled);
+            Assert.Equal(new[] { false, false, true, true }, Posts(c));
+        }
+
+        [Fact]
+        public void AViceMayNotKickAnotherVice()
+        {
+            Assert.False(Control(2, 2).btnKickOut.controlIsEnabled);
+        }
+
+        [Fact]
+        public void AFullPostIsNotOffered()
+        {
+            // One vice (MaxCount 1) is already there.
+            Assert.Equal(new[] { false, true, true, true }, Posts(Control(1, 5, 2)));
+        }
+    }
+}
