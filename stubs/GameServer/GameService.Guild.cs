@@ -22,14 +22,14 @@ namespace GameServer
 		readonly Dictionary<int, Guild> guilds = new Dictionary<int, Guild>();
 		GuildConfig guildConfig;
 		NpcConfig npcConfig;
-		ItemConfig itemConfig;
+		ItemConfig guildItemConfig;
 		long messageIDs;
 
 		void AddGuildJobs(ICfgParser parser)
 		{
 			guildConfig = Load<GuildConfig>(parser, "GuildConfig");
 			npcConfig = Load<NpcConfig>(parser, "NpcConfig");
-			itemConfig = Load<ItemConfig>(parser, "itemConfig");
+			guildItemConfig = Load<ItemConfig>(parser, "itemConfig");
 			Add<QueryGuildReq, QueryGuildRes>(P_GAME_QUERY_GUILD_REQ, P_GAME_QUERY_GUILD_RES, QueryGuild);
 			Add<CreateGuildReq, CreateGuildRes>(P_GAME_CREATE_GUILD_REQ, P_GAME_CREATE_GUILD_RES, CreateGuild);
 			Add<ApplyJoinGuildReq, ApplyJoinGuildRes>(P_GAME_APPLY_JOIN_GUILD_REQ, P_GAME_APPLY_JOIN_GUILD_RES, ApplyJoinGuild);
@@ -290,7 +290,7 @@ namespace GameServer
 
 		void GiveItem(PlayerData player, int itemID)
 		{
-			ItemConfig.Item item = itemConfig.GetItemByID(itemID);
+			ItemConfig.Item item = guildItemConfig.GetItemByID(itemID);
 			if (item != null && item.Type == ItemConfig.Item._Type.AddGold)
 			{
 				player.gameMoney += item.Value;

@@ -17,8 +17,9 @@ namespace Game.Tests
         // A new account with an avatar, at the main menu.
         static string NewPlayer(string name)
         {
-            return "wait 3\nclick UIDlgLogin OnJoin\ntype UIDlgRegister codeText1 " + name + "\nclick UIDlgRegister OnOKClick\nwait 3\n"
-                + "click UIPnlAvtCrtLeft OnOK\nwait 3\nclick UIPnlCartoon OnChooseProficient\nwait 2\n";
+            return "rows UIPnlCartoon proficientBtns 3\nrows UIPnlCartoon proficients 3\n"
+                + "wait 3\nclick UIDlgLogin OnJoin\ntype UIDlgRegister codeText1 " + name + "\nclick UIDlgRegister OnOKClick\nwait 3\n"
+                + "click UIPnlAvtCrtLeft OnOK\nwait 3\nclick UIPnlCartoon OnSelectProficient proficientBtns[0]\nclick UIPnlCartoon OnClickNext\nwait 2\n";
         }
 
         // Both players' runs at the same time.
