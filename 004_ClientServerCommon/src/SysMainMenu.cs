@@ -468,6 +468,9 @@ public class SysMainMenu : SysModule
 		    case 2: //查看自己的信息界面
                 ui.GetUIModule<UIDlgProfile>().Show();
 		    	break;
+            case 3: // after a guild monster fight: the guild page, which opens the monster dialog again
+                ShowSociation(typeof(UIPnlUnion));
+                break;
             case 1000:
                 ShowMainMenu();
                 break;

@@ -42,7 +42,11 @@ namespace GameServer
 			Add<EditGuildDeclarationReq, EditGuildDeclarationRes>(P_GAME_EDIT_GUILD_DECLARATION_REQ, P_GAME_EDIT_GUILD_DECLARATION_RES, EditGuildDeclaration);
 			Add<DonateGuildItemReq, DonateGuildItemRes>(P_GAME_DONATE_GUILD_ITEM_REQ, P_GAME_DONATE_GUILD_ITEM_RES, DonateGuildItem);
 			Add<GetGuildMonsterRewardReq, GetGuildMonsterRewardRes>(P_GAME_GET_GUILD_MONSTERREWARD_REQ, P_GAME_GET_GUILD_MONSTERREWARD_RES, GetGuildMonsterReward);
-			AddAfter<CombatReq, CombatRes>(P_GAME_COMBAT_REQ, BeatGuildMonster);
+			// A fight against the guild's monster (combat type 13) is answered here; every other combat as before.
+			Func<Session, object, object> otherCombat = entries[P_GAME_COMBAT_REQ].Reply;
+			Add<CombatReq, CombatRes>(P_GAME_COMBAT_REQ, P_COMBAT_COMBAT_RES, FightGuildMonster);
+			Func<Session, object, object> monsterCombat = entries[P_GAME_COMBAT_REQ].Reply;
+			entries[P_GAME_COMBAT_REQ].Reply = (s, req) => (((CombatReq)req).combatType == _CombatType.COMBAT_WITH_GUILD_MONSTER ? monsterCombat : otherCombat)(s, req);
 		}
 
 		void InitGuildData(Account a, QueryInitDataRes res)
@@ -255,16 +259,40 @@ namespace GameServer
 			return E_GAME_DONATE_GUILD_ITEM_SUCCESS;
 		}
 
-		// A won fight against the guild's monster leaves its reward for the fighter to take.
-		void BeatGuildMonster(Session s, CombatReq req, CombatRes res)
+		// The fighter deals its battle power to the monster's HP; the fight is won when that fells it, which leaves the
+		// monster's reward for the fighter to take and the monster back at full HP.
+		int FightGuildMonster(Session s, CombatReq req, CombatRes res)
 		{
 			Guild g = GuildOf(s);
-			if (res.result != E_COMBAT_COMBAT_SUCCESS || req.combatType != _CombatType.COMBAT_WITH_GUILD_MONSTER || g == null || res.combatRecord == null)
-				return;
-			int me = res.combatRecord.playerDatas.FindIndex(p => p.accountID == s.Account.ID);
-			foreach (CombatResult.Result r in res.combatRecord.results)
-				if (r.playerIndex == me && r.isWinner)
-					s.Account.Player.avatarData.avatarGuild.bossRewardID = g.bossID;
+			PlayerData me = s.Account.Player;
+			NpcConfig.Npc boss = g != null ? npcConfig.GetNpcByID(g.bossID) : null;
+			if (boss == null)
+				return E_COMBAT_COMBAT_FAILED;
+			AvatarGuild ag = me.avatarData.avatarGuild;
+			long before = g.bossHP;
+			bool won = me.avatarData.avatarAttrib.battlePower >= before;
+			g.bossHP = won ? boss.MaxHP : before - me.avatarData.avatarAttrib.battlePower;
+			if (won)
+			{
+				g.bossBornTime = Now();
+				ag.bossRewardID = g.bossID;
+			}
+			ag.challengeBossTimes++;
+
+			PlayerData monster = new PlayerData { avatarData = new AvatarData { avatarID = boss.ID & 0x00FFFFFF, avatarType = boss.AvatarType, avatarName = boss.Name, avatarResID = boss.AvatarID, iconID = boss.AvatarIconID, avatarAttrib = new AvatarAttribute { level = boss.Level, HP = (int)before }, socialUnit = new SocialUnit() } };
+			CombatResult record = new CombatResult { mapID = sceneConfig.GetScentByIndexInType(SceneConfig._Type.Level, 0).ID, combatRecord = new CombatRecord() };
+			record.playerDatas.Add(CombatantOf(me));
+			record.playerDatas.Add(monster);
+			record.playerCombatAttribs.Add(new CombatAttribute { HP = me.avatarData.avatarAttrib.HP, MaxHP = me.avatarData.avatarAttrib.HP, OriginalHP = -1 });
+			record.playerCombatAttribs.Add(new CombatAttribute { HP = won ? 0 : (int)g.bossHP, MaxHP = (int)boss.MaxHP, OriginalHP = (int)before });
+			for (int i = 0; i < 2; i++)
+				record.results.Add(new CombatResult.Result { playerIndex = i, isWinner = (i == 0) == won, leftHP = record.playerCombatAttribs[i].HP, endAction = new ActionRecord { actionID = actionConfig.GetActionByIndex(0).ID, srcAvatarIndex = i, targetAvatarIndex = 1 - i } });
+			res.combatRecord = record;
+			res.combatType = req.combatType;
+			res.guid = Guid.NewGuid().ToByteArray();
+			res.originalHP = before;
+			res.guildCombat = CombatOf(g);
+			return E_COMBAT_COMBAT_SUCCESS;
 		}
 
 		// The reward is the monster's RewardSet items, one each, kept in the player's consumables or money.
