@@ -51,11 +51,12 @@ namespace Game.Tests
 
             foreach (string output in outputs)
             {
-                Assert.Contains("hello world", output);
+                Assert.Contains("  scrollList[0].txName = wsender", output);
+                Assert.Contains("  scrollList[0].txContents = hello world", output);
                 Assert.DoesNotContain("Error:", output);
             }
             // Five free sends from GameConstantConfig, one spent.
-            Assert.Contains("  ChatTimesMsg = 4", outputs[0]);
+            Assert.Contains("  ChatTimesMsg = Free messages left: 4", outputs[0]);
         }
     }
 }
