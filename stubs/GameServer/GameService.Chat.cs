@@ -192,7 +192,7 @@ namespace GameServer
 			return E_GAME_UPDATE_CHALLENGE_MESSAGE_SUCCESS;
 		}
 
-		// Each side of a fought player combat keeps its message; the opponent gets it pushed when connected.
+		// Each side of a fought player combat keeps its message, pushed to each side that is connected.
 		void AddCombatMessage(Session s, CombatReq req, CombatRes res)
 		{
 			Account opponent;
@@ -225,7 +225,7 @@ namespace GameServer
 				combatRecords[Convert.ToBase64String(res.guid)] = res.combatRecord;
 			AddCombatMessage push = new AddCombatMessage();
 			push.combatMessage.Add(m);
-			Push(other => other.Account == opponent, push, P_GAME_ADD_COMBAT_MESSAGE);
+			Push(other => other.Account == opponent || other.Account == s.Account, push, P_GAME_ADD_COMBAT_MESSAGE);
 		}
 
 		int QueryCombatRecord(Session s, QueryCombatRecordReq req, QueryCombatRecordRes res)
