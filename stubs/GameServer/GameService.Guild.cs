@@ -20,15 +20,15 @@ namespace GameServer
 		const int President = 1, Member = 5;
 
 		readonly Dictionary<int, Guild> guilds = new Dictionary<int, Guild>();
-		GuildConfig guildConfig;
-		NpcConfig npcConfig;
+		GuildConfig guildSettings;
+		NpcConfig guildNpcConfig;
 		ItemConfig guildItemConfig;
 		long messageIDs;
 
 		void AddGuildJobs(ICfgParser parser)
 		{
-			guildConfig = Load<GuildConfig>(parser, "GuildConfig");
-			npcConfig = Load<NpcConfig>(parser, "NpcConfig");
+			guildSettings = Load<GuildConfig>(parser, "GuildConfig");
+			guildNpcConfig = Load<NpcConfig>(parser, "NpcConfig");
 			guildItemConfig = Load<ItemConfig>(parser, "itemConfig");
 			Add<QueryGuildReq, QueryGuildRes>(P_GAME_QUERY_GUILD_REQ, P_GAME_QUERY_GUILD_RES, QueryGuild);
 			Add<CreateGuildReq, CreateGuildRes>(P_GAME_CREATE_GUILD_REQ, P_GAME_CREATE_GUILD_RES, CreateGuild);
@@ -117,11 +117,11 @@ namespace GameServer
 		int CreateGuild(Session s, CreateGuildReq req, CreateGuildRes res)
 		{
 			AvatarData avatar = s.Account.Player.avatarData;
-			GuildConfig.ItemForCreateGuild item = guildConfig.ItemForCreateGuildProp;
+			GuildConfig.ItemForCreateGuild item = guildSettings.ItemForCreateGuildProp;
 			if (!Take(avatar, item.ID, item.Count))
 				return E_COMMON_UNKNOWN_ERROR;
-			GuildConfig.GuildSet.Guild level = guildConfig.GuildSetProp.GetGuildByLevel(1);
-			NpcConfig.Npc boss = npcConfig.GetNpcByID(level.GuildMonsterID);
+			GuildConfig.GuildSet.Guild level = guildSettings.GuildSetProp.GetGuildByLevel(1);
+			NpcConfig.Npc boss = guildNpcConfig.GetNpcByID(level.GuildMonsterID);
 			Guild g = new Guild
 			{
 				guildID = guilds.Count == 0 ? 1 : MaxKey(guilds) + 1,
@@ -247,7 +247,7 @@ namespace GameServer
 			AvatarGuild ag = s.Account.Player.avatarData.avatarGuild;
 			if (g == null || !Take(s.Account.Player.avatarData, req.itemID, req.itemCount))
 				return E_COMMON_UNKNOWN_ERROR;
-			int contribution = guildConfig.ContributionForDonateItem * req.itemCount;
+			int contribution = guildSettings.ContributionForDonateItem * req.itemCount;
 			g.contribution += contribution;
 			g.totalContribution += contribution;
 			g.guildItemCount += req.itemCount;
@@ -265,7 +265,7 @@ namespace GameServer
 		{
 			Guild g = GuildOf(s);
 			PlayerData me = s.Account.Player;
-			NpcConfig.Npc boss = g != null ? npcConfig.GetNpcByID(g.bossID) : null;
+			NpcConfig.Npc boss = g != null ? guildNpcConfig.GetNpcByID(g.bossID) : null;
 			if (boss == null)
 				return E_COMBAT_COMBAT_FAILED;
 			AvatarGuild ag = me.avatarData.avatarGuild;
@@ -302,7 +302,7 @@ namespace GameServer
 			AvatarGuild ag = s.Account.Player.avatarData.avatarGuild;
 			if (g == null || ag.bossRewardID == 0)
 				return E_COMMON_UNKNOWN_ERROR;
-			GuildConfig.GuildMonsterSet.GuildMonster monster = guildConfig.GuildMonsterSetProp.GetGuildMonsterByID(ag.bossRewardID);
+			GuildConfig.GuildMonsterSet.GuildMonster monster = guildSettings.GuildMonsterSetProp.GetGuildMonsterByID(ag.bossRewardID);
 			ag.bossRewardID = 0;
 			if (monster != null && monster.RewardSet != null)
 			{

@@ -164,8 +164,9 @@ namespace GameServer
 			AddWeaponJobs(parser);
 			AddShopJobs(parser);
 			AddSocialJobs(parser);
-			AddChatGuildJobs(parser);
 			AddQuestJobs(parser);
+			// Last: it adds to the combat and init data replies the others answer.
+			AddChatGuildJobs(parser);
 		}
 
 		partial void AddPlayerJobs(ICfgParser parser);
