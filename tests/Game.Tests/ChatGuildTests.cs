@@ -30,6 +30,80 @@ namespace Game.Tests
             return new[] { a.Result, b.Result };
         }
 
+        // An account's next login, from another data folder.
+        static string Login(string name)
+        {
+            return "wait 3\ntype UIDlgLogin accountInputCtrl " + name + "\nclick UIDlgLogin OnOk\nwait 4\nclick UIPnlCartoon OnClickNext\nwait 1\n";
+        }
+
+        static readonly object messagesLock = new object();
+        static string messages;
+
+        // The second account leaves the first a private message from its profile, then fights it and leaves a note on
+        // the battle summary; the first logs in again and opens its battle and private pages.
+        string Messages()
+        {
+            lock (messagesLock)
+            {
+                if (messages == null)
+                {
+                    online.Play(NewPlayer("mreader") + "quit\n");
+                    online.Play(NewPlayer("mwriter") + @"rows UIPnlOpponents uiOpponents 3
+click UIDlgBillboard OnClose
+click UIPnlMainMenuLeftDown OnClickSociate
+wait 1
+click UIPnlSociation OnClick slaveTabButton
+wait 1
+click UIPnlSlave OnClickCatchFollower
+wait 2
+click UIPnlOpponents uiOpponents[0].avatarIconBtn
+wait 2
+click UIDlgPlayerProfile_Info OnClickLeaveMessage
+wait 1
+type UIDlgMessageSingle txMsgField see you in the arena
+click UIDlgMessageSingle OnClickSendButton
+click UIDlgMessageSingle OnBack
+click UIDlgPlayerProfile OnClose
+click UIPnlOpponents uiOpponents[0].button
+wait 2
+click UIDlgOppStart OnFight
+wait 10
+type UIDlgBattleSummary tfMsg good fight
+click UIDlgBattleSummary OnBack
+wait 3
+quit
+");
+                    messages = online.Play(Login("mreader") + @"click UIDlgBillboard OnClose
+click UIPnlFunctionBar OnClickMessage
+wait 2
+show
+click UIPnlMessageLab OnClick tab3
+wait 2
+show
+quit
+");
+                }
+                return messages;
+            }
+        }
+
+        [Fact]
+        public void APrivateMessageIsOnTheReceiversPageAtItsNextLogin()
+        {
+            string output = Messages();
+            Assert.Contains("  scrollList[0].msgContent = see you in the arena", output);
+            Assert.Contains("  scrollList[0].msgNameTilte = mwriter", output);
+            Assert.DoesNotContain("Error:", output);
+        }
+
+        [Fact]
+        public void ABattleIsOnTheOpponentsBattlePageWithTheNoteLeftOnItsSummary()
+        {
+            string output = Messages();
+            Assert.Contains("  scrollList[0].textUI = mwriter challenged you and won.", output);
+            Assert.Contains("  scrollList[0].noteUI = good fight", output);
+        }
+
         [Fact]
         public void AnnouncementsOpenAtLoginAndTheSystemMessagesFlow()
         {
@@ -38,6 +112,7 @@ namespace Game.Tests
             // Two shows: the board is in the first only.
             Assert.Equal(2, Regex.Matches(output, @"\[UIHomeScene\]").Count);
             Assert.Single(Regex.Matches(output, @"\[UIDlgBillboard\]"));
+            Assert.Contains("  scrollList[0].title = Welcome", output);
             Assert.Contains("  txMessage = The guild monster has appeared. Fight it with your guild.", output);
         }
 
