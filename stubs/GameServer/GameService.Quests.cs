@@ -313,13 +313,21 @@ namespace GameServer
 			AvatarData avatar = s.Account.Player.avatarData;
 			d.currLevelIndex++;
 			avatar.socialUnit.pveLevel = Math.Max(avatar.socialUnit.pveLevel, dungeonConfig.InstanceSetProp.GetTotalLevel(req.opponentID, d.currLevelIndex));
-			if (stage.NPCType == DungeonConfig.InstanceSet.Instance.Level._NPCType.BigBoss && instance.RewardSetProp.GetRewardCount() > 0)
+			if (stage.NPCType == DungeonConfig.InstanceSet.Instance.Level._NPCType.BigBoss)
 			{
+				// Between MinCount and MaxCount of the set's weapons, in a random order; the first is the one drawn.
+				List<QuestConfig.Reward> rewards = instance.RewardSetProp.RewardList.FindAll(r => r.Type == QuestConfig.Reward._Type.Weapon);
+				Random random = new Random();
+				int count = Math.Min(rewards.Count, random.Next(instance.RewardSetProp.MinCount, instance.RewardSetProp.MaxCount + 1));
 				res.dungeonReward = new DungeonReward { rewardType = 2 };
-				foreach (QuestConfig.Reward reward in instance.RewardSetProp.RewardList)
-					if (reward.Type == QuestConfig.Reward._Type.Weapon)
-						res.dungeonReward.weapons.Add(NewWeapon(reward.ItemID));
-				avatar.equipments.Add(res.dungeonReward.weapons[0]);
+				while (res.dungeonReward.weapons.Count < count)
+				{
+					QuestConfig.Reward reward = rewards[random.Next(rewards.Count)];
+					rewards.Remove(reward);
+					res.dungeonReward.weapons.Add(NewWeapon(reward.ItemID));
+				}
+				if (count > 0)
+					avatar.equipments.Add(res.dungeonReward.weapons[0]);
 			}
 			if (d.currLevelIndex == instance.GetLevelCount())
 			{
