@@ -31,6 +31,7 @@ wait 3
 click UIPnlCartoon OnSelectProficient proficientBtns[0]
 click UIPnlCartoon OnClickNext
 wait 2
+click UIDlgBillboard OnClose
 ";
         }
 
@@ -40,8 +41,7 @@ wait 2
 type UIDlgLogin passwordInputCtrl " + password + @"
 click UIDlgLogin OnOk
 wait 3
-click UIPnlCartoon OnClickNext
-wait 1
+click UIDlgBillboard OnClose
 ";
         }
 
@@ -78,7 +78,8 @@ quit
 ");
 
             Assert.DoesNotContain("Error:", output);
-            // The inventory names the proficiency the server gave its base value.
+            // The first Piercing weapon of EquipmentConfig, and the proficiency the server gave its starting value.
+            Assert.Contains("  scrollList[0].name = [#FDA14CFF]Short Sword", output);
             Assert.Contains("Your best weapon type is RGBA(0.431, 1.000, 0.141, 1.000)Piercing", output);
             Assert.DoesNotContain("[UIPnlCartoon]", output);
         }
@@ -118,7 +119,6 @@ quit
 click UIDlgLvUp OnCancelClick
 click UIDlgBattleSummary OnBack
 wait 3
-click UIPnlCartoon OnClickNext
 show
 quit
 ");
@@ -134,19 +134,131 @@ quit
             Assert.Contains("  gameMoneyCtrl = 20", win);
             Assert.Contains("  battlePointCtrl = 1", win);
 
-            // The loser now challenges the level-2 winner (battle power 69) and loses: half the exp and a quarter of
-            // the gold that battle power gives, and the win counts for the winner.
+            // The loser, at its next login, has the gold its loss gave (a quarter of the winner's 20), and now
+            // challenges the level-2 winner (battle power 69) and loses: half the exp and a quarter of the gold that
+            // battle power gives.
             string loss = online.Play(OnlinePlayerTests.Login("weaker", "") + OnlinePlayerTests.FightFirstOpponent + @"quit
 ");
             Assert.DoesNotContain("Error:", loss);
+            Assert.Contains("  gameMoneyCtrl = 5", loss);
+            Assert.Contains("  uiOpponents[0].lv = 2", loss);
             Assert.Contains("  exp = [#52F7FFFF]+10", loss);
             Assert.Contains("  gold = RGBA(1.000, 0.980, 0.000, 1.000)+10", loss);
+        }
+    }
 
-            // A new login shows what the server kept: the winner's gold from both battles.
-            string again = online.Play(OnlinePlayerTests.Login("stronger", "") + "show\nquit\n");
-            Assert.Contains("  levelCtrl = 2", again);
-            Assert.Contains("  gameMoneyCtrl = 40", again);
-            Assert.Contains("  battlePointCtrl = 1", again);
+    // After a battle won: the opponent's profile and the player's own, self training, and the settings the nickname
+    // goal quest opens: email, nickname, password; then a login with the old password and one with the new.
+    [Collection("Online player")]
+    public class OnlineProfileTests : IClassFixture<ServerTests.Online>
+    {
+        readonly ServerTests.Online online;
+
+        public OnlineProfileTests(ServerTests.Online online)
+        {
+            this.online = online;
+        }
+
+        // The own profile, from the player's line in the world chat.
+        const string OwnProfile = @"click UIPnlFunctionBar OnClickMessage
+wait 1
+click UIPnlMessageLab OnClick tab2
+wait 2
+type UIPnlMessageWorld txMsgField hi
+click UIPnlMessageWorld OnClickSendButton
+wait 2
+click UIPnlMessageWorld scrollList[0].btnBg
+wait 1
+show
+";
+
+        // The value a field last showed.
+        static string Value(string output, string field)
+        {
+            System.Text.RegularExpressions.MatchCollection m = System.Text.RegularExpressions.Regex.Matches(output, "  " + field + " = (.*)");
+            return m[m.Count - 1].Groups[1].Value;
+        }
+
+        [Fact]
+        public void ProfilesTrainingAndSettingsAreKeptForTheNextLogin()
+        {
+            online.Play(OnlinePlayerTests.NewPlayer("rival") + "quit\n");
+
+            string output = online.Play(OnlinePlayerTests.NewPlayer("hero") + OnlinePlayerTests.Opponents + @"click UIPnlOpponents uiOpponents[0].button
+wait 2
+click UIDlgOppStart OnFight
+wait 5
+click UIDlgBattleSummary OnBack
+wait 3
+" + OwnProfile + @"click UIDlgPlayerProfile_Info OnClickTrainingButton
+wait 1
+click UIDlgSelfTraining OnClickTrainingBtn
+wait 1
+click UIDlgSelfTraining OnClickSave
+wait 1
+click UIDlgSelfTraining OnClose
+click UIDlgPlayerProfile_Info OnClickInfoButton
+show
+click UIDlgPlayerProfile OnClose
+click UIPnlMessageLab OnBack
+wait 1
+click UIPnlFunctionBar OnClickQuest
+wait 2
+click UIPnlQuestPageGoal questScrollList[0].btDo
+wait 1
+type UIDlgProfile emailInputCtrl hero@example.com
+click UIDlgProfile OnEmailAddClick
+wait 1
+click UIDlgProfile OnNicknameChange
+type UIDlgNickname nameInputCtrl Ace
+click UIDlgNickname OnOKClick
+wait 1
+click UIDlgProfile OnChgPwClick
+type UIDlgChgPassWord inputCtrl secret1
+type UIDlgChgPassWord confirmIinputCtrl secret1
+click UIDlgChgPassWord OnOKClick
+wait 1
+show
+click UIDlgMessage OnOK
+click UIDlgProfile OnLogoutClick
+wait 2
+type UIDlgLogin accountInputCtrl hero
+type UIDlgLogin passwordInputCtrl 
+click UIDlgLogin OnOk
+wait 2
+show
+type UIDlgLogin passwordInputCtrl secret1
+click UIDlgLogin OnOk
+wait 3
+show
+quit
+");
+            Assert.DoesNotContain("Error:", output);
+            // The own profile after the battle: level 2, its battle power and HP.
+            Assert.Contains("  battlePowerCtrl = 69", output);
+            Assert.Contains("  hpCtrl = 1200", output);
+            // The settings: the email, the nickname in its own field, the password changed.
+            Assert.Contains("  emailCtrl = Email: hero@example.com", output);
+            Assert.Contains("  nickNameCtrl = Ace", output);
+            Assert.Contains("  messageText = Your password has been changed.", output);
+            // The old password is refused; the new one logs in, to the nickname and the email's 5 coins.
+            Assert.Contains("  errorCtrl = Wrong account name or password.", output);
+            string relogin = output.Substring(output.LastIndexOf("[UIPnlMainMenuTop]"));
+            Assert.Contains("  nameCtrl = Ace", relogin);
+            Assert.Contains("  realMoneyCtrl = 5", relogin);
+
+            // The other player sees the nickname, the battle in the statistics and the trained proficiencies.
+            string seen = online.Play(OnlinePlayerTests.Login("rival", "") + OnlinePlayerTests.Opponents + @"click UIPnlOpponents uiOpponents[0].avatarIconBtn
+wait 2
+click UIDlgPlayerProfile_Info OnClickInfoButton
+show
+quit
+");
+            Assert.DoesNotContain("Error:", seen);
+            Assert.Contains("  nameCtrl = Ace", seen);
+            Assert.Contains("  statsList[1].Value = 1/1", seen);
+            foreach (string proficiency in new[] { "heaveyProficent", "lightProficent", "remoteProficent" })
+                Assert.Equal(Value(output, proficiency), Value(seen, proficiency));
         }
     }
 }
