@@ -1,13 +1,127 @@
 using System.Security;
+using System.Text.RegularExpressions;
 using ClientServerCommon;
 using Xunit;
 
 namespace Game.Tests
 {
-    // The weapon rules the screens and the server stand-in read from ClientServerCommon.
+    // The weapon and skill jobs online, as the README runs them: the Player host against the server stand-in
+    // (ServerTests.Online) plays Player/commands-online.txt (the opponent), commands-online-weapons.txt (each job in
+    // turn) and commands-online-weapons-again.txt (a new login); then the weapon rules they rest on.
     [Collection("ConfigDatabase")]
-    public class WeaponTests
+    public class WeaponTests : IClassFixture<ServerTests.Online>
     {
+        static readonly object playLock = new object();
+        static string jobs, again;
+        readonly ServerTests.Online online;
+
+        public WeaponTests(ServerTests.Online online)
+        {
+            this.online = online;
+            lock (playLock)
+                if (jobs == null)
+                {
+                    online.Play(Commands("commands-online.txt"));
+                    jobs = online.Play(Commands("commands-online-weapons.txt"));
+                    again = online.Play(Commands("commands-online-weapons-again.txt"));
+                }
+        }
+
+        static string Commands(string file)
+        {
+            DirectoryInfo dir = new DirectoryInfo(AppContext.BaseDirectory);
+            while (!File.Exists(Path.Combine(dir.FullName, "Game.sln")))
+                dir = dir.Parent;
+            return File.ReadAllText(Path.Combine(dir.FullName, "Player", file));
+        }
+
+        // The output from the first line holding `from` up to the first line holding `to` after it.
+        static string Between(string output, string from, string to)
+        {
+            int start = output.IndexOf(from);
+            Assert.True(start >= 0, from);
+            int end = output.IndexOf(to, start + from.Length);
+            return output.Substring(start, (end < 0 ? output.Length : end) - start);
+        }
+
+        [Fact]
+        public void TheJobsRunWithoutAnErrorOrAMissingString()
+        {
+            Assert.DoesNotContain("Error", jobs + again);
+            Assert.DoesNotContain("Can't find string", jobs + again);
+        }
+
+        [Fact]
+        public void EquippingAndUnequippingAWeaponChangeTheBattlePower()
+        {
+            // With the weapon, then without it, at the same level.
+            MatchCollection power = Regex.Matches(jobs, @"selfPower = (\d+)");
+            Assert.Equal(2, power.Count);
+            Assert.NotEqual(power[0].Groups[1].Value, power[1].Groups[1].Value);
+        }
+
+        [Fact]
+        public void ALevelUpgradeIsPaidAndKept()
+        {
+            string lab = Between(jobs, "[UIPnlWpnStrengthen]", "[UIDlgTaskComplete]");
+            Assert.Contains("nameAndLevel = [#FFFFFFFF] LV 1 Short Sword", lab);
+            Assert.Contains("buckValue = 10", lab);
+            // 20 gold from the battle, 10 paid, 100 from the goal quest the upgrade finishes.
+            Assert.Contains("nameAndLevel = [#FFFFFFFF] LV 2 Short Sword", jobs);
+            Assert.Contains("gameMoneyCtrl = 110", jobs);
+            Assert.Contains("levelValue = 3", again);
+        }
+
+        [Fact]
+        public void AQualityUpgradeUsesTheBoughtMaterial()
+        {
+            string quality = Between(jobs, "[UITipMaterial]", "[UIPnlWpnInherit]");
+            Assert.Contains("name = Whetstone", quality);
+            Assert.Contains("curLevelAndQuality = [#B8FF00FF] LV 2 [Good]", quality);
+            // Two coins for the missing half of the material.
+            Assert.Contains("realMoneyCtrl = 3", quality);
+        }
+
+        [Fact]
+        public void InheritingPassesLevelAndQualityAndTheOldWeaponGoes()
+        {
+            string inherit = Between(jobs, "[UIPnlWpnInherit]", "[UIDlgTaskComplete]");
+            Assert.Contains("scrollList[1].name = [#FFFFFFFF]War Hammer", inherit);
+            // 30 gold paid; then the hammer is level 2 and Good, and the sword is gone.
+            Assert.Contains("gameMoneyCtrl = 80", inherit);
+            inherit = inherit.Substring(inherit.LastIndexOf("[UIPnlWpnInherit]"));
+            Assert.Contains("scrollList[0].name = [#B8FF00FF]War Hammer", inherit);
+            Assert.Contains("scrollList[0].levelValue = 2", inherit);
+            Assert.DoesNotContain("Short Sword", inherit);
+        }
+
+        [Fact]
+        public void ASoldWeaponGoesForItsPrice()
+        {
+            Assert.Contains("goldIconSell = 100", jobs);
+            Assert.Contains("gameMoneyCtrl = 250", jobs);
+            Assert.Contains("Sabre", jobs);
+            Assert.DoesNotContain("Sabre", again);
+        }
+
+        [Fact]
+        public void RerolledLockedAndSavedSkillsShowAfterANewLogin()
+        {
+            Assert.Contains("You can lock at most 1 skills.", jobs);
+            string info = Between(again, "[UIDlgEquipmentInfo]", "[UIPnlInventory]");
+            Assert.Contains("nameCtrl = [#FDA14CFF]War Hammer", info);
+            Assert.Contains("Level 3", info);
+            Assert.Contains("skillIcons[1].levelCtrl = LV01", info);
+            Assert.Contains("levelCtrl = 5", again);
+        }
+
+        [Fact]
+        public void AnUpgradedSkillKeepsItsNewLevel()
+        {
+            Assert.Contains("upgradeNoticeText = This skill is at its highest level.", jobs);
+            Assert.Contains("skillIcons[0].levelCtrl = LV02", Between(again, "[UIDlgEquipmentInfo]", "[UIPnlInventory]"));
+        }
+
         static SecurityElement Xml(string text)
         {
             Mono.Xml.SecurityParser parser = new Mono.Xml.SecurityParser();
