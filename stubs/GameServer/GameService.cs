@@ -164,8 +164,9 @@ namespace GameServer
 			AddWeaponJobs(parser);
 			AddShopJobs(parser);
 			AddSocialJobs(parser);
-			AddChatGuildJobs(parser);
 			AddQuestJobs(parser);
+			// Last: it adds to the combat and init data replies the others answer.
+			AddChatGuildJobs(parser);
 		}
 
 		partial void AddPlayerJobs(ICfgParser parser);
@@ -262,7 +263,10 @@ namespace GameServer
 		int QueryMyData(Session s, QueryPlayerInfoReq req, QueryPlayerInfoRes res)
 		{
 			res.playerData = s.Account.Player;
-			return res.playerData.avatarData == null ? E_GAME_QUERY_PLAYER_INFO_NO_AVATAR : E_GAME_QUERY_PLAYER_INFO_SUCCESS;
+			if (res.playerData.avatarData == null)
+				return E_GAME_QUERY_PLAYER_INFO_NO_AVATAR;
+			RecoverBattlePoint(s.Account);
+			return E_GAME_QUERY_PLAYER_INFO_SUCCESS;
 		}
 
 		int QueryPlayerData(Session s, QueryAvatarInfoReq req, QueryAvatarInfoRes res)
@@ -308,6 +312,7 @@ namespace GameServer
 			// does not know, are not kept, as LocalBusiness keeps none.
 			foreach (int id in req.facades)
 				avatar.facades.Add(new Facade { facadeID = id, isEquipped = true, isDefault = true, RemainTime = -1 });
+			UpdateBattlePower(avatar);
 			s.Account.Player.avatarData = avatar;
 			return E_GAME_CREATE_AVATAR_SUCCESS;
 		}
