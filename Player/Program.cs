@@ -240,6 +240,9 @@ static class Program
 			Console.WriteLine("  " + name + " = " + ((SpriteText)v).Text);
 		else if (v is AutoSpriteControlBase && (AutoSpriteControlBase)v != null)
 			Console.WriteLine("  " + name + " = " + ((AutoSpriteControlBase)v).Text);
+		// An object field that holds a control, e.g. a price border's button.
+		else if (v is GameObject && (GameObject)v != null && ((GameObject)v).GetComponents<AutoSpriteControlBase>().Length > 0)
+			PrintText(name, ((GameObject)v).GetComponents<AutoSpriteControlBase>()[0]);
 	}
 
 	static void Click(UIModule screen, string name, string controlName)
