@@ -6,8 +6,9 @@
 //                                          list field: list[0].button)
 //   type <Screen> <Field> <text>          sets a text field
 //   wait <seconds>                        runs frames for that long
-//   rows <Screen> <ListField> <count>     gives a screen's list or array field that many blank rows, as its prefab would
-//                                          hold (also before the screen first shows)
+//   rows <Screen> <ListField> <count>     gives a screen's list or array field (or one of a control field of it:
+//                                          list.sceneItems) that many blank rows, as its prefab would hold (also before
+//                                          the screen first shows)
 //   console <line>                        types a line into the in-game console and prints what it answers
 //   show                                  prints each shown screen with the texts of its controls and of its rows (of
 //                                          lists, arrays and scroll lists)
@@ -153,6 +154,13 @@ static class Program
 	// the engine stand-in on a blank holder under the screen.
 	static void AddRows(Component screen, string name, int count)
 	{
+		// A list of a control the screen holds (partScrollList.sceneItems).
+		int dot = name.IndexOf('.');
+		if (dot > 0)
+		{
+			AddRows((Component)GetField(screen, name.Substring(0, dot)), name.Substring(dot + 1), count);
+			return;
+		}
 		FieldInfo f = null;
 		for (Type t = screen.GetType(); t != null && f == null; t = t.BaseType)
 			f = t.GetField(name, Members);
