@@ -227,7 +227,7 @@ namespace GameServer
 			if (accountsByName.ContainsKey(req.name))
 				return E_AUTH_CREATE_ACCOUNT_NAME_ALREADY_USED;
 			Account a = new Account { ID = accountsByID.Count + 1, Name = req.name, Password = req.password ?? "" };
-			a.Player = new PlayerData { accountID = a.ID };
+			a.Player = new PlayerData { accountID = a.ID, referralCode = ReferralCode(a) };
 			accountsByName[a.Name] = a;
 			accountsByID[a.ID] = a;
 			return E_AUTH_CREATE_ACCOUNT_SUCCESS;
@@ -295,6 +295,7 @@ namespace GameServer
 				questPoint = level.MaxQuestPoint,
 				iconID = icon,
 				createTime = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds(),
+				followerSlotCount = followerConfig.GetTotalUnlockedNormalFollowerSlotByVIPLevel(0),
 				socialUnit = new SocialUnit { gameAccountID = s.Account.ID, kodName = req.name, kodIconID = icon, level = level.Level, battlePower = (long)level.BaseAttribute.BP },
 				masterFollowerUnit = new MasterFollowerUnit(),
 			};
@@ -318,6 +319,10 @@ namespace GameServer
 			res.type = req.type;
 			foreach (int id in s.Account.Friends)
 				res.friend.Add(FriendOf(accountsByID[id]));
+			// Requests: who lists the player and is not listed back.
+			foreach (Account a in accountsByID.Values)
+				if (a.Friends.Contains(s.Account.ID) && !s.Account.Friends.Contains(a.ID))
+					res.requestedFriend.Add(FriendOf(a));
 			return E_GAME_QUERY_FRIEND_LIST_SUCCESS;
 		}
 
@@ -332,6 +337,8 @@ namespace GameServer
 			{
 				if (a.Player.avatarData == null || a.Player.avatarData.avatarName != req.accountName)
 					continue;
+				if (a == s.Account)
+					return E_GAME_ADD_FRIEND_CANNOT_ADD_YOURSELF;
 				if (s.Account.Friends.Contains(a.ID))
 					return E_GAME_ADD_FRIEND_ALREADY_YOUR_FRIEND;
 				s.Account.Friends.Add(a.ID);
