@@ -21,7 +21,7 @@ namespace Game.Tests
         }
 
         // Loads the shipped configs the way SysResDL does: client side (1), file names under /text/configs.
-        static void LoadShipped()
+        internal static void LoadShipped()
         {
             lock (loadLock)
             {

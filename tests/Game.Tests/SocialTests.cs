@@ -1,0 +1,143 @@
+using ClientServerCommon;
+using Xunit;
+
+namespace Game.Tests
+{
+    // Friends and followers online: several accounts play one after another against one server stand-in, each
+    // through its own Player process (GameMain, ServerBusiness and ClientHelper as the program joins them).
+    public class SocialTests : IClassFixture<ServerTests.Online>
+    {
+        readonly ServerTests.Online online;
+
+        public SocialTests(ServerTests.Online online)
+        {
+            this.online = online;
+        }
+
+        static string Create(string name)
+        {
+            return @"wait 3
+click UIDlgLogin OnJoin
+type UIDlgRegister codeText1 " + name + @"
+click UIDlgRegister OnOKClick
+wait 3
+click UIPnlAvtCrtLeft OnOK
+wait 3
+click UIPnlCartoon OnChooseProficient
+wait 2
+";
+        }
+
+        static string Login(string name)
+        {
+            return @"wait 3
+type UIDlgLogin accountInputCtrl " + name + @"
+type UIDlgLogin passwordInputCtrl
+click UIDlgLogin OnOk
+wait 3
+click UIPnlCartoon OnChooseProficient
+wait 2
+";
+        }
+
+        [Fact]
+        public void AFriendIsAddedByNameAcceptedFromTheFansTabAndRemoved()
+        {
+            online.Play(Create("fanA") + "quit\n");
+            string adding = online.Play(Create("fanB") + @"click UIPnlMainMenuLeftDown OnClickSociate
+wait 1
+click UIPnlFriends OnAddClick
+type UIDlgInvite nameInputCtrl fanB
+click UIDlgInvite OnIDAddClick
+wait 1
+show
+click UIDlgMessage OnOK
+type UIDlgInvite nameInputCtrl nobody
+click UIDlgInvite OnIDAddClick
+wait 1
+show
+click UIDlgMessage OnOK
+type UIDlgInvite nameInputCtrl fanA
+click UIDlgInvite OnIDAddClick
+wait 1
+show
+quit
+");
+            Assert.Contains("  messageText = You cannot add yourself.", adding);
+            Assert.Contains("  messageText = No player has this name.", adding);
+            Assert.Contains("is now your friend.", adding);
+            Assert.Contains("  friendCountCtrl = 1/20", adding);
+
+            string accepting = online.Play(Login("fanA") + @"click UIPnlMainMenuLeftDown OnClickSociate
+wait 1
+show
+click UIPnlSociation OnClick fansTabButton
+wait 1
+click UIPnlFans friendListItemList[0].borderBtn
+wait 2
+click UIPnlFans friendListItemList[0].borderBtn
+wait 2
+click UIDlgPlayerProfile_Info OnClickAddFriend
+wait 2
+show
+click UIDlgMessage OnOK
+click UIDlgPlayerProfile OnClose
+click UIPnlSociation OnClick friendTabButton
+wait 1
+show
+click UIPnlFriends friendListItemList[1].borderBtn
+wait 2
+click UIDlgPlayerProfile_Info OnClickRemoveFriend
+wait 2
+click UIDlgPlayerProfile OnClose
+click UIPnlSociation OnClick fansTabButton
+wait 1
+click UIPnlSociation OnClick friendTabButton
+wait 1
+show
+quit
+");
+            Assert.Contains("  friendCountCtrl = 0/20", accepting);
+            Assert.Contains("fanB[#FFFFFFFF] is now your friend.", accepting);
+            Assert.Contains("  friendCountCtrl = 1/20", accepting);
+            Assert.StartsWith("  friendCountCtrl = 0/20", accepting.Substring(accepting.LastIndexOf("  friendCountCtrl")));
+        }
+    }
+
+    // The follower work income the client computes (PlayerCache over CommonAlgorithm) from the shipped settings.
+    [Collection("ConfigDatabase")]
+    public class FollowerWorkIncomeTests
+    {
+        [Fact]
+        public void IncomeIsPaidPerWholeRoundAndTheEndedRoundProRata()
+        {
+            ConfigTests.LoadShipped();
+            long round = ConfigDatabase.followerConfig.FollowerWorkDuration;
+            int perRound = CommonAlgorithm.GetFolowerWorkRewardInTurn(round, 1);
+
+            // Level 1 earns 1 a minute, times the work setting's factor over the round's length.
+            Assert.Equal((int)(1 * 600 * round / 60000f), perRound);
+            Assert.Equal(3 * perRound, CommonAlgorithm.GetFollowerWorkRewardInPool(round, perRound, 0, 0, 0, 3 * round + round / 2, 0));
+            // Gathered after the first round: only the rounds since count; what was stolen is taken off.
+            Assert.Equal(2 * perRound - 4, CommonAlgorithm.GetFollowerWorkRewardInPool(round, perRound, 0, round, 0, 3 * round, 4));
+            // Ended half way through a round: that half is paid too, and nothing after the end.
+            Assert.Equal(perRound + perRound / 2, CommonAlgorithm.GetFollowerWorkRewardInPool(round, perRound, 0, 0, round + round / 2, 9 * round, 0));
+            Assert.Equal(0, CommonAlgorithm.GetFollowerWorkRewardInPool(round, perRound, 0, 2 * round, round, 9 * round, 0));
+            // The work ends FollowerWorkGatherTime after it starts.
+            Assert.Equal(100 + ConfigDatabase.followerConfig.FollowerWorkGatherTime, CommonAlgorithm.GetFollowerWorkNextPoolTime(round, 100, 0));
+        }
+
+        [Fact]
+        public void OthersStealAShareOfThePoolOnlyAfterTheIncomeProtectTime()
+        {
+            ConfigTests.LoadShipped();
+            long round = ConfigDatabase.followerConfig.FollowerWorkDuration;
+            long protect = ConfigDatabase.followerConfig.FollowerWorkIncomeProtectTime;
+            int perRound = CommonAlgorithm.GetFolowerWorkRewardInTurn(round, 1);
+
+            Assert.Equal(0, CommonAlgorithm.GetFollowerWorkStealableRewardInPool(round, perRound, 0, 0, 0, protect - 1, 0));
+            Assert.Equal((int)(4 * perRound * 0.2f), CommonAlgorithm.GetFollowerWorkStealableRewardInPool(round, perRound, 0, 0, 0, 4 * round, 0));
+            Assert.Equal((int)(4 * perRound * 0.2f) - 3, CommonAlgorithm.GetFollowerWorkStealableRewardInPool(round, perRound, 0, 0, 0, 4 * round, 3));
+        }
+    }
+}
