@@ -36,9 +36,8 @@ namespace GameServer
 
 		partial void AddSocialJobs(ICfgParser parser)
 		{
-			// CommonAlgorithm's follower rules read these two.
+			// CommonAlgorithm's follower rules read it (and the level config) from ConfigDatabase.
 			followerConfig = ConfigDatabase.followerConfig = Load<FollowerConfig>(parser, "FollowerConfig");
-			ConfigDatabase.levelConfig = levelConfig;
 
 			After<QueryPlayerInfoReq, QueryPlayerInfoRes>(P_GAME_QUERY_PLAYERINFO_REQ, (s, req, res) =>
 			{
@@ -222,7 +221,7 @@ namespace GameServer
 				return E_GAME_END_FOLLOWER_WORK_TIME_NOT_UP;
 			res.actualIncome = CommonAlgorithm.GetFollowerWorkRewardInPool(w.Duration, w.RewardOfTurn, w.Start, w.Gather, end, now, w.Stolen);
 			res.stolenIncome = w.Stolen;
-			GainExp(s.Account.Player.avatarData, res.actualIncome);
+			Gain(s.Account.Player, res.actualIncome, 0, 0);
 			// The follower goes on with a new round.
 			w.Start = w.Gather = now;
 			w.Stolen = 0;
@@ -254,7 +253,7 @@ namespace GameServer
 				return E_GAME_STEAL_FOLLOWERWORK_INCOME_MASTER_GATHERED;
 			w.Stolen += res.income;
 			w.StealMoment = now;
-			GainExp(s.Account.Player.avatarData, res.income);
+			Gain(s.Account.Player, res.income, 0, 0);
 			res.followerWorkInfo = WorkInfo(s, w);
 			return E_GAME_STEAL_FOLLOWERWORK_INCOME_SUCCESS;
 		}
@@ -295,21 +294,6 @@ namespace GameServer
 				StolenReward = w.Stolen,
 				masterFollowerUnit = Offer(w.Follower, w.Follower.Player.avatarData.masterFollowerUnit.master),
 			};
-		}
-
-		// Income from followers is experience, levelled up as the client's PlayerCache.LocalAvatarGainExp does.
-		void GainExp(AvatarData avatar, int exp)
-		{
-			AvatarAttribute attrib = avatar.avatarAttrib;
-			attrib.experience += exp;
-			while (attrib.level < levelConfig.GetMaxLevel() && attrib.experience >= levelConfig.GetLevelData(attrib.level + 1).ExpRequired)
-			{
-				attrib.experience -= levelConfig.GetLevelData(attrib.level + 1).ExpRequired;
-				attrib.level++;
-				avatar.socialUnit.level = attrib.level;
-			}
-			if (attrib.level == levelConfig.GetMaxLevel())
-				attrib.experience = 0;
 		}
 	}
 }
