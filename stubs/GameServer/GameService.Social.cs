@@ -30,6 +30,8 @@ namespace GameServer
 			public Account Follower;
 			public long Start, Duration, Gather, StealMoment;
 			public int RewardOfTurn, Stolen;
+			// Who stole from this round, shown to the master when it gathers.
+			public List<StealMessage> Steals = new List<StealMessage>();
 		}
 
 		FollowerConfig followerConfig;
@@ -226,6 +228,7 @@ namespace GameServer
 			w.Start = w.Gather = now;
 			w.Stolen = 0;
 			res.followerWorkInfo = WorkInfo(s, w);
+			w.Steals = new List<StealMessage>();
 			return E_GAME_END_FOLLOWER_WORK_SUCCESS;
 		}
 
@@ -253,6 +256,11 @@ namespace GameServer
 				return E_GAME_STEAL_FOLLOWERWORK_INCOME_MASTER_GATHERED;
 			w.Stolen += res.income;
 			w.StealMoment = now;
+			StealMessage steal = w.Steals.Find(m => m.thiefSocialUnit.gameAccountID == s.Account.ID);
+			if (steal == null)
+				w.Steals.Add(steal = new StealMessage { thiefSocialUnit = s.Account.Player.avatarData.socialUnit });
+			steal.times++;
+			steal.moneyCount += res.income;
 			Gain(s.Account.Player, res.income, 0, 0);
 			res.followerWorkInfo = WorkInfo(s, w);
 			return E_GAME_STEAL_FOLLOWERWORK_INCOME_SUCCESS;
@@ -283,7 +291,7 @@ namespace GameServer
 
 		FollowerWorkInfo WorkInfo(Session s, Work w)
 		{
-			return new FollowerWorkInfo
+			FollowerWorkInfo info = new FollowerWorkInfo
 			{
 				followerAccountID = w.Follower.ID,
 				startWorkTime = w.Start - s.Login,
@@ -294,6 +302,8 @@ namespace GameServer
 				StolenReward = w.Stolen,
 				masterFollowerUnit = Offer(w.Follower, w.Follower.Player.avatarData.masterFollowerUnit.master),
 			};
+			info.stealMessage.AddRange(w.Steals);
+			return info;
 		}
 	}
 }
