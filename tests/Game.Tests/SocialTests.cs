@@ -14,28 +14,33 @@ namespace Game.Tests
             this.online = online;
         }
 
-        static string Create(string name)
+        internal static string Create(string name)
         {
-            return @"wait 3
+            return @"rows UIPnlCartoon proficientBtns 3
+rows UIPnlCartoon proficients 3
+wait 3
 click UIDlgLogin OnJoin
 type UIDlgRegister codeText1 " + name + @"
 click UIDlgRegister OnOKClick
 wait 3
 click UIPnlAvtCrtLeft OnOK
 wait 3
-click UIPnlCartoon OnChooseProficient
+click UIPnlCartoon OnSelectProficient proficientBtns[0]
+click UIPnlCartoon OnClickNext
 wait 2
 ";
         }
 
-        static string Login(string name)
+        internal static string Login(string name)
         {
-            return @"wait 3
+            return @"rows UIPnlCartoon proficientBtns 3
+rows UIPnlCartoon proficients 3
+wait 3
 type UIDlgLogin accountInputCtrl " + name + @"
 type UIDlgLogin passwordInputCtrl
 click UIDlgLogin OnOk
 wait 3
-click UIPnlCartoon OnChooseProficient
+click UIPnlCartoon OnClickNext
 wait 2
 ";
         }
@@ -101,6 +106,114 @@ quit
             Assert.Contains("fanB[#FFFFFFFF] is now your friend.", accepting);
             Assert.Contains("  friendCountCtrl = 1/20", accepting);
             Assert.StartsWith("  friendCountCtrl = 0/20", accepting.Substring(accepting.LastIndexOf("  friendCountCtrl")));
+        }
+    }
+
+    // Followers online, on a server of their own: slaveV is beaten and recruited by slaveM, whose follower works and
+    // is gathered, slaveT steals from it, and slaveM protects its followers and frees it.
+    public class FollowerTests : IClassFixture<ServerTests.Online>
+    {
+        readonly ServerTests.Online online;
+
+        public FollowerTests(ServerTests.Online online)
+        {
+            this.online = online;
+        }
+
+        [Fact]
+        public void AFollowerIsRecruitedWorksIsStolenFromProtectedAndFreed()
+        {
+            online.Play(SocialTests.Create("slaveV") + "quit\n");
+            string recruiting = online.Play(SocialTests.Create("slaveM") + @"rows UIPnlOpponents uiOpponents 3
+click UIPnlMainMenuLeftDown OnClickSociate
+wait 1
+click UIPnlSociation OnClick slaveTabButton
+wait 1
+show
+click UIPnlSlave OnClickCatchFollower
+wait 2
+click UIPnlOpponents uiOpponents[0].button
+wait 2
+click UIDlgOppStart OnFight
+wait 10
+click UIDlgBattleSummary OnRecrutClick
+wait 1
+click UIDlgRobSlave slaveItem1.border
+wait 2
+show
+click UIDlgRobSlave OnClose
+click UIDlgBattleSummary OnBack
+wait 3
+click UIPnlCartoon OnClickNext
+wait 2
+click UIPnlMainMenuLeftDown OnClickSociate
+wait 1
+click UIPnlSociation OnClick slaveTabButton
+wait 1
+show
+wait 5
+click UIPnlSlave scrollListCtrl[0].border2Ctrl
+wait 2
+show
+click UIDlgSlaveReward OnClickClose
+click UIPnlSlave OnClickPurchaseFollowerSlot
+click UIDlgMessage OnOK
+wait 2
+show
+quit
+");
+            Assert.Contains("  txDownText = slaveV is now your follower!", recruiting);
+            Assert.Contains("  followerCountCtrl = 1", recruiting);
+            Assert.Contains("[UIDlgSlaveReward]", recruiting);
+            Assert.Contains("  reward = 50", recruiting);
+
+            string stealing = online.Play(SocialTests.Create("slaveT") + @"rows UIPnlOpponents uiOpponents 3
+click UIPnlMainMenuLeftDown OnClickSociate
+wait 1
+click UIPnlSociation OnClick slaveTabButton
+wait 1
+click UIPnlSlave OnClickCatchFollower
+wait 2
+click UIPnlOpponents uiOpponents[1].button
+wait 2
+click UIDlgOppStart OnSteal
+wait 2
+show
+click UIDlgPlayerWorkList scrollListCtrl[0].border2Ctrl
+wait 5
+show
+click UIDlgStealResult OnClickClose
+wait 1
+show
+quit
+");
+            Assert.Contains("  messageText = You stole from slaveM's follower!", stealing);
+            Assert.Contains("  rewardBtn = 10", stealing);
+
+            string protecting = online.Play(SocialTests.Login("slaveM") + @"click UIPnlMainMenuLeftDown OnClickSociate
+wait 1
+click UIPnlSociation OnClick slaveTabButton
+wait 1
+click UIPnlSlave OnClickProtectFollower
+wait 1
+show
+click UIDlgMessageFollowerProtect OnOK
+wait 2
+show
+click UIPnlSlave scrollListCtrl[0].borderCtrl
+wait 2
+click UIDlgPlayerProfile_Info OnClickReleaseSlave
+wait 1
+click UIDlgMessage OnOK
+wait 2
+click UIDlgPlayerProfile OnClose
+wait 1
+show
+quit
+");
+            Assert.Contains("  costText = 5", protecting);
+            Assert.Contains("  protectFollowerButton = 59:5", protecting);
+            Assert.Contains("  followerCountCtrl = 0", protecting);
         }
     }
 
