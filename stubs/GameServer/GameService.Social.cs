@@ -178,7 +178,8 @@ namespace GameServer
 			return E_GAME_RECRUIT_FOLLOWER_SUCCESS;
 		}
 
-		// The next slot's tier is the first whose running purchasable count passes the slots bought, as the client finds it.
+		// The next slot's tier is the first whose running purchasable count passes the slots bought, as the client finds it;
+		// its cost is taken as the client takes it (UIPnlSlave.OnPurchaseFollowerSlotCallback).
 		int AddFollowerSlot(Session s, AddFollowerSlotReq req, AddFollowerSlotRes res)
 		{
 			AvatarData avatar = s.Account.Player.avatarData;
@@ -192,10 +193,7 @@ namespace GameServer
 				sum += slot.PurchasableSlotCount;
 				if (sum <= bought)
 					continue;
-				bool coin = slot.PurchaseCurrentType == _CurrencyType.Coin;
-				if ((coin ? s.Account.Player.realMoney : s.Account.Player.gameMoney) < slot.PurchaseCost)
-					return E_GAME_ADD_FOLLOWER_SLOT_MONEY_NOT_ENOUGH;
-				if (coin)
+				if (slot.PurchaseCurrentType == _CurrencyType.Coin)
 					s.Account.Player.realMoney -= slot.PurchaseCost;
 				else
 					s.Account.Player.gameMoney -= slot.PurchaseCost;
@@ -276,14 +274,11 @@ namespace GameServer
 			return E_GAME_REMOVE_FOLLOWER_SUCCESS;
 		}
 
-		// The cost is the level's SlaveSetting.ProtectCost in coins, as the client takes it.
+		// The cost is the level's SlaveSetting.ProtectCost in coins, taken as the client takes it (UIDlgMessageFollowerProtect.OnOK).
 		int OpenProtectFollower(Session s, OpenProtectFollowerReq req, OpenProtectFollowerRes res)
 		{
 			AvatarData avatar = s.Account.Player.avatarData;
-			int cost = levelConfig.GetLevelData(avatar.avatarAttrib.level).SlaveSetting.ProtectCost;
-			if (s.Account.Player.realMoney < cost)
-				return E_GAME_OPEN_PROTECT_FOLLOWER_FAILED_MONEY_NOT_ENOUGH;
-			s.Account.Player.realMoney -= cost;
+			s.Account.Player.realMoney -= levelConfig.GetLevelData(avatar.avatarAttrib.level).SlaveSetting.ProtectCost;
 			s.Account.ProtectEnd = Now() + followerConfig.OpenFollowerProtectTime;
 			avatar.masterFollowerUnit.protectTime = s.Account.ProtectEnd - s.Login;
 			return E_GAME_OPEN_PROTECT_FOLLOWER_SUCCESS;

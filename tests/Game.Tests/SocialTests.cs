@@ -82,7 +82,7 @@ click UIPnlFans friendListItemList[0].borderBtn
 wait 2
 click UIPnlFans friendListItemList[0].borderBtn
 wait 2
-click UIDlgPlayerProfile_Info OnClickAddFriend
+click UIDlgPlayerProfile_Info buttonList[1]
 wait 2
 show
 click UIDlgMessage OnOK
@@ -92,7 +92,7 @@ wait 1
 show
 click UIPnlFriends friendListItemList[1].borderBtn
 wait 2
-click UIDlgPlayerProfile_Info OnClickRemoveFriend
+click UIDlgPlayerProfile_Info buttonList[1]
 wait 2
 click UIDlgPlayerProfile OnClose
 click UIPnlSociation OnClick fansTabButton
