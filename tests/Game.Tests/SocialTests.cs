@@ -70,7 +70,7 @@ quit
 ");
             Assert.Contains("  messageText = You cannot add yourself.", adding);
             Assert.Contains("  messageText = No player has this name.", adding);
-            Assert.Contains("is now your friend.", adding);
+            Assert.Contains("[#FFFFFFFF] is now your rival.", adding);
             Assert.Contains("  friendCountCtrl = 1/20", adding);
 
             string accepting = online.Play(Login("fanA") + @"click UIPnlMainMenuLeftDown OnClickSociate
@@ -92,7 +92,8 @@ wait 1
 show
 click UIPnlFriends friendListItemList[1].borderBtn
 wait 2
-click UIDlgPlayerProfile_Info buttonList[1]
+show
+click UIDlgPlayerProfile_Info buttonList[2]
 wait 2
 click UIDlgPlayerProfile OnClose
 click UIPnlSociation OnClick fansTabButton
@@ -103,8 +104,10 @@ show
 quit
 ");
             Assert.Contains("  friendCountCtrl = 0/20", accepting);
-            Assert.Contains("fanB[#FFFFFFFF] is now your friend.", accepting);
+            Assert.Contains("fanB[#FFFFFFFF] is now your rival.", accepting);
+            Assert.Contains("  friendListItemList[1].cmmName = fanB", accepting);
             Assert.Contains("  friendCountCtrl = 1/20", accepting);
+            Assert.Contains("  buttonList[2] = Remove rival", accepting);
             Assert.StartsWith("  friendCountCtrl = 0/20", accepting.Substring(accepting.LastIndexOf("  friendCountCtrl")));
         }
     }
@@ -187,7 +190,8 @@ wait 1
 show
 quit
 ");
-            Assert.Contains("  messageText = You stole from slaveM's follower!", stealing);
+            Assert.Contains("  scrollListCtrl[0].titleBorder = slaveV", stealing);
+            Assert.Contains("  messageText = You took income from slaveM!", stealing);
             Assert.Contains("  rewardBtn = 10", stealing);
 
             string protecting = online.Play(SocialTests.Login("slaveM") + @"click UIPnlMainMenuLeftDown OnClickSociate
@@ -199,10 +203,13 @@ wait 1
 show
 click UIDlgMessageFollowerProtect OnOK
 wait 2
+click UIPnlSlave scrollListCtrl[0].border2Ctrl
+wait 2
 show
+click UIDlgSlaveReward OnClickClose
 click UIPnlSlave scrollListCtrl[0].borderCtrl
 wait 2
-click UIDlgPlayerProfile_Info OnClickReleaseSlave
+click UIDlgPlayerProfile_Info buttonList[0]
 wait 1
 click UIDlgMessage OnOK
 wait 2
@@ -212,7 +219,8 @@ show
 quit
 ");
             Assert.Contains("  costText = 5", protecting);
-            Assert.Contains("  protectFollowerButton = 59:5", protecting);
+            Assert.Contains("  scrollList[0].nameUI = slaveT", protecting);
+            Assert.Contains("  protectFollowerButton = 59:", protecting);
             Assert.Contains("  followerCountCtrl = 0", protecting);
         }
     }
