@@ -41,18 +41,18 @@ namespace GameServer
 			// CommonAlgorithm's follower rules read it (and the level config) from ConfigDatabase.
 			followerConfig = ConfigDatabase.followerConfig = Load<FollowerConfig>(parser, "FollowerConfig");
 
-			After<QueryPlayerInfoReq, QueryPlayerInfoRes>(P_GAME_QUERY_PLAYERINFO_REQ, (s, req, res) =>
+			AddAfter<QueryPlayerInfoReq, QueryPlayerInfoRes>(P_GAME_QUERY_PLAYERINFO_REQ, (s, req, res) =>
 			{
 				s.Login = Now();
 				if (res.playerData != null && res.playerData.avatarData != null)
 					res.playerData.avatarData.masterFollowerUnit.protectTime = s.Account.ProtectEnd - s.Login;
 			});
-			After<QueryInitDataReq, QueryInitDataRes>(P_GAME_QUERY_INIT_DATA_REQ, (s, req, res) =>
+			AddAfter<QueryInitDataReq, QueryInitDataRes>(P_GAME_QUERY_INIT_DATA_REQ, (s, req, res) =>
 			{
 				foreach (Work w in s.Account.Works)
 					res.followerWorkInfos.Add(WorkInfo(s, w));
 			});
-			After<CombatReq, CombatRes>(P_GAME_COMBAT_REQ, OfferFollowers);
+			AddAfter<CombatReq, CombatRes>(P_GAME_COMBAT_REQ, OfferFollowers);
 			Add<SetReferrerCodeReq, SetReferrerCodeRes>(P_GAME_SET_REFERRER_CODE_REQ, P_GAME_SET_REFERRER_CODE_RES, SetReferrerCode);
 			Add<RecruitFollowerReq, RecruitFollowerRes>(P_GAME_RECRUIT_FOLLOWER_REQ, P_GAME_RECRUIT_FOLLOWER_RES, RecruitFollower);
 			Add<AddFollowerSlotReq, AddFollowerSlotRes>(P_GAME_ADD_FOLLOWER_SLOT_REQ, P_GAME_ADD_FOLLOWER_SLOT_RES, AddFollowerSlot);
@@ -61,24 +61,6 @@ namespace GameServer
 			Add<StealFollowerWorkIncomeReq, StealFollowerWorkIncomeRes>(P_GAME_STEAL_FOLLOWERWORK_INCOME_REQ, P_GAME_STEAL_FOLLOWERWORK_INCOME_RES, StealFollowerWorkIncome);
 			Add<RemoveFollowerReq, RemoveFollowerRes>(P_GAME_REMOVE_FOLLOWER_REQ, P_GAME_REMOVE_FOLLOWER_RES, RemoveFollower);
 			Add<OpenProtectFollowerReq, OpenProtectFollowerRes>(P_GAME_OPEN_PROTECT_FOLLOWER_REQ, P_GAME_OPEN_PROTECT_FOLLOWER_RES, OpenProtectFollower);
-		}
-
-		// Runs after the reply the request's registration makes, on a successful one.
-		void After<TReq, TRes>(int requestID, Action<Session, TReq, TRes> after)
-		{
-			Func<Session, object, object> reply = entries[requestID].Reply;
-			entries[requestID].Reply = (s, req) =>
-			{
-				object res = reply(s, req);
-				if (s.Account != null)
-					after(s, (TReq)req, (TRes)res);
-				return res;
-			};
-		}
-
-		static long Now()
-		{
-			return DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
 		}
 
 		// A code per account, made from its ID.

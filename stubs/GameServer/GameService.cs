@@ -163,8 +163,9 @@ namespace GameServer
 			AddPlayerJobs(parser);
 			AddWeaponJobs(parser);
 			AddShopJobs(parser);
-			AddSocialJobs(parser);
 			AddQuestJobs(parser);
+			// After the areas that answer combat and the player's data: it adds followers to their replies.
+			AddSocialJobs(parser);
 			// Last: it adds to the combat and init data replies the others answer.
 			AddChatGuildJobs(parser);
 		}
