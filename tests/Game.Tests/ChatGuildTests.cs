@@ -47,25 +47,20 @@ namespace Game.Tests
             {
                 if (messages == null)
                 {
-                    online.Play(NewPlayer("mreader") + "quit\n");
-                    online.Play(NewPlayer("mwriter") + @"rows UIPnlOpponents uiOpponents 3
-click UIDlgBillboard OnClose
-click UIPnlMainMenuLeftDown OnClickSociate
-wait 1
-click UIPnlSociation OnClick slaveTabButton
-wait 1
-click UIPnlSlave OnClickCatchFollower
-wait 2
-click UIPnlOpponents uiOpponents[0].avatarIconBtn
+                    // The writer finds the reader by its line in the world channel (the opponents list holds every
+                    // account this fixture's server keeps).
+                    string world = "click UIDlgBillboard OnClose\nclick UIPnlFunctionBar OnClickMessage\nwait 1\nclick UIPnlMessageLab OnClick tab2\n";
+                    PlayBoth(NewPlayer("mreader") + world + "wait 3\ntype UIPnlMessageWorld txMsgField hi\nclick UIPnlMessageWorld OnClickSendButton\nwait 5\nquit\n",
+                        NewPlayer("mwriter") + world + @"wait 6
+click UIPnlMessageWorld scrollList[0].btnBg
 wait 2
 click UIDlgPlayerProfile_Info OnClickLeaveMessage
 wait 1
 type UIDlgMessageSingle txMsgField see you in the arena
 click UIDlgMessageSingle OnClickSendButton
 click UIDlgMessageSingle OnBack
-click UIDlgPlayerProfile OnClose
-click UIPnlOpponents uiOpponents[0].button
-wait 2
+click UIDlgPlayerProfile_Info OnClickChallenge
+wait 1
 click UIDlgOppStart OnFight
 wait 10
 type UIDlgBattleSummary tfMsg good fight
