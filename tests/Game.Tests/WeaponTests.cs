@@ -73,8 +73,9 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void AQualityUpgradeUsesTheBoughtMaterial()
+        public void TheQualityPageOpensAtItsLevelAndAnUpgradeUsesTheBoughtMaterial()
         {
+            Assert.Contains("lockText = Opens at level 5.", jobs);
             string quality = Between(jobs, "[UITipMaterial]", "[UIPnlWpnInherit]");
             Assert.Contains("name = Whetstone", quality);
             Assert.Contains("curLevelAndQuality = [#B8FF00FF] LV 2 [Good]", quality);
