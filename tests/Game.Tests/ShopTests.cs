@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Security;
 using ClientServerCommon;
 using Xunit;
@@ -56,10 +57,19 @@ click UIPnlCartoon OnClickNext
 wait 1
 ";
 
+        // The value the last show printed for that control.
+        // The numbers each show printed for that control, in order.
+        static int[] Values(string output, string control)
+        {
+            return System.Text.RegularExpressions.Regex.Matches(output, "  " + control + @" = (\d+)\n")
+                .Select(m => int.Parse(m.Groups[1].Value)).ToArray();
+        }
+
         static readonly object rivalLock = new object();
         static bool rival;
 
-        // The opponent the fights need: another account with an avatar, on this fixture's server.
+        // The opponent the fights need: another account with an avatar, the first one on this fixture's server. The
+        // rewards hang on its battle power, which its own battles change, so the tests check what each job changes.
         void Rival()
         {
             lock (rivalLock)
@@ -70,41 +80,151 @@ wait 1
             }
         }
 
+        // Jobs 1-5 and 7-9 of the shop: the money comes from battles, a new login shows what the server kept.
         [Fact]
-        public void SpentBattlePointsAreBoughtWithBattleGold()
+        public void BattleGoldBuysPointsAndAGiftBagWhoseItemsAreUsedSoldAndWashedWhileCoinsStayUnpaid()
         {
             Rival();
-            string output = online.Play(NewPlayer("tired") + Fight + Back + Fight + Back + Fight + @"wait 1
+            string output = online.Play("rows UIPnlInventory tabBtnList 3\n" + NewPlayer("buyer") + Fight + Back + Fight + Back + Fight + @"wait 1
+show
 click UIDlgRecoverEnergy OnBuy
+wait 1
+show
+click UIDlgRecoverEnergy OnClose
+click UIDlgOppStart OnClose
+click UIPnlFunctionBar OnClickShop
+wait 2
+click UIPnlShop OnClickPage TabBtn1
+wait 2
+click UIPnlShop OnClickGoods scrollList[3].button
+wait 1
+show
+click UIDlgPurchaseConfirm OnOK
+wait 1
+click UIPnlFunctionBar OnClickInventory
+wait 2
+click UIPnlInventory OnClickPageTab tabBtnList[1]
+wait 1
+click UIPnlInventory OnClickItem scrollList[0].borderButton
+wait 1
+click UIDlgOpenBagGift OnClickOKBtn
+wait 1
+click UIPnlInventory OnClickPageTab tabBtnList[1]
+wait 1
+click UIPnlInventory OnClickItem scrollList[0].borderButton
+wait 1
+click UIPnlInventory OnClickPageTab tabBtnList[2]
+wait 1
+show
+click UIPnlInventory OnClickItem scrollList[0].borderButton
+wait 1
+click UIDlgMessage OnOK
+wait 1
+click UIPnlFunctionBar OnClickShop
+wait 2
+click UIPnlShop OnRechargeGold
+wait 1
+click UIDlgGoldWash OnClickWash
 wait 2
 show
 quit
 ");
-            // Two won battles give 2 x 20 gold and spend both points; a third fight opens the points dialog.
-            Assert.Contains("  titleText = Recover Battle Points", output);
+            int[] gold = Values(output, "gameMoneyCtrl"), coins = Values(output, "realMoneyCtrl"), points = Values(output, "battlePointCtrl");
+            // Two battles spend both battle points and a third fight opens the points dialog: 1 point for 5 gold.
             Assert.Contains("  buyTimesText = Bought today: 1/3", output);
-            Assert.Contains("  gameMoneyCtrl = 35", output);
-            Assert.Contains("  battlePointCtrl = 2", output);
+            Assert.Equal(new[] { 0, 1 }, points.Take(2));
+            Assert.Equal(gold[0] - 5, gold[1]);
+            // The shop lists its goods at their full price; the gift bag costs 10 gold.
+            Assert.Contains("  scrollList[3].titleCtrl = Gift Bag", output);
+            Assert.Contains("  scrollList[3].priceBorder = 10", output);
+            Assert.Contains("  goldBorder = 10", output);
+            Assert.Equal(gold[1] - 10, gold[3]);
+            // The bag gives 10 coins and the Other tab its travel pack; a potion gives a point.
+            Assert.Equal(10, coins[3]);
+            Assert.Contains("  scrollList[0].name = Travel Pack", output);
+            Assert.Equal(points[1] + 1, points[3]);
+            // The pack sells for 3 gold; the wash takes 2 coins for the level's gold.
+            Assert.Contains("  costValueText = 2", output);
+            Assert.Equal(8, coins[4]);
+            Assert.Equal(gold[3] + 3 + Values(output, "rewardValueText").Last(), gold[4]);
             Assert.DoesNotContain("Error:", output);
-        }
 
-        [Fact]
-        public void BuyingCoinsGoesToBillingAndFailsUnpaidWithTheMoneyUnchanged()
-        {
-            string output = online.Play(NewPlayer("payer") + @"click UIPnlFunctionBar OnClickShop
+            string again = online.Play(@"rows UIPnlCartoon proficientBtns 3
+rows UIPnlCartoon proficients 3
+rows UIPnlInventory tabBtnList 3
+wait 3
+type UIDlgLogin accountInputCtrl buyer
+click UIDlgLogin OnOk
+wait 3
+click UIPnlCartoon OnClickNext
+wait 1
+click UIPnlFunctionBar OnClickInventory
+wait 2
+click UIPnlInventory OnClickPageTab tabBtnList[1]
+wait 1
+show
+click UIPnlFunctionBar OnClickShop
 wait 2
 click UIPnlShop OnRechargeMoney
 wait 1
-click UIDlgPurchaseExchange ItemBorder4.borderButton
+click UIDlgPurchaseExchange ItemBorder5.borderButton
 wait 2
 show
 quit
 ");
-            // The fourth slot holds the bag of 10 coins; the stand-in answers its payment unpaid.
-            Assert.Contains("  purchasableItemList[3].desc = +10", output);
-            Assert.Contains("  titleText = Error", output);
-            Assert.Contains("  messageText = Payment failed!", output);
-            Assert.Contains("  realMoneyCtrl = 0", output);
+            // Kept: the money and the one potion left.
+            Assert.Equal(gold[4], Values(again, "gameMoneyCtrl")[0]);
+            Assert.Contains("  scrollList[0].name = Battle Potion", again);
+            Assert.Contains("  scrollList[0].itemCount = 1", again);
+            Assert.DoesNotContain("Gift Bag", again);
+            // The fifth slot holds the bag of 10 coins; the billing leaves its payment unpaid and the coins stay at 8.
+            Assert.Contains("  purchasableItemList[4].desc = +10", again);
+            Assert.Contains("  messageText = Payment failed!", again);
+            Assert.Contains("  titleText = Error", again);
+            Assert.Equal(new[] { 8, 8 }, Values(again, "realMoneyCtrl"));
+            Assert.DoesNotContain("Error:", again);
+        }
+
+        [Fact]
+        public void ALookIsBoughtWithBattleGoldWornAndSold()
+        {
+            Rival();
+            string output = online.Play(@"rows UIPnlMagicMirror partScrollList.sceneItems 4
+rows UIDlgMenuBorder priceItems 1
+" + NewPlayer("dresser") + Fight + Back + @"click UIHomeScene OnClickMirror
+wait 2
+click UIPnlMagicMirror OnClickFacadeItem facadeItemsInPage[1].borderButton
+wait 1
+show
+click UIPnlMagicMirror OnClickFacadeMenuPrice facadeMenu.priceItems[0].borderButton
+wait 1
+click UIPnlMagicMirror OnBackClick
+wait 2
+click UIHomeScene OnClickMirror
+wait 2
+show
+click UIPnlMagicMirror OnClickFacadeItem facadeItemsInPage[1].borderButton
+wait 1
+click UIPnlMagicMirror OnClickSellButton facadeMenu.sellButton
+wait 1
+click UIDlgMessage OnOK
+wait 1
+click UIPnlMagicMirror OnBackClick
+wait 2
+show
+quit
+");
+            int[] gold = Values(output, "gameMoneyCtrl");
+            // The facade goods: the worn first hair (owned) and the second, 10 gold, for good.
+            Assert.Contains("  facadeItemsInPage[0].levelTextCtrl = Lv 1 Owned", output);
+            Assert.Contains("  facadeItemsInPage[1].levelTextCtrl = Lv 1\n", output);
+            Assert.Contains("  priceItems[0].goldCtrl = 10", output);
+            Assert.Contains("  priceItems[0].borderButton = No time limit", output);
+            // Bought: the mirror, opened again after leaving in it, shows it owned and 10 gold less.
+            Assert.Contains("  facadeItemsInPage[1].levelTextCtrl = Lv 1 Owned", output);
+            Assert.Equal(gold[0] - 10, gold[1]);
+            // Sold for FacadeConfig's 10.
+            Assert.Equal(gold[0], gold[2]);
             Assert.DoesNotContain("Error:", output);
         }
     }
