@@ -1,0 +1,264 @@
+using ClientServerCommon;
+using Xunit;
+
+namespace Game.Tests
+{
+    // Friends and followers online: several accounts play one after another against one server stand-in, each
+    // through its own Player process (GameMain, ServerBusiness and ClientHelper as the program joins them).
+    public class SocialTests : IClassFixture<ServerTests.Online>
+    {
+        readonly ServerTests.Online online;
+
+        public SocialTests(ServerTests.Online online)
+        {
+            this.online = online;
+        }
+
+        internal static string Create(string name)
+        {
+            return @"rows UIPnlCartoon proficientBtns 3
+rows UIPnlCartoon proficients 3
+wait 3
+click UIDlgLogin OnJoin
+type UIDlgRegister codeText1 " + name + @"
+click UIDlgRegister OnOKClick
+wait 3
+click UIPnlAvtCrtLeft OnOK
+wait 3
+click UIPnlCartoon OnSelectProficient proficientBtns[0]
+click UIPnlCartoon OnClickNext
+wait 2
+";
+        }
+
+        internal static string Login(string name)
+        {
+            return @"rows UIPnlCartoon proficientBtns 3
+rows UIPnlCartoon proficients 3
+wait 3
+type UIDlgLogin accountInputCtrl " + name + @"
+type UIDlgLogin passwordInputCtrl
+click UIDlgLogin OnOk
+wait 3
+click UIPnlCartoon OnClickNext
+wait 2
+";
+        }
+
+        [Fact]
+        public void AFriendIsAddedByNameAcceptedFromTheFansTabAndRemoved()
+        {
+            online.Play(Create("fanA") + "quit\n");
+            string adding = online.Play(Create("fanB") + @"click UIPnlMainMenuLeftDown OnClickSociate
+wait 1
+click UIPnlFriends OnAddClick
+type UIDlgInvite nameInputCtrl fanB
+click UIDlgInvite OnIDAddClick
+wait 1
+show
+click UIDlgMessage OnOK
+type UIDlgInvite nameInputCtrl nobody
+click UIDlgInvite OnIDAddClick
+wait 1
+show
+click UIDlgMessage OnOK
+type UIDlgInvite nameInputCtrl fanA
+click UIDlgInvite OnIDAddClick
+wait 1
+show
+quit
+");
+            Assert.Contains("  messageText = You cannot add yourself.", adding);
+            Assert.Contains("  messageText = No player has this name.", adding);
+            Assert.Contains("[#FFFFFFFF] is now your rival.", adding);
+            Assert.Contains("  friendCountCtrl = 1/20", adding);
+
+            string accepting = online.Play(Login("fanA") + @"click UIPnlMainMenuLeftDown OnClickSociate
+wait 1
+show
+click UIPnlSociation OnClick fansTabButton
+wait 1
+click UIPnlFans friendListItemList[0].borderBtn
+wait 2
+click UIPnlFans friendListItemList[0].borderBtn
+wait 2
+click UIDlgPlayerProfile_Info buttonList[1]
+wait 2
+show
+click UIDlgMessage OnOK
+click UIDlgPlayerProfile OnClose
+click UIPnlSociation OnClick friendTabButton
+wait 1
+show
+click UIPnlFriends friendListItemList[1].borderBtn
+wait 2
+show
+click UIDlgPlayerProfile_Info buttonList[2]
+wait 2
+click UIDlgPlayerProfile OnClose
+click UIPnlSociation OnClick fansTabButton
+wait 1
+click UIPnlSociation OnClick friendTabButton
+wait 1
+show
+quit
+");
+            Assert.Contains("  friendCountCtrl = 0/20", accepting);
+            Assert.Contains("fanB[#FFFFFFFF] is now your rival.", accepting);
+            Assert.Contains("  friendListItemList[1].cmmName = fanB", accepting);
+            Assert.Contains("  friendCountCtrl = 1/20", accepting);
+            Assert.Contains("  buttonList[2] = Remove rival", accepting);
+            Assert.StartsWith("  friendCountCtrl = 0/20", accepting.Substring(accepting.LastIndexOf("  friendCountCtrl")));
+        }
+    }
+
+    // Followers online, on a server of their own: slaveV is beaten and recruited by slaveM, whose follower works and
+    // is gathered, slaveT steals from it, and slaveM protects its followers and frees it.
+    public class FollowerTests : IClassFixture<ServerTests.Online>
+    {
+        readonly ServerTests.Online online;
+
+        public FollowerTests(ServerTests.Online online)
+        {
+            this.online = online;
+        }
+
+        [Fact]
+        public void AFollowerIsRecruitedWorksIsStolenFromProtectedAndFreed()
+        {
+            online.Play(SocialTests.Create("slaveV") + "quit\n");
+            string recruiting = online.Play(SocialTests.Create("slaveM") + @"rows UIPnlOpponents uiOpponents 3
+click UIPnlMainMenuLeftDown OnClickSociate
+wait 1
+click UIPnlSociation OnClick slaveTabButton
+wait 1
+show
+click UIPnlSlave OnClickCatchFollower
+wait 2
+click UIPnlOpponents uiOpponents[0].button
+wait 2
+click UIDlgOppStart OnFight
+wait 10
+click UIDlgBattleSummary OnRecrutClick
+wait 1
+click UIDlgRobSlave slaveItem1.border
+wait 2
+show
+click UIDlgRobSlave OnClose
+click UIDlgBattleSummary OnBack
+wait 3
+click UIPnlCartoon OnClickNext
+wait 2
+click UIPnlMainMenuLeftDown OnClickSociate
+wait 1
+click UIPnlSociation OnClick slaveTabButton
+wait 1
+show
+wait 5
+click UIPnlSlave scrollListCtrl[0].border2Ctrl
+wait 2
+show
+click UIDlgSlaveReward OnClickClose
+click UIPnlSlave OnClickPurchaseFollowerSlot
+click UIDlgMessage OnOK
+wait 2
+show
+quit
+");
+            Assert.Contains("  txDownText = slaveV is now your follower!", recruiting);
+            Assert.Contains("  followerCountCtrl = 1", recruiting);
+            Assert.Contains("[UIDlgSlaveReward]", recruiting);
+            Assert.Contains("  reward = 50", recruiting);
+
+            string stealing = online.Play(SocialTests.Create("slaveT") + @"rows UIPnlOpponents uiOpponents 3
+click UIPnlMainMenuLeftDown OnClickSociate
+wait 1
+click UIPnlSociation OnClick slaveTabButton
+wait 1
+click UIPnlSlave OnClickCatchFollower
+wait 2
+click UIPnlOpponents uiOpponents[1].button
+wait 2
+click UIDlgOppStart OnSteal
+wait 2
+show
+click UIDlgPlayerWorkList scrollListCtrl[0].border2Ctrl
+wait 5
+show
+click UIDlgStealResult OnClickClose
+wait 1
+show
+quit
+");
+            Assert.Contains("  scrollListCtrl[0].titleBorder = slaveV", stealing);
+            Assert.Contains("  messageText = You took income from slaveM!", stealing);
+            Assert.Contains("  rewardBtn = 10", stealing);
+
+            string protecting = online.Play(SocialTests.Login("slaveM") + @"click UIPnlMainMenuLeftDown OnClickSociate
+wait 1
+click UIPnlSociation OnClick slaveTabButton
+wait 1
+click UIPnlSlave OnClickProtectFollower
+wait 1
+show
+click UIDlgMessageFollowerProtect OnOK
+wait 2
+click UIPnlSlave scrollListCtrl[0].border2Ctrl
+wait 2
+show
+click UIDlgSlaveReward OnClickClose
+click UIPnlSlave scrollListCtrl[0].borderCtrl
+wait 2
+click UIDlgPlayerProfile_Info buttonList[0]
+wait 1
+click UIDlgMessage OnOK
+wait 2
+click UIDlgPlayerProfile OnClose
+wait 1
+show
+quit
+");
+            Assert.Contains("  costText = 5", protecting);
+            Assert.Contains("  scrollList[0].nameUI = slaveT", protecting);
+            Assert.Contains("  protectFollowerButton = 59:", protecting);
+            Assert.Contains("  followerCountCtrl = 0", protecting);
+        }
+    }
+
+    // The follower work income the client computes (PlayerCache over CommonAlgorithm) from the shipped settings.
+    [Collection("ConfigDatabase")]
+    public class FollowerWorkIncomeTests
+    {
+        [Fact]
+        public void IncomeIsPaidPerWholeRoundAndTheEndedRoundProRata()
+        {
+            ConfigTests.LoadShipped();
+            long round = ConfigDatabase.followerConfig.FollowerWorkDuration;
+            int perRound = CommonAlgorithm.GetFolowerWorkRewardInTurn(round, 1);
+
+            // Level 1 earns 1 a minute, times the work setting's factor over the round's length.
+            Assert.Equal((int)(1 * 600 * round / 60000f), perRound);
+            Assert.Equal(3 * perRound, CommonAlgorithm.GetFollowerWorkRewardInPool(round, perRound, 0, 0, 0, 3 * round + round / 2, 0));
+            // Gathered after the first round: only the rounds since count; what was stolen is taken off.
+            Assert.Equal(2 * perRound - 4, CommonAlgorithm.GetFollowerWorkRewardInPool(round, perRound, 0, round, 0, 3 * round, 4));
+            // Ended half way through a round: that half is paid too, and nothing after the end.
+            Assert.Equal(perRound + perRound / 2, CommonAlgorithm.GetFollowerWorkRewardInPool(round, perRound, 0, 0, round + round / 2, 9 * round, 0));
+            Assert.Equal(0, CommonAlgorithm.GetFollowerWorkRewardInPool(round, perRound, 0, 2 * round, round, 9 * round, 0));
+            // The work ends FollowerWorkGatherTime after it starts.
+            Assert.Equal(100 + ConfigDatabase.followerConfig.FollowerWorkGatherTime, CommonAlgorithm.GetFollowerWorkNextPoolTime(round, 100, 0));
+        }
+
+        [Fact]
+        public void OthersStealAShareOfThePoolOnlyAfterTheIncomeProtectTime()
+        {
+            ConfigTests.LoadShipped();
+            long round = ConfigDatabase.followerConfig.FollowerWorkDuration;
+            long protect = ConfigDatabase.followerConfig.FollowerWorkIncomeProtectTime;
+            int perRound = CommonAlgorithm.GetFolowerWorkRewardInTurn(round, 1);
+
+            Assert.Equal(0, CommonAlgorithm.GetFollowerWorkStealableRewardInPool(round, perRound, 0, 0, 0, protect - 1, 0));
+            Assert.Equal((int)(4 * perRound * 0.2f), CommonAlgorithm.GetFollowerWorkStealableRewardInPool(round, perRound, 0, 0, 0, 4 * round, 0));
+            Assert.Equal((int)(4 * perRound * 0.2f) - 3, CommonAlgorithm.GetFollowerWorkStealableRewardInPool(round, perRound, 0, 0, 0, 4 * round, 3));
+        }
+    }
+}
