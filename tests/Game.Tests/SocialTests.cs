@@ -33,15 +33,11 @@ wait 2
 
         internal static string Login(string name)
         {
-            return @"rows UIPnlCartoon proficientBtns 3
-rows UIPnlCartoon proficients 3
-wait 3
+            return @"wait 3
 type UIDlgLogin accountInputCtrl " + name + @"
 type UIDlgLogin passwordInputCtrl
 click UIDlgLogin OnOk
 wait 3
-click UIPnlCartoon OnClickNext
-wait 2
 ";
         }
 
@@ -113,7 +109,8 @@ quit
     }
 
     // Followers online, on a server of their own: slaveV is beaten and recruited by slaveM, whose follower works and
-    // is gathered, slaveT steals from it, and slaveM protects its followers and frees it.
+    // is gathered, slaveT steals from it, and slaveM enters slaveV's referrer code, protects its followers with the
+    // bonus coins and frees the follower.
     public class FollowerTests : IClassFixture<ServerTests.Online>
     {
         readonly ServerTests.Online online;
@@ -147,8 +144,6 @@ show
 click UIDlgRobSlave OnClose
 click UIDlgBattleSummary OnBack
 wait 3
-click UIPnlCartoon OnClickNext
-wait 2
 click UIPnlMainMenuLeftDown OnClickSociate
 wait 1
 click UIPnlSociation OnClick slaveTabButton
@@ -194,7 +189,25 @@ quit
             Assert.Contains("  messageText = You took income from slaveM!", stealing);
             Assert.Contains("  rewardBtn = 10", stealing);
 
-            string protecting = online.Play(SocialTests.Login("slaveM") + @"click UIPnlMainMenuLeftDown OnClickSociate
+            // slaveM's profile, opened by the nickname goal quest a job quest's first press brings, takes slaveV's code.
+            string protecting = online.Play(SocialTests.Login("slaveM") + @"click UIPnlFunctionBar OnClickQuest
+wait 2
+click UIPnlQuestLab OnClick tab1
+wait 2
+click UIPnlQuestPageJob questScrollList[0].btnDo
+wait 1
+click UIPnlQuestLab OnClick tab2
+wait 2
+click UIPnlQuestPageGoal questScrollList[2].btDo
+wait 1
+type UIDlgProfile codeInputCtrl R00001
+click UIDlgProfile OnCodeAddClick
+wait 2
+show
+click UIDlgProfile OnCloseClick
+click UIPnlQuestLab OnBack
+wait 1
+click UIPnlMainMenuLeftDown OnClickSociate
 wait 1
 click UIPnlSociation OnClick slaveTabButton
 wait 1
@@ -218,7 +231,10 @@ wait 1
 show
 quit
 ");
+            Assert.Contains("  refCodeCtrl = R00002", protecting);
+            Assert.Contains("  realMoneyCtrl = 5", protecting);
             Assert.Contains("  costText = 5", protecting);
+            Assert.StartsWith("  realMoneyCtrl = 0", protecting.Substring(protecting.LastIndexOf("  realMoneyCtrl")));
             Assert.Contains("  scrollList[0].nameUI = slaveT", protecting);
             Assert.Contains("  protectFollowerButton = 59:", protecting);
             Assert.Contains("  followerCountCtrl = 0", protecting);
