@@ -204,7 +204,7 @@ click UIPnlMessageLab OnBack
 wait 1
 click UIPnlFunctionBar OnClickQuest
 wait 2
-click UIPnlQuestPageGoal questScrollList[0].btDo
+click UIPnlQuestPageGoal questScrollList[2].btDo
 wait 1
 type UIDlgProfile emailInputCtrl hero@example.com
 click UIDlgProfile OnEmailAddClick
