@@ -49,12 +49,10 @@ wait 2
 click UIDlgOppStart OnFight
 ";
 
-        // A won battle's summary back to the main menu.
+        // A battle's summary back to the main menu.
         const string Back = @"wait 5
 click UIDlgBattleSummary OnBack
 wait 3
-click UIPnlCartoon OnClickNext
-wait 1
 ";
 
         // The value the last show printed for that control.
@@ -149,15 +147,11 @@ quit
             Assert.Equal(gold[3] + 3 + Values(output, "rewardValueText").Last(), gold[4]);
             Assert.DoesNotContain("Error:", output);
 
-            string again = online.Play(@"rows UIPnlCartoon proficientBtns 3
-rows UIPnlCartoon proficients 3
-rows UIPnlInventory tabBtnList 3
+            string again = online.Play(@"rows UIPnlInventory tabBtnList 3
 wait 3
 type UIDlgLogin accountInputCtrl buyer
 click UIDlgLogin OnOk
 wait 3
-click UIPnlCartoon OnClickNext
-wait 1
 click UIPnlFunctionBar OnClickInventory
 wait 2
 click UIPnlInventory OnClickPageTab tabBtnList[1]
