@@ -16,35 +16,8 @@ namespace Game.Tests
             this.online = online;
         }
 
-        // A new account with an avatar, at the main menu.
-        static string NewPlayer(string name)
-        {
-            return @"rows UIPnlCartoon proficientBtns 3
-rows UIPnlCartoon proficients 3
-rows UIPnlOpponents uiOpponents 3
-wait 3
-click UIDlgLogin OnJoin
-type UIDlgRegister codeText1 " + name + @"
-click UIDlgRegister OnOKClick
-wait 3
-click UIPnlAvtCrtLeft OnGender btMale
-wait 1
-click UIPnlAvtCrtLeft OnOK
-wait 3
-click UIPnlCartoon OnSelectProficient proficientBtns[0]
-click UIPnlCartoon OnClickNext
-wait 2
-";
-        }
-
         // From the main menu to a fight with the first opponent listed.
-        const string Fight = @"click UIPnlMainMenuLeftDown OnClickSociate
-wait 1
-click UIPnlSociation OnClick slaveTabButton
-wait 1
-click UIPnlSlave OnClickCatchFollower
-wait 2
-click UIPnlOpponents uiOpponents[0].button
+        const string Fight = OnlinePlayerTests.Opponents + @"click UIPnlOpponents uiOpponents[0].button
 wait 2
 click UIDlgOppStart OnFight
 ";
@@ -55,7 +28,6 @@ click UIDlgBattleSummary OnBack
 wait 3
 ";
 
-        // The value the last show printed for that control.
         // The numbers each show printed for that control, in order.
         static int[] Values(string output, string control)
         {
@@ -73,7 +45,7 @@ wait 3
             lock (rivalLock)
             {
                 if (!rival)
-                    online.Play(NewPlayer("rival") + "quit\n");
+                    online.Play(OnlinePlayerTests.NewPlayer("rival") + "quit\n");
                 rival = true;
             }
         }
@@ -83,7 +55,7 @@ wait 3
         public void BattleGoldBuysPointsAndAGiftBagWhoseItemsAreUsedSoldAndWashedWhileCoinsStayUnpaid()
         {
             Rival();
-            string output = online.Play("rows UIPnlInventory tabBtnList 3\n" + NewPlayer("buyer") + Fight + Back + Fight + Back + Fight + @"wait 1
+            string output = online.Play(OnlinePlayerTests.NewPlayer("buyer") + Fight + Back + Fight + Back + Fight + @"wait 1
 show
 click UIDlgRecoverEnergy OnBuy
 wait 1
@@ -147,12 +119,7 @@ quit
             Assert.Equal(gold[3] + 3 + Values(output, "rewardValueText").Last(), gold[4]);
             Assert.DoesNotContain("Error:", output);
 
-            string again = online.Play(@"rows UIPnlInventory tabBtnList 3
-wait 3
-type UIDlgLogin accountInputCtrl buyer
-click UIDlgLogin OnOk
-wait 3
-click UIPnlFunctionBar OnClickInventory
+            string again = online.Play(OnlinePlayerTests.Login("buyer", "") + @"click UIPnlFunctionBar OnClickInventory
 wait 2
 click UIPnlInventory OnClickPageTab tabBtnList[1]
 wait 1
@@ -185,7 +152,18 @@ quit
             Rival();
             string output = online.Play(@"rows UIPnlMagicMirror partScrollList.sceneItems 4
 rows UIDlgMenuBorder priceItems 1
-" + NewPlayer("dresser") + Fight + Back + @"click UIHomeScene OnClickMirror
+" + OnlinePlayerTests.Rows + @"click UIDlgLogin OnJoin
+type UIDlgRegister codeText1 dresser
+click UIDlgRegister OnOKClick
+wait 3
+click UIPnlAvtCrtLeft OnGender btMale
+wait 1
+click UIPnlAvtCrtLeft OnOK
+wait 3
+click UIPnlCartoon OnSelectProficient proficientBtns[0]
+click UIPnlCartoon OnClickNext
+wait 2
+" + Fight + Back + @"click UIHomeScene OnClickMirror
 wait 2
 click UIPnlMagicMirror OnClickFacadeItem facadeItemsInPage[1].borderButton
 wait 1
@@ -209,7 +187,7 @@ show
 quit
 ");
             int[] gold = Values(output, "gameMoneyCtrl");
-            // The facade goods: the worn first hair (owned) and the second, 10 gold, for good.
+            // The facade goods of a male avatar's hair: the worn first (owned) and the second, 10 gold, for good.
             Assert.Contains("  facadeItemsInPage[0].levelTextCtrl = Lv 1 Owned", output);
             Assert.Contains("  facadeItemsInPage[1].levelTextCtrl = Lv 1\n", output);
             Assert.Contains("  priceItems[0].goldCtrl = 10", output);
