@@ -14,38 +14,11 @@ namespace Game.Tests
             this.online = online;
         }
 
-        internal static string Create(string name)
-        {
-            return @"rows UIPnlCartoon proficientBtns 3
-rows UIPnlCartoon proficients 3
-wait 3
-click UIDlgLogin OnJoin
-type UIDlgRegister codeText1 " + name + @"
-click UIDlgRegister OnOKClick
-wait 3
-click UIPnlAvtCrtLeft OnOK
-wait 3
-click UIPnlCartoon OnSelectProficient proficientBtns[0]
-click UIPnlCartoon OnClickNext
-wait 2
-";
-        }
-
-        internal static string Login(string name)
-        {
-            return @"wait 3
-type UIDlgLogin accountInputCtrl " + name + @"
-type UIDlgLogin passwordInputCtrl
-click UIDlgLogin OnOk
-wait 3
-";
-        }
-
         [Fact]
         public void AFriendIsAddedByNameAcceptedFromTheFansTabAndRemoved()
         {
-            online.Play(Create("fanA") + "quit\n");
-            string adding = online.Play(Create("fanB") + @"click UIPnlMainMenuLeftDown OnClickSociate
+            online.Play(OnlinePlayerTests.NewPlayer("fanA") + "quit\n");
+            string adding = online.Play(OnlinePlayerTests.NewPlayer("fanB") + @"click UIPnlMainMenuLeftDown OnClickSociate
 wait 1
 click UIPnlFriends OnAddClick
 type UIDlgInvite nameInputCtrl fanB
@@ -64,12 +37,13 @@ wait 1
 show
 quit
 ");
+            Assert.DoesNotContain("Error:", adding);
             Assert.Contains("  messageText = You cannot add yourself.", adding);
             Assert.Contains("  messageText = No player has this name.", adding);
             Assert.Contains("[#FFFFFFFF] is now your rival.", adding);
             Assert.Contains("  friendCountCtrl = 1/20", adding);
 
-            string accepting = online.Play(Login("fanA") + @"click UIPnlMainMenuLeftDown OnClickSociate
+            string accepting = online.Play(OnlinePlayerTests.Login("fanA", "") + @"click UIPnlMainMenuLeftDown OnClickSociate
 wait 1
 show
 click UIPnlSociation OnClick fansTabButton
@@ -99,6 +73,7 @@ wait 1
 show
 quit
 ");
+            Assert.DoesNotContain("Error:", accepting);
             Assert.Contains("  friendCountCtrl = 0/20", accepting);
             Assert.Contains("fanB[#FFFFFFFF] is now your rival.", accepting);
             Assert.Contains("  friendListItemList[1].cmmName = fanB", accepting);
@@ -123,9 +98,8 @@ quit
         [Fact]
         public void AFollowerIsRecruitedWorksIsStolenFromProtectedAndFreed()
         {
-            online.Play(SocialTests.Create("slaveV") + "quit\n");
-            string recruiting = online.Play(SocialTests.Create("slaveM") + @"rows UIPnlOpponents uiOpponents 3
-click UIPnlMainMenuLeftDown OnClickSociate
+            online.Play(OnlinePlayerTests.NewPlayer("slaveV") + "quit\n");
+            string recruiting = online.Play(OnlinePlayerTests.NewPlayer("slaveM") + @"click UIPnlMainMenuLeftDown OnClickSociate
 wait 1
 click UIPnlSociation OnClick slaveTabButton
 wait 1
@@ -160,19 +134,13 @@ wait 2
 show
 quit
 ");
+            Assert.DoesNotContain("Error:", recruiting);
             Assert.Contains("  txDownText = slaveV is now your follower!", recruiting);
             Assert.Contains("  followerCountCtrl = 1", recruiting);
             Assert.Contains("[UIDlgSlaveReward]", recruiting);
             Assert.Contains("  reward = 50", recruiting);
 
-            string stealing = online.Play(SocialTests.Create("slaveT") + @"rows UIPnlOpponents uiOpponents 3
-click UIPnlMainMenuLeftDown OnClickSociate
-wait 1
-click UIPnlSociation OnClick slaveTabButton
-wait 1
-click UIPnlSlave OnClickCatchFollower
-wait 2
-click UIPnlOpponents uiOpponents[1].button
+            string stealing = online.Play(OnlinePlayerTests.NewPlayer("slaveT") + OnlinePlayerTests.Opponents + @"click UIPnlOpponents uiOpponents[1].button
 wait 2
 click UIDlgOppStart OnSteal
 wait 2
@@ -185,12 +153,13 @@ wait 1
 show
 quit
 ");
+            Assert.DoesNotContain("Error:", stealing);
             Assert.Contains("  scrollListCtrl[0].titleBorder = slaveV", stealing);
             Assert.Contains("  messageText = You took income from slaveM!", stealing);
             Assert.Contains("  rewardBtn = 10", stealing);
 
             // slaveM's profile, opened by the nickname goal quest a job quest's first press brings, takes slaveV's code.
-            string protecting = online.Play(SocialTests.Login("slaveM") + @"click UIPnlFunctionBar OnClickQuest
+            string protecting = online.Play(OnlinePlayerTests.Login("slaveM", "") + @"click UIPnlFunctionBar OnClickQuest
 wait 2
 click UIPnlQuestLab OnClick tab1
 wait 2
@@ -231,6 +200,7 @@ wait 1
 show
 quit
 ");
+            Assert.DoesNotContain("Error:", protecting);
             Assert.Contains("  refCodeCtrl = R00002", protecting);
             Assert.Contains("  realMoneyCtrl = 5", protecting);
             Assert.Contains("  costText = 5", protecting);
