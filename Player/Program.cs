@@ -8,7 +8,8 @@
 //   wait <seconds>                        runs frames for that long
 //   rows <Screen> <ListField> <count>     gives a screen's list or array field that many blank rows, as its prefab would
 //                                          hold (also before the screen first shows; also a list of an object the
-//                                          screen holds: contents.list)
+//                                          screen holds: contents.list; or an object's named children: a pool's row
+//                                          prefab pool.itemPrefab.Icon gets Icon0, Icon1...)
 //   console <line>                        types a line into the in-game console and prints what it answers
 //   show                                  prints each shown screen with the texts of its controls and of its rows (of
 //                                          lists, arrays and scroll lists)
@@ -157,6 +158,13 @@ static class Program
 		// A list of an object the screen holds (contents.list) is that object's field.
 		int dot = name.LastIndexOf('.');
 		object owner = dot > 0 ? GetField(screen, name.Substring(0, dot)) : screen;
+		// Of an object (a pool's row prefab: pool.itemPrefab.Icon), the named children Icon0, Icon1... that its code looks up.
+		if (owner is GameObject)
+		{
+			for (int i = 0; i < count; i++)
+				((GameObject)owner).transform.Find(name.Substring(dot + 1) + i);
+			return;
+		}
 		FieldInfo f = null;
 		for (Type t = owner.GetType(); t != null && f == null; t = t.BaseType)
 			f = t.GetField(name.Substring(dot + 1), Members);
