@@ -89,6 +89,30 @@ quit
         }
 
         [Fact]
+        public void TheProfileSkillPageFillsItsPooledIconRows()
+        {
+            // Each pooled skill row is looked up by its children's names (SkillIcon0..6), which rows gives its prefab.
+            string output = Play(NewPlayer + @"rows UIPnlOpponents uiOpponents 1
+rows UIDlgPlayerProfile_Skill skillListItemPool.itemPrefab.SkillIcon 7
+click UIPnlMainMenuLeftDown OnClickSociate
+wait 1
+click UIPnlSociation OnClick slaveTabButton
+wait 1
+click UIPnlSlave OnClickCatchFollower
+wait 2
+click UIPnlOpponents uiOpponents[0].avatarIconBtn
+wait 2
+click UIDlgPlayerProfile OnClickSkillPage
+wait 1
+show
+quit
+");
+            Assert.DoesNotContain("Exception", output);
+            Assert.Contains("  scrollList[0].TitleListItem = Weapon Skills", output);
+            Assert.Contains("  scrollList[1].levelCtrl = LV01", output);
+        }
+
+        [Fact]
         public void TheConsoleAnswersATypedLine()
         {
             string output = Play(@"console AutoScroll
