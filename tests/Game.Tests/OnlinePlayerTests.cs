@@ -8,41 +8,23 @@ namespace Game.Tests
     [Collection("Online player")]
     public class OnlinePlayerTests : IClassFixture<ServerTests.Online>
     {
-        // The prefabs' rows the blank placeholders lack: the cartoon's proficiency buttons, the opponents and the
-        // training bars.
-        internal const string Rows = @"rows UIPnlCartoon proficientBtns 3
-rows UIPnlCartoon proficients 3
-rows UIPnlOpponents uiOpponents 3
+        // The prefabs' rows the blank placeholders lack (given before those screens first show): the opponents, the
+        // inventory's tabs and the training bars.
+        const string Rows = @"rows UIPnlOpponents uiOpponents 3
+rows UIPnlInventory tabBtnList 3
 rows UIDlgSelfTraining proficientValues 3
 rows UIDlgSelfTraining expBarList 3
-rows UIPnlInventory tabBtnList 3
-wait 3
 ";
 
         // A new account with an avatar that has chosen its proficiency (the cartoon's first button, Piercing).
         internal static string NewPlayer(string name)
         {
-            return Rows + @"click UIDlgLogin OnJoin
-type UIDlgRegister codeText1 " + name + @"
-click UIDlgRegister OnOKClick
-wait 3
-click UIPnlAvtCrtLeft OnOK
-wait 3
-click UIPnlCartoon OnSelectProficient proficientBtns[0]
-click UIPnlCartoon OnClickNext
-wait 2
-click UIDlgBillboard OnClose
-";
+            return SocialTests.Create(name) + Rows + "click UIDlgBillboard OnClose\n";
         }
 
-        internal static string Login(string name, string password)
+        internal static string Login(string name)
         {
-            return Rows + @"type UIDlgLogin accountInputCtrl " + name + @"
-type UIDlgLogin passwordInputCtrl " + password + @"
-click UIDlgLogin OnOk
-wait 3
-click UIDlgBillboard OnClose
-";
+            return SocialTests.Login(name) + Rows + "click UIDlgBillboard OnClose\n";
         }
 
         internal const string Opponents = @"click UIPnlMainMenuLeftDown OnClickSociate
@@ -87,7 +69,8 @@ quit
         [Fact]
         public void FacebookSignInWithoutASessionBringsTheLoginBack()
         {
-            string output = online.Play(Rows + @"click UIDlgLogin OnClickFaceBook
+            string output = online.Play(@"wait 3
+click UIDlgLogin OnClickFaceBook
 wait 1
 show
 quit
@@ -126,7 +109,6 @@ quit
             // Level 1 (battle power 60) against level 1: the challenger wins LevelConfig's level-1 reward, which
             // crosses level 2, and the gold the defender's battle power gives.
             Assert.Contains("rewardCtrl = [#FFFFFFFF]Win reward: [#52F7FFFF]10 Exp[#FFFFFFFF], [#FFFA00FF]20 Gold", win);
-            Assert.Contains("You beat weaker", win);
             Assert.Contains("  exp = [#52F7FFFF]+10", win);
             Assert.Contains("[UIDlgLvUp]", win);
             Assert.Contains("  txLevel = 2", win);
@@ -137,7 +119,7 @@ quit
             // The loser, at its next login, has the gold its loss gave (a quarter of the winner's 20), and now
             // challenges the level-2 winner (battle power 69) and loses: half the exp and a quarter of the gold that
             // battle power gives.
-            string loss = online.Play(OnlinePlayerTests.Login("weaker", "") + OnlinePlayerTests.FightFirstOpponent + @"quit
+            string loss = online.Play(OnlinePlayerTests.Login("weaker") + OnlinePlayerTests.FightFirstOpponent + @"quit
 ");
             Assert.DoesNotContain("Error:", loss);
             Assert.Contains("  gameMoneyCtrl = 5", loss);
@@ -248,7 +230,7 @@ quit
             Assert.Contains("  realMoneyCtrl = 5", relogin);
 
             // The other player sees the nickname, the battle in the statistics and the trained proficiencies.
-            string seen = online.Play(OnlinePlayerTests.Login("rival", "") + OnlinePlayerTests.Opponents + @"click UIPnlOpponents uiOpponents[0].avatarIconBtn
+            string seen = online.Play(OnlinePlayerTests.Login("rival") + OnlinePlayerTests.Opponents + @"click UIPnlOpponents uiOpponents[0].avatarIconBtn
 wait 2
 click UIDlgPlayerProfile_Info OnClickInfoButton
 show

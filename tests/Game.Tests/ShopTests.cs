@@ -80,11 +80,12 @@ wait 2
 show
 quit
 ");
-            // Two won battles give 2 x 20 gold and spend both points; a third fight opens the points dialog.
+            // Two won battles give 2 x 20 gold and spend both points (a spent point takes BattlePointGenerateTime to come
+            // back); a third fight opens the points dialog, and buying gives one point for 5 gold.
             Assert.Contains("  titleText = Recover Battle Points", output);
             Assert.Contains("  buyTimesText = Bought today: 1/3", output);
             Assert.Contains("  gameMoneyCtrl = 35", output);
-            Assert.Contains("  battlePointCtrl = 2", output);
+            Assert.Contains("  battlePointCtrl = 1", output);
             Assert.DoesNotContain("Error:", output);
         }
 
