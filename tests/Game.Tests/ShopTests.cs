@@ -66,7 +66,7 @@ click UIPnlFunctionBar OnClickShop
 wait 2
 click UIPnlShop OnClickPage TabBtn1
 wait 2
-click UIPnlShop OnClickGoods scrollList[3].button
+click UIPnlShop OnClickGoods scrollList[2].button
 wait 1
 show
 click UIDlgPurchaseConfirm OnOK
@@ -105,8 +105,8 @@ quit
             Assert.Equal(new[] { 0, 1 }, points.Take(2));
             Assert.Equal(gold[0] - 5, gold[1]);
             // The shop lists its goods at their full price; the gift bag costs 10 gold.
-            Assert.Contains("  scrollList[3].titleCtrl = Gift Bag", output);
-            Assert.Contains("  scrollList[3].priceBorder = 10", output);
+            Assert.Contains("  scrollList[2].titleCtrl = Gift Bag", output);
+            Assert.Contains("  scrollList[2].priceBorder = 10", output);
             Assert.Contains("  goldBorder = 10", output);
             Assert.Equal(gold[1] - 10, gold[3]);
             // The bag gives 10 coins and the Other tab its travel pack; a potion gives a point.
@@ -128,7 +128,7 @@ click UIPnlFunctionBar OnClickShop
 wait 2
 click UIPnlShop OnRechargeMoney
 wait 1
-click UIDlgPurchaseExchange ItemBorder5.borderButton
+click UIDlgPurchaseExchange ItemBorder4.borderButton
 wait 2
 show
 quit
@@ -138,8 +138,8 @@ quit
             Assert.Contains("  scrollList[0].name = Battle Potion", again);
             Assert.Contains("  scrollList[0].itemCount = 1", again);
             Assert.DoesNotContain("Gift Bag", again);
-            // The fifth slot holds the bag of 10 coins; the billing leaves its payment unpaid and the coins stay at 8.
-            Assert.Contains("  purchasableItemList[4].desc = +10", again);
+            // The fourth slot holds the bag of 10 coins; the billing leaves its payment unpaid and the coins stay at 8.
+            Assert.Contains("  purchasableItemList[3].desc = +10", again);
             Assert.Contains("  messageText = Payment failed!", again);
             Assert.Contains("  titleText = Error", again);
             Assert.Equal(new[] { 8, 8 }, Values(again, "realMoneyCtrl"));
