@@ -33,7 +33,7 @@ namespace Game.Tests
         // An account's next login, from another data folder.
         static string Login(string name)
         {
-            return "wait 3\ntype UIDlgLogin accountInputCtrl " + name + "\nclick UIDlgLogin OnOk\nwait 4\nclick UIPnlCartoon OnClickNext\nwait 1\n";
+            return "wait 3\ntype UIDlgLogin accountInputCtrl " + name + "\nclick UIDlgLogin OnOk\nwait 4\n";
         }
 
         static readonly object messagesLock = new object();
@@ -97,6 +97,162 @@ quit
             string output = Messages();
             Assert.Contains("  scrollList[0].textUI = mwriter challenged you and won.", output);
             Assert.Contains("  scrollList[0].noteUI = good fight", output);
+        }
+
+        const string Union = "click UIPnlMainMenuLeftDown OnClickSociate\nwait 1\nclick UIPnlSociation OnClick unionTabButton\nwait 1\n";
+
+        static readonly object guildLock = new object();
+        static string[] guild;
+
+        // The founder earns gold in a battle, buys two guild tokens, founds "Lions", donates one, edits the declaration
+        // and takes the guild monster's reward, while the other account asks to join; then at the founder's next login
+        // it confirms the applicant, both chat in the guild channel and the leader appoints and removes the member from
+        // its line.
+        string[] Guild()
+        {
+            lock (guildLock)
+            {
+                if (guild == null)
+                {
+                    string[] first = PlayBoth(NewPlayer("gfounder") + @"rows UIPnlOpponents uiOpponents 3
+click UIDlgBillboard OnClose
+click UIPnlMainMenuLeftDown OnClickSociate
+wait 1
+click UIPnlSociation OnClick slaveTabButton
+wait 1
+click UIPnlSlave OnClickCatchFollower
+wait 2
+click UIPnlOpponents uiOpponents[0].button
+wait 2
+click UIDlgOppStart OnFight
+wait 8
+click UIDlgBattleSummary OnBack
+wait 3
+click UIPnlFunctionBar OnClickShop
+wait 2
+click UIPnlShop OnClickPage TabBtn1
+wait 2
+click UIPnlShop OnClickGoods scrollList[4].button
+wait 1
+click UIDlgPurchaseConfirm OnIncreaseCount
+click UIDlgPurchaseConfirm OnOK
+wait 2
+click UIPnlShop OnBack
+wait 1
+" + Union + @"click UIPnlUnion OnClickCreateUnion
+wait 1
+type UIDlgUnionCreate txField Lions
+click UIDlgUnionCreate OnClickUnionCreate
+wait 2
+click UIDlgMessage OnOK
+click UIPnlUnion OnClickUnionDonate
+wait 1
+click UIDlgUnionDonate btnRight
+click UIDlgUnionDonate btnOK
+wait 1
+click UIDlgUnionDonate OnClose
+type UIPnlUnion txField Lions roar together
+click UIPnlUnion OnClickUnionMonster
+wait 1
+click UIDlgUnionMonster btnFight
+wait 8
+click UITipBattleResult OnBack
+wait 3
+show
+click UIDlgUnionMonster btnGetReward
+wait 2
+show
+click UIDlgUnionMonster OnClose
+click UIPnlSociation OnBack
+wait 1
+quit
+", NewPlayer("gmember") + "click UIDlgBillboard OnClose\nwait 36\n" + Union + @"click UIPnlUnion OnClickApplyUnion
+wait 1
+type UIDlgUnionApply txField Lions
+click UIDlgUnionApply OnClickSearch
+wait 1
+click UIDlgUnionApply scrollist[0].btnApply
+wait 1
+show
+quit
+");
+                    Task<string> leader = Task.Run(() => online.Play(Login("gfounder") + "click UIDlgDailyReward OnClose\nwait 1\nclick UIDlgBillboard OnClose\n" + Union + @"click UIPnlUnion btnScrollList[2].baseButton
+wait 1
+click UIDlgUnionApplyConfirm scrollist[0].btnConfirm
+wait 1
+click UIDlgUnionApplyConfirm OnClose
+show
+click UIPnlSociation OnBack
+wait 1
+click UIPnlFunctionBar OnClickMessage
+wait 1
+click UIPnlMessageLab OnClick tab4
+wait 14
+type UIPnlMessageGuild txMsgField meet at the boss
+click UIPnlMessageGuild OnClickSendButton
+wait 2
+show
+click UIPnlMessageGuild scrollList[0].btnBg
+wait 2
+click UIDlgPlayerProfile_Info OnClickUnionCtr
+wait 1
+click UIDlgUnionControl authorityItem3.baseButton
+click UIDlgMessage OnOK
+wait 1
+click UIDlgUnionControl btnKickOut
+click UIDlgMessage OnOK
+wait 1
+click UIPnlMessageLab OnBack
+wait 1
+" + Union + "show\nquit\n"));
+                    Thread.Sleep(15000);
+                    string member = online.Play(Login("gmember") + @"click UIDlgBillboard OnClose
+click UIPnlFunctionBar OnClickMessage
+wait 1
+click UIPnlMessageLab OnClick tab4
+wait 2
+type UIPnlMessageGuild txMsgField hello leader
+click UIPnlMessageGuild OnClickSendButton
+wait 6
+show
+quit
+");
+                    guild = new[] { first[0], first[1], leader.Result, member };
+                }
+                return guild;
+            }
+        }
+
+        [Fact]
+        public void AGuildIsFoundedWithABoughtTokenAndItsMonstersRewardTaken()
+        {
+            string founder = Guild()[0];
+            Assert.Contains("  txUnionName = Lions", founder);
+            Assert.Contains("  txField = Lions roar together", founder);
+            // One token donated: GuildConfig's ContributionForDonateItem, 10.
+            Assert.Contains("  txUnionContribution = 10/100", founder);
+            Assert.Contains("  txKingToolCount = 1/10", founder);
+            // The monster fought and its RewardSet's item taken.
+            Assert.Contains("  txMonsterName = Lv 5 Guild Ogre", founder);
+            Assert.Contains("  txFightMessage = Guild Boss Reward x 100 Gold bag  x 1, ", founder);
+            Assert.DoesNotContain("Error:", founder);
+        }
+
+        [Fact]
+        public void TheLeaderConfirmsAnApplicantChatsWithItAndRemovesIt()
+        {
+            string[] g = Guild();
+            Assert.Contains("  scrollist[0].nameUI = Lions", g[1]);
+            Assert.Contains("  scrollist[0].btnApply = Asked", g[1]);
+            Assert.Contains("  txUnionCount = 2/10", g[2]);
+            foreach (string output in new[] { g[2], g[3] })
+            {
+                Assert.Contains("  scrollList[0].txContents = hello leader", output);
+                Assert.Contains("  scrollList[1].txContents = meet at the boss", output);
+                Assert.DoesNotContain("Error:", output);
+            }
+            // Removed from the guild page's member count once kicked.
+            Assert.Contains("  txUnionCount = 1/10", g[2]);
         }
 
         [Fact]
