@@ -62,7 +62,7 @@ click UIDlgMessageSingle OnBack
 click UIDlgPlayerProfile_Info OnClickChallenge
 wait 1
 click UIDlgOppStart OnFight
-wait 10
+wait 8
 type UIDlgBattleSummary tfMsg good fight
 click UIDlgBattleSummary OnBack
 wait 3
@@ -255,13 +255,33 @@ quit
             Assert.Contains("  txUnionCount = 1/10", g[2]);
         }
 
+        static readonly object worldLock = new object();
+        static string[] world;
+
+        // Two new players in the world channel, the first of them sending a line; the first shows its main menu at
+        // login with the announcements up, then closes them.
+        string[] World()
+        {
+            lock (worldLock)
+            {
+                if (world == null)
+                {
+                    string open = "click UIPnlFunctionBar OnClickMessage\nwait 1\nclick UIPnlMessageLab OnClick tab2\n";
+                    world = PlayBoth(
+                        NewPlayer("wsender") + "show\nclick UIDlgBillboard OnClose\n" + open + "wait 4\nshow\ntype UIPnlMessageWorld txMsgField hello world\nclick UIPnlMessageWorld OnClickSendButton\nwait 2\nshow\nquit\n",
+                        NewPlayer("wreader") + "click UIDlgBillboard OnClose\n" + open + "wait 7\nshow\nquit\n");
+                }
+                return world;
+            }
+        }
+
         [Fact]
         public void AnnouncementsOpenAtLoginAndTheSystemMessagesFlow()
         {
-            string output = online.Play(NewPlayer("herald") + "show\nclick UIDlgBillboard OnClose\nshow\nquit\n");
+            string output = World()[0];
 
-            // Two shows: the board is in the first only.
-            Assert.Equal(2, Regex.Matches(output, @"\[UIHomeScene\]").Count);
+            // Three shows: the board is in the first only.
+            Assert.Equal(3, Regex.Matches(output, @"\[UIHomeScene\]").Count);
             Assert.Single(Regex.Matches(output, @"\[UIDlgBillboard\]"));
             Assert.Contains("  scrollList[0].title = Welcome", output);
             Assert.Contains("  txMessage = The guild monster has appeared. Fight it with your guild.", output);
@@ -270,10 +290,7 @@ quit
         [Fact]
         public void AWorldChatLineReachesEveryPlayerInTheChannel()
         {
-            string open = "click UIDlgBillboard OnClose\nclick UIPnlFunctionBar OnClickMessage\nwait 1\nclick UIPnlMessageLab OnClick tab2\n";
-            string[] outputs = PlayBoth(
-                NewPlayer("wsender") + open + "wait 4\nshow\ntype UIPnlMessageWorld txMsgField hello world\nclick UIPnlMessageWorld OnClickSendButton\nwait 2\nshow\nquit\n",
-                NewPlayer("wreader") + open + "wait 7\nshow\nquit\n");
+            string[] outputs = World();
 
             foreach (string output in outputs)
             {
