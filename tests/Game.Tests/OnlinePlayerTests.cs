@@ -126,7 +126,8 @@ quit
             // Level 1 (battle power 60) against level 1: the challenger wins LevelConfig's level-1 reward, which
             // crosses level 2, and the gold the defender's battle power gives.
             Assert.Contains("rewardCtrl = [#FFFFFFFF]Win reward: [#52F7FFFF]10 Exp[#FFFFFFFF], [#FFFA00FF]20 Gold", win);
-            Assert.Contains("You beat weaker", win);
+            // The beaten player, who keeps no followers, is offered as a follower.
+            Assert.Contains("  ReportNoMsg = Take a follower", win);
             Assert.Contains("  exp = [#52F7FFFF]+10", win);
             Assert.Contains("[UIDlgLvUp]", win);
             Assert.Contains("  txLevel = 2", win);
