@@ -90,6 +90,7 @@ namespace GameServer
 			Add<UpdateChallengeMessageReq, UpdateChallengeMessageRes>(P_GAME_UPDATE_CHALLENGE_MESSAGE_REQ, P_GAME_UPDATE_CHALLENGE_MESSAGE_RES, UpdateChallengeMessage);
 			Add<AddCombatMessageContentReq, AddCombatMessageContentRes>(P_GAME_ADD_COMBAT_MESSAGE_CONTENT_REQ, P_GAME_ADD_COMBAT_MESSAGE_CONTENT_RES, AddCombatMessageContent);
 			AddAfter<CombatReq, CombatRes>(P_GAME_COMBAT_REQ, AddCombatMessage);
+			AddAfter<CombatReq, CombatRes>(P_GAME_COMBAT_REQ, AddChallengeMessages);
 			Add<QueryCombatRecordReq, QueryCombatRecordRes>(P_GAME_QUERY_COMBAT_RECORD_REQ, P_GAME_QUERY_COMBAT_RECORD_RES, QueryCombatRecord);
 			AddGuildJobs(parser);
 		}
@@ -190,6 +191,19 @@ namespace GameServer
 		{
 			s.Account.Player.avatarData.challengeMessage = req.message;
 			return E_GAME_UPDATE_CHALLENGE_MESSAGE_SUCCESS;
+		}
+
+		// The fighters' challenge messages, which the battle's VS panel shows.
+		void AddChallengeMessages(Session s, CombatReq req, CombatRes res)
+		{
+			if (res.combatRecord == null)
+				return;
+			foreach (PlayerData p in res.combatRecord.playerDatas)
+			{
+				Account a;
+				if (p.avatarData != null && accountsByID.TryGetValue(p.accountID, out a) && a.Player.avatarData != null)
+					p.avatarData.challengeMessage = a.Player.avatarData.challengeMessage;
+			}
 		}
 
 		// Each side of a fought player combat keeps its message, pushed to each side that is connected.
