@@ -20,10 +20,13 @@ namespace GameServer
 			public Dictionary<int, Quest> HelpQuests = new Dictionary<int, Quest>();
 			public List<int> FinishedHelpQuests = new List<int>();
 			public Dictionary<int, Dungeon> Dungeons = new Dictionary<int, Dungeon>();
-			// Owner of a dungeon since this time (seconds); the money taken since then.
+			// Owner of a dungeon since this time (milliseconds); the money taken since then.
 			public long OwnerSince;
 			public int OwnerMoneyTaken;
 		}
+
+		// The statistics the client counts a day's dungeon entries in.
+		const int StatDungeonEntries = 65560, StatHeroDungeonEntries = 65561;
 
 		QuestSystem questSystem;
 		QuestConfig questConfig;
@@ -80,6 +83,8 @@ namespace GameServer
 			}
 			res.finishedHelpQuests.AddRange(a.FinishedHelpQuests);
 
+			// The statistics the client's SysStats counts in, the day's dungeon entries among them.
+			res.avatarStatistics.AddRange(a.Player.avatarData.avatarStatistics);
 			foreach (DungeonConfig.InstanceSet.Instance instance in dungeonConfig.InstanceSetProp.InstanceListProp)
 				res.dungeons.Add(DungeonOf(a, instance.InstanceID));
 			foreach (Account owner in accountsByID.Values)
@@ -273,10 +278,14 @@ namespace GameServer
 				d.currLevelIndex = -1;
 				return E_GAME_RESET_DUNGEON_SUCCESS;
 			}
-			QuestConfig.Cost cost = instance.GetCostSetting(d.openTimes);
+			// The price grows with the day's entries, which the client counts in its statistics as well.
+			int stat = instance.IsHero ? StatHeroDungeonEntries : StatDungeonEntries;
+			AvatarStatistics entries = s.Account.Player.avatarData.avatarStatistics.Find(a => a.id == stat);
+			int times = entries != null ? entries.value : 0;
+			QuestConfig.Cost cost = instance.GetCostSetting(times);
 			if (cost != null)
 			{
-				int price = instance.GetCost(d.openTimes);
+				int price = instance.GetCost(times);
 				if (cost.Type == QuestConfig.Cost._Type.Gold)
 				{
 					if (s.Account.Player.gameMoney < price)
@@ -290,6 +299,7 @@ namespace GameServer
 					s.Account.Player.realMoney -= price;
 				}
 			}
+			AddStatistic(s.Account.Player.avatarData, stat, 1);
 			d.openTimes++;
 			d.currLevelIndex = 0;
 			d.isFinish = false;
@@ -343,7 +353,7 @@ namespace GameServer
 						if (other.Player.avatarData != null && other.Player.avatarData.socialUnit.dungeonID == req.opponentID)
 							other.Player.avatarData.socialUnit.dungeonID = 0;
 					avatar.socialUnit.dungeonID = req.opponentID;
-					s.Account.OwnerSince = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+					s.Account.OwnerSince = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
 					s.Account.OwnerMoneyTaken = 0;
 				}
 				foreach (Account owner in accountsByID.Values)
@@ -373,13 +383,14 @@ namespace GameServer
 			return new PlayerData { accountID = id, avatarData = avatar };
 		}
 
-		// The owner is paid the instance's MasterPayCount for each MasterPayDuration begun since it became the owner.
+		// The owner is paid the instance's MasterPayCount for each MasterPayDuration (milliseconds) begun since it became the
+		// owner.
 		int OwnerMoney(Account a)
 		{
 			DungeonConfig.InstanceSet.Instance instance = dungeonConfig.InstanceSetProp.GetInstanceByInstanceID(a.Player.avatarData.socialUnit.dungeonID);
 			if (instance == null)
 				return 0;
-			long periods = (DateTimeOffset.UtcNow.ToUnixTimeSeconds() - a.OwnerSince) / Math.Max(1, dungeonConfig.MasterPayDuration) + 1;
+			long periods = (DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() - a.OwnerSince) / Math.Max(1, dungeonConfig.MasterPayDuration) + 1;
 			return (int)(periods * instance.MasterPayCount) - a.OwnerMoneyTaken;
 		}
 
