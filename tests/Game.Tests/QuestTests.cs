@@ -22,12 +22,85 @@ namespace Game.Tests
             this.online = online;
         }
 
-        static string ConfigFile(string name)
+        static string Repo()
         {
             DirectoryInfo dir = new DirectoryInfo(AppContext.BaseDirectory);
             while (!File.Exists(Path.Combine(dir.FullName, "Game.sln")))
                 dir = dir.Parent;
-            return Path.Combine(dir.FullName, "Assets", "Resources", "text", "configs", name + ".xml");
+            return dir.FullName;
+        }
+
+        static string ConfigFile(string name)
+        {
+            return Path.Combine(Repo(), "Assets", "Resources", "text", "configs", name + ".xml");
+        }
+
+        // A Player command file; its "-again" file is the new start on the same data folder, here a new login from
+        // another one.
+        static string Commands(string name)
+        {
+            return File.ReadAllText(Path.Combine(Repo(), "Player", name + ".txt"));
+        }
+
+        static string Again(string name, string account)
+        {
+            string again = Commands(name + "-again");
+            int start = again.IndexOf("wait 6\n");
+            string rows = string.Join("\n", Array.FindAll(again.Substring(0, start).Split('\n'), l => l.StartsWith("rows "))) + "\n";
+            return rows + OnlinePlayerTests.Login(account, "") + again.Substring(start + "wait 6\n".Length);
+        }
+
+        [Fact]
+        public void QuestsTutorialDailyRewardAndRankOnline()
+        {
+            string output = online.Play(Commands("commands-online-quests"));
+            // The help quest's steps: the adviser, then the tip.
+            Assert.Contains("  messageText = Welcome, hero! I will show you around.", output);
+            Assert.Contains("  tipBoxToShown = Quests give you gold and experience.", output);
+            // The job quest's step and its reward; play unlocked the first goal quest.
+            Assert.Contains("  questScrollList[0].stDsc = Work for It", output);
+            Assert.Contains("  rewardBox = First Fight", output);
+            Assert.Contains("  bxRewardGold = + [#FFFA00FF]50", output);
+            // The finished goal quest's reward, level 2 and the daily reward; the follow quest and its link.
+            Assert.Contains("  rewardBox = Work for It", output);
+            Assert.Contains("  messageCtrl = Welcome back, quester! Here is your daily reward.", output);
+            Assert.Contains("  questScrollList[0].stDsc = Into the Arena", output);
+            Assert.Contains("[UIPnlOpponents]", output);
+            // The rank list.
+            Assert.Contains("  scrollList[0].nameUI = [#FFF260FF]quester", output);
+            Assert.DoesNotContain("Error:", output);
+
+            // A new login: no intro cartoon, the level and money the quests gave, the quests as they were left.
+            string again = online.Play(Again("commands-online-quests", "quester"));
+            Assert.Contains("UIPnlCartoon is not shown", again);
+            Assert.DoesNotContain("[UITipAdviser]", again);
+            Assert.Contains("  levelCtrl = 2", again);
+            Assert.Contains("  gameMoneyCtrl = 150", again);
+            Assert.Contains("  questScrollList[0].stDsc = Into the Arena", again);
+            Assert.Contains("  questScrollList[0].progressBar = 100/100", again);
+        }
+
+        [Fact]
+        public void DungeonsOnline()
+        {
+            string output = online.Play(Commands("commands-online-dungeon"));
+            Assert.Contains("  enterTimeText = Entries today: 0/5", output);
+            Assert.Contains("  passObj[9].txPassName = Bandit", output);
+            Assert.Contains("  btnReward = ", output);
+            // The boss's reward draw: the instance's three weapons on the cards.
+            Assert.Contains("  spDesc = You got a reward!", output);
+            Assert.Contains("Sabre", output);
+            Assert.DoesNotContain("Error:", output);
+
+            // A new login: the player owns the finished dungeon, takes its owner's money (10 gold), enters again for
+            // the second entry's price (10 gold) and resets it; the drawn weapon is in the inventory.
+            string again = online.Play(Again("commands-online-dungeon", "dungeoneer"));
+            Assert.Contains("  cityList[0].txtMasterName = dungeoneer", again);
+            Assert.Contains("  rewardIcon = 10", again);
+            Assert.Contains("  enterTimeText = Entries today: 1/5", again);
+            Assert.Contains("  costIcon = 10", again);
+            Assert.Contains("  scrollList[1].levelValue = 1", again);
+            Assert.DoesNotContain("Error:", again);
         }
 
         static SecurityElement Xml(string text)
