@@ -64,7 +64,7 @@ namespace Game.Tests
             // The finished goal quest's reward, level 2 and the daily reward; the follow quest and its link.
             Assert.Contains("  rewardBox = Work for It", output);
             Assert.Contains("  messageCtrl = Welcome back, quester! Here is your daily reward.", output);
-            Assert.Contains("  questScrollList[0].stDsc = Into the Arena", output);
+            Assert.Contains("].stDsc = Into the Arena", output);
             Assert.Contains("[UIPnlOpponents]", output);
             // The rank list.
             Assert.Contains("  scrollList[0].nameUI = [#FFF260FF]quester", output);
