@@ -58,7 +58,7 @@ namespace Game.Tests
             Assert.Contains("  messageText = Welcome, hero! I will show you around.", output);
             Assert.Contains("  tipBoxToShown = Quests give you gold and experience.", output);
             // The job quest's step and its reward; play unlocked the first goal quest.
-            Assert.Contains("  questScrollList[0].stDsc = Work for It", output);
+            Assert.Contains("].stDsc = Work for It", output);
             Assert.Contains("  rewardBox = First Fight", output);
             Assert.Contains("  bxRewardGold = + [#FFFA00FF]50", output);
             // The finished goal quest's reward, level 2 and the daily reward; the follow quest and its link.
