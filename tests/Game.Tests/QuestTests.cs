@@ -72,7 +72,7 @@ namespace Game.Tests
 
             // A new login: no intro cartoon, the level and money the quests gave, the quests as they were left.
             string again = online.Play(Again("commands-online-quests", "quester"));
-            Assert.Contains("UIPnlCartoon is not shown", again);
+            Assert.DoesNotContain("[UIPnlCartoon]", again);
             Assert.DoesNotContain("[UITipAdviser]", again);
             Assert.Contains("  levelCtrl = 2", again);
             Assert.Contains("  gameMoneyCtrl = 150", again);
