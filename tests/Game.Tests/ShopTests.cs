@@ -16,48 +16,18 @@ namespace Game.Tests
             this.online = online;
         }
 
-        // A new account with an avatar, at the main menu.
-        static string NewPlayer(string name)
-        {
-            return @"rows UIPnlCartoon proficientBtns 3
-rows UIPnlCartoon proficients 3
-rows UIPnlOpponents uiOpponents 3
-wait 3
-click UIDlgLogin OnJoin
-type UIDlgRegister codeText1 " + name + @"
-click UIDlgRegister OnOKClick
-wait 3
-click UIPnlAvtCrtLeft OnGender btMale
-wait 1
-click UIPnlAvtCrtLeft OnOK
-wait 3
-click UIPnlCartoon OnSelectProficient proficientBtns[0]
-click UIPnlCartoon OnClickNext
-wait 2
-";
-        }
-
         // From the main menu to a fight with the first opponent listed.
-        const string Fight = @"click UIPnlMainMenuLeftDown OnClickSociate
-wait 1
-click UIPnlSociation OnClick slaveTabButton
-wait 1
-click UIPnlSlave OnClickCatchFollower
-wait 2
-click UIPnlOpponents uiOpponents[0].button
+        const string Fight = OnlinePlayerTests.Opponents + @"click UIPnlOpponents uiOpponents[0].button
 wait 2
 click UIDlgOppStart OnFight
 ";
 
-        // A won battle's summary back to the main menu.
+        // A battle's summary back to the main menu.
         const string Back = @"wait 5
 click UIDlgBattleSummary OnBack
 wait 3
-click UIPnlCartoon OnClickNext
-wait 1
 ";
 
-        // The value the last show printed for that control.
         // The numbers each show printed for that control, in order.
         static int[] Values(string output, string control)
         {
@@ -75,7 +45,7 @@ wait 1
             lock (rivalLock)
             {
                 if (!rival)
-                    online.Play(NewPlayer("rival") + "quit\n");
+                    online.Play(OnlinePlayerTests.NewPlayer("rival") + "quit\n");
                 rival = true;
             }
         }
@@ -85,7 +55,7 @@ wait 1
         public void BattleGoldBuysPointsAndAGiftBagWhoseItemsAreUsedSoldAndWashedWhileCoinsStayUnpaid()
         {
             Rival();
-            string output = online.Play("rows UIPnlInventory tabBtnList 3\n" + NewPlayer("buyer") + Fight + Back + Fight + Back + Fight + @"wait 1
+            string output = online.Play(OnlinePlayerTests.NewPlayer("buyer") + Fight + Back + Fight + Back + Fight + @"wait 1
 show
 click UIDlgRecoverEnergy OnBuy
 wait 1
@@ -96,7 +66,7 @@ click UIPnlFunctionBar OnClickShop
 wait 2
 click UIPnlShop OnClickPage TabBtn1
 wait 2
-click UIPnlShop OnClickGoods scrollList[3].button
+click UIPnlShop OnClickGoods scrollList[2].button
 wait 1
 show
 click UIDlgPurchaseConfirm OnOK
@@ -135,8 +105,8 @@ quit
             Assert.Equal(new[] { 0, 1 }, points.Take(2));
             Assert.Equal(gold[0] - 5, gold[1]);
             // The shop lists its goods at their full price; the gift bag costs 10 gold.
-            Assert.Contains("  scrollList[3].titleCtrl = Gift Bag", output);
-            Assert.Contains("  scrollList[3].priceBorder = 10", output);
+            Assert.Contains("  scrollList[2].titleCtrl = Gift Bag", output);
+            Assert.Contains("  scrollList[2].priceBorder = 10", output);
             Assert.Contains("  goldBorder = 10", output);
             Assert.Equal(gold[1] - 10, gold[3]);
             // The bag gives 10 coins and the Other tab its travel pack; a potion gives a point.
@@ -149,16 +119,7 @@ quit
             Assert.Equal(gold[3] + 3 + Values(output, "rewardValueText").Last(), gold[4]);
             Assert.DoesNotContain("Error:", output);
 
-            string again = online.Play(@"rows UIPnlCartoon proficientBtns 3
-rows UIPnlCartoon proficients 3
-rows UIPnlInventory tabBtnList 3
-wait 3
-type UIDlgLogin accountInputCtrl buyer
-click UIDlgLogin OnOk
-wait 3
-click UIPnlCartoon OnClickNext
-wait 1
-click UIPnlFunctionBar OnClickInventory
+            string again = online.Play(OnlinePlayerTests.Login("buyer", "") + @"click UIPnlFunctionBar OnClickInventory
 wait 2
 click UIPnlInventory OnClickPageTab tabBtnList[1]
 wait 1
@@ -167,7 +128,7 @@ click UIPnlFunctionBar OnClickShop
 wait 2
 click UIPnlShop OnRechargeMoney
 wait 1
-click UIDlgPurchaseExchange ItemBorder5.borderButton
+click UIDlgPurchaseExchange ItemBorder4.borderButton
 wait 2
 show
 quit
@@ -177,8 +138,8 @@ quit
             Assert.Contains("  scrollList[0].name = Battle Potion", again);
             Assert.Contains("  scrollList[0].itemCount = 1", again);
             Assert.DoesNotContain("Gift Bag", again);
-            // The fifth slot holds the bag of 10 coins; the billing leaves its payment unpaid and the coins stay at 8.
-            Assert.Contains("  purchasableItemList[4].desc = +10", again);
+            // The fourth slot holds the bag of 10 coins; the billing leaves its payment unpaid and the coins stay at 8.
+            Assert.Contains("  purchasableItemList[3].desc = +10", again);
             Assert.Contains("  messageText = Payment failed!", again);
             Assert.Contains("  titleText = Error", again);
             Assert.Equal(new[] { 8, 8 }, Values(again, "realMoneyCtrl"));
@@ -191,7 +152,18 @@ quit
             Rival();
             string output = online.Play(@"rows UIPnlMagicMirror partScrollList.sceneItems 4
 rows UIDlgMenuBorder priceItems 1
-" + NewPlayer("dresser") + Fight + Back + @"click UIHomeScene OnClickMirror
+" + OnlinePlayerTests.Rows + @"click UIDlgLogin OnJoin
+type UIDlgRegister codeText1 dresser
+click UIDlgRegister OnOKClick
+wait 3
+click UIPnlAvtCrtLeft OnGender btMale
+wait 1
+click UIPnlAvtCrtLeft OnOK
+wait 3
+click UIPnlCartoon OnSelectProficient proficientBtns[0]
+click UIPnlCartoon OnClickNext
+wait 2
+" + Fight + Back + @"click UIHomeScene OnClickMirror
 wait 2
 click UIPnlMagicMirror OnClickFacadeItem facadeItemsInPage[1].borderButton
 wait 1
@@ -215,7 +187,7 @@ show
 quit
 ");
             int[] gold = Values(output, "gameMoneyCtrl");
-            // The facade goods: the worn first hair (owned) and the second, 10 gold, for good.
+            // The facade goods of a male avatar's hair: the worn first (owned) and the second, 10 gold, for good.
             Assert.Contains("  facadeItemsInPage[0].levelTextCtrl = Lv 1 Owned", output);
             Assert.Contains("  facadeItemsInPage[1].levelTextCtrl = Lv 1\n", output);
             Assert.Contains("  priceItems[0].goldCtrl = 10", output);
