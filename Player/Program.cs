@@ -9,7 +9,8 @@
 //   rows <Screen> <ListField> <count>     gives a screen's list or array field that many blank rows, as its prefab would
 //                                          hold (also before the screen first shows; also a list of an object the
 //                                          screen holds: contents.list; or an object's named children: a pool's row
-//                                          prefab pool.itemPrefab.Icon gets Icon0, Icon1...)
+//                                          prefab pool.itemPrefab.Icon gets Icon0, Icon1...; a count of 0 gives the
+//                                          one child Icon itself; a row: list[0].glow.Disk)
 //   console <line>                        types a line into the in-game console and prints what it answers
 //   show                                  prints each shown screen with the texts of its controls and of its rows (of
 //                                          lists, arrays and scroll lists)
@@ -161,6 +162,8 @@ static class Program
 		// Of an object (a pool's row prefab: pool.itemPrefab.Icon), the named children Icon0, Icon1... that its code looks up.
 		if (owner is GameObject)
 		{
+			if (count == 0)
+				((GameObject)owner).transform.Find(name.Substring(dot + 1));
 			for (int i = 0; i < count; i++)
 				((GameObject)owner).transform.Find(name.Substring(dot + 1) + i);
 			return;
