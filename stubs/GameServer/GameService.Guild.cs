@@ -97,7 +97,7 @@ namespace GameServer
 		// Takes count of an item from the player's consumables; false when it has fewer.
 		static bool Take(AvatarData avatar, int itemID, int count)
 		{
-			Consumable c = avatar.consumables.Find(x => x.consumableID == itemID);
+			Consumable c = FindConsumable(avatar, itemID);
 			if (c == null || c.amount < count)
 				return false;
 			c.amount -= count;
@@ -324,11 +324,7 @@ namespace GameServer
 				player.gameMoney += item.Value;
 				return;
 			}
-			Consumable c = player.avatarData.consumables.Find(x => x.consumableID == itemID);
-			if (c == null)
-				player.avatarData.consumables.Add(new Consumable { consumableID = itemID, amount = 1 });
-			else
-				c.amount++;
+			AddConsumable(player.avatarData, itemID, 1);
 		}
 	}
 }

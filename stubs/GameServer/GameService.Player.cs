@@ -254,11 +254,7 @@ namespace GameServer
 		{
 			if (count == 0)
 				return;
-			int id = itemConfig.GetItemByType(ItemConfig.Item._Type.SkillStone).ID;
-			Consumable stones = avatar.consumables.Find(c => c.consumableID == id);
-			if (stones == null)
-				avatar.consumables.Add(stones = new Consumable { consumableID = id });
-			stones.amount += count;
+			AddConsumable(avatar, itemConfig.GetItemByType(ItemConfig.Item._Type.SkillStone).ID, count);
 		}
 
 		static void AddStatistic(AvatarData avatar, int id, int count)
