@@ -14,14 +14,6 @@ namespace Game.Tests
             this.online = online;
         }
 
-        // A new account with an avatar, at the main menu.
-        static string NewPlayer(string name)
-        {
-            return "rows UIPnlCartoon proficientBtns 3\nrows UIPnlCartoon proficients 3\n"
-                + "wait 3\nclick UIDlgLogin OnJoin\ntype UIDlgRegister codeText1 " + name + "\nclick UIDlgRegister OnOKClick\nwait 3\n"
-                + "click UIPnlAvtCrtLeft OnOK\nwait 3\nclick UIPnlCartoon OnSelectProficient proficientBtns[0]\nclick UIPnlCartoon OnClickNext\nwait 2\n";
-        }
-
         // Both players' runs at the same time.
         string[] PlayBoth(string first, string second)
         {
@@ -33,7 +25,7 @@ namespace Game.Tests
         // An account's next login, from another data folder.
         static string Login(string name)
         {
-            return "wait 3\ntype UIDlgLogin accountInputCtrl " + name + "\nclick UIDlgLogin OnOk\nwait 4\n";
+            return OnlinePlayerTests.SignIn(name, "") + "wait 1\n";
         }
 
         static readonly object messagesLock = new object();
@@ -50,8 +42,8 @@ namespace Game.Tests
                     // The writer finds the reader by its line in the world channel (the opponents list holds every
                     // account this fixture's server keeps).
                     string world = "click UIDlgBillboard OnClose\nclick UIPnlFunctionBar OnClickMessage\nwait 1\nclick UIPnlMessageLab OnClick tab2\n";
-                    PlayBoth(NewPlayer("mreader") + world + "wait 3\ntype UIPnlMessageWorld txMsgField hi\nclick UIPnlMessageWorld OnClickSendButton\nwait 5\nquit\n",
-                        NewPlayer("mwriter") + world + @"wait 6
+                    PlayBoth(OnlinePlayerTests.NewAvatar("mreader") + world + "wait 3\ntype UIPnlMessageWorld txMsgField hi\nclick UIPnlMessageWorld OnClickSendButton\nwait 5\nquit\n",
+                        OnlinePlayerTests.NewAvatar("mwriter") + world + @"wait 6
 click UIPnlMessageWorld scrollList[0].btnBg
 wait 2
 click UIDlgPlayerProfile_Info OnClickLeaveMessage
@@ -114,15 +106,7 @@ quit
             {
                 if (guild == null)
                 {
-                    string[] first = PlayBoth(NewPlayer("gfounder") + @"rows UIPnlOpponents uiOpponents 3
-click UIDlgBillboard OnClose
-click UIPnlMainMenuLeftDown OnClickSociate
-wait 1
-click UIPnlSociation OnClick slaveTabButton
-wait 1
-click UIPnlSlave OnClickCatchFollower
-wait 2
-click UIPnlOpponents uiOpponents[0].button
+                    string[] first = PlayBoth(OnlinePlayerTests.NewPlayer("gfounder") + OnlinePlayerTests.Opponents + @"click UIPnlOpponents uiOpponents[0].button
 wait 2
 click UIDlgOppStart OnFight
 wait 8
@@ -166,7 +150,7 @@ click UIDlgUnionMonster OnClose
 click UIPnlSociation OnBack
 wait 1
 quit
-", NewPlayer("gmember") + "click UIDlgBillboard OnClose\nwait 36\n" + Union + @"click UIPnlUnion OnClickApplyUnion
+", OnlinePlayerTests.NewPlayer("gmember") + "wait 36\n" + Union + @"click UIPnlUnion OnClickApplyUnion
 wait 1
 type UIDlgUnionApply txField Lions
 click UIDlgUnionApply OnClickSearch
@@ -268,8 +252,8 @@ quit
                 {
                     string open = "click UIPnlFunctionBar OnClickMessage\nwait 1\nclick UIPnlMessageLab OnClick tab2\n";
                     world = PlayBoth(
-                        NewPlayer("wsender") + "show\nclick UIDlgBillboard OnClose\n" + open + "wait 4\nshow\ntype UIPnlMessageWorld txMsgField hello world\nclick UIPnlMessageWorld OnClickSendButton\nwait 2\nshow\nquit\n",
-                        NewPlayer("wreader") + "click UIDlgBillboard OnClose\n" + open + "wait 7\nshow\nquit\n");
+                        OnlinePlayerTests.NewAvatar("wsender") + "show\nclick UIDlgBillboard OnClose\n" + open + "wait 4\nshow\ntype UIPnlMessageWorld txMsgField hello world\nclick UIPnlMessageWorld OnClickSendButton\nwait 2\nshow\nquit\n",
+                        OnlinePlayerTests.NewPlayer("wreader") + open + "wait 7\nshow\nquit\n");
                 }
                 return world;
             }

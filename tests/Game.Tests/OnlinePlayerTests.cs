@@ -19,8 +19,9 @@ rows UIPnlInventory tabBtnList 3
 wait 3
 ";
 
-        // A new account with an avatar that has chosen its proficiency (the cartoon's first button, Piercing).
-        internal static string NewPlayer(string name)
+        // A new account with an avatar that has chosen its proficiency (the cartoon's first button, Piercing), the
+        // announcements still up.
+        internal static string NewAvatar(string name)
         {
             return Rows + @"click UIDlgLogin OnJoin
 type UIDlgRegister codeText1 " + name + @"
@@ -31,18 +32,27 @@ wait 3
 click UIPnlCartoon OnSelectProficient proficientBtns[0]
 click UIPnlCartoon OnClickNext
 wait 2
-click UIDlgBillboard OnClose
 ";
         }
 
-        internal static string Login(string name, string password)
+        internal static string NewPlayer(string name)
+        {
+            return NewAvatar(name) + "click UIDlgBillboard OnClose\n";
+        }
+
+        // An account's next login, the announcements still up.
+        internal static string SignIn(string name, string password)
         {
             return Rows + @"type UIDlgLogin accountInputCtrl " + name + @"
 type UIDlgLogin passwordInputCtrl " + password + @"
 click UIDlgLogin OnOk
 wait 3
-click UIDlgBillboard OnClose
 ";
+        }
+
+        internal static string Login(string name, string password)
+        {
+            return SignIn(name, password) + "click UIDlgBillboard OnClose\n";
         }
 
         internal const string Opponents = @"click UIPnlMainMenuLeftDown OnClickSociate
