@@ -39,6 +39,10 @@ static class Program
 		Application.persistentDataPath = Path.GetFullPath(Environment.GetEnvironmentVariable("PLAYER_DATA") ?? "PlayerData");
 		// Where the code declares the base control, the prefabs hold a button.
 		Engine.PlaceholderTypes[typeof(AutoSpriteControlBase)] = typeof(UIButton);
+		// The reward draw's card clips (a blank card object is named cdObj) hold the events their AnimCurve passes on.
+		ClipEvents("Card_Flip", "FlipMid", "FlipOver");
+		ClipEvents("cdObj_In", "ShuffleInOver");
+		ClipEvents("cdObj_Out", "ShuffleOutOver");
 
 		// The scene's part: a main camera, kept across levels as each level would have one.
 		GameObject cam = new GameObject("Main Camera", typeof(Camera));
@@ -121,6 +125,11 @@ static class Program
 				Console.WriteLine("Unknown command: " + a[0]);
 				break;
 		}
+	}
+
+	static void ClipEvents(string clip, params string[] events)
+	{
+		Animation.BlankClipEvents[clip] = Array.ConvertAll(events, e => new AnimationEvent { functionName = "AnimEvent", stringParameter = e });
 	}
 
 	static void RunFrames(int count)

@@ -4,7 +4,8 @@ using UnityEngine;
 /// <summary>
 /// Holds unit motion curves by clip and attribute (e.g. clip "DropCoin 1", attribute
 /// "m_LocalPosition.x", rising from 0 to 1) and builds from them clips scaled to a real distance
-/// for other objects. No clip here raises animation events, so SetEventCb keeps no callback.
+/// for other objects. The animation events of the object's clips call AnimEvent with their name,
+/// which passes it on to the callback set by SetEventCb.
 /// </summary>
 public class AnimCurve : MonoBehaviour
 {
@@ -20,8 +21,18 @@ public class AnimCurve : MonoBehaviour
 
     public List<UnitCurve> unitCurves = new List<UnitCurve>();
 
+    private EventCallback eventCb;
+    private object eventUsd;
+
     public void SetEventCb(EventCallback cb, object usd)
     {
+        eventCb = cb;
+        eventUsd = usd;
+    }
+
+    public void AnimEvent(string evnName)
+    {
+        if (eventCb != null) eventCb(evnName, eventUsd);
     }
 
     /// <summary>

@@ -7,6 +7,7 @@ namespace UnityEngine
 
 		public float length { get; private set; }
 		public WrapMode wrapMode { get; set; }
+		public AnimationEvent[] events { get; set; } = new AnimationEvent[0];
 
 		public void SetCurve(string relativePath, System.Type type, string propertyName, AnimationCurve curve)
 		{

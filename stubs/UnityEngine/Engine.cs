@@ -1,6 +1,6 @@
 // Part of the plain stand-in for the Unity engine: the frame loop for hosts.
 // Hosts call UnityEngine.Engine.Step(dt) once per frame: it advances Time and runs Start, FixedUpdate, Update, due Invokes,
-// coroutines, LateUpdate and OnGUI of all active behaviours, then the Destroys that fell due.
+// coroutines, the playing animations, LateUpdate and OnGUI of all active behaviours, then the Destroys that fell due.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -31,6 +31,7 @@ namespace UnityEngine
 				foreach (MonoBehaviour b in behaviours.ToArray()) if (b.IsLive) Call(b, "Update");
 				foreach (MonoBehaviour b in behaviours.ToArray()) if (!b.destroyed && b.gameObject.activeInHierarchy) b.RunInvokes();
 				foreach (MonoBehaviour b in behaviours.ToArray()) if (!b.destroyed && b.gameObject.activeInHierarchy) b.RunCoroutines();
+				foreach (Animation a in Animation.playing.ToArray()) a.Advance();
 				foreach (MonoBehaviour b in behaviours.ToArray()) if (b.IsLive) Call(b, "LateUpdate");
 				foreach (MonoBehaviour b in behaviours.ToArray()) if (b.IsLive) Call(b, "OnGUI");
 			}

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Reflection;
 using System.Security;
+using System.Text.RegularExpressions;
 using ClientServerCommon;
 using UnityEngine;
 using Xunit;
@@ -87,19 +88,25 @@ namespace Game.Tests
             Assert.Contains("  enterTimeText = Entries today: 0/5", output);
             Assert.Contains("  passObj[9].txPassName = Bandit", output);
             Assert.Contains("  btnReward = ", output);
-            // The boss's reward draw: the instance's three weapons on the cards.
+            // The boss's reward draw: the instance's three weapons on the cards; shuffled, the picked card shows the
+            // kept weapon and the OK button closes the draw.
             Assert.Contains("  spDesc = You got a reward!", output);
             Assert.Contains("Sabre", output);
+            Assert.Contains("  btOk = OK", output);
+            MatchCollection picked = Regex.Matches(output, @"  cards\[1\]\.spName = (\[#\w+\].+)");
+            Assert.Equal(2, picked.Count);
+            Assert.DoesNotContain("[UIDlgWpnLtryShuffle]", output.Substring(output.LastIndexOf("  btOk = OK")));
             Assert.DoesNotContain("Error:", output);
 
             // A new login: the player owns the finished dungeon, takes its owner's money (10 gold), enters again for
-            // the second entry's price (10 gold) and resets it; the drawn weapon is in the inventory.
+            // the second entry's price (10 gold) and resets it; the picked weapon is in the inventory.
             string again = online.Play(Again("commands-online-dungeon", "dungeoneer"));
             Assert.Contains("  cityList[0].txtMasterName = dungeoneer", again);
             Assert.Contains("  rewardIcon = 10", again);
             Assert.Contains("  enterTimeText = Entries today: 1/5", again);
             Assert.Contains("  costIcon = 10", again);
             Assert.Contains("  scrollList[1].levelValue = 1", again);
+            Assert.Contains("  scrollList[1].name = " + picked[1].Groups[1].Value, again);
             Assert.DoesNotContain("Error:", again);
         }
 
