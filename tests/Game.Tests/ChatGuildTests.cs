@@ -106,10 +106,7 @@ quit
             {
                 if (guild == null)
                 {
-                    string[] first = PlayBoth(OnlinePlayerTests.NewPlayer("gfounder") + OnlinePlayerTests.Opponents + @"click UIPnlOpponents uiOpponents[0].button
-wait 2
-click UIDlgOppStart OnFight
-wait 8
+                    string[] first = PlayBoth(OnlinePlayerTests.NewPlayer("gfounder") + OnlinePlayerTests.Fight + @"wait 8
 click UIDlgBattleSummary OnBack
 wait 3
 click UIPnlFunctionBar OnClickShop

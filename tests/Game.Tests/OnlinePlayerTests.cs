@@ -63,6 +63,18 @@ click UIPnlSlave OnClickCatchFollower
 wait 2
 ";
 
+        // From the main menu to a fight with the first opponent listed.
+        internal const string Fight = Opponents + @"click UIPnlOpponents uiOpponents[0].button
+wait 2
+click UIDlgOppStart OnFight
+";
+
+        // A battle's summary back to the main menu.
+        internal const string Back = @"wait 5
+click UIDlgBattleSummary OnBack
+wait 3
+";
+
         internal const string FightFirstOpponent = Opponents + @"click UIPnlOpponents uiOpponents[0].button
 wait 2
 show
@@ -193,13 +205,7 @@ show
         {
             online.Play(OnlinePlayerTests.NewPlayer("rival") + "quit\n");
 
-            string output = online.Play(OnlinePlayerTests.NewPlayer("hero") + OnlinePlayerTests.Opponents + @"click UIPnlOpponents uiOpponents[0].button
-wait 2
-click UIDlgOppStart OnFight
-wait 5
-click UIDlgBattleSummary OnBack
-wait 3
-" + OwnProfile + @"click UIDlgPlayerProfile_Info OnClickTrainingButton
+            string output = online.Play(OnlinePlayerTests.NewPlayer("hero") + OnlinePlayerTests.Fight + OnlinePlayerTests.Back + OwnProfile + @"click UIDlgPlayerProfile_Info OnClickTrainingButton
 wait 1
 click UIDlgSelfTraining OnClickTrainingBtn
 wait 1

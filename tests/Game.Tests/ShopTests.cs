@@ -16,18 +16,6 @@ namespace Game.Tests
             this.online = online;
         }
 
-        // From the main menu to a fight with the first opponent listed.
-        const string Fight = OnlinePlayerTests.Opponents + @"click UIPnlOpponents uiOpponents[0].button
-wait 2
-click UIDlgOppStart OnFight
-";
-
-        // A battle's summary back to the main menu.
-        const string Back = @"wait 5
-click UIDlgBattleSummary OnBack
-wait 3
-";
-
         // The numbers each show printed for that control, in order.
         static int[] Values(string output, string control)
         {
@@ -55,7 +43,7 @@ wait 3
         public void BattleGoldBuysPointsAndAGiftBagWhoseItemsAreUsedSoldAndWashedWhileCoinsStayUnpaid()
         {
             Rival();
-            string output = online.Play(OnlinePlayerTests.NewPlayer("buyer") + Fight + Back + Fight + Back + Fight + @"wait 1
+            string output = online.Play(OnlinePlayerTests.NewPlayer("buyer") + OnlinePlayerTests.Fight + OnlinePlayerTests.Back + OnlinePlayerTests.Fight + OnlinePlayerTests.Back + OnlinePlayerTests.Fight + @"wait 1
 show
 click UIDlgRecoverEnergy OnBuy
 wait 1
@@ -163,7 +151,7 @@ wait 3
 click UIPnlCartoon OnSelectProficient proficientBtns[0]
 click UIPnlCartoon OnClickNext
 wait 2
-" + Fight + Back + @"click UIHomeScene OnClickMirror
+" + OnlinePlayerTests.Fight + OnlinePlayerTests.Back + @"click UIHomeScene OnClickMirror
 wait 2
 click UIPnlMagicMirror OnClickFacadeItem facadeItemsInPage[1].borderButton
 wait 1
