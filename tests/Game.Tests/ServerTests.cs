@@ -85,19 +85,7 @@ namespace Game.Tests
         [Fact]
         public void OnlineStartUpReachesTheMainMenu()
         {
-            string output = online.Play(@"rows UIPnlCartoon proficientBtns 3
-rows UIPnlCartoon proficients 3
-wait 4
-click UIDlgLogin OnJoin
-type UIDlgRegister codeText1 alice
-click UIDlgRegister OnOKClick
-wait 3
-click UIPnlAvtCrtLeft OnOK
-wait 3
-click UIPnlCartoon OnSelectProficient proficientBtns[0]
-click UIPnlCartoon OnClickNext
-wait 1
-show
+            string output = online.Play(OnlinePlayerTests.NewAvatar("alice") + @"show
 quit
 ");
             Assert.Contains("Receive IS address: 127.0.0.1", output);
