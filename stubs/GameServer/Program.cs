@@ -56,7 +56,7 @@ namespace GameServer
 				byte[] buffer = new byte[NetworkParameters._MAX_MESSAGE_SIZE];
 				session.Send = (message, protocolID) =>
 				{
-					lock (buffer)
+					lock (stream)
 					{
 						int length = 0;
 						MySerializer.SerializeWithTXHeader(ref buffer, ref length, message, protocolID);
