@@ -11,7 +11,8 @@
 //                                          screen holds: contents.list; or an object's named children: a pool's row
 //                                          prefab pool.itemPrefab.Icon gets Icon0, Icon1...; a count of 0 gives the
 //                                          one child Icon itself; a row: list[0].glow.Disk)
-//   console <line>                        types a line into the in-game console and prints what it answers
+//   console <line>                        types a line into the in-game console and prints what its output gained since
+//                                          the last console command
 //   show                                  prints each shown screen with the texts of its controls and of its rows (of
 //                                          lists, arrays and scroll lists)
 //   quit
@@ -20,8 +21,10 @@
 // Assets/Resources above the program.
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
+using System.Xml.Linq;
 using UnityEngine;
 using Object = UnityEngine.Object;
 
@@ -30,6 +33,7 @@ static class Program
 	const float FrameTime = 1f / 30f;
 	const int FramesAfterCommand = 5;
 	const BindingFlags Members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+	static int consoleSeen;
 
 	static void Main()
 	{
@@ -43,6 +47,18 @@ static class Program
 		ClipEvents("Card_Flip", "FlipMid", "FlipOver");
 		ClipEvents("cdObj_In", "ShuffleInOver");
 		ClipEvents("cdObj_Out", "ShuffleOutOver");
+		// The main menu template's prefab holds a text for each key its code reads, with the text Text.xml gives that key
+		// (its UIMainMenuTemplate block).
+		Engine.PlaceholderContents[typeof(UIMainMenuTemplate)] = c => TemplateTexts((UIMainMenuTemplate)c);
+		// The home scene's mail cat holds its walk markers on the floor and its walk, idle and message-idle clips.
+		Engine.PlaceholderContents[typeof(MailCat)] = c =>
+		{
+			MailCat cat = (MailCat)c;
+			cat.walkMarker = new[] { cat.homeFloor.transform.Find("WalkMarker0").gameObject, cat.homeFloor.transform.Find("WalkMarker1").gameObject };
+			cat.walkAni = new AnimationClip { name = "Walk" };
+			cat.idleAni = new AnimationClip { name = "Idle" };
+			cat.messageIdleAni = new AnimationClip { name = "MessageIdle" };
+		};
 
 		// The scene's part: a main camera, kept across levels as each level would have one.
 		GameObject cam = new GameObject("Main Camera", typeof(Camera));
@@ -115,11 +131,11 @@ static class Program
 						}
 				break;
 			case "console":
-				// The in-game console's window (not in the first commit): a typed line, and what it added to the output.
-				int seen = DebugConsole.Output.Count;
+				// The in-game console's window (not in the first commit): a typed line, and what the output gained since the
+				// last one (the logged lines too, while ListenLogOutput is on).
 				DebugConsole.Execute(string.Join(" ", a, 1, a.Length - 1));
-				for (int i = seen; i < DebugConsole.Output.Count; i++)
-					Console.WriteLine(DebugConsole.Output[i]);
+				for (; consoleSeen < DebugConsole.Output.Count; consoleSeen++)
+					Console.WriteLine(DebugConsole.Output[consoleSeen]);
 				break;
 			default:
 				Console.WriteLine("Unknown command: " + a[0]);
@@ -130,6 +146,19 @@ static class Program
 	static void ClipEvents(string clip, params string[] events)
 	{
 		Animation.BlankClipEvents[clip] = Array.ConvertAll(events, e => new AnimationEvent { functionName = "AnimEvent", stringParameter = e });
+	}
+
+	static void TemplateTexts(UIMainMenuTemplate template)
+	{
+		XElement strings = XElement.Parse(((TextAsset)Resources.Load("text/configs/Text", typeof(TextAsset))).text);
+		template.textTemplate.texts = strings.Elements("Block").First(b => (string)b.Attribute("name") == "UIMainMenuTemplate").Elements("String")
+			.Select(e =>
+			{
+				SpriteText text = template.transform.Find((string)e.Attribute("name")).gameObject.AddComponent<SpriteText>();
+				text.localizingKey = (string)e.Attribute("name");
+				text.Text = e.Value;
+				return text;
+			}).ToArray();
 	}
 
 	static void RunFrames(int count)

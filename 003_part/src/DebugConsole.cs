@@ -8,12 +8,14 @@ public static class DebugConsole
 {
 	static Dictionary<string, IConsoleCommand> sCommands = new Dictionary<string, IConsoleCommand>(StringComparer.OrdinalIgnoreCase);
 	static List<string> sOutput = new List<string>();
+	static ILogOutputListener sLogOutputListener = new ConsoleLogOutputListener();
 
 	static DebugConsole()
 	{
 		AutoScroll = true;
 		RegisterCommand(new Command_ToggleAutoScrollConsoloMessage());
 		RegisterCommand(new Command_ToggleConsoleListenLogOutput());
+		UnityEngine.Application.RegisterLogCallback(HandleLog);
 	}
 
 	public static bool AutoScroll { get; set; }
@@ -23,6 +25,15 @@ public static class DebugConsole
 	public static IList<string> Output
 	{
 		get { return sOutput.AsReadOnly(); }
+	}
+
+	/// <summary>
+	/// The log output redirector: while ListenLogOutput is on, each line the game logs goes to the console's listener.
+	/// </summary>
+	static void HandleLog(string condition, string stackTrace, UnityEngine.LogType type)
+	{
+		if (ListenLogOutput)
+			sLogOutputListener.OnLog(condition, stackTrace, type);
 	}
 
 	public static void RegisterCommand(IConsoleCommand command)

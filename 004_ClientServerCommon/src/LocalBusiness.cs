@@ -437,6 +437,7 @@ public class LocalBusiness : IBusiness
 	}
 	public bool AddCombatBonus(int bouns, int skillStone, int callback)
 	{
+		RequestMgr.Inst.Response(new GenericResponse(callback));
 		return true;
 	}
 	public bool SynchronizeMoney(int callback)

@@ -730,7 +730,8 @@ public class UIPnlMagicMirror : UIModule
         }
 
         SysMainMenu sysMainMenu = GameMain.Inst.GetSysModule<SysMainMenu>();
-        if (sysMainMenu.HasFocusRole && !camPan && IsShown)
+        // SysMainMenu is gone in battle, where the hidden mirror is still updated.
+        if (sysMainMenu != null && sysMainMenu.HasFocusRole && !camPan && IsShown)
         {
             Vector3 axis;
             float currentYAngle;

@@ -1,7 +1,8 @@
 // Part of the plain stand-in for the Unity engine: the running application, editor-like.
 // persistentDataPath is settable (default: a folder under the temp folder); dataPath is the folder holding
 // Resources.RootFolder; LoadLevel is a scene-name change (loadedLevelName); no object goes with the old level,
-// and the level's own objects are blank ones made on demand (GameObject.Find).
+// and the level's own objects are blank ones made on demand (GameObject.Find). Each Debug.Log* line goes to the log
+// callback the code registers.
 using System.IO;
 
 namespace UnityEngine
@@ -9,6 +10,16 @@ namespace UnityEngine
 	public static class Application
 	{
 		static string persistent;
+		static LogCallback logCallback;
+
+		public delegate void LogCallback(string condition, string stackTrace, LogType type);
+
+		public static void RegisterLogCallback(LogCallback handler) { logCallback = handler; }
+
+		internal static void HandleLog(object message, LogType type)
+		{
+			if (logCallback != null) logCallback(message == null ? "Null" : message.ToString(), "", type);
+		}
 
 		public static RuntimePlatform platform { get { return RuntimePlatform.WindowsEditor; } }
 		public static bool isEditor { get { return true; } }

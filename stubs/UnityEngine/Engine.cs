@@ -20,6 +20,10 @@ namespace UnityEngine
 		// prefabs do (e.g. a button where the code declares the base control).
 		public static readonly Dictionary<Type, Type> PlaceholderTypes = new Dictionary<Type, Type>();
 
+		// Set by the host: what a blank placeholder's component of this type holds beyond blank parts, as its prefab or
+		// scene would (e.g. a scene character's markers and clips); run when the placeholder gets the component.
+		public static readonly Dictionary<Type, Action<Component>> PlaceholderContents = new Dictionary<Type, Action<Component>>();
+
 		public static void Step(float dt)
 		{
 			Time.Advance(dt);

@@ -56,6 +56,8 @@ namespace UnityEngine
 		{
 			Component c = AddComponentRaw(componentType);
 			Placeholders.Fill(c);
+			Action<Component> contents;
+			if (placeholder && Engine.PlaceholderContents.TryGetValue(componentType, out contents)) contents(c);
 			tr.Refresh();
 			return c;
 		}

@@ -30,6 +30,8 @@ namespace Game.Tests
             Assert.Contains("Loading local battle data : /text/localdata/battle", output);
             Assert.Contains("ChangeState 7 -> 8", output);
             Assert.Contains("[UIDlgBattleSummary]", output);
+            // LocalBusiness answers the summary's AddCombatBonus, so no busy tip stays up.
+            Assert.DoesNotContain("[UITipBusy]", output);
             Assert.Contains("ChangeState 8 -> 7", output);
         }
     }

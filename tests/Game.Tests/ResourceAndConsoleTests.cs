@@ -62,6 +62,19 @@ public class ResourceAndConsoleTests
         Assert.Equal("ShowLoadingState : " + !before, DebugConsole.Output[DebugConsole.Output.Count - 1]);
     }
 
+    // While ListenLogOutput is on, each line the game logs reaches the console's output; off again, none does.
+    [Fact]
+    public void ListenLogOutputPassesLoggedLinesToTheConsole()
+    {
+        Assert.True(DebugConsole.Execute("ListenLogOutput"));
+        Debug.LogWarning("logged while listening");
+        DebugConsole.Execute("ListenLogOutput");
+        Debug.Log("logged after");
+
+        Assert.Contains("logged while listening", DebugConsole.Output);
+        Assert.DoesNotContain("logged after", DebugConsole.Output);
+    }
+
     [Fact]
     public void UnknownConsoleCommandIsReported()
     {

@@ -172,6 +172,11 @@ wait 1
 click UIPnlMagicMirror OnBackClick
 wait 2
 show
+" + OnlinePlayerTests.Fight + @"wait 8
+show
+click UIDlgBattleSummary OnBack
+wait 3
+show
 quit
 ");
             int[] gold = Values(output, "gameMoneyCtrl");
@@ -185,6 +190,9 @@ quit
             Assert.Equal(gold[0] - 10, gold[1]);
             // Sold for FacadeConfig's 10.
             Assert.Equal(gold[0], gold[2]);
+            // A battle after the mirror reaches its summary and the main menu again.
+            Assert.Contains("[UIDlgBattleSummary]", output);
+            Assert.Equal(4, gold.Length);
             Assert.DoesNotContain("Error:", output);
         }
     }
