@@ -62,6 +62,8 @@ namespace Game.Tests
             Assert.Contains("].stDsc = Work for It", output);
             Assert.Contains("  rewardBox = First Fight", output);
             Assert.Contains("  bxRewardGold = + [#FFFA00FF]50", output);
+            // The job page names the level of the next job quest.
+            Assert.Contains("  midText = Quests open at level 3.", output);
             // The finished goal quest's reward, level 2 and the daily reward; the follow quest and its link.
             Assert.Contains("  rewardBox = Work for It", output);
             Assert.Contains("  messageCtrl = Welcome back, quester! Here is your daily reward.", output);
