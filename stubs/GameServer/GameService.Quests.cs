@@ -23,6 +23,9 @@ namespace GameServer
 			// Owner of a dungeon since this time (milliseconds); the money taken since then.
 			public long OwnerSince;
 			public int OwnerMoneyTaken;
+			// The day of the last login and the consecutive days of login before it.
+			public DateTime LoginDay;
+			public int LoginDays;
 		}
 
 		// The statistics the client counts a day's dungeon entries in.
@@ -92,6 +95,8 @@ namespace GameServer
 					res.dungeonMaster.Add(owner.Player.avatarData.socialUnit);
 		}
 
+		// The player's story quests; active among them each quest the client turns on at any event (QuestSystem's
+		// UpdateQuest: a story quest of the player's level whose previous quest is finished), which it does not report.
 		QuestSystem.PlayerData StoryQuestsOf(Account a)
 		{
 			if (a.StoryQuests == null)
@@ -100,7 +105,31 @@ namespace GameServer
 				a.StoryQuests = questSystem.GetPlayerByID(a.ID);
 			}
 			a.StoryQuests.UpdatePlayerLevel(a.Player.avatarData.avatarAttrib.level);
+			a.StoryQuests.GoalQuestManager.UpdateQuest(new QuestSystem.QuestEvent(a.ID, 0));
 			return a.StoryQuests;
+		}
+
+		// The day's first login counts the consecutive days of login (the client's daily reward dialog shows
+		// ContinuedLoginDays, from 0, as today's DailyRewardQuestSet entry, and -1 as none) and credits today's reward
+		// as the dialog shows it; the same day's next login shows and gives nothing.
+		void DailyLogin(Account a)
+		{
+			DateTime today = DateTime.UtcNow.Date;
+			if (a.LoginDay == today)
+			{
+				a.Player.continuedLoginDays = -1;
+				return;
+			}
+			a.LoginDays = a.LoginDay == today.AddDays(-1) ? a.LoginDays + 1 : 0;
+			a.LoginDay = today;
+			a.Player.continuedLoginDays = a.LoginDays;
+			if (a.LoginDays >= questConfig.GetDailyRewardQuestCount())
+				return;
+			QuestConfig.Reward reward = questConfig.GetDailyRewardQuest(a.LoginDays).Reward;
+			if (reward.Type == QuestConfig.Reward._Type.Gold)
+				a.Player.gameMoney += reward.Count;
+			else if (reward.Type == QuestConfig.Reward._Type.Coin)
+				a.Player.realMoney += reward.Count;
 		}
 
 		// A press of a job quest: the progress is kept, its quest point cost taken, and a finished step gives its reward.

@@ -207,6 +207,7 @@ namespace GameServer
 			if (res.playerData.avatarData == null)
 				return E_GAME_QUERY_PLAYER_INFO_NO_AVATAR;
 			RecoverBattlePoint(s.Account);
+			DailyLogin(s.Account);
 			return E_GAME_QUERY_PLAYER_INFO_SUCCESS;
 		}
 

@@ -109,14 +109,14 @@ quit
                     string[] first = PlayBoth(OnlinePlayerTests.NewPlayer("gfounder") + OnlinePlayerTests.Fight + @"wait 8
 click UIDlgBattleSummary OnBack
 wait 3
+click UIDlgDailyReward OnClose
 click UIPnlFunctionBar OnClickShop
 wait 2
 click UIPnlShop OnClickPage TabBtn1
 wait 2
 click UIPnlShop OnClickGoods scrollList[4].button
 wait 1
-click UIDlgPurchaseConfirm OnIncreaseCount
-click UIDlgPurchaseConfirm OnOK
+" + string.Concat(Enumerable.Repeat("click UIDlgPurchaseConfirm OnIncreaseCount\n", 10)) + @"click UIDlgPurchaseConfirm OnOK
 wait 2
 click UIPnlShop OnBack
 wait 1
@@ -157,7 +157,7 @@ wait 1
 show
 quit
 ");
-                    Task<string> leader = Task.Run(() => online.Play(Login("gfounder") + "click UIDlgDailyReward OnClose\nwait 1\nclick UIDlgBillboard OnClose\n" + Union + @"click UIPnlUnion btnScrollList[2].baseButton
+                    Task<string> leader = Task.Run(() => online.Play(Login("gfounder") + "wait 1\nclick UIDlgBillboard OnClose\n" + Union + @"click UIPnlUnion btnScrollList[2].baseButton
 wait 1
 click UIDlgUnionApplyConfirm scrollist[0].btnConfirm
 wait 1

@@ -146,22 +146,22 @@ quit
 ");
             Assert.DoesNotContain("Error:", win);
             // Level 1 (battle power 60) against level 1: the challenger wins LevelConfig's level-1 reward, which
-            // crosses level 2, and the gold the defender's battle power gives.
+            // crosses level 2, and the gold the defender's battle power gives, after the day's login reward (100).
             Assert.Contains("rewardCtrl = [#FFFFFFFF]Win reward: [#52F7FFFF]10 Exp[#FFFFFFFF], [#FFFA00FF]20 Gold", win);
             Assert.Contains("  exp = [#52F7FFFF]+10", win);
             Assert.Contains("[UIDlgLvUp]", win);
             Assert.Contains("  txLevel = 2", win);
             Assert.Contains("  levelCtrl = 2", win);
-            Assert.Contains("  gameMoneyCtrl = 20", win);
+            Assert.Contains("  gameMoneyCtrl = 120", win);
             Assert.Contains("  battlePointCtrl = 1", win);
 
-            // The loser, at its next login, has the gold its loss gave (a quarter of the winner's 20), and now
-            // challenges the level-2 winner (battle power 69) and loses: half the exp and a quarter of the gold that
-            // battle power gives.
+            // The loser, at its next login, has the gold its loss gave (a quarter of the winner's 20) and the day's login
+            // reward, no second one that day, and now challenges the level-2 winner (battle power 69) and loses: half
+            // the exp and a quarter of the gold that battle power gives.
             string loss = online.Play(OnlinePlayerTests.Login("weaker", "") + OnlinePlayerTests.FightFirstOpponent + @"quit
 ");
             Assert.DoesNotContain("Error:", loss);
-            Assert.Contains("  gameMoneyCtrl = 5", loss);
+            Assert.Contains("  gameMoneyCtrl = 105", loss);
             Assert.Contains("  uiOpponents[0].lv = 2", loss);
             Assert.Contains("  exp = [#52F7FFFF]+10", loss);
             Assert.Contains("  gold = RGBA(1.000, 0.980, 0.000, 1.000)+10", loss);

@@ -62,22 +62,28 @@ namespace Game.Tests
             Assert.Contains("].stDsc = Work for It", output);
             Assert.Contains("  rewardBox = First Fight", output);
             Assert.Contains("  bxRewardGold = + [#FFFA00FF]50", output);
-            // The finished goal quest's reward, level 2 and the daily reward; the follow quest and its link.
+            // The finished goal quest's reward, level 2 and the daily reward, credited at the day's first login; the
+            // follow quest and its link.
             Assert.Contains("  rewardBox = Work for It", output);
             Assert.Contains("  messageCtrl = Welcome back, quester! Here is your daily reward.", output);
+            Assert.Contains("  todayRewardCtrl = 100", output);
             Assert.Contains("].stDsc = Into the Arena", output);
             Assert.Contains("[UIPnlOpponents]", output);
             // The rank list.
             Assert.Contains("  scrollList[0].nameUI = [#FFF260FF]quester", output);
             Assert.DoesNotContain("Error:", output);
 
-            // A new login: no intro cartoon, the level and money the quests gave, the quests as they were left.
+            // A new login: no intro cartoon, the level and money the quests and the day's reward gave (no second reward
+            // on the same day), the quests as they were left, those the client turned on by itself too.
             string again = online.Play(Again("commands-online-quests", "quester"));
             Assert.DoesNotContain("[UIPnlCartoon]", again);
             Assert.DoesNotContain("[UITipAdviser]", again);
+            Assert.DoesNotContain("[UIDlgDailyReward]", again);
             Assert.Contains("  levelCtrl = 2", again);
-            Assert.Contains("  gameMoneyCtrl = 150", again);
-            Assert.Contains("  questScrollList[0].stDsc = Into the Arena", again);
+            Assert.Contains("  gameMoneyCtrl = 250", again);
+            Assert.Contains("  questScrollList[0].stDsc = Sharper Steel", again);
+            Assert.Contains("  questScrollList[1].stDsc = Your Nickname", again);
+            Assert.Contains("  questScrollList[2].stDsc = Into the Arena", again);
             Assert.Contains("  questScrollList[0].progressBar = 100/100", again);
         }
 

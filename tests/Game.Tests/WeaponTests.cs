@@ -66,9 +66,10 @@ namespace Game.Tests
             string lab = Between(jobs, "[UIPnlWpnStrengthen]", "[UIDlgTaskComplete]");
             Assert.Contains("nameAndLevel = [#FFFFFFFF] LV 1 Short Sword", lab);
             Assert.Contains("buckValue = 10", lab);
-            // 20 gold from the battle, 10 paid, 100 from the goal quest the upgrade finishes.
+            // The day's login reward (100) and 20 gold from the battle, 10 paid, 100 from the goal quest the upgrade
+            // finishes.
             Assert.Contains("nameAndLevel = [#FFFFFFFF] LV 2 Short Sword", jobs);
-            Assert.Contains("gameMoneyCtrl = 110", jobs);
+            Assert.Contains("gameMoneyCtrl = 210", jobs);
             Assert.Contains("levelValue = 3", again);
         }
 
@@ -89,7 +90,7 @@ namespace Game.Tests
             string inherit = Between(jobs, "[UIPnlWpnInherit]", "[UIDlgTaskComplete]");
             Assert.Contains("scrollList[1].name = [#FFFFFFFF]War Hammer", inherit);
             // 30 gold paid; then the hammer is level 2 and Good, and the sword is gone.
-            Assert.Contains("gameMoneyCtrl = 80", inherit);
+            Assert.Contains("gameMoneyCtrl = 180", inherit);
             inherit = inherit.Substring(inherit.LastIndexOf("[UIPnlWpnInherit]"));
             Assert.Contains("scrollList[0].name = [#B8FF00FF]War Hammer", inherit);
             Assert.Contains("scrollList[0].levelValue = 2", inherit);
@@ -100,7 +101,7 @@ namespace Game.Tests
         public void ASoldWeaponGoesForItsPrice()
         {
             Assert.Contains("goldIconSell = 100", jobs);
-            Assert.Contains("gameMoneyCtrl = 250", jobs);
+            Assert.Contains("gameMoneyCtrl = 350", jobs);
             Assert.Contains("Sabre", jobs);
             Assert.DoesNotContain("Sabre", again);
         }
