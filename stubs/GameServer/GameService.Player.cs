@@ -137,6 +137,9 @@ namespace GameServer
 				AvatarLevelup levelup = Gain(players[i], r.expGain, r.moneyGain, r.skillStoneGain);
 				if (i == 0 && levelup != null)
 					record.levelup = new Levelup { avatarLevelup = levelup };
+				// A dungeon's stage is no battle in the wins and battles counted (UIDlgBattleSummary, SysBtPlayer).
+				if (req.combatType == _CombatType.COMBAT_WITH_DUNGEON_MONSTER)
+					continue;
 				AddStatistic(players[i].avatarData, StatPlays, 1);
 				players[i].avatarData.socialUnit.combatCount++;
 				if (r.isWinner)

@@ -412,14 +412,14 @@ namespace GameServer
 			return new PlayerData { accountID = id, avatarData = avatar };
 		}
 
-		// The owner is paid the instance's MasterPayCount for each MasterPayDuration (milliseconds) begun since it became the
-		// owner.
+		// The owner is paid the instance's MasterPayCount for each whole MasterPayDuration (milliseconds) passed since it
+		// became the owner.
 		int OwnerMoney(Account a)
 		{
 			DungeonConfig.InstanceSet.Instance instance = dungeonConfig.InstanceSetProp.GetInstanceByInstanceID(a.Player.avatarData.socialUnit.dungeonID);
 			if (instance == null)
 				return 0;
-			long periods = (DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() - a.OwnerSince) / Math.Max(1, dungeonConfig.MasterPayDuration) + 1;
+			long periods = (DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() - a.OwnerSince) / Math.Max(1, dungeonConfig.MasterPayDuration);
 			return (int)(periods * instance.MasterPayCount) - a.OwnerMoneyTaken;
 		}
 

@@ -104,13 +104,18 @@ namespace Game.Tests
             Assert.DoesNotContain("[UIDlgWpnLtryShuffle]", output.Substring(output.LastIndexOf("  btOk = OK")));
             Assert.DoesNotContain("Error:", output);
 
-            // A new login: the player owns the finished dungeon, takes its owner's money (10 gold), enters again for
-            // the second entry's price (10 gold) and resets it; the picked weapon is in the inventory.
+            // A new login: the player owns the finished dungeon, with no owner's money before an hour has passed;
+            // enters again for the second entry's price (10 gold), resets it and enters for the third's (20); the
+            // picked weapon is in the inventory; its stages are no wins on the rank list.
             string again = online.Play(Again("commands-online-dungeon", "dungeoneer"));
             Assert.Contains("  cityList[0].txtMasterName = dungeoneer", again);
-            Assert.Contains("  rewardIcon = 10", again);
+            Assert.Contains("  rewardIcon = 0", again);
             Assert.Contains("  enterTimeText = Entries today: 1/5", again);
             Assert.Contains("  costIcon = 10", again);
+            Assert.Contains("  enterTimeText = Entries today: 2/5", again);
+            Assert.Contains("  costIcon = 20", again);
+            string row = Regex.Match(again, @"  scrollList\[(\d+)\]\.nameUI = \[#\w+\]dungeoneer").Groups[1].Value;
+            Assert.Matches(@"  scrollList\[" + row + @"\]\.scoreUI = \[#\w+\]0\n", again.Substring(again.LastIndexOf("[UIPnlRank]")));
             Assert.Contains("  scrollList[1].levelValue = 1", again);
             Assert.Contains("  scrollList[1].name = " + picked[1].Groups[1].Value, again);
             Assert.DoesNotContain("Error:", again);
