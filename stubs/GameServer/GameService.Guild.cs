@@ -240,7 +240,8 @@ namespace GameServer
 			return E_GAME_EDIT_GUILD_DECLARATION_SUCCESS;
 		}
 
-		// Each donated item adds GuildConfig's ContributionForDonateItem to the guild and the donor.
+		// Each donated item adds GuildConfig's ContributionForDonateItem to the guild and the donor. The guild rises a level
+		// (and with it the member cap) when its contribution and items reach the level's need in GuildConfig's GuildSet.
 		int DonateGuildItem(Session s, DonateGuildItemReq req, DonateGuildItemRes res)
 		{
 			Guild g = GuildOf(s);
@@ -255,12 +256,15 @@ namespace GameServer
 			ag.totalContribution += contribution;
 			ag.contributionItemCount += req.itemCount;
 			MemberOf(g, s.Account.ID).totalContribution = ag.totalContribution;
+			while (g.level < guildSettings.MaxGuildLevel && g.contribution >= guildSettings.GuildSetProp.GetGuildByLevel(g.level).UpgradeContributionCount && g.guildItemCount >= guildSettings.GuildSetProp.GetGuildByLevel(g.level).ItemForUpgradeGuildProp.Count)
+				g.level++;
 			res.guildCombat = CombatOf(g);
 			return E_GAME_DONATE_GUILD_ITEM_SUCCESS;
 		}
 
 		// The fighter deals its battle power to the monster's HP; the fight is won when that fells it, which leaves the
-		// monster's reward for the fighter to take and the monster back at full HP.
+		// monster's reward for the fighter to take and the monster back at full HP. The fighter gains the contribution of
+		// the damage's band (GuildConfig's GuildMonsterSet), as the client's PlayerCache.SetBossString adds it.
 		int FightGuildMonster(Session s, CombatReq req, CombatRes res)
 		{
 			Guild g = GuildOf(s);
@@ -278,6 +282,12 @@ namespace GameServer
 				ag.bossRewardID = g.bossID;
 			}
 			ag.challengeBossTimes++;
+			GuildConfig.GuildMonsterSet.GuildMonster band = guildSettings.GuildMonsterSetProp.GetGuildMonsterByID(g.bossID);
+			long damage = before - (won ? 0 : g.bossHP);
+			int contribution = damage < band.DamageRegionMin ? band.ContributionLessRegion : damage > band.DamageRegionMax ? band.ContributionMoreRegion : band.ContributionInRegion;
+			ag.contribution += contribution;
+			ag.totalContribution += contribution;
+			MemberOf(g, s.Account.ID).totalContribution += contribution;
 
 			PlayerData monster = new PlayerData { avatarData = new AvatarData { avatarID = boss.ID & 0x00FFFFFF, avatarType = boss.AvatarType, avatarName = boss.Name, avatarResID = boss.AvatarID, iconID = boss.AvatarIconID, avatarAttrib = new AvatarAttribute { level = boss.Level, HP = (int)before }, socialUnit = new SocialUnit() } };
 			CombatResult record = new CombatResult { mapID = sceneConfig.GetScentByIndexInType(SceneConfig._Type.Level, 0).ID, combatRecord = new CombatRecord() };

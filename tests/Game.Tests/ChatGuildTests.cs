@@ -96,10 +96,10 @@ quit
         static readonly object guildLock = new object();
         static string[] guild;
 
-        // The founder earns gold in a battle, buys two guild tokens, founds "Lions", donates one, edits the declaration
-        // and takes the guild monster's reward, while the other account asks to join; then at the founder's next login
-        // it confirms the applicant, both chat in the guild channel and the leader appoints and removes the member from
-        // its line.
+        // The founder earns gold in a battle, buys eleven guild tokens, founds "Lions", donates ten (the need of level
+        // 2), edits the declaration and takes the guild monster's reward, while the other account asks to join; then at
+        // the founder's next login it confirms the applicant, both chat in the guild channel and the leader appoints and
+        // removes the member from its line.
         string[] Guild()
         {
             lock (guildLock)
@@ -128,10 +128,11 @@ wait 2
 click UIDlgMessage OnOK
 click UIPnlUnion OnClickUnionDonate
 wait 1
-click UIDlgUnionDonate btnRight
-click UIDlgUnionDonate btnOK
+" + string.Concat(Enumerable.Repeat("click UIDlgUnionDonate btnRight\n", 10)) + @"click UIDlgUnionDonate btnOK
 wait 1
 click UIDlgUnionDonate OnClose
+show
+click UIDlgTaskComplete OnCancelClick
 type UIPnlUnion txField Lions roar together
 click UIPnlUnion OnClickUnionMonster
 wait 1
@@ -210,10 +211,16 @@ quit
             string founder = Guild()[0];
             Assert.Contains("  txUnionName = Lions", founder);
             Assert.Contains("  txField = Lions roar together", founder);
-            // One token donated: GuildConfig's ContributionForDonateItem, 10.
-            Assert.Contains("  txUnionContribution = 10/100", founder);
-            Assert.Contains("  txKingToolCount = 1/10", founder);
-            // The monster fought and its RewardSet's item taken.
+            // Ten tokens donated, GuildConfig's ContributionForDonateItem (10) each: GuildSet's need of level 1 (100
+            // and 10 tokens) is reached, the guild rises to level 2 (the last) at once, with its member cap.
+            Assert.Contains("  rewardBox = Your guild reached level 2!", founder);
+            Assert.Contains("  txUnionLevel = 2", founder);
+            Assert.Contains("  txUnionContribution = 100/--", founder);
+            Assert.Contains("  txKingToolCount = 10/--", founder);
+            Assert.Contains("  txUnionCount = 1/20", founder);
+            Assert.Contains("  txMyContribution = 100", founder);
+            // The monster fought (50 damage, below its band: 5) and its RewardSet's item taken.
+            Assert.Contains("  txMyContribution = 105", founder);
             Assert.Contains("  txMonsterName = Lv 5 Guild Ogre", founder);
             Assert.Contains("  txFightMessage = Guild Boss Reward x 100 Gold bag  x 1, ", founder);
             Assert.DoesNotContain("Error:", founder);
@@ -225,7 +232,10 @@ quit
             string[] g = Guild();
             Assert.Contains("  scrollist[0].nameUI = Lions", g[1]);
             Assert.Contains("  scrollist[0].btnApply = Asked", g[1]);
-            Assert.Contains("  txUnionCount = 2/10", g[2]);
+            // The guild's level and the founder's contribution (the monster's too) kept for its next login.
+            Assert.Contains("  txUnionLevel = 2", g[2]);
+            Assert.Contains("  txMyContribution = 105", g[2]);
+            Assert.Contains("  txUnionCount = 2/20", g[2]);
             foreach (string output in new[] { g[2], g[3] })
             {
                 Assert.Contains("  scrollList[0].txContents = hello leader", output);
@@ -233,7 +243,7 @@ quit
                 Assert.DoesNotContain("Error:", output);
             }
             // Removed from the guild page's member count once kicked.
-            Assert.Contains("  txUnionCount = 1/10", g[2]);
+            Assert.Contains("  txUnionCount = 1/20", g[2]);
         }
 
         static readonly object worldLock = new object();
