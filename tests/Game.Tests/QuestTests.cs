@@ -64,22 +64,28 @@ namespace Game.Tests
             Assert.Contains("  bxRewardGold = + [#FFFA00FF]50", output);
             // The job page names the level of the next job quest.
             Assert.Contains("  midText = Quests open at level 3.", output);
-            // The finished goal quest's reward, level 2 and the daily reward; the follow quest and its link.
+            // The finished goal quest's reward, level 2 and the daily reward, credited at the day's first login; the
+            // follow quest and its link.
             Assert.Contains("  rewardBox = Work for It", output);
             Assert.Contains("  messageCtrl = Welcome back, quester! Here is your daily reward.", output);
+            Assert.Contains("  todayRewardCtrl = 100", output);
             Assert.Contains("].stDsc = Into the Arena", output);
             Assert.Contains("[UIPnlOpponents]", output);
             // The rank list.
             Assert.Contains("  scrollList[0].nameUI = [#FFF260FF]quester", output);
             Assert.DoesNotContain("Error:", output);
 
-            // A new login: no intro cartoon, the level and money the quests gave, the quests as they were left.
+            // A new login: no intro cartoon, the level and money the quests and the day's reward gave (no second reward
+            // on the same day), the quests as they were left, those the client turned on by itself too.
             string again = online.Play(Again("commands-online-quests", "quester"));
             Assert.DoesNotContain("[UIPnlCartoon]", again);
             Assert.DoesNotContain("[UITipAdviser]", again);
+            Assert.DoesNotContain("[UIDlgDailyReward]", again);
             Assert.Contains("  levelCtrl = 2", again);
-            Assert.Contains("  gameMoneyCtrl = 150", again);
-            Assert.Contains("  questScrollList[0].stDsc = Into the Arena", again);
+            Assert.Contains("  gameMoneyCtrl = 250", again);
+            Assert.Contains("  questScrollList[0].stDsc = Sharper Steel", again);
+            Assert.Contains("  questScrollList[1].stDsc = Your Nickname", again);
+            Assert.Contains("  questScrollList[2].stDsc = Into the Arena", again);
             Assert.Contains("  questScrollList[0].progressBar = 100/100", again);
         }
 
@@ -100,13 +106,18 @@ namespace Game.Tests
             Assert.DoesNotContain("[UIDlgWpnLtryShuffle]", output.Substring(output.LastIndexOf("  btOk = OK")));
             Assert.DoesNotContain("Error:", output);
 
-            // A new login: the player owns the finished dungeon, takes its owner's money (10 gold), enters again for
-            // the second entry's price (10 gold) and resets it; the picked weapon is in the inventory.
+            // A new login: the player owns the finished dungeon, with no owner's money before an hour has passed;
+            // enters again for the second entry's price (10 gold), resets it and enters for the third's (20); the
+            // picked weapon is in the inventory; its stages are no wins on the rank list.
             string again = online.Play(Again("commands-online-dungeon", "dungeoneer"));
             Assert.Contains("  cityList[0].txtMasterName = dungeoneer", again);
-            Assert.Contains("  rewardIcon = 10", again);
+            Assert.Contains("  rewardIcon = 0", again);
             Assert.Contains("  enterTimeText = Entries today: 1/5", again);
             Assert.Contains("  costIcon = 10", again);
+            Assert.Contains("  enterTimeText = Entries today: 2/5", again);
+            Assert.Contains("  costIcon = 20", again);
+            string row = Regex.Match(again, @"  scrollList\[(\d+)\]\.nameUI = \[#\w+\]dungeoneer").Groups[1].Value;
+            Assert.Matches(@"  scrollList\[" + row + @"\]\.scoreUI = \[#\w+\]0\n", again.Substring(again.LastIndexOf("[UIPnlRank]")));
             Assert.Contains("  scrollList[1].levelValue = 1", again);
             Assert.Contains("  scrollList[1].name = " + picked[1].Groups[1].Value, again);
             Assert.DoesNotContain("Error:", again);
