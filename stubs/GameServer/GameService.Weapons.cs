@@ -1,5 +1,5 @@
 // Stand-in for the game server's weapon and skill requests: equip, upgrade, inherit, sell, skill reroll and upgrade,
-// kept in the player's equipment, equipped list, money, consumables, skills and statistics.
+// kept in the player's equipment, equipped list, battle power, money, consumables, skills and statistics.
 using System.Collections.Generic;
 using System.Linq;
 using ClientServerCommon;
@@ -60,6 +60,7 @@ namespace GameServer
 			AvatarData avatar = s.Account.Player.avatarData;
 			if (!avatar.equippedEquipment.Any(e => e.guid.SequenceEqual(weapon.guid)))
 				avatar.equippedEquipment.Add(weapon);
+			UpdateBattlePower(avatar);
 			return E_GAME_EQUIP_WEAPON_SUCCESS;
 		}
 
@@ -68,6 +69,7 @@ namespace GameServer
 			res.weaponGuid = req.weaponGuid;
 			if (req.weaponGuid == null || s.Account.Player.avatarData.equippedEquipment.RemoveAll(e => e.guid.SequenceEqual(req.weaponGuid)) == 0)
 				return E_GAME_UNEQUIP_WEAPON_WEAPON_NOT_EXISTED;
+			UpdateBattlePower(s.Account.Player.avatarData);
 			return E_GAME_UNEQUIP_WEAPON_SUCCESS;
 		}
 
@@ -82,6 +84,7 @@ namespace GameServer
 				return E_GAME_UPGRADE_EQUIPMENT_LEVEL_FAILED;
 			s.Account.Player.gameMoney -= setting.GetUpgradeCost(weapon.level);
 			weapon.level++;
+			UpdateBattlePower(s.Account.Player.avatarData);
 			return E_GAME_UPGRADE_EQUIPMENT_LEVEL_SUCCESS;
 		}
 
@@ -106,6 +109,7 @@ namespace GameServer
 					AddConsumable(s.Account.Player.avatarData, setting.GetRequirement(i).Value, -setting.GetRequirement(i).Count);
 			weapon.level = System.Math.Max(1, weapon.level + equipmentConfig.UpgradeQualityLevelFactor);
 			weapon.qualityLevel++;
+			UpdateBattlePower(s.Account.Player.avatarData);
 			return E_GAME_UPGRADE_EQUIPMENT_QUALITY_SUCCESS;
 		}
 
@@ -147,6 +151,7 @@ namespace GameServer
 			heir.level = old.level;
 			heir.qualityLevel = old.qualityLevel;
 			RemoveWeapon(s.Account.Player.avatarData, old);
+			UpdateBattlePower(s.Account.Player.avatarData);
 			return E_GAME_INHERITE_EQUIPMENT_SUCCESS;
 		}
 
@@ -157,6 +162,7 @@ namespace GameServer
 				return E_GAME_SELL_EQUIPMENT_EQUIPMENT_NOT_EXIST;
 			s.Account.Player.gameMoney += equipmentConfig.GetEquipmentSellPrice(equipmentConfig.GetEquipmentByID(weapon.equipmentID).EquipmentType, weapon.level, weapon.qualityLevel);
 			RemoveWeapon(s.Account.Player.avatarData, weapon);
+			UpdateBattlePower(s.Account.Player.avatarData);
 			return E_GAME_SELL_EQUIPMENT_SUCCESS;
 		}
 

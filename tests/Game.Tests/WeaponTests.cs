@@ -7,12 +7,13 @@ namespace Game.Tests
 {
     // The weapon and skill jobs online, as the README runs them: the Player host against the server stand-in
     // (ServerTests.Online) plays Player/commands-online.txt (the opponent), commands-online-weapons.txt (each job in
-    // turn) and commands-online-weapons-again.txt (a new login); then the weapon rules they rest on.
+    // turn) and commands-online-weapons-again.txt (a new login), and the opponent's opponents screen; then the weapon
+    // rules they rest on.
     [Collection("ConfigDatabase")]
     public class WeaponTests : IClassFixture<ServerTests.Online>
     {
         static readonly object playLock = new object();
-        static string jobs, again;
+        static string jobs, again, seen;
         readonly ServerTests.Online online;
 
         public WeaponTests(ServerTests.Online online)
@@ -24,6 +25,7 @@ namespace Game.Tests
                     online.Play(Commands("commands-online.txt"));
                     jobs = online.Play(Commands("commands-online-weapons.txt"));
                     again = online.Play(Commands("commands-online-weapons-again.txt"));
+                    seen = online.Play(OnlinePlayerTests.Login("player1", "") + OnlinePlayerTests.Opponents + "show\nquit\n");
                 }
         }
 
@@ -58,6 +60,8 @@ namespace Game.Tests
             MatchCollection power = Regex.Matches(jobs, @"selfPower = (\d+)");
             Assert.Equal(2, power.Count);
             Assert.NotEqual(power[0].Groups[1].Value, power[1].Groups[1].Value);
+            // The opponent's list shows the battle power the player's own screen shows, the upgraded hammer worn.
+            Assert.Equal(Regex.Match(again, @"selfPower = (\d+)").Groups[1].Value, Regex.Match(seen, @"uiOpponents\[0\]\.battlePower = (\d+)").Groups[1].Value);
         }
 
         [Fact]
