@@ -221,8 +221,9 @@ namespace GameServer
 			return skill;
 		}
 
-		// UIDlgSkillInfor: the next level's stones are paid (and its gold when the player asks for protection); no code
-		// decides a failure, so the upgrade takes.
+		// UIDlgSkillInfor: the next level's stones are paid (and its gold when the player asks for protection). The upgrade
+		// takes at the stones' SuccessRate; a failure lowers the skill by FailedLevel (not below level 1, where a skill
+		// starts; a protected one keeps its level) and answers LEVEL_DEGRAEDED, which the client takes as a result too.
 		int UpgradeSkill(Session s, UpgradeSkillReq req, UpgradeSkillRes res)
 		{
 			AvatarData avatar = s.Account.Player.avatarData;
@@ -239,10 +240,14 @@ namespace GameServer
 				AddSkillStones(avatar, -stones.Count);
 			if (req.isVipLevelUp && protect != null)
 				s.Account.Player.gameMoney -= protect.Count;
-			skill.level++;
+			bool success = stones == null || System.Random.Shared.NextDouble() < stones.SuccessRate;
+			if (success)
+				skill.level++;
+			else if (!(req.isVipLevelUp && protect != null))
+				skill.level = System.Math.Max(1, skill.level - stones.FailedLevel);
 			res.skillID = skill.skillID;
 			res.skillLevel = skill.level;
-			return E_GAME_UPGRADE_SKILL_SUCCESS;
+			return success ? E_GAME_UPGRADE_SKILL_SUCCESS : E_GAME_UPGRADE_SKILL_LEVEL_DEGRAEDED;
 		}
 	}
 }

@@ -123,8 +123,16 @@ namespace Game.Tests
         [Fact]
         public void AnUpgradedSkillKeepsItsNewLevel()
         {
-            Assert.Contains("upgradeNoticeText = This skill is at its highest level.", jobs);
-            Assert.Contains("skillIcons[0].levelCtrl = LV02", Between(again, "[UIDlgEquipmentInfo]", "[UIPnlInventory]"));
+            // SkillUpgradeConfig's SuccessRate: the skill rises to level 2, its highest, or fails and drops by FailedLevel
+            // (not below level 1) and can be upgraded again.
+            string info = Between(again, "[UIDlgEquipmentInfo]", "[UIPnlInventory]");
+            if (jobs.Contains("upgradeNoticeText = This skill is at its highest level."))
+                Assert.Contains("skillIcons[0].levelCtrl = LV02", info);
+            else
+            {
+                Assert.Equal(2, Regex.Matches(jobs, "upgradeNoticeText = Success chance:").Count);
+                Assert.Contains("skillIcons[0].levelCtrl = LV01", info);
+            }
         }
 
         static SecurityElement Xml(string text)
