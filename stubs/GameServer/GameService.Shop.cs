@@ -1,4 +1,5 @@
 // Stand-in for the game server's shop, items, looks and money requests: changes the kept player as the client changes its own copy, by the shipped configs' prices and rules.
+using System;
 using System.Collections.Generic;
 using ClientServerCommon;
 using com.weldanix.corgi.protocol;
@@ -10,8 +11,8 @@ namespace GameServer
 	{
 		public partial class Account
 		{
-			// Points bought so far, by energy type: the count picks the EnergyConfig price step.
-			public Dictionary<int, int> PointsBought = new Dictionary<int, int>();
+			// The day the daily statistics count.
+			public DateTime StatsDay;
 		}
 
 		// itemConfig is the one AddPlayerJobs loads.
@@ -34,6 +35,33 @@ namespace GameServer
 			Add<SellFacadeReq, SellFacadeRes>(P_GAME_SELL_FACADE_REQ, P_GAME_SELL_FACADE_RES, SellFacade);
 			Add<ExchangeGameMoneyReq, ExchangeGameMoneyRes>(P_GAME_EXCHANGE_GAME_MONEY_REQ, P_GAME_EXCHANGE_GAME_MONEY_RES, ExchangeGameMoney);
 			Add<BuyPointReq, BuyPointRes>(P_GAME_BUY_POINT_REQ, P_GAME_BUY_POINT_RES, BuyPoint);
+			// The login data the client counts today's statistics from.
+			AddAfter<QueryPlayerInfoReq, QueryPlayerInfoRes>(P_GAME_QUERY_PLAYERINFO_REQ, (s, req, res) =>
+			{
+				if (s.Account.Player.avatarData != null)
+					StartDay(s.Account);
+			});
+		}
+
+		// The statistics with the DailyFlag count the day: a new day starts them all at 0.
+		static void StartDay(Account a)
+		{
+			if (a.StatsDay != DateTime.Today)
+				a.Player.avatarData.avatarStatistics.RemoveAll(x => (x.id & _StatsType.DailyFlag) != 0);
+			a.StatsDay = DateTime.Today;
+		}
+
+		// Today's count of a daily statistic.
+		static int DailyStatistic(Account a, int id)
+		{
+			StartDay(a);
+			AvatarStatistics stat = a.Player.avatarData.avatarStatistics.Find(x => x.id == id);
+			return stat == null ? 0 : stat.value;
+		}
+
+		ExchangeConfig.VIPSetting VIPSettingOf(PlayerData p)
+		{
+			return shopExchange.GetVIPSettingByVIPLevel(p.avatarData.vip) ?? new ExchangeConfig.VIPSetting();
 		}
 
 		int SynchronizeMoney(Session s, SynchronizeMoneyReq req, SynchronizeMoneyRes res)
@@ -180,32 +208,40 @@ namespace GameServer
 			return E_GAME_SELL_FACADE_SUCCESS;
 		}
 
-		// UIDlgGoldWash.OnClickWash: the cost for the times washed so far, and the level's ExchangeGoldReward in gold.
+		// UIDlgGoldWash.OnClickWash: up to the VIP level's InGameExchangeTimesPerDay, the cost for today's washes (the
+		// statistic the client counts them in), and the level's ExchangeGoldReward in gold.
 		int ExchangeGameMoney(Session s, ExchangeGameMoneyReq req, ExchangeGameMoneyRes res)
 		{
 			PlayerData p = s.Account.Player;
 			ExchangeConfig.InGameExchangeSetting setting = shopExchange.GetInGameExchangeSettingsByIdx(0);
-			if (!Pay(p, setting.FromCurrencyType, setting.GetCostCountByDailyTimes(p.avatarData.exchangeGameMoneyTimes)))
+			int times = DailyStatistic(s.Account, _StatsType.GoldWashCount_Daily);
+			if (times >= VIPSettingOf(p).InGameExchangeTimesPerDay)
+				return E_GAME_EXCHANGE_GAME_MONEY_REACHED_MAX_TIMES;
+			if (!Pay(p, setting.FromCurrencyType, setting.GetCostCountByDailyTimes(times)))
 				return E_GAME_EXCHANGE_GAME_MONEY_REAL_MONEY_NOT_ENOUGH;
-			p.avatarData.exchangeGameMoneyTimes++;
+			AddStatistic(p.avatarData, _StatsType.GoldWashCount_Daily, 1);
 			p.gameMoney += levelConfig.GetLevelData(p.avatarData.avatarAttrib.level).ExchangeGoldReward;
 			return E_GAME_EXCHANGE_GAME_MONEY_SUCCESS;
 		}
 
-		// UIDlgRecoverEnergy.OnBuy: the price step for the times bought so far, and its RecoverPoint.
+		// UIDlgRecoverEnergy.OnBuy: up to the VIP level's daily maximum, the price step for the points bought today (the
+		// statistic the client counts them in), and its RecoverPoint.
 		int BuyPoint(Session s, BuyPointReq req, BuyPointRes res)
 		{
 			PlayerData p = s.Account.Player;
 			EnergyConfig.EnergySetting setting = shopEnergy.GetEnergySettingByEnergyType(req.type);
-			int bought;
-			s.Account.PointsBought.TryGetValue(req.type, out bought);
+			bool battle = req.type == EnergyConfig._EnergyType.BattlePoint;
+			int stat = battle ? _StatsType.BuyBattlePointCount_Daily : _StatsType.BuyQuestPointCount_Daily;
+			int bought = DailyStatistic(s.Account, stat);
 			EnergyConfig.EnergySetting.Recover recover = setting == null ? null : setting.GetRecoverByBuyTimes(bought);
 			if (recover == null)
 				return E_GAME_BUY_POINT_FAILED;
+			if (bought >= (battle ? VIPSettingOf(p).MaxBuyBattlePointCount : VIPSettingOf(p).MaxBuyQuestPointCount))
+				return E_GAME_BUY_POINT_REACHED_MAX_TIMES;
 			if (!Pay(p, recover.CurrencyType, recover.Count))
 				return E_GAME_BUY_POINT_MONEY_NOT_ENOUGH;
-			s.Account.PointsBought[req.type] = bought + 1;
-			if (req.type == EnergyConfig._EnergyType.BattlePoint)
+			AddStatistic(p.avatarData, stat, 1);
+			if (battle)
 				p.avatarData.battlePoint += recover.RecoverPoint;
 			else
 				p.avatarData.questPoint += recover.RecoverPoint;

@@ -114,6 +114,10 @@ wait 1
 show
 click UIPnlFunctionBar OnClickShop
 wait 2
+click UIPnlShop OnRechargeGold
+wait 1
+show
+click UIDlgGoldWash OnClose
 click UIPnlShop OnRechargeMoney
 wait 1
 click UIDlgPurchaseExchange ItemBorder4.borderButton
@@ -126,11 +130,13 @@ quit
             Assert.Contains("  scrollList[0].name = Battle Potion", again);
             Assert.Contains("  scrollList[0].itemCount = 1", again);
             Assert.DoesNotContain("Gift Bag", again);
+            // The day's wash is kept: one of the VIP level's three a day is used.
+            Assert.Contains("  txNotice = Tries left today: 2", again);
             // The fourth slot holds the bag of 10 coins; the billing leaves its payment unpaid and the coins stay at 8.
             Assert.Contains("  purchasableItemList[3].desc = +10", again);
             Assert.Contains("  messageText = Payment failed!", again);
             Assert.Contains("  titleText = Error", again);
-            Assert.Equal(new[] { 8, 8 }, Values(again, "realMoneyCtrl"));
+            Assert.Equal(new[] { 8, 8, 8 }, Values(again, "realMoneyCtrl"));
             Assert.DoesNotContain("Error:", again);
         }
 
