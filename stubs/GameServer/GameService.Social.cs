@@ -82,9 +82,10 @@ namespace GameServer
 					continue;
 				if (a.Player.avatarData == null)
 					return E_GAME_SET_REFERRER_CODE_REFERRER_HAVE_NOT_CREATED_AVATAR;
-				// The client credits the same coins (UIDlgProfile.friendCodeMoneyAdd) and counts the referrer a friend.
+				// GameConstantConfig's reward (the client credits its own UIDlgProfile.friendCodeMoneyAdd); the referrer
+				// counts as a friend.
 				avatar.havaSetReferralCode = true;
-				s.Account.Player.realMoney += 5;
+				s.Account.Player.realMoney += constants.SetReferrerCodeRewardCount;
 				if (!s.Account.Friends.Contains(a.ID))
 					s.Account.Friends.Add(a.ID);
 				res.friend = FriendOf(a);
@@ -201,9 +202,13 @@ namespace GameServer
 			long end = WorkEnd(w, now);
 			if (end == 0)
 				return E_GAME_END_FOLLOWER_WORK_TIME_NOT_UP;
-			res.actualIncome = CommonAlgorithm.GetFollowerWorkRewardInPool(w.Duration, w.RewardOfTurn, w.Start, w.Gather, end, now, w.Stolen);
-			res.stolenIncome = w.Stolen;
-			Gain(s.Account.Player, res.actualIncome, 0, 0);
+			// The master gets the pool less what was stolen. UIDlgSlaveReward.ShowReward shows the income (the whole pool, as
+			// the master's row shows it), the stolen income times FollowerWorkFriendGatherRewardFactor as the stolen figure and
+			// the income less that as the total: the reply carries the stolen part divided by the factor.
+			int income = CommonAlgorithm.GetFollowerWorkRewardInPool(w.Duration, w.RewardOfTurn, w.Start, w.Gather, end, now, w.Stolen);
+			res.actualIncome = income + w.Stolen;
+			res.stolenIncome = (int)Math.Ceiling(w.Stolen / followerConfig.FollowerWorkFriendGatherRewardFactor);
+			Gain(s.Account.Player, income, 0, 0);
 			// The follower goes on with a new round.
 			w.Start = w.Gather = now;
 			w.Stolen = 0;
@@ -229,6 +234,9 @@ namespace GameServer
 			Work w = accountsByID.TryGetValue(req.accountID, out master) ? master.Works.Find(x => x.Follower.ID == req.workID) : null;
 			if (w == null || master == s.Account)
 				return E_GAME_STEAL_FOLLOWERWORK_INCOME_FAILED;
+			// Today's steals (the statistic UIDlgPlayerWorkList reads) up to the VIP level's GatherFriendFollowerWorkTimes.
+			if (DailyStatistic(s.Account, _StatsType.GatherOtherFollowerWork_Daily) >= VIPSettingOf(s.Account.Player).GatherFriendFollowerWorkTimes)
+				return E_GAME_STEAL_FOLLOWERWORK_INCOME_FAILED_MAX_TIMES;
 			long now = Now();
 			res.income = CommonAlgorithm.GetFollowerWorkStealableRewardInPool(w.Duration, w.RewardOfTurn, w.Start, w.Gather, WorkEnd(w, now), now, w.Stolen);
 			res.followerWorkInfo = WorkInfo(s, w);
@@ -241,6 +249,7 @@ namespace GameServer
 				w.Steals.Add(steal = new StealMessage { thiefSocialUnit = s.Account.Player.avatarData.socialUnit });
 			steal.times++;
 			steal.moneyCount += res.income;
+			AddStatistic(s.Account.Player.avatarData, _StatsType.GatherOtherFollowerWork_Daily, 1);
 			Gain(s.Account.Player, res.income, 0, 0);
 			res.followerWorkInfo = WorkInfo(s, w);
 			return E_GAME_STEAL_FOLLOWERWORK_INCOME_SUCCESS;
@@ -256,11 +265,13 @@ namespace GameServer
 			return E_GAME_REMOVE_FOLLOWER_SUCCESS;
 		}
 
-		// The cost is the level's SlaveSetting.ProtectCost in coins, taken as the client takes it (UIDlgMessageFollowerProtect.OnOK).
+		// The cost is the level's SlaveSetting.ProtectCost in coins, taken as the client takes it (UIDlgMessageFollowerProtect.OnOK);
+		// without the coins the protection is refused.
 		int OpenProtectFollower(Session s, OpenProtectFollowerReq req, OpenProtectFollowerRes res)
 		{
 			AvatarData avatar = s.Account.Player.avatarData;
-			s.Account.Player.realMoney -= levelConfig.GetLevelData(avatar.avatarAttrib.level).SlaveSetting.ProtectCost;
+			if (!Pay(s.Account.Player, _CurrencyType.Coin, levelConfig.GetLevelData(avatar.avatarAttrib.level).SlaveSetting.ProtectCost))
+				return E_GAME_OPEN_PROTECT_FOLLOWER_FAILED_MONEY_NOT_ENOUGH;
 			s.Account.ProtectEnd = Now() + followerConfig.OpenFollowerProtectTime;
 			avatar.masterFollowerUnit.protectTime = s.Account.ProtectEnd - s.Login;
 			return E_GAME_OPEN_PROTECT_FOLLOWER_SUCCESS;

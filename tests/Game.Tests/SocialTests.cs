@@ -1,3 +1,4 @@
+using System.Text.RegularExpressions;
 using ClientServerCommon;
 using Xunit;
 
@@ -132,6 +133,11 @@ click UIPnlSlave OnClickPurchaseFollowerSlot
 click UIDlgMessage OnOK
 wait 2
 show
+click UIPnlSlave OnClickProtectFollower
+wait 1
+click UIDlgMessageFollowerProtect OnOK
+wait 2
+show
 quit
 ");
             Assert.DoesNotContain("Error:", recruiting);
@@ -139,6 +145,8 @@ quit
             Assert.Contains("  followerCountCtrl = 1", recruiting);
             Assert.Contains("[UIDlgSlaveReward]", recruiting);
             Assert.Contains("  reward = 50", recruiting);
+            // No coins: the protection is refused (and the coins the referrer code brings below are still all there).
+            Assert.Contains("  messageText = You do not have enough money.", recruiting);
 
             string stealing = online.Play(OnlinePlayerTests.NewPlayer("slaveT") + OnlinePlayerTests.Opponents + @"click UIPnlOpponents uiOpponents[1].button
 wait 2
@@ -206,6 +214,11 @@ quit
             Assert.Contains("  costText = 5", protecting);
             Assert.StartsWith("  realMoneyCtrl = 0", protecting.Substring(protecting.LastIndexOf("  realMoneyCtrl")));
             Assert.Contains("  scrollList[0].nameUI = slaveT", protecting);
+            // The gather dialog: the work's income the follower's row showed, what slaveT took as stolen, the rest as the total.
+            int pool = int.Parse(Regex.Match(protecting, @"scrollListCtrl\[0\]\.totalRewardCtrlText = (\d+)").Groups[1].Value);
+            Assert.Contains("  reward = " + pool + "\n", protecting);
+            Assert.Contains("  stolenText = 10\n", protecting);
+            Assert.Contains("  totalReward = " + (pool - 10) + "\n", protecting);
             Assert.Contains("  protectFollowerButton = 59:", protecting);
             Assert.Contains("  followerCountCtrl = 0", protecting);
         }
