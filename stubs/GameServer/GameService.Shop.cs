@@ -46,9 +46,9 @@ namespace GameServer
 		// The statistics with the DailyFlag count the day: a new day starts them all at 0.
 		static void StartDay(Account a)
 		{
-			if (a.StatsDay != DateTime.Today)
+			if (a.StatsDay != DateTime.UtcNow.Date)
 				a.Player.avatarData.avatarStatistics.RemoveAll(x => (x.id & _StatsType.DailyFlag) != 0);
-			a.StatsDay = DateTime.Today;
+			a.StatsDay = DateTime.UtcNow.Date;
 		}
 
 		// Today's count of a daily statistic.
