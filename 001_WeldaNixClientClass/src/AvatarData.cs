@@ -433,7 +433,8 @@ namespace WeldaNix.ClientClass
         /// </summary>
         public int GetHasCreatedDaysCount()
         {
-            long durationMS = -createTime;
+            long nowMS = (long)(DateTime.UtcNow - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalMilliseconds;
+            long durationMS = nowMS - createTime * 1000L;
             // 86,400,000 ms in one day.
             long durationOneDay = 24 * 3600 * 1000;   // 1天的时长
             return (int)(durationMS * 1.0f / durationOneDay);
