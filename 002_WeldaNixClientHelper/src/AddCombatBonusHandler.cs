@@ -18,6 +18,7 @@ namespace WeldaNix.ClientHelper
 		{
 			AddCombatBonusReq req = new AddCombatBonusReq();
 			req.bonus = bonus;
+			req.skillStone = skillStone;
 			req.callback = callback;
 			// Each request type here is sent with its own number as the second argument to Send.
 			// The return value is Send's boolean result.
