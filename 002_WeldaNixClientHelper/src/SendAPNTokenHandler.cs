@@ -19,6 +19,7 @@ namespace WeldaNix.ClientHelper
             com.weldanix.corgi.protocol.SendAPNTokenReq request = new com.weldanix.corgi.protocol.SendAPNTokenReq();
             // The byte array is assigned directly, without any conversion.
             request.token = token;
+            request.callback = callback;
             return transmitter.Send(request, 262287);
         }
 
