@@ -11,7 +11,7 @@ public class PreLoadGroup
     }
 
     /// <summary>
-    /// Nothing here sets mStarted, so calling Start twice adds a second creator for each asset.
+    /// Sets mStarted once the creators exist, so calling Start again adds nothing.
     /// </summary>
     public void Start()
     {
@@ -24,6 +24,7 @@ public class PreLoadGroup
         {
             mCreators.Add( new AssetCreatorBase( assetName ) );
         }
+        mStarted = true;
     }
 
     /// <summary>
@@ -60,8 +61,8 @@ public class PreLoadGroup
     }
 
     private string mName;
-    private List< string > mAssetName;
-    private List< AssetCreatorBase > mCreators;
+    private List< string > mAssetName = new List< string >();
+    private List< AssetCreatorBase > mCreators = new List< AssetCreatorBase >();
     private bool mStarted;
 }
 
@@ -72,8 +73,7 @@ public class AssetPreLoader
     }
 
     /// <summary>
-    /// Null or empty names are ignored. The lookup uses mCurrentGroupName, not the lower-cased name
-    /// passed in.
+    /// Null or empty names are ignored. The lookup uses the lower-cased name passed in.
     /// </summary>
     public void PreLoadGroup( string name )
     {
@@ -91,9 +91,9 @@ public class AssetPreLoader
         }
         else
         {
-            if ( mAssetGroups.ContainsKey( mCurrentGroupName ) )
+            if ( mAssetGroups.ContainsKey( lowerName ) )
             {
-                foreach ( string assetName in mAssetGroups[ mCurrentGroupName ] )
+                foreach ( string assetName in mAssetGroups[ lowerName ] )
                 {
                     // Each asset of the group gets its own loader, and it is added to the list
                     // that IsDone polls.
