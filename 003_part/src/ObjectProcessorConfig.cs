@@ -134,7 +134,7 @@ public class ObjectProcessorCreationContex
         mConfigSets.Add( config4 );
 
         ObjectProcessorConfigSet config5 = new ObjectProcessorConfigSet( AssetFileType.AnimationClip );
-        config5.SetConfig< Animation >();
+        config5.SetConfig< AnimationClip >();
         mConfigSets.Add( config5 );
 
         ObjectProcessorConfigSet config6 = new ObjectProcessorConfigSet( AssetFileType.AudioClip );
