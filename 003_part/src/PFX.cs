@@ -41,7 +41,7 @@ public class PFX : MonoBehaviour
 		}
 		// Only builds the list when none was serialized, so a list set up in the inspector keeps
 		// its timings.
-		if ( emittersArray == null ) {
+		if ( emittersArray == null || emittersArray.Length == 0 ) {
 			ResetEmitterArray();
 		}
 		PlayPfx();
