@@ -123,7 +123,7 @@ public class ApplePayListener : MonoBehaviour, IApplePayLisenter
 		
 		uint channelID = AppleJuicePlugin.GetChannelID();
 		
-		ApplePayPlugin.LaunchSaveCurrencyView(appName, sig.sig, userInfo.uin, offerId, appUnit,
+		ApplePayPlugin.LaunchSaveAccountView(appName, sig.sig, userInfo.uin, offerId, appUnit,
 			channelID, amt1, amt2, amt3);
 	}
 	

@@ -1,4 +1,4 @@
-// Stand-in for the native ApplePay billing plugin (save-currency and user-centre views): the views never open, so nothing is ever paid.
+// Stand-in for the native ApplePay billing plugin (save-currency, save-account and user-centre views): the views never open, so nothing is ever paid.
 public static class ApplePayPlugin
 {
     private static bool initialized;
@@ -14,6 +14,10 @@ public static class ApplePayPlugin
     }
 
     public static void LaunchSaveCurrencyView(string appName, byte[] sig, uint uin, string offerId, string appUnit, uint channelID, int amt1, int amt2, int amt3)
+    {
+    }
+
+    public static void LaunchSaveAccountView(string appName, byte[] sig, uint uin, string offerId, string appUnit, uint channelID, int amt1, int amt2, int amt3)
     {
     }
 
