@@ -128,11 +128,18 @@ public class AvtCmp
 			if (removedCmp.replacedFlag)
 				return false;
 			
+			// A newer request for this part drops the earlier download still pending.
+			if (removedCmp.pendCmp != null)
+			{
+				if (removedCmp.pendCmp.dl != null)
+					GameObject.Destroy(removedCmp.pendCmp.dl);
+				removedCmp.pendCmp = null;
+			}
+			
 			// Same style, no need to reload
 			if (removedCmp.styID == newStyle.styID)
 				return true;
 			
-			// A newer request for this part drops the earlier download still pending.
 			if (removedCmp.dl != null)
 				GameObject.Destroy(removedCmp.dl);
 		}
@@ -145,13 +152,15 @@ public class AvtCmp
 		DLStyleRes(dl, styID);
 		dl.SetProgressDelegate(UseStypeProgress, 0);
 		List<System.Object> ud = new List<System.Object>();
-		// The slot index is taken now but used in UseStyleProcess after the download, so cmpList
-		// must keep its order until then.
+		// The slot index taken now only tells UseStyleProcess whether a slot is replaced; the slot
+		// itself is looked up again after the download.
 		ud.Add(removedCmpIdx);
 		ud.Add(newStyle);
 		dl.SetSetProcessDelegate(UseStyleProcess, ud);
 		
 		newStyle.dl = dl;
+		if (removedCmpIdx >= 0)
+			cmpList[removedCmpIdx].pendCmp = newStyle;
 		
 		return true;
 	}
@@ -262,10 +271,18 @@ public class AvtCmp
 		
 		if (replIdx >= 0)
 		{
-			UsedCmp removedCmp = cmpList[replIdx];
-			removedCmp.Release();
-			
-			cmpList[replIdx] = newStyle;
+			replIdx = FindCmpWithSamePartType(newStyle.styID);
+			if (replIdx >= 0)
+			{
+				UsedCmp removedCmp = cmpList[replIdx];
+				removedCmp.Release();
+				
+				cmpList[replIdx] = newStyle;
+			}
+			else
+			{
+				cmpList.Add(newStyle);
+			}
 		}
 		
 		// A suit hides the parts it covers and records them, so that its Release shows them again
@@ -678,6 +695,7 @@ public class AvtCmp
 		public string 		styMat;
 		public bool			isMjSty;
 		public ResDL		dl				= null;
+		public UsedCmp		pendCmp			= null;
 		
 		// Body part is covered by suite style
 		public bool 		replacedFlag	= false;
