@@ -54,6 +54,9 @@ namespace ClientServerCommon
 			case _Type.TimeFX:
 				effect = new ActionEffect_TimeFX();
 				break;
+			case _Type.PlayerTimeFX:
+				effect = new ActionEffect_PlayerTimeFX();
+				break;
 			// An unmatched type still yields a base effect that carries only the type and
 			// IsGetHitFX.
 			default:
