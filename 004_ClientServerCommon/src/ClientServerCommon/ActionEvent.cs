@@ -41,7 +41,7 @@ namespace ClientServerCommon
 
 			public static bool Initialize()
 			{
-				bool bOk = false;
+				bool bOk = true;
 				bOk &= RegisterType("Damage", Damage);
 				bOk &= RegisterType("ThrowDamage", ThrowDamage);
 				bOk &= RegisterType("Heal", Heal);
