@@ -49,6 +49,8 @@ namespace ClientServerCommon
                 
                 type = TypeNameContainer<_AvatarPartType>.Parse(element.Attribute("Type"), type);
                 defaultPart = StrParser.ParseBool( element.Attribute("Default"), defaultPart);
+                if (element.Children == null)
+                    return;
                 
                 foreach (SecurityElement ele in element.Children)
                 {
