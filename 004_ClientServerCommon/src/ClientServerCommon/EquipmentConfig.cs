@@ -129,7 +129,7 @@ namespace ClientServerCommon
 
                     public static bool Initialize()
                     {
-                        bool ret = false;
+                        bool ret = true;
                         ret &= TypeNameContainer<_Type>.RegisterType("Gold", Gold);
                         ret &= TypeNameContainer<_Type>.RegisterType("Coin", Coin);
                         ret &= TypeNameContainer<_Type>.RegisterType("Item", Item);
