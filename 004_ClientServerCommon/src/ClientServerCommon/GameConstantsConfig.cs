@@ -628,12 +628,15 @@ namespace ClientServerCommon
 			{
 				return this.raffleWeaponCostFactors;
 			}
-			// The clear runs on the old list before the reference is replaced. Any caller still
-			// holding the old list from the getter therefore sees it emptied. The new list is
+			// When a different list is given, the clear runs on the old list before the reference
+			// is replaced. Any caller still holding the old list from the getter therefore sees it emptied. The new list is
 			// stored as given, not copied, and a null value leaves the property returning null.
 			set
 			{
-				this.raffleWeaponCostFactors.Clear();
+				if (this.raffleWeaponCostFactors != value)
+				{
+					this.raffleWeaponCostFactors.Clear();
+				}
 				this.raffleWeaponCostFactors = value;
 			}
 		}
@@ -832,6 +835,10 @@ namespace ClientServerCommon
 				case "RaffleWeaponCostFactors":
 					// Only children tagged RaffleWeaponCostFactor are taken. An unparsable one is
 					// added as 1, so it still takes a position in the list.
+					if (securityElement.Children == null)
+					{
+						break;
+					}
 					foreach (SecurityElement current in securityElement.Children)
 					{
 						if (current.Tag == "RaffleWeaponCostFactor")
