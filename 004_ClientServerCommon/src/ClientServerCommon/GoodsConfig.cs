@@ -144,7 +144,7 @@ namespace ClientServerCommon
 					// A duplicate ID keeps the first entry and drops the later one. The position
 					// stored in the map must be taken before the add, so that it points at the new
 					// item. For example, with 3 goods already loaded, the new one gets position 3.
-					if (this.id_indexMap.ContainsKey(goods.ID))
+					if (goods == null || this.id_indexMap.ContainsKey(goods.ID))
 					{
 					}
 					else
