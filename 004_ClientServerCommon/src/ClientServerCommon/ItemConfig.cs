@@ -32,7 +32,7 @@ namespace ClientServerCommon
                 foreach (SecurityElement cldelem in element.Children)
                 {
                     Item item = Item.Load(cldelem);
-                    if (this.id_indexMap.ContainsKey(item.ID))
+                    if (item == null || this.id_indexMap.ContainsKey(item.ID))
                     {
                         continue;
                     }
