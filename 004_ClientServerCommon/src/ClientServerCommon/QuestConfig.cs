@@ -508,7 +508,7 @@ namespace ClientServerCommon
 
             public bool isType(int type, int subtype)
             {
-                return this.Type == ComposeType(type, subtype);
+                return this.type == ComposeType(type, subtype);
             }
 
             public int SubType
