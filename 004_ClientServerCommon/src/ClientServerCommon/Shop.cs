@@ -446,12 +446,12 @@ namespace ClientServerCommon
                 setting.maxBuyBattlePointCount = StrParser.ParseDecInt(element.Attribute("MaxBuyBattlePointCount"), setting.maxBuyBattlePointCount);
                 setting.maxBuyQuestPointCount = StrParser.ParseDecInt(element.Attribute("MaxBuyQuestPointCount"), setting.maxBuyQuestPointCount);
                 setting.enableSkipCombat = StrParser.ParseBool(element.Attribute("EnableSkipCombat"), setting.enableSkipCombat);
-                // The default passed here is maxBuyQuestPointCount, read just above, so when this
-                // attribute is missing the value becomes the quest point limit and not zero.
-                setting.nomalDungeonTimes = StrParser.ParseDecInt(element.Attribute("NomalDungeonTimes"), setting.maxBuyQuestPointCount);
-                // The same fallback to maxBuyQuestPointCount applies when HeroDungeonTimes is
+                // The default passed here is the field's own value, so when this attribute is
+                // missing the value stays at its constructed default.
+                setting.nomalDungeonTimes = StrParser.ParseDecInt(element.Attribute("NomalDungeonTimes"), setting.nomalDungeonTimes);
+                // The same fallback to the field's own value applies when HeroDungeonTimes is
                 // absent.
-                setting.heroDungeonTimes = StrParser.ParseDecInt(element.Attribute("HeroDungeonTimes"), setting.maxBuyQuestPointCount);
+                setting.heroDungeonTimes = StrParser.ParseDecInt(element.Attribute("HeroDungeonTimes"), setting.heroDungeonTimes);
                 setting.gatherFriendFollowerWorkTimes = StrParser.ParseDecInt(element.Attribute("GatherFriendFollowerWorkTimes"), setting.gatherFriendFollowerWorkTimes);
                 return setting;
             }
@@ -747,9 +747,9 @@ namespace ClientServerCommon
             // path was filled at load; the first index is the first facade of that series in file
             // order.
             List<int> idxList = avatar_part_series_idxListMap[facade.AvatarResType][facade.AvatrPartType][facade.SeriesID];
-            // The ID of a stored base facade is never set while loading, so this returns the value
-            // that field got at construction, not the base ID.
-            return facadeList[idxList[0]].ID;
+            // The base ID of a stored facade is set while loading, so this returns the base ID of
+            // the first facade in the series.
+            return facadeList[idxList[0]].BaseID;
         }
         /// <summary>
         /// Only called when a series is new for its avatar and part, so no duplicate check is
