@@ -53,9 +53,12 @@ namespace ClientServerCommon
             Dictionary<string, string> curBlock = new Dictionary<string, string>();
             strBlocks[blockName] = curBlock;
 
-            foreach (SecurityElement e in element.Children)
+            if (element.Children != null)
             {
-                LoadString(e, ref curBlock);
+                foreach (SecurityElement e in element.Children)
+                {
+                    LoadString(e, ref curBlock);
+                }
             }
 
             // strLoadingTips and strBlocks share this dictionary, so changes through one show in
