@@ -148,7 +148,7 @@ namespace ClientServerCommon
             {
                 foreach (TournamentGroup group in tournamentGroups)
                 {
-                    if (group.MaxLevel == level)
+                    if (group != null && group.MaxLevel == level)
                     {
                         return group;
                     }
@@ -315,6 +315,10 @@ namespace ClientServerCommon
                             foreach (SecurityElement childEl in element.Children)
                             {
                                 Wager newWager = Wager.Load(childEl);
+                                if (newWager == null)
+                                {
+                                    continue;
+                                }
                                 newWagerSet.wagers.Add(newWager);
                                 if(newWager.CurrencyType == (int)_CurrencyType.Coin)
                                 {
