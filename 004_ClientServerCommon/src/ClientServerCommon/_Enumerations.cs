@@ -226,7 +226,7 @@ namespace ClientServerCommon
 		public const int DrWR = 40;
 		public const int UWSR = 41;
 		public const int UASR = 42;
-		public const int UCSR = 42;
+		public const int UCSR = 43;
 		public const int URSR = 44;
 		public const int UIR = 45;
 
