@@ -162,6 +162,10 @@ public class MenuRole : Role
         {
             // Integer Random.Range excludes its maximum, so any index from 0 to Count-1 can be
             // picked.
+            if (rdMrks.Count == 0)
+            {
+                return;
+            }
             dstPosition = rdMrks[UnityEngine.Random.Range(0, rdMrks.Count)];
         }
 
@@ -176,6 +180,10 @@ public class MenuRole : Role
             return;
         }
 
+        if (state == STATE.MOVE)
+        {
+            state = STATE.INV;
+        }
         ChangeState(STATE.MOVE, run);
         toDstCb = cb;
         igornMovementInput = igornInput;
