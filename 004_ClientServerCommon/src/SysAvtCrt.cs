@@ -91,7 +91,7 @@ public class SysAvtCrt : SysModule
         int hair = 0;
         int body = 0;
         // Types 4, 5 and 3 are taken as face, hair and body. Each gets a random facade ID that
-        // differs from the one being shown.
+        // differs from the one being shown, when the part has another ID to offer.
         foreach (Part p in type_PartDict.Values)
         {
             if (p.type == 4)
@@ -113,6 +113,14 @@ public class SysAvtCrt : SysModule
     {
         // Starts equal to the excluded ID so the loop draws at least once.
         int randomID = exclusiveID;
+        bool hasOther = false;
+        foreach (FacadeConfig.Facade f in facadeList)
+        {
+            if (f.ID != exclusiveID)
+                hasOther = true;
+        }
+        if (!hasOther)
+            return exclusiveID;
         while (randomID == exclusiveID)
         {
             randomID = facadeList[Random.Range(0, facadeList.Count)].ID;
