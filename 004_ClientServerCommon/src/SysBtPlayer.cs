@@ -502,7 +502,7 @@ public class SysBtPlayer : SysModule
 			trgRole.Target = actRole;
 		}
 
-		if (13 == avtActCfg.ActionType)
+		if (13 == avtActCfg.ActionType && null != trgRole)
 		{
 			Vector3 dst = trgRole.Position - actRole.Position;
 			float magnitude = dst.magnitude;
