@@ -23,8 +23,11 @@ public class SysCamera : SysModule
                 mainCam = Camera.main;
                 // First access caches Camera.main and clears culling bits 2, 8 and 11 (mask 2308).
                 // The stored mask is read after that, so it never includes those layers.
-                mainCam.cullingMask &= ~((1 << 2) | (1 << 8) | (1 << 11));
-                mainCamCullingMask = mainCam.cullingMask;
+                if (mainCam != null)
+                {
+                    mainCam.cullingMask &= ~((1 << 2) | (1 << 8) | (1 << 11));
+                    mainCamCullingMask = mainCam.cullingMask;
+                }
             }
             return mainCam;
         }
@@ -32,7 +35,7 @@ public class SysCamera : SysModule
 
     public GameObject MainCamObj
     {
-        get { return MainCam.gameObject; }
+        get { return MainCam != null ? MainCam.gameObject : null; }
     }
 
     public Transform MainCamTrans
@@ -95,7 +98,10 @@ public class SysCamera : SysModule
         {
             // After Dispose nulls the camera, the next update fetches Camera.main again through
             // the getter, which also strips the layers again.
-            mainCamCullingMask = MainCam.cullingMask;
+            if (MainCam != null)
+            {
+                mainCamCullingMask = MainCam.cullingMask;
+            }
         }
     }
 
