@@ -42,19 +42,22 @@ public class SysLogin_AppleJuice : SysLogin
         bool greetingIncluded;
         int[] identityIds = { 0, 0, 0, 0, 0 };
 
-		Debug.Assert(AppleJuiceHelper.ParseQueryUserIdentitiesResponse(message, 
+		bool parsed = AppleJuiceHelper.ParseQueryUserIdentitiesResponse(message, 
 			out greetingIncluded, 
 			out identityIds[0], 
 			out identityIds[1],
 			out identityIds[2],
 			out identityIds[3],
-			out identityIds[4]));
+			out identityIds[4]);
+		Debug.Assert(parsed);
 
         AppleJuicePlugin.AJUserInfo user = new AppleJuicePlugin.AJUserInfo();
-		Debug.Assert(AppleJuicePlugin.GetCurrentUserInfo(user));
+		bool gotUser = AppleJuicePlugin.GetCurrentUserInfo(user);
+		Debug.Assert(gotUser);
 
 		AppleJuicePlugin.AJSigInfo sig = new AppleJuicePlugin.AJSigInfo();
-		Debug.Assert(AppleJuicePlugin.GetCurrentUserSigInfo(1, sig));
+		bool gotSig = AppleJuicePlugin.GetCurrentUserSigInfo(1, sig);
+		Debug.Assert(gotSig);
 			
         TencentLoginRequest req = new TencentLoginRequest(ConfigDatabase.clientConfig.ServerIP,
             ConfigDatabase.clientConfig.ServerPort, user.uin, sig.GetValidSig(), user.gender, user.age,
