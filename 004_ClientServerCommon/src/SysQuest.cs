@@ -149,19 +149,19 @@ public class SysQuest : SysModule, QuestSystem.IQuestStateChangeListener, QuestS
                     }
                 case 3:
                     {
-                        return vipSetting.NomalDungeonTimes;
+                        return null != vipSetting ? vipSetting.NomalDungeonTimes : 0;
                     }
                 case 4:
                     {
-                        return vipSetting.HeroDungeonTimes;
+                        return null != vipSetting ? vipSetting.HeroDungeonTimes : 0;
                     }
                 case 5:
                     {
-                        return vipSetting.MaxBuyBattlePointCount;
+                        return null != vipSetting ? vipSetting.MaxBuyBattlePointCount : 0;
                     }
                 case 6:
                     {
-                        return vipSetting.MaxBuyQuestPointCount;
+                        return null != vipSetting ? vipSetting.MaxBuyQuestPointCount : 0;
                     }
                 default:
                     {
