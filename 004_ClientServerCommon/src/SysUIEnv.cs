@@ -359,7 +359,10 @@ public class SysUIEnv : SysModule
         }
         foreach (UIMdlUnit mu in mdlTmpList)
         {
-            mu.mdl.UpdateUI();
+            if (mu.mdl != null)
+            {
+                mu.mdl.UpdateUI();
+            }
         }
 
         System.Diagnostics.Stopwatch stopWatch = new System.Diagnostics.Stopwatch();
