@@ -51,14 +51,13 @@ public class SysUpgradeContent : SysModule
         //预备多渠道包内部参数
         if (ConfigDatabase.clientConfig.Publisher == 2)
         {
-            // Each check waits a single frame, not until the plugin is ready; the flow continues
-            // whether or not it initialized.
-            if (!AppleJuicePlugin.HasInitialized())
+            // Each check waits frame by frame until the plugin is ready before the flow continues.
+            while (!AppleJuicePlugin.HasInitialized())
             {
                 yield return null;
             }
 
-            if (ConfigDatabase.clientConfig.UseApplePay && !ApplePayPlugin.HasInitialized())
+            while (ConfigDatabase.clientConfig.UseApplePay && !ApplePayPlugin.HasInitialized())
             {
                 yield return null;
             }
