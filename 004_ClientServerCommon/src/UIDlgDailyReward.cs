@@ -114,10 +114,16 @@ public class UIDlgDailyReward : UIModule
             return false;
         }
 
-        // hasCreatedDaysCount is read here, but only ShowDailyReward runs, so the novice layout
-        // never appears from Show.
+        // Within the novice period the novice layout is shown; afterwards the normal one.
         int hasCreatedDaysCount = PlayerCache.Inst.MyPlayer.AvatarData.GetHasCreatedDaysCount();
-        ShowDailyReward();
+        if (hasCreatedDaysCount < ConfigDatabase.questConfig.GetNoviceDailyRewardQuestCount())
+        {
+            ShowNoviceDailyReward(hasCreatedDaysCount);
+        }
+        else
+        {
+            ShowDailyReward();
+        }
 
         // ContinuedLoginDays is set to -1 after drawing, so no later slot matches as today and
         // every slot after this point counts as not yet done.
