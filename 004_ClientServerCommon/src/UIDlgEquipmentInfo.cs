@@ -114,10 +114,10 @@ public class UIDlgEquipmentInfo : UIModule
         rightAttributeText.Text = attributeStringRight;
 
 
-        // The box height runs from the higher of the two top edges to the higher of the two bottom
+        // The box height runs from the higher of the two top edges to the lower of the two bottom
         // edges, plus 10 units of padding. The Y axis grows upward here.
         float height = Mathf.Max(leftAttributeText.TopLeft.y, rightAttributeText.TopLeft.y)
-                     - Mathf.Max(leftAttributeText.BottomRight.y, rightAttributeText.BottomRight.y)
+                     - Mathf.Min(leftAttributeText.BottomRight.y, rightAttributeText.BottomRight.y)
                      + 10.0f;
         attributeRoot.SetSize(attributeRoot.width, height);
 
