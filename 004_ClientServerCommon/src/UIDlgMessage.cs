@@ -176,6 +176,7 @@ public class UIDlgMessage : UIModule
             #region 技能逻辑
             ClearHideState(true);
             HideObj(skillTypeObj, false);
+            HideObj(sellTypeObj, true);
 
             close.Hide(false);
 
