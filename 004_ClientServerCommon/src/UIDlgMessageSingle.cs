@@ -88,7 +88,9 @@ public class UIDlgMessageSingle : UIModule
         // Waits one frame so that the list is built after Show has finished.
         yield return null;
 
-        ClearScorllList();
+        itemMyPool.ClearAndReleaseItemsToPoolByType(scrollList, myItemName);
+        itemPlayerPool.ClearAndReleaseItemsToPoolByType(scrollList, playerItemName);
+        scrollList.ScrollPosition = 0;
 
         if (PlayerCache.Inst.ChatMessageDict.ContainsKey(gameAccountId))
         {

@@ -31,8 +31,8 @@ namespace Game.Tests
         static readonly object messagesLock = new object();
         static string messages;
 
-        // The second account leaves the first a private message from its profile, then fights it and leaves a note on
-        // the battle summary; the first logs in again and opens its battle and private pages.
+        // The second account leaves the first five private messages from its profile, then fights it and leaves a note
+        // on the battle summary; the first logs in again and opens its battle and private pages and the conversation.
         string Messages()
         {
             lock (messagesLock)
@@ -48,7 +48,7 @@ click UIPnlMessageWorld scrollList[0].btnBg
 wait 2
 click UIDlgPlayerProfile_Info OnClickLeaveMessage
 wait 1
-type UIDlgMessageSingle txMsgField see you in the arena
+" + string.Concat(Enumerable.Range(1, 4).Select(i => "type UIDlgMessageSingle txMsgField hello " + i + "\nclick UIDlgMessageSingle OnClickSendButton\nwait 1\n")) + @"type UIDlgMessageSingle txMsgField see you in the arena
 click UIDlgMessageSingle OnClickSendButton
 click UIDlgMessageSingle OnBack
 click UIDlgPlayerProfile_Info OnClickChallenge
@@ -67,6 +67,9 @@ show
 click UIPnlMessageLab OnClick tab3
 wait 2
 show
+click UIPnlMessageSingle scrollList[0].btnBg
+wait 2
+show
 quit
 ");
                 }
@@ -80,6 +83,8 @@ quit
             string output = Messages();
             Assert.Contains("  scrollList[0].msgContent = see you in the arena", output);
             Assert.Contains("  scrollList[0].msgNameTilte = mwriter", output);
+            // The whole conversation, oldest first, past the rows its fill builds in one frame.
+            Assert.Contains("  scrollList[4].Content = see you in the arena", output);
             Assert.DoesNotContain("Error:", output);
         }
 
