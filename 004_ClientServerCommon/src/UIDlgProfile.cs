@@ -87,6 +87,10 @@ public class UIDlgProfile : UIModule
 
     public UIButton changeNickNameBtn;
 
+    private bool codeRowsHidden;
+
+    private bool emailRowsHidden;
+
     #endregion //Data Members
 
     public UIDlgProfile()
@@ -124,9 +128,13 @@ public class UIDlgProfile : UIModule
             // Rows here are hidden by HideCtr, which moves them one unit along z and does not
             // disable them. Each row must therefore be hidden only once per state, or the offsets
             // add up.
-            HideCtr(codeInputCtrl.transform, true);
-            HideCtr(addCodeButton.transform, true);
-            HideCtr(codeNoticeCtrl.transform, true);
+            if (!codeRowsHidden)
+            {
+                HideCtr(codeInputCtrl.transform, true);
+                HideCtr(addCodeButton.transform, true);
+                HideCtr(codeNoticeCtrl.transform, true);
+                codeRowsHidden = true;
+            }
         }
         else
         {
@@ -167,9 +175,13 @@ public class UIDlgProfile : UIModule
             {
                 // email
                 emailCtrl.Text = string.Format(ConfigDatabase.stringsConfig.GetString(GameDefines.strBlkCodeUIPageProfile, "UIPageProfile_Text_Email"), PlayerCache.Inst.MyPlayer.Email);
-                HideCtr(emailInputCtrl.transform, true);
-                HideCtr(addEmailButton.transform, true);
-                HideCtr(emailNoticeCtrl.transform, true);
+                if (!emailRowsHidden)
+                {
+                    HideCtr(emailInputCtrl.transform, true);
+                    HideCtr(addEmailButton.transform, true);
+                    HideCtr(emailNoticeCtrl.transform, true);
+                    emailRowsHidden = true;
+                }
             }
             
             if (GameMain.Inst.GetSysModule<SysPrefs>().LoginType == (int)LoginType.WeldaNixignIn)
@@ -304,9 +316,13 @@ public class UIDlgProfile : UIModule
         pos.z -= 0.002f;
         fx.PopExpText(pos
             , moneyAddTip);
-		HideCtr(emailInputCtrl.transform, true);
-		HideCtr(addEmailButton.transform, true);
-		HideCtr(emailNoticeCtrl.transform, true);
+		if (!emailRowsHidden)
+		{
+			HideCtr(emailInputCtrl.transform, true);
+			HideCtr(addEmailButton.transform, true);
+			HideCtr(emailNoticeCtrl.transform, true);
+			emailRowsHidden = true;
+		}
 	}
 
 	private void OnCopyClick(UIButton btn)
@@ -331,9 +347,13 @@ public class UIDlgProfile : UIModule
                               + ConfigDatabase.stringsConfig.GetString(GameDefines.strBlkCodeUIDlgPurchaseExchange, "UIDlgPurchaseExchange_Text_Coins");
         fx.PopExpText(addCodeButton.transform.position + new Vector3(0, 0, -0.002f)
             , moneyAddTip);
-		HideCtr(codeInputCtrl.transform, true);
-		HideCtr(addCodeButton.transform, true);
-		HideCtr(codeNoticeCtrl.transform, true);
+		if (!codeRowsHidden)
+		{
+			HideCtr(codeInputCtrl.transform, true);
+			HideCtr(addCodeButton.transform, true);
+			HideCtr(codeNoticeCtrl.transform, true);
+			codeRowsHidden = true;
+		}
 	}
 
     private void OnAddMessage(UIButton btn)
