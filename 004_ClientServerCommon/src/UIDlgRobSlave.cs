@@ -162,6 +162,7 @@ public class UIDlgRobSlave : UIModule
         if ((followerSelect.SocialUnit.Level - PlayerCache.Inst.MyPlayer.AvatarData.AvatarAttrib.Level) > ConfigDatabase.followerConfig.CatchFollowerMaxLevel)
         {
             txDownText.Text = string.Format("Can not catch follower {0} level greater than you.", ConfigDatabase.followerConfig.CatchFollowerMaxLevel);
+            return;
         }
 
         RequestMgr.Inst.Request(new RecruitFollowerRequest(PlayerCache.Inst.GameContext.CombatGuid, opponentID, follower.SocialUnit.GameAccountID, follower.TimeDuration));
