@@ -28,6 +28,7 @@ public class UIDlgSelfTraining : UIModule
     /// </summary>
     private OnSetTrainingDone trainingTypeHandler;
     private List<int> additionValueList;
+    private int rolledTrainingType;
     private CharacterGrowthConfig.EquipmentProficientGrowth currencyTypeSetting;
 
     public override bool Initialize()
@@ -186,6 +187,7 @@ public class UIDlgSelfTraining : UIModule
         deltaValueList.Add(new DeltaValue((int)AvatarPropertyType.RemoteWeaponProficient, this.additionValueList[2]));
 
         int trainingType = (int)this.btnTraining.Data;
+        this.rolledTrainingType = trainingType;
         // The false flag marks this as the rolled, unsaved result. The same deltas are sent again
         // with true on save.
         RequestMgr.Inst.Request(new TrainPlayerPropertyRequest(trainingType, false, deltaValueList));
@@ -313,7 +315,7 @@ public class UIDlgSelfTraining : UIModule
             deltaValueList.Add(new DeltaValue((int)AvatarPropertyType.LightWeaponProficient, this.additionValueList[1]));
             deltaValueList.Add(new DeltaValue((int)AvatarPropertyType.RemoteWeaponProficient, this.additionValueList[2]));
 
-            int trainingType = (int)this.btnTraining.Data;
+            int trainingType = this.rolledTrainingType;
             // These are the same clamped deltas sent with the roll, now flagged as saved.
             RequestMgr.Inst.Request(new TrainPlayerPropertyRequest(trainingType, true, deltaValueList));
         }
