@@ -216,6 +216,7 @@ public class UIDlgSkillInfor : UIModule
                     }
                     else
                     {
+                        protectMode = false;
                         protectNoticeText.Text = string.Empty;
                         protectCost.Hide(true);
                         protectBtn.Hide(true);
