@@ -46,12 +46,12 @@ public class UIDlgWpnLtryShuffle : UIModule
             DungeonRewardItem drItem = null;
             // Exact type match: a subclass of Weapon or DungeonRewardItem falls through to the
             // blank branch.
-            if (item.GetType() == typeof(Weapon))
+            if (item != null && item.GetType() == typeof(Weapon))
             {
                
                 wpn = item as Weapon;
             }
-            else if (item.GetType() == typeof(DungeonRewardItem))
+            else if (item != null && item.GetType() == typeof(DungeonRewardItem))
             {
                
                 drItem = (DungeonRewardItem)item;
