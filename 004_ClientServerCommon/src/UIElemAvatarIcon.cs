@@ -169,6 +169,7 @@ public class UIElemAvatarIcon : MonoBehaviour
     private void SetData(int avatarIconID, string url, int uin)
     {
         this.StopCoroutine("LoadRemoteIcon");
+        taskParamList = null;
 
         if (!started)
             Start();
