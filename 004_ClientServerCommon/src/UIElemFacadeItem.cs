@@ -154,14 +154,14 @@ public class UIElemFacadeItem : MonoBehaviour {
     private int CompareGoods(Goods goods1, Goods goods2) {
         // Negative durations sort last. Each goods needs at least one item.
         if (goods1.GoodsItem[0].DurationTime < 0) {
-            return 1;
+            return goods2.GoodsItem[0].DurationTime < 0 ? 0 : 1;
         }
         else if (goods2.GoodsItem[0].DurationTime < 0) {
             return -1;
         }
         else {
-            // Long difference cast to int; very large gaps can overflow and flip the order.
-            return (int)(goods1.GoodsItem[0].DurationTime - goods2.GoodsItem[0].DurationTime);
+            // Shorter durations sort first.
+            return goods1.GoodsItem[0].DurationTime.CompareTo(goods2.GoodsItem[0].DurationTime);
         }
     }
 
