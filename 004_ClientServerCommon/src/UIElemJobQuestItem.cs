@@ -262,17 +262,18 @@ public class UIElemJobQuestItem : UIElemBaseQuestItem
             switch (cost.Type)
             {
                 case QuestConfig.Cost._Type.QuestPoint:
-                        // The deduction runs inside Debug.Assert, so it must stay the argument's
-                        // expression and not be moved to a separate check.
-                        Debug.Assert(GameMain.Inst.GetSysModule<SysUIEnv>().GetUIModule<UIPnlMainMenuTop>().AddQuestPoint(-cost.Count),
+                        // The deduction runs before Debug.Assert, which only checks its result.
+                        bool pointsDeducted = GameMain.Inst.GetSysModule<SysUIEnv>().GetUIModule<UIPnlMainMenuTop>().AddQuestPoint(-cost.Count);
+                        Debug.Assert(pointsDeducted,
                             "Internal Error");
                     break;
                 case QuestConfig.Cost._Type.Item:
                     //只有每个任务执行的时候第一次检查 扣取
                         if (questData.Progress != 0)
                             break;
-                        Debug.Assert(PlayerCache.AddConsumbleToPlayer(
-                        PlayerCache.Inst.MyPlayer, cost.ItemID, -(cost.Count)),
+                        bool itemsDeducted = PlayerCache.AddConsumbleToPlayer(
+                        PlayerCache.Inst.MyPlayer, cost.ItemID, -(cost.Count));
+                        Debug.Assert(itemsDeducted,
                         "Internam Error");
                     break;
             }
