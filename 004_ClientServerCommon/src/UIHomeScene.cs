@@ -110,9 +110,9 @@ public class UIHomeScene : UIModule
             }
 
             Weapon wpn = (Weapon)ud;
-            // A model finishing after the slot was given another weapon is discarded; the button
+            // A model finishing after the slot was emptied or given another weapon is discarded; the button
             // stays disabled until the matching model arrives.
-            if (wpn.Guid != weapon.Guid)
+            if (weapon == null || wpn.Guid != weapon.Guid)
             {
                 GameObject.Destroy(wpnObj);
                 return;
@@ -228,8 +228,11 @@ public class UIHomeScene : UIModule
         }
 
         SysUIEnv env = GameMain.Inst.GetSysModule<SysUIEnv>();
-        // mailCatBtn is used unguarded here, unlike in Initialize.
-        env.GetUIModule<UITipPetMessage>().PetMessageUpdate(mailCatBtn.transform.position);
+        // mailCatBtn may be missing from the scene, as in Initialize.
+        if (mailCatBtn != null)
+        {
+            env.GetUIModule<UITipPetMessage>().PetMessageUpdate(mailCatBtn.transform.position);
+        }
 
         GameObject mailCatObj = GameObject.Find("NPC_MailCat_ani");
         // The pet message is raised at most once per module lifetime, and only while the
