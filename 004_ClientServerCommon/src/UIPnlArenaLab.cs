@@ -47,11 +47,14 @@ public class UIPnlArenaLab:UIModule
             return false;
         }
 
-        // The result tab is hidden when there are no finished tournaments; nothing here shows it
-        // again.
+        // The result tab is hidden when there are no finished tournaments, and shown otherwise.
         if (PlayerCache.Inst.TournamentEndList.Count == 0)
         {
             tab2.Hide(true);
+        }
+        else
+        {
+            tab2.Hide(false);
         }
 
         if (defaultPage != null && tabButtons.ContainsKey(defaultPage))
