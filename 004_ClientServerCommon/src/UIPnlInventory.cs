@@ -99,9 +99,8 @@ public class UIPnlInventory : UIModule
                     {
                         ClientServerCommon.Buff buff = ClientServerCommon.ConfigDatabase.actionConfig.GetBuffByID(itemCfg.Value);
                         Debug.Log(buff.ID.ToString("X"));
-                        // The ShowData built for a mutex buff is filled in but never passed to
-                        // ShowDialog, and the inner break only leaves this loop, so the buff is
-                        // still applied below.
+                        // A conflicting active buff shows a confirmation dialog and nothing is
+                        // applied here; the OK callback uses the item instead.
                         List<int> mutexbuff = buff.GetAllMutexBuffsList();
                         for (int i = 0; i < mutexbuff.Count; i++)
                         {
@@ -115,7 +114,8 @@ public class UIPnlInventory : UIModule
                                 data.OKCallbackData = consumable;
                                 data.swClsBtn = false;
                                 data.useButton2 = true;
-                                break;
+                                GameMain.Inst.GetSysModule<SysUIEnv>().GetUIModule<UIDlgMessage>().ShowDialog(data);
+                                return false;
                             }
                         }
                         {
