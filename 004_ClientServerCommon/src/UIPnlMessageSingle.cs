@@ -67,9 +67,9 @@ public class UIPnlMessageSingle : UIModule
         // Waits one frame before building so the panel finishes showing first.
         yield return null;
 
-        // Clears again in case an earlier fill left items behind; this also calls StopCoroutine on
-        // the name, which the running fill must survive.
-        ClearScorllList();
+        // Clears again in case an earlier fill left items behind; only the data is cleared so the
+        // running fill is not stopped by name.
+        ClearData();
 
         //来自人物全部好友的消息 
         foreach (int gameAccountID in PlayerCache.Inst.ChatMessageDict.Keys)
