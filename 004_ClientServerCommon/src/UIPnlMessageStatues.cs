@@ -61,7 +61,8 @@ public class UIPnlMessageStatues : UIModule
     {
         yield return null;
 
-        ClearScorllList();
+        scrollList.ScrollPosition = 0;
+        scrollList.ClearList(false);
 
         //全部的状态请求
         foreach (DefaultMessage statues in PlayerCache.Inst.PrivateStatuesList)
