@@ -181,6 +181,7 @@ public class UIPnlQuestPageDaily : UIModule
         elem.SetData(data, this, "OnDo");
 
         questScrollList.AddItem(go);
+        questScrollList.GetItem(questScrollList.Count - 1).Data = elem;
         return true;
     }
 
