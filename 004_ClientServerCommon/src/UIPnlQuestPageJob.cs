@@ -90,6 +90,7 @@ public class UIPnlQuestPageJob : UIModule
         StopCoroutine("FillPage");
         questScrollList.ClearList(false);
         questScrollList.ScrollPosition = 0f;
+        item = null;
     }
 
     static int CompareQuestDisplayIndex(QuestData a, QuestData b)
@@ -272,6 +273,7 @@ public class UIPnlQuestPageJob : UIModule
             elemContainer = itemGo.GetComponent<UIListItemContainer>();
             UIElemBaseQuestItem elem = itemGo.GetComponent<UIElemJobQuestItem>();
             elem.SetData(questData, this, "OnDo");
+            elemContainer.Data = elem;
         }
         else if (questData as GoalQuestData != null)
         {
@@ -279,17 +281,19 @@ public class UIPnlQuestPageJob : UIModule
             elemContainer = itemGo.GetComponent<UIListItemContainer>();
             UIElemBaseQuestItem elem = itemGo.GetComponent<UIElemGoalQuestItem>();
             elem.SetData(questData, this, "OnDo");
+            elemContainer.Data = elem;
         }
 
         if (elemContainer != null)
         {
             // The clamp keeps the title row last: with 5 rows (4 quests and the title), MaxValue
-            // becomes 4, placing the quest before the title. On an empty list the range is 0 to
-            // -1.
-            int index = Mathf.Clamp(GetNewElemIndex(questData), 0, questScrollList.Count - 1);
+            // becomes 4, placing the quest before the title. Before the title row exists the
+            // quest may go at the end.
+            int index = Mathf.Clamp(GetNewElemIndex(questData), 0, item == null ? questScrollList.Count : questScrollList.Count - 1);
             questScrollList.InsertItem(elemContainer, index);
             // Refreshes the title text; item is only set once FillPage has finished.
-            item.SetTitleText(midText);
+            if (item != null)
+                item.SetTitleText(midText);
         }
     }
 
