@@ -90,7 +90,7 @@ public class UIPnlShop : UIModule
         yield return null;
 
         // Cleared again after the frame wait in case rows were added in between.
-        ClearScrollList();
+        itemPool.ClearScrollListAndReleaseItemsToPool(scrollList);
         if (PlayerCache.Inst.GoodsList == null)
         {
             yield break;
