@@ -444,7 +444,7 @@ public class UIPnlWpnChangeQuality : UIModule
             
             // Cost scales with the missing share of ordinary materials; e.g. 3 missing out of 10
             // needed at a fill cost of 100 gives (int)30.0 = 30.
-            float costRatio = (float)totalAvailableMaterial / (float)totalMaterialCount;
+            float costRatio = totalMaterialCount == 0 ? 0f : (float)totalAvailableMaterial / (float)totalMaterialCount;
             immediateCostCoin = (int)(ConfigDatabase.equipmentConfig.GetUpgradeQualitySetting(
                         equip.EquipmentType,
                         equip.SubType,
