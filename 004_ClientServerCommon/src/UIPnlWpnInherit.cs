@@ -108,6 +108,9 @@ public class UIPnlWpnInherit : UIModule
             return true;
         }
 
+        uiRoot.SetActiveRecursively(true);
+        lockText.Text = string.Empty;
+
         // 排序
         PlayerCache.Inst.SortPlayerWeapons();
 

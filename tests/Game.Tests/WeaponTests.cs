@@ -91,7 +91,10 @@ namespace Game.Tests
         [Fact]
         public void InheritingPassesLevelAndQualityAndTheOldWeaponGoes()
         {
-            string inherit = Between(jobs, "[UIPnlWpnInherit]", "[UIDlgTaskComplete]");
+            // Opened while locked at level 2, the page works once the player reaches its level.
+            Assert.Contains("[UIPnlWpnInherit]\n  lockText = Opens at level 5.", jobs);
+            string inherit = Between(jobs.Substring(jobs.IndexOf("[UITipMaterial]")), "[UIPnlWpnInherit]", "[UIDlgTaskComplete]");
+            Assert.DoesNotContain("Opens at level", inherit);
             Assert.Contains("scrollList[1].name = [#FFFFFFFF]War Hammer", inherit);
             // 30 gold paid; then the hammer is level 2 and Good, and the sword is gone.
             Assert.Contains("gameMoneyCtrl = 180", inherit);
