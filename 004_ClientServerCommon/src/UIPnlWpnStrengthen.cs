@@ -213,7 +213,7 @@ public class UIPnlWpnStrengthen : UIModule
 
     /// <summary>
     /// Shows the current and next-level stats and the cost. The player-level check comes last and
-    /// can override the max-level section.
+    /// applies only below the max level.
     /// </summary>
     public void RefreshContents(WeldaNix.ClientClass.Weapon weapon)
     {
@@ -282,7 +282,9 @@ public class UIPnlWpnStrengthen : UIModule
 
         // A weapon's level can rise only while it is below the player's level. For example, with
         // the player at 20, a level-19 weapon can be upgraded to 20 and then stops.
-        if (weapon.Level < PlayerCache.Inst.MyPlayer.AvatarData.AvatarAttrib.Level)
+        if (weapon.Level >= ConfigDatabase.levelConfig.GetWpnMaxLevel())
+            btnStrengthen.controlIsEnabled = false;
+        else if (weapon.Level < PlayerCache.Inst.MyPlayer.AvatarData.AvatarAttrib.Level)
         {
             nextLevelObj.SetActiveRecursively(true);
             costObj.SetActiveRecursively(true);
