@@ -16,7 +16,7 @@ public class ShowTipPetMessageUIEvent : SysUIEnv.UIModleShowEvent
     {
         if (null != data)
         {
-            contents = data as string;
+            contents = data as string ?? string.Empty;
         }
         else
         {
