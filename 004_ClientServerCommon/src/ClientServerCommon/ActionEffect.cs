@@ -91,7 +91,7 @@ namespace ClientServerCommon
 			
 			public static bool Initialize()
 			{
-				bool bOk = false;
+				bool bOk = true;
 				bOk &= RegisterType("PFX", PFX);
 				bOk &= RegisterType("SFX", SFX);
 				bOk &= RegisterType("CameraFX", CameraFX);
@@ -113,7 +113,7 @@ namespace ClientServerCommon
 			
 			public static bool Initialize()
 			{
-				bool bOk = false;
+				bool bOk = true;
 				bOk &= RegisterType("Normal", Normal);
 				bOk &= RegisterType("Action", Action);
 				bOk &= RegisterType("Buff", Buff);

@@ -18,7 +18,7 @@ namespace ClientServerCommon
 
             public static bool Initialize()
             {
-                bool result = false;
+                bool result = true;
                 result &= RegisterType("Turn", Turn);
                 result &= RegisterType("Time", Time);
                 return result;

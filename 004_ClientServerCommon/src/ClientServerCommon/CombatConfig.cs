@@ -26,7 +26,7 @@ namespace ClientServerCommon
             public _Type() { }
             public static bool Initialize()
             {
-                bool ret = false;
+                bool ret = true;
                 ret &= RegisterType("MeleeAttack", MeleeAttack);
                 ret &= RegisterType("RangeAttack", RangeAttack);
                 ret &= RegisterType("ThrowWeaponAttack", ThrowWeaponAttack);
@@ -58,7 +58,7 @@ namespace ClientServerCommon
                 public _Type() { }
                 public static bool Initialize()
                 {
-                    bool ret = false;
+                    bool ret = true;
                     ret &= RegisterType("Relationship", Relationship);
                     ret &= RegisterType("AliveOrDead", AliveOrDead);
                     ret &= RegisterType("AvatarType", AvatarType);
@@ -81,7 +81,7 @@ namespace ClientServerCommon
                 public _SubType() { }
                 public static bool Initialize()
                 {
-                    bool ret = false;
+                    bool ret = true;
                     ret &= RegisterType("Enemy", Enemy);
                     ret &= RegisterType("Allies", Allies);
                     ret &= RegisterType("Dead", Dead);
@@ -196,7 +196,7 @@ namespace ClientServerCommon
             public _TestType() { }
             public static bool Initialize()
             {
-                bool ret = false;
+                bool ret = true;
                 ret &= RegisterType("None", None);
                 ret &= RegisterType("Repulsed", Repulsed);
                 ret &= RegisterType("Dodged", Dodged);
@@ -223,7 +223,7 @@ namespace ClientServerCommon
                 public _StageType() { }
                 public static bool Initialize()
                 {
-                    bool ret = false;
+                    bool ret = true;
                     ret &= RegisterType("Start", Start);
                     ret &= RegisterType("Rush", Rush);
                     ret &= RegisterType("Main", Main);
@@ -241,7 +241,7 @@ namespace ClientServerCommon
                 public _ValueType() { }
                 public static bool Initialize()
                 {
-                    bool ret = false;
+                    bool ret = true;
                     ret &= RegisterType("ActionID", ActionID);
                     ret &= RegisterType("ActionType", ActionType);
                     ret &= RegisterType("ActionByWeaponFromList", ActionByWeaponFromList);
@@ -334,7 +334,7 @@ namespace ClientServerCommon
                 public _TargetType() { }
                 public static bool Initialize()
                 {
-                    bool ret = false;
+                    bool ret = true;
                     ret &= RegisterType("SelfTurn", SelfTurn);
                     ret &= RegisterType("AllWeaponSkill", AllWeaponSkill);
                     return ret;

@@ -18,7 +18,7 @@ namespace ClientServerCommon
         /// </summary>
         public static bool Initialize()
         {
-            bool success = false;
+            bool success = true;
             success &= TypeNameContainer<_LostCastleMsgType>.RegisterType("LOST_CASTLE_BY_OTHERS", 1);
             success &= TypeNameContainer<_LostCastleMsgType>.RegisterType("LOST_CASTLE_BY_OVER_LEVEL", 2);
             return success;
@@ -38,7 +38,7 @@ namespace ClientServerCommon
         
         public static bool Initialize()
         {
-            bool success = false;
+            bool success = true;
             success &= TypeNameContainer<_CombatResultType>.RegisterType("Win", 1);
             success &= TypeNameContainer<_CombatResultType>.RegisterType("Lose", 2);
             return success;
@@ -60,7 +60,7 @@ namespace ClientServerCommon
         
         public static bool Initialize()
         {
-            bool success = false;
+            bool success = true;
             success &= TypeNameContainer<_InviteOutGameFriendType>.RegisterType("Facebook", 1);
             success &= TypeNameContainer<_InviteOutGameFriendType>.RegisterType("Email", 2);
             success &= TypeNameContainer<_InviteOutGameFriendType>.RegisterType("SMSMessage", 3);
@@ -132,7 +132,7 @@ namespace ClientServerCommon
         /// </summary>
         public static bool Initialize()
         {
-            bool success = false;
+            bool success = true;
             success &= TypeNameContainer<_UIType>.RegisterType("UIDlgOppStart", 1);
             success &= TypeNameContainer<_UIType>.RegisterType("UIDlgProfile", 2);
             success &= TypeNameContainer<_UIType>.RegisterType("UIDlgUnionMonster", 3);
@@ -273,7 +273,7 @@ namespace ClientServerCommon
         /// </summary>
         public static bool Initialize()
         {
-            bool success = false;
+            bool success = true;
             success &= TypeNameContainer<_StatsType>.RegisterType("JobQuestDoCount", 1);
             success &= TypeNameContainer<_StatsType>.RegisterType("GoalQuestFinishedCount", 2);
             success &= TypeNameContainer<_StatsType>.RegisterType("AddFriendCount_InGame", 4);
@@ -345,7 +345,7 @@ namespace ClientServerCommon
         
         public static bool Initialize()
         {
-            bool success = false;
+            bool success = true;
             success &= TypeNameContainer<_GameContextType>.RegisterType("RandomRivalList", 1);
             success &= TypeNameContainer<_GameContextType>.RegisterType("UseCombatRecord", 2);
             success &= TypeNameContainer<_GameContextType>.RegisterType("DefaultMainUIPage", 3);
@@ -380,7 +380,7 @@ namespace ClientServerCommon
         
         public static bool Initialize()
         {
-            bool success = false;
+            bool success = true;
             success &= TypeNameContainer<_AvatarType>.RegisterType("Player", 1);
             success &= TypeNameContainer<_AvatarType>.RegisterType("Pet", 2);
             success &= TypeNameContainer<_AvatarType>.RegisterType("NpcPlayer", 3);
@@ -409,7 +409,7 @@ namespace ClientServerCommon
         
         public static bool Initialize()
         {
-            bool success = false;
+            bool success = true;
             success &= TypeNameContainer<_TencentUserIdentityType>.RegisterType("MemberLevel", 1);
             success &= TypeNameContainer<_TencentUserIdentityType>.RegisterType("SuperQQLevel", 2);
             success &= TypeNameContainer<_TencentUserIdentityType>.RegisterType("RedDiamondLevel", 3);
@@ -434,7 +434,7 @@ namespace ClientServerCommon
         
         public static bool Initialize()
         {
-            bool success = false;
+            bool success = true;
             success &= TypeNameContainer<_CatchFollowerType>.RegisterType("FromOtherPlayer", 1);
             success &= TypeNameContainer<_CatchFollowerType>.RegisterType("CatchFreePlayer", 2);
             success &= TypeNameContainer<_CatchFollowerType>.RegisterType("CatchImprisonedPlayer", 3);
@@ -459,7 +459,7 @@ namespace ClientServerCommon
         
         public static bool Initialize()
         {
-            bool success = false;
+            bool success = true;
             success &= TypeNameContainer<_SkillType>.RegisterType("WeaponSkill", 1);
             success &= TypeNameContainer<_SkillType>.RegisterType("PlayerSkill", 2);
             success &= TypeNameContainer<_SkillType>.RegisterType("GuildSkill", 3);
@@ -516,7 +516,7 @@ namespace ClientServerCommon
         
         public static bool Initialize()
         {
-            bool success = false;
+            bool success = true;
             success &= TypeNameContainer<_ProficientTrainingType>.RegisterType("Type1", 1);
             success &= TypeNameContainer<_ProficientTrainingType>.RegisterType("Type2", 2);
             success &= TypeNameContainer<_ProficientTrainingType>.RegisterType("Type3", 3);
@@ -550,7 +550,7 @@ namespace ClientServerCommon
             // The section name must be set before the text keys are registered, because the keys
             // are read from that section.
             TypeNameContainer<_EquipmentProficientType>.SetTextSectionName("UI");
-            bool success = false;
+            bool success = true;
             success &= TypeNameContainer<_EquipmentProficientType>.RegisterType("Piercing", 1, "UI_Proficient_Piercing");
             success &= TypeNameContainer<_EquipmentProficientType>.RegisterType("Bludgeoning", 2, "UI_Proficient_Bludgeoning");
             success &= TypeNameContainer<_EquipmentProficientType>.RegisterType("Slashing", 3, "UI_Proficient_Slashing");

@@ -133,7 +133,7 @@ namespace ClientServerCommon
 
             public static bool Initialize()
             {
-                bool result = false;
+                bool result = true;
 
                 result &= RegisterType("DailyReward", DailyReward);
                 result &= RegisterType("Job", Job);
@@ -154,7 +154,7 @@ namespace ClientServerCommon
 
             public static bool Initialize()
             {
-                bool result = false;
+                bool result = true;
 
                 result &= RegisterType("None", None);
                 result &= RegisterType("GoalList", GoalList);
@@ -173,7 +173,7 @@ namespace ClientServerCommon
 
             public static bool Initialize()
             {
-                bool result = false;
+                bool result = true;
 
                 result &= RegisterType("Never", Never);
                 result &= RegisterType("Daily", Daily);
@@ -230,7 +230,7 @@ namespace ClientServerCommon
 
             public static bool Initialize()
             {
-                bool result = false;
+                bool result = true;
 
                 result &= RegisterType("Fight", Fight);
                 result &= RegisterType("RaffleWeapon", RaffleWeapon);
@@ -286,7 +286,7 @@ namespace ClientServerCommon
 
             public static bool Initialize()
             {
-                bool result = false;
+                bool result = true;
 
                 result &= RegisterType("Value", Value);
                 result &= RegisterType("MaxGoldWashTimesPerDay", MaxGoldWashTimesPerDay);
@@ -308,7 +308,7 @@ namespace ClientServerCommon
 
             public static bool Initialize()
             {
-                bool result = false;
+                bool result = true;
 
                 result &= RegisterType("Active", Active);
                 result &= RegisterType("Finish", Finish);
@@ -329,7 +329,7 @@ namespace ClientServerCommon
 
             public static bool Initialize()
             {
-                bool result = false;
+                bool result = true;
 
                 result &= RegisterType("QuestComplete", QuestComplete);
                 result &= RegisterType("QuestCompleteHideReward", QuestCompleteHideReward);
@@ -396,7 +396,7 @@ namespace ClientServerCommon
             public const int UserDataStr = 149;
             public static bool Initialize()
             {
-                bool result = false;
+                bool result = true;
 
                 result &= RegisterType("CombatType", CombatType);
                 result &= RegisterType("OpponentLevelDiffenence", OpponentLevelDiffenence);
@@ -460,7 +460,7 @@ namespace ClientServerCommon
 
             public static bool Initialize()
             {
-                bool result = false;
+                bool result = true;
 
                 result &= RegisterType("Less", Less);
                 result &= RegisterType("LessEqual", LessEqual);
@@ -751,7 +751,7 @@ namespace ClientServerCommon
 
                 public static bool Initialize()
                 {
-                    bool result = false;
+                    bool result = true;
 
                     result &= RegisterType("BattlePoint", BattlePoint);
                     result &= RegisterType("QuestPoint", QuestPoint);
@@ -844,7 +844,7 @@ namespace ClientServerCommon
 
                 public static bool Initialize()
                 {
-                    bool result = false;
+                    bool result = true;
 
                     result &= RegisterType("Exp", Exp);
                     result &= RegisterType("Gold", Gold);
@@ -1075,7 +1075,7 @@ namespace ClientServerCommon
                     public const int GetUserDataIntAndStr = 11;
                     public static bool Initialize()
                     {
-                        bool result = false;
+                        bool result = true;
 
                         result &= RegisterType("ShowPanel", ShowPanel);
                         result &= RegisterType("ShowTip", ShowTip);
@@ -1231,7 +1231,7 @@ namespace ClientServerCommon
 
                     public static bool Initialize()
                     {
-                        bool result = false;
+                        bool result = true;
 
                         result &= RegisterType("Up", Up);
                         result &= RegisterType("Down", Down);
@@ -1524,7 +1524,7 @@ namespace ClientServerCommon
 
                     public static bool Initialize()
                     {
-                        bool result = false;
+                        bool result = true;
 
                         result &= RegisterType("RandomOpponentID", RandomOpponentID);
                         
@@ -1561,7 +1561,7 @@ namespace ClientServerCommon
 
                     public static bool Initialize()
                     {
-                        bool result = false;
+                        bool result = true;
 
                         result &= RegisterType("RandomOpponentName", RandomOpponentName);
 
@@ -1598,7 +1598,7 @@ namespace ClientServerCommon
 
                     public static bool Initialize()
                     {
-                        bool result = false;
+                        bool result = true;
 
                         result &= RegisterType("RandomOpponentIDAndName", RandomOpponentIDAndName);
 
@@ -2480,7 +2480,7 @@ namespace ClientServerCommon
 
                 public static bool Initialize()
                 {
-                    bool result = false;
+                    bool result = true;
 
                     result &= RegisterType("WeaponChangeQuality", WeaponChangeQuality);
                     result &= RegisterType("WeaponInhert", WeaponInhert);

@@ -19,7 +19,7 @@ namespace ClientServerCommon
 
             public static bool Initialize()
             {
-                bool result = false;
+                bool result = true;
                 result &= RegisterType("Level", Level);
                 result &= RegisterType("MainMenu", MainMenu);
                 result &= RegisterType("AvatarCreation", AvatarCreation);

@@ -30,7 +30,7 @@ namespace ClientServerCommon
 
                 public static bool Initialize()
                 {
-                    bool result = false;
+                    bool result = true;
                     result &= RegisterType("EquipmentSubType", EquipmentSubType);
                     result &= RegisterType("SkillID", SkillID);
                     return result;

@@ -22,7 +22,7 @@ namespace ClientServerCommon
 
                 public static bool Initialize()
                 {
-                    bool result = false;
+                    bool result = true;
                     result &= RegisterType("Stone", Stone);
                     result &= RegisterType("Coin", Coin);
                     return result;

@@ -27,9 +27,7 @@ namespace ClientServerCommon
 
             public static bool Initialize ()
             {
-                // The flag starts false and is combined with &=, so Initialize returns false
-                // whatever RegisterType reports.
-                bool flag = false;
+                bool flag = true;
                 flag &= RegisterType ("A", _Type.A);
                 flag &= RegisterType ("B", _Type.B);
                 flag &= RegisterType ("C", _Type.C);

@@ -13,7 +13,7 @@ namespace ClientServerCommon
 
 		public static bool Initialize()
 		{
-			bool result = false;
+			bool result = true;
 			result &= RegisterType( "iPhone", iPhone );
 			result &= RegisterType( "Android", Android );
 			return result;
@@ -44,7 +44,7 @@ namespace ClientServerCommon
 
 		public static bool Initialize()
 		{
-			bool result = false;
+			bool result = true;
 			result &= RegisterType( "Local", Local );
 			result &= RegisterType( "WeldaNix", WeldaNix );
 			result &= RegisterType( "Tencent", Tencent );
@@ -98,7 +98,7 @@ namespace ClientServerCommon
 	{
 		public static bool Initialize()
 		{
-			bool result = false;
+			bool result = true;
 			result &= RegisterType( "Skin", Skin );
 			result &= RegisterType( "Head", Head );
 			result &= RegisterType( "Hair", Hair );
@@ -243,7 +243,7 @@ namespace ClientServerCommon
 		/// </summary>
 		public static bool Initialize()
 		{
-			bool result = false;
+			bool result = true;
 			SetTextSectionName( "Code_AvatarAttribute" );
 			result &= RegisterType( "MaxHP", MaxHP, "AvatarAttribute_MaxHP" );
 			result &= RegisterType( "HP", HP, "AvatarAttribute_HP" );
@@ -304,7 +304,7 @@ namespace ClientServerCommon
 
 		public static bool Initialize()
 		{
-			bool result = false;
+			bool result = true;
 
 			result &= RegisterType( "Neutral", Neutral );
 			result &= RegisterType( "Water", Water );
@@ -332,7 +332,7 @@ namespace ClientServerCommon
 
 		public static bool Initialize()
 		{
-			bool result = false;
+			bool result = true;
 
 			result &= RegisterType( "NewGoods", NewGoods );
 			result &= RegisterType( "HotGoods", HotGoods );
@@ -353,7 +353,7 @@ namespace ClientServerCommon
 
 		public static bool Initialize()
 		{
-			bool result = false;
+			bool result = true;
 
 			result &= RegisterType( "CanUseSkill", CanUseSkill );
 			result &= RegisterType( "IsHighPriorityTurn", IsHighPriorityTurn );
@@ -376,7 +376,7 @@ namespace ClientServerCommon
 
 		public static bool Initialize()
 		{
-			bool result = false;
+			bool result = true;
 
 			result &= RegisterType( "Replace", Replace );
 			result &= RegisterType( "Value", Value );
@@ -405,7 +405,7 @@ namespace ClientServerCommon
 
 		public static bool Initialize()
 		{
-			bool result = false;
+			bool result = true;
 
 			SetTextSectionName( "Code_CurrencyType" );
 
@@ -428,7 +428,7 @@ namespace ClientServerCommon
 
 		public static bool Initialize()
 		{
-			bool result = false;
+			bool result = true;
 
 			result &= RegisterType( "RefreshSelfAvatarIcon", RefreshSelfAvatarIcon );
 
@@ -507,7 +507,7 @@ namespace ClientServerCommon
 		/// </summary>
 		public static bool Initialize()
 		{
-			bool result = false;
+			bool result = true;
 
 			result &= RegisterType( "COMBAT_FROM_RANDOM_LIST", COMBAT_FROM_RANDOM_LIST );
 			result &= RegisterType( "COMBAT_FROM_RIVAL_LIST", COMBAT_FROM_RIVAL_LIST );
