@@ -490,6 +490,8 @@ namespace ClientServerCommon
         {
             if (e.Tag != "Config") return;
 
+            if (e.Children == null)
+                return;
             foreach (SecurityElement sub in e.Children)
             {
                 switch (sub.Tag)

@@ -100,6 +100,8 @@ namespace ClientServerCommon
 
                 type = TypeNameContainer<_AvatarResType>.Parse(element.Attribute("Type"), type);
 
+                if (element.Children == null)
+                    return;
                 foreach (SecurityElement ele in element.Children)
                 {
                     if (ele.Tag != "Part")
@@ -147,6 +149,8 @@ namespace ClientServerCommon
             if (element.Tag != "AvatarSet")
                 return;
 
+            if (element.Children == null)
+                return;
             foreach (SecurityElement ele in element.Children)
             {
                 if (ele.Tag != "Avatar")

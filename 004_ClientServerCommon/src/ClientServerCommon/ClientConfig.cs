@@ -155,7 +155,8 @@ namespace ClientServerCommon
         {
             if (element.Tag != "ClientConfig")
                 return;
-            // Unlike CharacterGrowthConfig, this loop has no null check on Children.
+            if (element.Children == null)
+                return;
             foreach (SecurityElement child in element.Children)
             {
                 switch (child.Tag)

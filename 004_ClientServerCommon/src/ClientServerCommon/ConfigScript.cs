@@ -603,8 +603,8 @@ namespace ClientServerCommon
             // reloaded file keep their earlier values.
             levelDatas.Clear();
 
-            // Unlike the other configs, this loop does not check Children for null, so a
-            // LevelConfig element with no children throws here.
+            if (element.Children == null)
+                return;
             foreach (SecurityElement child in element.Children)
             {
                 switch (child.Tag)

@@ -712,6 +712,10 @@ namespace ClientServerCommon
 			{
 				return;
 			}
+			if (element.Children == null)
+			{
+				return;
+			}
 			foreach (SecurityElement securityElement in element.Children)
 			{
 				switch (securityElement.Tag)

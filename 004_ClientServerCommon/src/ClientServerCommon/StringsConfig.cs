@@ -29,6 +29,8 @@ namespace ClientServerCommon
             // strLoadingTips is not reset here, so it keeps the earlier tips block unless the new
             // data contains one.
             strBlocks.Clear();
+            if (element.Children == null)
+                return;
             foreach (SecurityElement e in element.Children)
             {
                 LoadBlock(e);

@@ -154,8 +154,8 @@ namespace ClientServerCommon
                 WeaponCompoundFactorSet ret = new WeaponCompoundFactorSet ();
 
 
-                // Children is not checked for null here, unlike the other loaders. An element with
-                // no child elements would fail in this loop.
+                if (element.Children == null)
+                    return ret;
                 foreach (SecurityElement weaponCompoundFactorElement in element.Children) {
                     WeaponCompoundFactor weaponCompoundFactor = WeaponCompoundFactor.Load (weaponCompoundFactorElement);
                     if (weaponCompoundFactor == null) {
@@ -473,6 +473,8 @@ namespace ClientServerCommon
                 ret.unlockLevel = StrParser.ParseDecInt (element.Attribute ("UnlockLevel"), ret.unlockLevel);
                 ret.displayLevel = StrParser.ParseDecInt (element.Attribute ("DisplayLevel"), ret.displayLevel);
 
+                if (element.Children == null)
+                    return ret;
                 foreach (SecurityElement childElement in element.Children) {
                     switch (childElement.Tag) {
                     case "Lottery":
@@ -715,6 +717,8 @@ namespace ClientServerCommon
             if (element.Tag != "Config") {
                 return;
             }
+            if (element.Children == null)
+                return;
             foreach (SecurityElement childElement in element.Children) {
                 switch (childElement.Tag) {
                 case "LotterySet":
