@@ -854,10 +854,10 @@ namespace ClientServerCommon
                 {
                     Notification notification = Notification.Load(child);
                     // Notification.Load returns null for children not tagged Notification, and
-                    // reading Type from that null throws. Types are unique across both sets: a
+                    // those are skipped. Types are unique across both sets: a
                     // type already taken by either set is skipped, so whichever set comes first in
                     // the file keeps it.
-                    if (type_indexDict.ContainsKey(notification.Type)) { continue; }
+                    if (notification == null || type_indexDict.ContainsKey(notification.Type)) { continue; }
 
                     notificationList.Add(notification);
                     type_indexDict.Add(notification.Type, notificationList.Count - 1);
@@ -889,7 +889,7 @@ namespace ClientServerCommon
                     Notification notification = Notification.Load(child);
                     // Duplicate-type handling works the same way as for local notifications, with
                     // the shared type_indexDict deciding.
-                    if (type_indexDict.ContainsKey(notification.Type)) { continue; }
+                    if (notification == null || type_indexDict.ContainsKey(notification.Type)) { continue; }
 
                     notificationList.Add(notification);
                     type_indexDict.Add(notification.Type, notificationList.Count - 1);
