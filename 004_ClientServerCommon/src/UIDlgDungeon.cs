@@ -47,7 +47,8 @@ public class UIDlgDungeon : UIModule
         // Stats IDs 65561 and 65560 hold used entries for hero and normal dungeons; the same IDs
         // are incremented on enter.
         int usedNum = GameMain.Inst.GetSysModule<SysStats>().GetStatsValue(isHero ? 65561 : 65560);
-        int totalNum = isHero ? ConfigDatabase.exchangeConfig.GetVIPSettingByVIPLevel(PlayerCache.Inst.MyPlayer.AvatarData.Vip).HeroDungeonTimes : ConfigDatabase.exchangeConfig.GetVIPSettingByVIPLevel(PlayerCache.Inst.MyPlayer.AvatarData.Vip).NomalDungeonTimes;
+        ExchangeConfig.VIPSetting vipSetting = ConfigDatabase.exchangeConfig.GetVIPSettingByVIPLevel(PlayerCache.Inst.MyPlayer.AvatarData.Vip);
+        int totalNum = null == vipSetting ? 0 : (isHero ? vipSetting.HeroDungeonTimes : vipSetting.NomalDungeonTimes);
         // The cost depends on how many entries are already used, so later entries can cost more.
         QuestConfig.Cost costConfig = InstanceConfig.GetCostSetting(usedNum);
 

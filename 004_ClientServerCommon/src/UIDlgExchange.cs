@@ -165,7 +165,7 @@ public class UIDlgExchange : UIModule
         ExchangeConfig.VIPSetting settingSec = ConfigDatabase.exchangeConfig.GetVIPSettingByVIPLevel(PlayerCache.Inst.MyPlayer.AvatarData.Vip + 1);
         // Progress counts only exchange above the current level's threshold. For example,
         // thresholds 100 and 300 with 180 exchanged give 80/200 and a bar at 0.4.
-        int stats = GameMain.Inst.GetSysModule<SysStats>().GetStatsValue(_StatsType.BuyCoinCount) - setting.Count;
+        int stats = GameMain.Inst.GetSysModule<SysStats>().GetStatsValue(_StatsType.BuyCoinCount) - (null != setting ? setting.Count : 0);
 
         if (settingSec != null)
         {
@@ -191,7 +191,7 @@ public class UIDlgExchange : UIModule
 
             
 
-            int diff = setting.Count - (settingThird == null ? 0 : settingThird.Count);
+            int diff = (null != setting ? setting.Count : 0) - (settingThird == null ? 0 : settingThird.Count);
             ((AutoSpriteControlBase)progressBar).Text = string.Format("{0}/{1}", diff, diff);
 
             progressText.Text = ConfigDatabase.stringsConfig.GetString(GameDefines.strBlkCodeUIDlgExchange, "UIDlgExchange_VIP_Notice_Full");

@@ -119,10 +119,11 @@ public class UIDlgPlayerWorkList : UIModule
                 }
             }
 
+            ExchangeConfig.VIPSetting vipSetting = ConfigDatabase.exchangeConfig.GetVIPSettingByVIPLevel(PlayerCache.Inst.MyPlayer.AvatarData.Vip);
             limitText.Text = string.Format(
                 ConfigDatabase.stringsConfig.GetString("UI", "UIDlgStealResult_TotalReward_Times"),
                 GameMain.Inst.GetSysModule<SysStats>().GetStatsValue(_StatsType.GatherOtherFollowerWork_Daily),
-                ConfigDatabase.exchangeConfig.GetVIPSettingByVIPLevel(PlayerCache.Inst.MyPlayer.AvatarData.Vip).GatherFriendFollowerWorkTimes);
+                (null != vipSetting ? vipSetting.GatherFriendFollowerWorkTimes : 0));
         }
     }
     
@@ -157,15 +158,14 @@ public class UIDlgPlayerWorkList : UIModule
             return;
         }
 
+        ExchangeConfig.VIPSetting vipSetting = ConfigDatabase.exchangeConfig.GetVIPSettingByVIPLevel(PlayerCache.Inst.MyPlayer.AvatarData.Vip);
         if (GameMain.Inst.GetSysModule<SysStats>().GetStatsValue(_StatsType.GatherOtherFollowerWork_Daily) >=
-            ConfigDatabase.exchangeConfig.GetVIPSettingByVIPLevel(PlayerCache.Inst.MyPlayer.AvatarData.Vip)
-                .GatherFriendFollowerWorkTimes)
+            (null != vipSetting ? vipSetting.GatherFriendFollowerWorkTimes : 0))
         {
             UIDlgMessage.ShowData data = new UIDlgMessage.ShowData();
             data.message =
                 string.Format(ConfigDatabase.stringsConfig.GetString("Code_UIDlgPlayerWorkList"
-                ,"UIDlgPlayerWorkList_ReachMaxTimes"),ConfigDatabase.exchangeConfig.GetVIPSettingByVIPLevel(PlayerCache.Inst.MyPlayer.AvatarData.Vip)
-                    .GatherFriendFollowerWorkTimes);
+                ,"UIDlgPlayerWorkList_ReachMaxTimes"),(null != vipSetting ? vipSetting.GatherFriendFollowerWorkTimes : 0));
             GameMain.Inst.GetSysModule<SysUIEnv>().GetUIModule<UIDlgMessage>().ShowDialog(data);
             return;
         }
@@ -205,11 +205,11 @@ public class UIDlgPlayerWorkList : UIModule
             }
         }
 
+        ExchangeConfig.VIPSetting vipSetting = ConfigDatabase.exchangeConfig.GetVIPSettingByVIPLevel(PlayerCache.Inst.MyPlayer.AvatarData.Vip);
         limitText.Text = string.Format(
             ConfigDatabase.stringsConfig.GetString("UI",
                 "UIDlgStealResult_TotalReward_Times"),
             GameMain.Inst.GetSysModule<SysStats>().GetStatsValue(_StatsType.GatherOtherFollowerWork_Daily),
-            ConfigDatabase.exchangeConfig.GetVIPSettingByVIPLevel(PlayerCache.Inst.MyPlayer.AvatarData.Vip)
-                .GatherFriendFollowerWorkTimes);
+            (null != vipSetting ? vipSetting.GatherFriendFollowerWorkTimes : 0));
     }
 }
