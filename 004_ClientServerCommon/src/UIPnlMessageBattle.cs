@@ -63,7 +63,9 @@ public class UIPnlMessageBattle : UIModule
     {
         yield return null;
 
-        ClearScorllList();
+        itemPool.ClearScrollListAndReleaseItemsToPool(scrollList);
+        itemPoolWithNote.ClearScrollListAndReleaseItemsToPool(scrollList);
+        scrollList.ScrollListTo(0);
 
         // The cache keeps the messages sorted newest first.
         foreach (CombatMessage message in PlayerCache.Inst.CombatMessageList)

@@ -240,7 +240,8 @@ public class UIPnlWpnChangeQuality : UIModule
     {
         // Waits one frame before building the list.
         yield return null;
-        ClearScrollList();
+        scrollList.ClearList(false);
+        scrollList.ScrollPosition = 0;
 
         int step = 0;
 

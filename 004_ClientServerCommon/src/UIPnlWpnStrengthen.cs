@@ -146,7 +146,8 @@ public class UIPnlWpnStrengthen : UIModule
         yield return null;
 
         // The list is cleared again inside the coroutine, after the one-frame wait.
-        ClearScrollList();
+        scrollList.ClearList(false);
+        scrollList.ScrollPosition = 0f;
 
         int step = 0;
         UIElemSimpleListItem defaultItem = null;
