@@ -28,6 +28,7 @@ namespace WeldaNix.ClientHelper
                 request.deltaValues.Add(deltaValue.toProtobufClass());
             }
             // Returns false when no connection is set or serialization or sending fails.
+            request.callback = callback;
             return transmitter.Send(request, 262346);
         }
 
