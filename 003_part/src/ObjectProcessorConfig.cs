@@ -141,9 +141,8 @@ public class ObjectProcessorCreationContex
         config6.SetConfig< AudioClip >();
         mConfigSets.Add( config6 );
 
-        // The TextAsset set is configured with a Texture rule.
         ObjectProcessorConfigSet config7 = new ObjectProcessorConfigSet( AssetFileType.TextAsset );
-        config7.SetConfig< Texture >();
+        config7.SetConfig< TextAsset >();
         mConfigSets.Add( config7 );
     }
 
