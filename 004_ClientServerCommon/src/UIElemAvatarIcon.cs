@@ -47,6 +47,8 @@ public class UIElemAvatarIcon : MonoBehaviour
 
     public void ClearData()
     {
+        this.StopCoroutine("LoadRemoteIcon");
+        taskParamList = null;
         SetData(0);
     }
 
