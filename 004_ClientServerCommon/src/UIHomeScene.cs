@@ -345,6 +345,8 @@ public class UIHomeScene : UIModule
 
     public void ResetMirrorButtonEnable()
     {
+        if (mirrorBtn == null)
+            return;
         mirrorBtn.controlIsEnabled = PlayerCache.Inst.MyPlayer.AvatarData.AvatarAttrib.Level >= ClientServerCommon.ConfigDatabase.questConfig.GetCameContentSettingByType(ClientServerCommon.QuestConfig.GameContentSetting._Type.FacadesChange).UnlockLevel;
     }
 
