@@ -390,7 +390,8 @@ public class UIDlgPurchaseConfirm : UIModule
         // As long as money is enough, do purchase
         foreach (var item in goodsList)
         {
-            Debug.Assert(PurchaseGoods(item.ID, item.Count), "Internal Error");
+            bool purchased = PurchaseGoods(item.ID, item.Count);
+            Debug.Assert(purchased, "Internal Error");
         }
         Hide();
 
