@@ -163,12 +163,12 @@ namespace GameServer
 				m.guildID = avatar.avatarGuild.guild.guildID;
 				m.guildName = avatar.avatarGuild.guild.name;
 			}
-			if (req.chatType == 1)
+			if (req.chatType == _ChatType.PrivateChat)
 			{
 				m.receiverAccountID = req.accountID;
 				privateMessages.Add(m);
 			}
-			else if (req.chatType == 2)
+			else if (req.chatType == _ChatType.WorldChat)
 			{
 				if (a.WorldChatFreeTimes > 0)
 					a.WorldChatFreeTimes--;
@@ -178,7 +178,7 @@ namespace GameServer
 				push.chatMessage.Add(m);
 				Push(other => other.InWorldChat, push, P_GAME_ADD_WORLD_CHAT_MESSAGE);
 			}
-			else if (req.chatType == 3 && m.guildID != 0)
+			else if (req.chatType == _ChatType.GuildChat && m.guildID != 0)
 			{
 				AddGuildChatMessage push = new AddGuildChatMessage();
 				push.chatMessage.Add(m);

@@ -16,9 +16,6 @@ namespace GameServer
 			public List<DefaultMessage> GuildEvents = new List<DefaultMessage>();
 		}
 
-		// The president and the posts the client creates with: 1 president, 5 a member.
-		const int President = 1, Member = 5;
-
 		readonly Dictionary<int, Guild> guilds = new Dictionary<int, Guild>();
 		GuildConfig guildSettings;
 		NpcConfig guildNpcConfig;
@@ -134,7 +131,7 @@ namespace GameServer
 				bossBornTime = Now(),
 			};
 			guilds[g.guildID] = g;
-			Join(g, s.Account, President);
+			Join(g, s.Account, WeldaNix.ClientClass.Guild._Authority.Chairman);
 			res.guild = g;
 			return E_GAME_CREATE_GUILD_SUCCESS;
 		}
@@ -170,8 +167,8 @@ namespace GameServer
 			s.Account.GuildEvents.RemoveAll(m => m.messageID == req.messageID);
 			g.applicants.RemoveAll(u => u.miniSocialUnit.gameAccountID == req.avatarID);
 			if (req.isConfirmed && applicant.Player.avatarData.avatarGuild == null)
-				Join(g, applicant, Member);
-			res.guildUnit = MemberOf(g, req.avatarID) ?? new GuildUnit { miniSocialUnit = MiniOf(applicant), authorityID = Member };
+				Join(g, applicant, WeldaNix.ClientClass.Guild._Authority.Member);
+			res.guildUnit = MemberOf(g, req.avatarID) ?? new GuildUnit { miniSocialUnit = MiniOf(applicant), authorityID = WeldaNix.ClientClass.Guild._Authority.Member };
 			return E_GAME_CONFIRM_JOIN_GUILD_SUCCESS;
 		}
 
@@ -197,7 +194,7 @@ namespace GameServer
 			if (!guilds.TryGetValue(BitConverter.ToInt32(invite.buffer, 0), out g))
 				return E_COMMON_UNKNOWN_ERROR;
 			if (req.isConfirmed)
-				Join(g, s.Account, Member);
+				Join(g, s.Account, WeldaNix.ClientClass.Guild._Authority.Member);
 			res.guild = g;
 			return E_GAME_CONFIRM_INVITE_JOIN_GUILD_SUCCESS;
 		}

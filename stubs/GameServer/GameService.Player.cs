@@ -24,9 +24,6 @@ namespace GameServer
 			public long BattlePointFrom;
 		}
 
-		// The statistics the profile reads: battles won and battles fought.
-		const int StatWins = 8, StatPlays = 13;
-
 		partial void AddPlayerJobs(ICfgParser parser)
 		{
 			equipmentConfig = Load<EquipmentConfig>(parser, "EquipmentConfig");
@@ -140,11 +137,11 @@ namespace GameServer
 				// A dungeon's stage is no battle in the wins and battles counted (UIDlgBattleSummary, SysBtPlayer).
 				if (req.combatType == _CombatType.COMBAT_WITH_DUNGEON_MONSTER)
 					continue;
-				AddStatistic(players[i].avatarData, StatPlays, 1);
+				AddStatistic(players[i].avatarData, _StatsType.CombatCount, 1);
 				players[i].avatarData.socialUnit.combatCount++;
 				if (r.isWinner)
 				{
-					AddStatistic(players[i].avatarData, StatWins, 1);
+					AddStatistic(players[i].avatarData, _StatsType.CombatWinCount, 1);
 					players[i].avatarData.socialUnit.winCount++;
 				}
 			}

@@ -28,9 +28,6 @@ namespace GameServer
 			public int LoginDays;
 		}
 
-		// The statistics the client counts a day's dungeon entries in.
-		const int StatDungeonEntries = 65560, StatHeroDungeonEntries = 65561;
-
 		QuestSystem questSystem;
 		QuestConfig questConfig;
 		DungeonConfig dungeonConfig;
@@ -105,7 +102,7 @@ namespace GameServer
 				a.StoryQuests = questSystem.GetPlayerByID(a.ID);
 			}
 			a.StoryQuests.UpdatePlayerLevel(a.Player.avatarData.avatarAttrib.level);
-			a.StoryQuests.GoalQuestManager.UpdateQuest(new QuestSystem.QuestEvent(a.ID, 0));
+			a.StoryQuests.GoalQuestManager.UpdateQuest(new QuestSystem.QuestEvent(a.ID, QuestConfig._QuestFinishType.Unknown));
 			return a.StoryQuests;
 		}
 
@@ -253,7 +250,7 @@ namespace GameServer
 				if (a.Player.avatarData == null)
 					continue;
 				SocialUnit unit = a.Player.avatarData.socialUnit;
-				if (req.type == 4)
+				if (req.type == RankType.RANK_TYPE_GUILD)
 				{
 					AvatarGuild ag = a.Player.avatarData.avatarGuild;
 					if (ag != null && ag.guild != null && !units.Exists(u => u.guildRankUnit.guildName == ag.guild.name))
@@ -273,10 +270,10 @@ namespace GameServer
 		{
 			switch (type)
 			{
-				case 0: return unit.socialUnit.winCount;
-				case 1: return unit.socialUnit.battlePower;
-				case 2: return unit.socialUnit.pveLevel;
-				case 4: return unit.guildRankUnit.totalContribution;
+				case RankType.RANK_TYPE_WIN_COUNT: return unit.socialUnit.winCount;
+				case RankType.RANK_TYPE_POWER: return unit.socialUnit.battlePower;
+				case RankType.RANK_TYPE_PVE: return unit.socialUnit.pveLevel;
+				case RankType.RANK_TYPE_GUILD: return unit.guildRankUnit.totalContribution;
 				default: return unit.value;
 			}
 		}
@@ -302,13 +299,13 @@ namespace GameServer
 			if (s.Account.Player.avatarData.avatarAttrib.level < instance.OpenLevel)
 				return E_GAME_RESET_DUNGEON_FAILED_OPEN_LEVEL;
 			Dungeon d = DungeonOf(s.Account, req.dungeonID);
-			if (req.resetType == 2)
+			if (req.resetType == _ResetDungeonType.RESET)
 			{
 				d.currLevelIndex = -1;
 				return E_GAME_RESET_DUNGEON_SUCCESS;
 			}
 			// The price grows with the day's entries, which the client counts in its statistics as well.
-			int stat = instance.IsHero ? StatHeroDungeonEntries : StatDungeonEntries;
+			int stat = instance.IsHero ? _StatsType.HeroDungeonCount_Daily : _StatsType.NormalDungeonCount_Daily;
 			AvatarStatistics entries = s.Account.Player.avatarData.avatarStatistics.Find(a => a.id == stat);
 			int times = entries != null ? entries.value : 0;
 			QuestConfig.Cost cost = instance.GetCostSetting(times);
@@ -361,7 +358,7 @@ namespace GameServer
 				List<QuestConfig.Reward> rewards = instance.RewardSetProp.RewardList.FindAll(r => r.Type == QuestConfig.Reward._Type.Weapon);
 				Random random = new Random();
 				int count = Math.Min(rewards.Count, random.Next(instance.RewardSetProp.MinCount, instance.RewardSetProp.MaxCount + 1));
-				res.dungeonReward = new DungeonReward { rewardType = 2 };
+				res.dungeonReward = new DungeonReward { rewardType = _DungeonRewardType.Weapon };
 				while (res.dungeonReward.weapons.Count < count)
 				{
 					QuestConfig.Reward reward = rewards[random.Next(rewards.Count)];

@@ -132,7 +132,7 @@ namespace GameServer
 		// fill writes the reply's data and gives its result; the request's callback is copied into the reply.
 		void Add<TReq, TRes>(int requestID, int replyID, Func<Session, TReq, TRes, int> fill) where TRes : new()
 		{
-			bool open = (requestID & 0xFFFF0000) == PROTOCOL_TYPE_AUTH || requestID == P_INTERFACE_AUTH_TOKEN_REQ;
+			bool open = (requestID & PROTOCOL_TYPE_ALL) == PROTOCOL_TYPE_AUTH || requestID == P_INTERFACE_AUTH_TOKEN_REQ;
 			entries[requestID] = new Entry { RequestType = typeof(TReq), ReplyID = replyID, Reply = (s, req) =>
 			{
 				TRes res = new TRes();
@@ -219,7 +219,7 @@ namespace GameServer
 			res.playerData = a.Player;
 			// What beating this player gives (UIDlgOppStart), by the rule Combat uses.
 			int exp, gold;
-			CommonAlgorithm.CalculateRewardByBattlePower((float)a.Player.avatarData.avatarAttrib.battlePower, out exp, out gold);
+			CommonAlgorithm.CalculateRewardByBattlePower(a.Player.avatarData.avatarAttrib.battlePower, out exp, out gold);
 			res.exp = exp;
 			res.money = gold;
 			return E_GAME_QUERY_AVATAR_INFO_SUCCESS;
