@@ -67,7 +67,7 @@ public class GameMain : MonoBehaviour
         if (curState == GameState.FRST_DL && GetSysModule<SysResDL>().IsFirstDLFinished)
         {
             CreateListeners();
-            RequestMgr.Inst.Initialize(ConfigDatabase.clientConfig.UseLocalBusiness ? (IBusiness)new LocalBusiness() : new ServerBusiness());
+            RequestMgr.Inst.Initialize(ConfigDatabase.clientConfig.UseLocalBusiness ? new LocalBusiness() : new ServerBusiness());
             ChangeState(GameState.CHECK_VERSION, null);
         }
 

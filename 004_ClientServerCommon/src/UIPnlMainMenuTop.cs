@@ -62,7 +62,7 @@ public class UIPnlMainMenuTop : UIModule
             start = now;
             return point;
         }
-        int gained = (int)System.Math.Min((now - start) / genTime, (long)(max - point));
+        int gained = (int)System.Math.Min((now - start) / genTime, max - point);
         start += (long)gained * genTime;
         return point + gained;
     }

@@ -136,7 +136,7 @@ namespace GameServer
 				filled += material.deltaValue;
 			}
 			if (total > 0)
-				s.Account.Player.realMoney -= (int)(setting.FillRequirementCost * ((float)filled / (float)total));
+				s.Account.Player.realMoney -= (int)(setting.FillRequirementCost * ((float)filled / total));
 			return E_GAME_FILL_UPGRADE_EQUIPMENT_QUALITY_MATERIAL_SUCCESS;
 		}
 
