@@ -72,14 +72,14 @@ static class Program
 		string line;
 		while ((line = Console.ReadLine()) != null)
 		{
-			string[] a = line.Trim().Split(' ', 4, StringSplitOptions.RemoveEmptyEntries);
-			if (a.Length == 0 || a[0].StartsWith("#"))
+			string[] words = line.Trim().Split(' ', 4, StringSplitOptions.RemoveEmptyEntries);
+			if (words.Length == 0 || words[0].StartsWith("#"))
 				continue;
-			if (a[0] == "quit")
+			if (words[0] == "quit")
 				break;
 			try
 			{
-				Execute(a);
+				Execute(words);
 				RunFrames(FramesAfterCommand);
 			}
 			catch (Exception e)
@@ -92,53 +92,53 @@ static class Program
 		Object.DestroyImmediate(main);
 	}
 
-	static void Execute(string[] a)
+	static void Execute(string[] words)
 	{
 		UIModule screen;
-		switch (a[0])
+		switch (words[0])
 		{
 			case "click":
-				if (a.Length >= 3 && (screen = FindShown(a[1])) != null)
-					Click(screen, a[2], a.Length > 3 ? a[3] : null);
+				if (words.Length >= 3 && (screen = FindShown(words[1])) != null)
+					Click(screen, words[2], words.Length > 3 ? words[3] : null);
 				break;
 			case "type":
-				if (a.Length >= 3 && (screen = FindShown(a[1])) != null)
+				if (words.Length >= 3 && (screen = FindShown(words[1])) != null)
 				{
-					UITextField field = GetField(screen, a[2]) as UITextField;
+					UITextField field = GetField(screen, words[2]) as UITextField;
 					if (field == null)
-						Console.WriteLine(a[1] + " has no text field " + a[2]);
+						Console.WriteLine(words[1] + " has no text field " + words[2]);
 					else
-						field.Text = a.Length > 3 ? a[3] : string.Empty;
+						field.Text = words.Length > 3 ? words[3] : string.Empty;
 				}
 				break;
 			case "wait":
-				RunFrames((int)Math.Ceiling(float.Parse(a[1], System.Globalization.CultureInfo.InvariantCulture) / FrameTime));
+				RunFrames((int)Math.Ceiling(float.Parse(words[1], System.Globalization.CultureInfo.InvariantCulture) / FrameTime));
 				break;
 			case "show":
 				Show();
 				break;
 			case "rows":
-				if (a.Length >= 4)
+				if (words.Length >= 4)
 					foreach (UIModuleData d in GameDefines.GetAllUIModuleDatas())
-						if (d.type.Name == a[1])
+						if (d.type.Name == words[1])
 						{
 							// The screen's prefab gets them, so a screen not loaded yet has them when it initializes; a loaded one too.
 							GameObject prefab = (GameObject)Resources.Load(PathUtility.UnifyPath(GameDefines.uiPath + "/" + d.prefabPath + "/" + d.prefabName));
-							AddRows(prefab.GetComponent(d.type), a[2], int.Parse(a[3]));
+							AddRows(prefab.GetComponent(d.type), words[2], int.Parse(words[3]));
 							SysUIEnv uiEnv = GameMain.Inst.GetSysModule<SysUIEnv>();
 							if (uiEnv.IsUIModuleLoaded(d.type))
-								AddRows(uiEnv.GetUIModule(d.type), a[2], int.Parse(a[3]));
+								AddRows(uiEnv.GetUIModule(d.type), words[2], int.Parse(words[3]));
 						}
 				break;
 			case "console":
-				// The in-game console's window (not in the first commit): a typed line, and what the output gained since the
+				// The in-game console's window: a typed line, and what the output gained since the
 				// last one (the logged lines too, while ListenLogOutput is on).
-				DebugConsole.Execute(string.Join(" ", a, 1, a.Length - 1));
+				DebugConsole.Execute(string.Join(" ", words, 1, words.Length - 1));
 				for (; consoleSeen < DebugConsole.Output.Count; consoleSeen++)
 					Console.WriteLine(DebugConsole.Output[consoleSeen]);
 				break;
 			default:
-				Console.WriteLine("Unknown command: " + a[0]);
+				Console.WriteLine("Unknown command: " + words[0]);
 				break;
 		}
 	}

@@ -129,9 +129,9 @@ public class MailCat : MonoBehaviour {
 		if(homeFloor != null) {
 			// walkMarker must not be empty. Slerp gives a point on an arc between the two markers,
 			// which may be the same one.
-			GameObject obj1 = walkMarker[Random.Range(0, walkMarker.Length)];
-			GameObject obj2 = walkMarker[Random.Range(0, walkMarker.Length)];
-			return Vector3.Slerp(obj1.transform.position, obj2.transform.position, Random.value);
+			GameObject fromMarker = walkMarker[Random.Range(0, walkMarker.Length)];
+			GameObject toMarker = walkMarker[Random.Range(0, walkMarker.Length)];
+			return Vector3.Slerp(fromMarker.transform.position, toMarker.transform.position, Random.value);
 		}
 		return Vector3.zero;
 	}

@@ -878,10 +878,10 @@ namespace ClientServerCommon
 				}
 				case "RateAttributeFactor":
 				{
-					int type2 = TypeNameContainer<AvatarAttributeType>.Parse(securityElement.Attribute("Type"), 0);
-					int key = StrParser.ParseDecInt(securityElement.Attribute("Diff"), 0);
-					float value = StrParser.ParseFloat(securityElement.Attribute("Factor"), 0f);
-					this.rateAttributeLevelDiffSetting[type2] = new KeyValuePair<int, float>(key, value);
+					int attributeType = TypeNameContainer<AvatarAttributeType>.Parse(securityElement.Attribute("Type"), 0);
+					int levelDiff = StrParser.ParseDecInt(securityElement.Attribute("Diff"), 0);
+					float factor = StrParser.ParseFloat(securityElement.Attribute("Factor"), 0f);
+					this.rateAttributeLevelDiffSetting[attributeType] = new KeyValuePair<int, float>(levelDiff, factor);
 					break;
 				}
 				case "BaseUWSR":
@@ -889,11 +889,11 @@ namespace ClientServerCommon
 					break;
 				case "WeaponBattlePowerFactor":
 				{
-					int key2 = TypeNameContainer<AvatarAttributeType>.Parse(securityElement.Attribute("Type"), 0);
-					float value2 = StrParser.ParseFloat(securityElement.Attribute("Value"), 1f);
+					int attributeType = TypeNameContainer<AvatarAttributeType>.Parse(securityElement.Attribute("Type"), 0);
+					float factor = StrParser.ParseFloat(securityElement.Attribute("Value"), 1f);
 					// Each tag is appended, so duplicates of a type are kept.
 					// GetWeaponBattlePowerFactorByType only ever sees the first of them.
-					this.weaponBattlePowerFactor.Add(new KeyValuePair<int, float>(key2, value2));
+					this.weaponBattlePowerFactor.Add(new KeyValuePair<int, float>(attributeType, factor));
 					break;
 				}
 				}
