@@ -348,7 +348,7 @@ namespace Game.Tests
         [Fact]
         public void ThePresidentMayKickAndGiveEveryPostBelowItsOwn()
         {
-            UIDlgUnionControl c = Control(1, 5);
+            UIDlgUnionControl c = Control(WeldaNix.ClientClass.Guild._Authority.Chairman, WeldaNix.ClientClass.Guild._Authority.Member);
             Assert.True(c.btnKickOut.controlIsEnabled);
             Assert.Equal(new[] { true, true, true, true }, Posts(c));
         }
@@ -356,7 +356,7 @@ namespace Game.Tests
         [Fact]
         public void AnElderMayNeitherKickNorGiveItsOwnPostOrAHigherOne()
         {
-            UIDlgUnionControl c = Control(3, 5);
+            UIDlgUnionControl c = Control(WeldaNix.ClientClass.Guild._Authority.Elder, WeldaNix.ClientClass.Guild._Authority.Member);
             Assert.False(c.btnKickOut.controlIsEnabled);
             Assert.Equal(new[] { false, false, true, true }, Posts(c));
         }
@@ -364,14 +364,14 @@ namespace Game.Tests
         [Fact]
         public void AViceMayNotKickAnotherVice()
         {
-            Assert.False(Control(2, 2).btnKickOut.controlIsEnabled);
+            Assert.False(Control(WeldaNix.ClientClass.Guild._Authority.ViceChairman, WeldaNix.ClientClass.Guild._Authority.ViceChairman).btnKickOut.controlIsEnabled);
         }
 
         [Fact]
         public void AFullPostIsNotOffered()
         {
             // One vice (MaxCount 1) is already there.
-            Assert.Equal(new[] { false, true, true, true }, Posts(Control(1, 5, 2)));
+            Assert.Equal(new[] { false, true, true, true }, Posts(Control(WeldaNix.ClientClass.Guild._Authority.Chairman, WeldaNix.ClientClass.Guild._Authority.Member, WeldaNix.ClientClass.Guild._Authority.ViceChairman)));
         }
     }
 }
