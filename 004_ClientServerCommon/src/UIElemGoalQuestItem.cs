@@ -158,7 +158,7 @@ public class UIElemGoalQuestItem : UIElemBaseQuestItem
             //检测体力
             if (PlayerCache.Inst.MyPlayer.AvatarData.BattlePoint == 0)
             {
-                GameMain.Inst.GetSysModule<SysUIEnv>().GetUIModule<UIDlgRecoverEnergy>().ShowDialog(2);
+                GameMain.Inst.GetSysModule<SysUIEnv>().GetUIModule<UIDlgRecoverEnergy>().ShowDialog(ClientServerCommon.EnergyConfig._EnergyType.BattlePoint);
             }
             else
             {
