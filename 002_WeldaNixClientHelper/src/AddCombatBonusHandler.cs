@@ -22,7 +22,7 @@ namespace WeldaNix.ClientHelper
 			req.callback = callback;
 			// Each request type here is sent with its own number as the second argument to Send.
 			// The return value is Send's boolean result.
-			return transmitter.Send<AddCombatBonusReq>(req,262168);
+			return transmitter.Send<AddCombatBonusReq>(req,Protocols.P_GAME_ADD_COMBAT_BONUS_REQ);
 		}
 
 		//AddCombatBonusRes

@@ -25,7 +25,7 @@ namespace WeldaNix.ClientHelper
 			req.content = content;
 			req.callback = callback;
 			// The callback token comes back in the reply, so the caller can match the two.
-			return transmitter.Send<AddCombatMessageContentReq>(req,262238);
+			return transmitter.Send<AddCombatMessageContentReq>(req,Protocols.P_GAME_ADD_COMBAT_MESSAGE_CONTENT_REQ);
 		}
 
 		//AddCombatMessageContentRes

@@ -20,7 +20,7 @@ namespace WeldaNix.ClientHelper
 			AddFollowerSlotReq req = new AddFollowerSlotReq();
 			// The callback token is the only field the request carries.
 			req.callback = callback;
-			return transmitter.Send<AddFollowerSlotReq>(req,262250);
+			return transmitter.Send<AddFollowerSlotReq>(req,Protocols.P_GAME_ADD_FOLLOWER_SLOT_REQ);
 		}
 
 		//AddFollowerSlotRes

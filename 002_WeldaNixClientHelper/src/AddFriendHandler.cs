@@ -21,7 +21,7 @@ namespace WeldaNix.ClientHelper
 			// The friend is looked up by account name, not by account ID.
 			req.accountName = name;
 			req.callback = callback;
-			return transmitter.Send<AddFriendReq>(req,262186);
+			return transmitter.Send<AddFriendReq>(req,Protocols.P_GAME_ADD_FRIEND_REQ);
 		}
 
 		//AddFriendRes

@@ -25,7 +25,7 @@ namespace WeldaNix.ClientHelper
 			req.weapon = BigEndianTransfer.GUIDToBytes(weapon.ToByteArray());
 			req.skillStoneID = skillStoneID;
 			req.callback = callback;
-			return transmitter.Send<AddSkillReq>(req,262218);
+			return transmitter.Send<AddSkillReq>(req,Protocols.P_GAME_ADD_SKILL_REQ);
 		}
 
 		//AddSkillRes

@@ -21,7 +21,7 @@ namespace WeldaNix.ClientHelper
 			req.callback = callback;
 			req.guildID = guildID;
 			// Only the guild ID and the callback token are sent.
-			return transmitter.Send<ApplyJoinGuildReq>(req,262326);
+			return transmitter.Send<ApplyJoinGuildReq>(req,Protocols.P_GAME_APPLY_JOIN_GUILD_REQ);
 		}
 
 		//ApplyJoinGuildRes

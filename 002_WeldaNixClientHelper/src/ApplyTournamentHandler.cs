@@ -25,7 +25,7 @@ namespace WeldaNix.ClientHelper
 			// client side.
 			req.buffOpen = buffOpen;
 			req.levelID = levelID;
-			return transmitter.Send<ApplyTournamentReq>(req,262318);
+			return transmitter.Send<ApplyTournamentReq>(req,Protocols.P_GAME_APPLY_TOURNAMENT_REQ);
 		}
 
 		//ApplyTournamentRes

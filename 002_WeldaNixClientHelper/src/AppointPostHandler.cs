@@ -23,7 +23,7 @@ namespace WeldaNix.ClientHelper
 			// is decided by the server's result.
 			req.avatarID = avatarID;
 			req.authorityID = authorityID;
-			return transmitter.Send<AppointPostReq>(req,262334);
+			return transmitter.Send<AppointPostReq>(req,Protocols.P_GAME_APPOINT_POST_REQ);
 		}
 
 		//AppointPostRes

@@ -24,7 +24,7 @@ namespace WeldaNix.ClientHelper
 			req.goodsID = goodsID;
 			// The client sends the price it expects along with the goods ID and count.
 			req.goodsPrice = price;
-			return transmitter.Send<BuyGoodsReq>(req,262200);
+			return transmitter.Send<BuyGoodsReq>(req,Protocols.P_GAME_BUY_GOODS_REQ);
 		}
 
 		//BuyGoodsRes

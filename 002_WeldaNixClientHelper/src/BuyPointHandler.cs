@@ -21,7 +21,7 @@ namespace WeldaNix.ClientHelper
 			req.callback = callback;
 			// The pointType parameter is stored in the request's type field.
 			req.type = pointType;
-			return transmitter.Send<BuyPointReq>(req,262368);
+			return transmitter.Send<BuyPointReq>(req,Protocols.P_GAME_BUY_POINT_REQ);
 		}
 
 		//BuyPointRes

@@ -23,7 +23,7 @@ namespace WeldaNix.ClientHelper
 			// The IDs are appended to the request's own facadeID list. A null argument would throw
 			// here, and an empty list sends no IDs.
 			req.facadeID.AddRange(facadeID);
-			return transmitter.Send<ChangeFacadeReq>(req,262204);
+			return transmitter.Send<ChangeFacadeReq>(req,Protocols.P_GAME_CHANGE_FACADE_REQ);
 		}
 
 		//ChangeFacadeRes

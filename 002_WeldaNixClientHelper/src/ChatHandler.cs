@@ -24,7 +24,7 @@ namespace WeldaNix.ClientHelper
 			req.content = content;
 			req.chatType = chatType;
 			req.callback = callback;
-			return transmitter.Send<ChatReq>(req,262307);
+			return transmitter.Send<ChatReq>(req,Protocols.P_GAME_CHAT_REQ);
 		}
 
 		//ChatRes

@@ -27,7 +27,7 @@ namespace WeldaNix.ClientHelper
 			ChooseProficientReq req = new ChooseProficientReq();
 			req.callback = callback;
 			req.proficientType = proficientType;
-			return transmitter.Send<ChooseProficientReq>(req,262348);
+			return transmitter.Send<ChooseProficientReq>(req,Protocols.P_GAME_CHOOSE_PROFICIENT_REQ);
 		}
 
 		//ChooseProficientRes

@@ -27,7 +27,7 @@ namespace WeldaNix.ClientHelper
         {
             GetDungeonOwnerMoneyReq protobufClass = new GetDungeonOwnerMoneyReq();
 			protobufClass.callback = callback;
-            return this.transmitter.Send(protobufClass, 262370);
+            return this.transmitter.Send(protobufClass, Protocols.P_GAME_GET_DUNGEON_OWNER_MONEY_REQ);
         }
 
         public HandlerAction OnGetDungeonOwnerMoney(Message message)

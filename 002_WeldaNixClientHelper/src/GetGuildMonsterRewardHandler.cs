@@ -23,7 +23,7 @@ namespace WeldaNix.ClientHelper
 		{
 			GetGuildMonsterRewardReq protobufClass = new GetGuildMonsterRewardReq();
 			protobufClass.callback = callback;
-			return this.transmitter.Send(protobufClass, 262344);
+			return this.transmitter.Send(protobufClass, Protocols.P_GAME_GET_GUILD_MONSTERREWARD_REQ);
 			
 		}
 		

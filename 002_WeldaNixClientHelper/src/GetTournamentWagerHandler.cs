@@ -23,7 +23,7 @@ namespace WeldaNix.ClientHelper
         {
             GetTournamentWagerReq protobufClass = new GetTournamentWagerReq();
 			protobufClass.callback = callback;
-            return this.transmitter.Send(protobufClass, 262320);
+            return this.transmitter.Send(protobufClass, Protocols.P_GAME_GET_TOURNAMENT_WAGER_REQ);
         }
 
         public HandlerAction OnGetTournamentWager(Message message)

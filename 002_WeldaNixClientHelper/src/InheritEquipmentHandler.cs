@@ -34,7 +34,7 @@ namespace WeldaNix.ClientHelper
 			protobufClass.inheritGuid = BigEndianTransfer.GUIDToBytes(inheritGuid.ToByteArray());
 			protobufClass.beInheritGuid = BigEndianTransfer.GUIDToBytes(beInheritGuid.ToByteArray());
 			
-			return this.transmitter.Send(protobufClass, 262354);
+			return this.transmitter.Send(protobufClass, Protocols.P_GAME_INHERITE_EQUIPMENT_REQ);
 		}
 		
 		public HandlerAction OnInheritEquipment(Message message)

@@ -26,7 +26,7 @@ namespace WeldaNix.ClientHelper
 		{
 			InitiativeQuitGuildReq protobufClass = new InitiativeQuitGuildReq();
 			protobufClass.callback = callback;
-			return this.transmitter.Send(protobufClass, 262330);
+			return this.transmitter.Send(protobufClass, Protocols.P_GAME_INITIATIVE_QUIT_GUILD_REQ);
 		}
 		
 		public HandlerAction OnInitiativeQuitGuild(Message message)

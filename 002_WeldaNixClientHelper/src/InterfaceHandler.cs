@@ -30,7 +30,7 @@ namespace WeldaNix.ClientHelper
             protobufClass.accountID = accountID;
             protobufClass.token = token;
             protobufClass.callback = callback;
-            return this.transmitter.Send(protobufClass, 196609);
+            return this.transmitter.Send(protobufClass, Protocols.P_INTERFACE_AUTH_TOKEN_REQ);
         }
 
         public HandlerAction OnAuthTokeRes(Message message)

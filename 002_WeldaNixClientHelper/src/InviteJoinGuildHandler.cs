@@ -25,7 +25,7 @@ namespace WeldaNix.ClientHelper
 			protobufClass.callback = callback;
 			// The avatar ID names the player being invited, not the sender.
 			protobufClass.invitedAvatarID = avatarID;
-			return this.transmitter.Send(protobufClass, 262328);
+			return this.transmitter.Send(protobufClass, Protocols.P_GAME_INVITE_JOIN_GUILD_REQ);
 		}
 		
 		public HandlerAction OnInviteJoinGuild(Message message)

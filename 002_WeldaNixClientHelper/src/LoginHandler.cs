@@ -114,7 +114,7 @@ namespace WeldaNix.ClientHelper
                 }
                 // The login request is framed with the TX header, unlike requests sent through
                 // Send.
-                if (this.transmitter.SendWithTXHeader(connection, loginMsg, 131073) == false)
+                if (this.transmitter.SendWithTXHeader(connection, loginMsg, Protocols.P_AUTH_CLIENT_LOGIN_REQ) == false)
                 {
 					if (clientHelper != null && clientHelper.OnLogin != null)
 					{

@@ -23,7 +23,7 @@ namespace WeldaNix.ClientHelper
 		{
 			OpenProtectFollowerReq protobufClass = new OpenProtectFollowerReq();
 			protobufClass.callback = callback;
-			return this.transmitter.Send(protobufClass, 262364);
+			return this.transmitter.Send(protobufClass, Protocols.P_GAME_OPEN_PROTECT_FOLLOWER_REQ);
 		}
 		
 		public HandlerAction OnOpenProtectFollower(Message message)

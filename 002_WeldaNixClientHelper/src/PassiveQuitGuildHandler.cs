@@ -25,7 +25,7 @@ namespace WeldaNix.ClientHelper
 			protobufClass.callback = callback;
 			// The avatar ID names the member being removed, not the current player.
 			protobufClass.avatarID = avatarID;
-			return this.transmitter.Send(protobufClass, 262332);
+			return this.transmitter.Send(protobufClass, Protocols.P_GAME_PASSIVE_QUIT_GUILD_REQ);
 		}
 		
 		/// <summary>

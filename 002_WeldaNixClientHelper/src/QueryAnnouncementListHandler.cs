@@ -24,7 +24,7 @@ namespace WeldaNix.ClientHelper
 		{
 			QueryAnnouncementListReq protobufClass = new QueryAnnouncementListReq();
 			protobufClass.callback = callback;
-			return transmitter.Send(protobufClass, 262278);
+			return transmitter.Send(protobufClass, Protocols.P_GAME_QUERY_ANNOUNCEMENT_LIST_REQ);
 		}
 		
 		public HandlerAction OnQueryAnnouncementList(Message message)

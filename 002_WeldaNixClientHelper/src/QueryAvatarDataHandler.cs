@@ -27,7 +27,7 @@ namespace WeldaNix.ClientHelper
 			protobufClass.avatarID = avatarID;
             protobufClass.callback = callback;
             protobufClass.combatType = combatType;
-			return this.transmitter.Send(protobufClass, 262154);
+			return this.transmitter.Send(protobufClass, Protocols.P_GAME_QUERY_AVATARINFO_REQ);
         }
 
         public HandlerAction OnQueryAvatarDataRes(Message message)

@@ -24,7 +24,7 @@ namespace WeldaNix.ClientHelper
         {
             QueryAvatarStatisticsReq protobufClass = new QueryAvatarStatisticsReq();
             protobufClass.callback = callback;
-            return this.transmitter.Send(protobufClass, 262274);
+            return this.transmitter.Send(protobufClass, Protocols.P_GAME_QUERY_AVATAR_STATISTICS_REQ);
         }
 
         public HandlerAction OnQueryAvatarStatistics(Message message)

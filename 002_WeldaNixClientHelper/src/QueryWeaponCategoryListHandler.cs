@@ -25,7 +25,7 @@ namespace WeldaNix.ClientHelper
         {
             com.weldanix.corgi.protocol.QueryWeaponCategoryReq request = new com.weldanix.corgi.protocol.QueryWeaponCategoryReq();
             request.callback = callback;
-            return transmitter.Send(request, 262230);
+            return transmitter.Send(request, com.weldanix.corgi.protocol.Protocols.P_GAME_QUERY_WEAPON_CATEGORY_LIST_REQ);
         }
 
         public HandlerAction OnQueryWeaponCategoryList(Message message)

@@ -28,7 +28,7 @@ namespace WeldaNix.ClientHelper
             request.callback = callback;
             request.level = level;
             request.id = id;
-            return transmitter.Send(request, 262170);
+            return transmitter.Send(request, com.weldanix.corgi.protocol.Protocols.P_GAME_RAFFLE_WEAPON_REQ);
         }
 
         public HandlerAction OnRaffleWeapon(Message message)

@@ -25,7 +25,7 @@ namespace WeldaNix.ClientHelper
             request.opponentAccountID = opponentAccountID;
             request.followerAccountID = followerAccountID;
             request.timeDuration = timeDuration;
-            return transmitter.Send(request, 262206);
+            return transmitter.Send(request, com.weldanix.corgi.protocol.Protocols.P_GAME_RECRUIT_FOLLOWER_REQ);
         }
 
         public HandlerAction OnRecruitFollower(Message message)

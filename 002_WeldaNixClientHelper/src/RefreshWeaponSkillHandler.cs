@@ -24,7 +24,7 @@ namespace WeldaNix.ClientHelper
             request.currencyType = currencyType;
             request.lockedNumber = lockedNumber;
             request.callback = callback;
-            return transmitter.Send(request, 262294);
+            return transmitter.Send(request, com.weldanix.corgi.protocol.Protocols.P_GAME_REFRESH_WEAPONSKILL_REQ);
         }
 
         public HandlerAction OnRefreshWeaponSkill(Message message)

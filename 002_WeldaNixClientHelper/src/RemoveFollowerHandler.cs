@@ -22,7 +22,7 @@ namespace WeldaNix.ClientHelper
             request.callback = callback;
             // The second argument is the protocol ID the transmitter writes into the message
             // header.
-            return transmitter.Send(request, 262252);
+            return transmitter.Send(request, com.weldanix.corgi.protocol.Protocols.P_GAME_REMOVE_FOLLOWER_REQ);
         }
 
         public HandlerAction OnRemoveFollower(Message message)

@@ -20,7 +20,7 @@ namespace WeldaNix.ClientHelper
             com.weldanix.corgi.protocol.RemoveFriendReq request = new com.weldanix.corgi.protocol.RemoveFriendReq();
             request.friendAccountID = friendAccountID;
             request.callback = callback;
-            return transmitter.Send(request, 262196);
+            return transmitter.Send(request, com.weldanix.corgi.protocol.Protocols.P_GAME_REMOVE_FRIEND_REQ);
         }
 
         public HandlerAction OnRemoveFriend(Message message)

@@ -23,7 +23,7 @@ namespace WeldaNix.ClientHelper
             request.weapon = WeldaNix.Common.BigEndianTransfer.GUIDToBytes(weapon.ToByteArray());
             request.skillID = skillID;
             request.callback = callback;
-            return transmitter.Send(request, 262220);
+            return transmitter.Send(request, com.weldanix.corgi.protocol.Protocols.P_GAME_REMOVE_SKILL_REQ);
         }
 
         public HandlerAction OnRemoveSkill(Message message)

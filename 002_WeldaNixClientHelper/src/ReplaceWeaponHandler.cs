@@ -21,7 +21,7 @@ namespace WeldaNix.ClientHelper
             // Both Guids are converted with GUIDToBytes before sending.
             request.oldWeaponGuid = WeldaNix.Common.BigEndianTransfer.GUIDToBytes(oldWeaponGuid.ToByteArray());
             request.newWeaponGuid = WeldaNix.Common.BigEndianTransfer.GUIDToBytes(newWeaponGuid.ToByteArray());
-            return transmitter.Send(request, 262172);
+            return transmitter.Send(request, com.weldanix.corgi.protocol.Protocols.P_GAME_REPLACE_WEAPON_REQ);
         }
 
         public HandlerAction OnReplaceWeapon(Message message)

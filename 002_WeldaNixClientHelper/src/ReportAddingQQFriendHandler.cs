@@ -21,7 +21,7 @@ namespace WeldaNix.ClientHelper
             // The count is sent exactly as given; nothing here checks its range.
             request.friendCount = friendCount;
             request.callback = callback;
-            return transmitter.Send(request, 262283);
+            return transmitter.Send(request, com.weldanix.corgi.protocol.Protocols.P_GAME_REPORT_ADDING_QQ_FRIEND_REQ);
         }
 
         public HandlerAction OnReportAddingQQFriend(Message message)

@@ -20,7 +20,7 @@ namespace WeldaNix.ClientHelper
             // With no other fields, the callback value alone identifies which call the reply
             // belongs to.
             request.callback = callback;
-            return transmitter.Send(request, 262285);
+            return transmitter.Send(request, com.weldanix.corgi.protocol.Protocols.P_GAME_REPORT_SENDING_MICROBLOG_REQ);
         }
 
         public HandlerAction OnReportSendingMicroblog(Message message)

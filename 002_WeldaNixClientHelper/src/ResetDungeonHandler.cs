@@ -22,7 +22,7 @@ namespace WeldaNix.ClientHelper
             request.callback = callback;
 
             // Returns false when no connection is set or serialization or sending fails.
-            return transmitter.Send(request, 262305);
+            return transmitter.Send(request, com.weldanix.corgi.protocol.Protocols.P_GAME_RESET_DUNGEON_REQ);
         }
 
         public HandlerAction OnResetDungeon(Message message)

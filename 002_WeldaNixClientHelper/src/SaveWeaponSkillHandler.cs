@@ -24,7 +24,7 @@ namespace WeldaNix.ClientHelper
             // is not kept by the request. A null list throws here.
             request.skillIDs.AddRange(skillIDs);
             request.callback = callback;
-            return transmitter.Send(request, 262296);
+            return transmitter.Send(request, com.weldanix.corgi.protocol.Protocols.P_GAME_SAVE_WEAPONSKILL_REQ);
         }
 
         public HandlerAction OnSaveWeaponSkill(Message message)

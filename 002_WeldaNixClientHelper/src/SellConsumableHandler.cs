@@ -20,7 +20,7 @@ namespace WeldaNix.ClientHelper
             request.callback = callback;
             request.consumableID = consumableID;
             // Returns false when no connection is set or serialization or sending fails.
-            return transmitter.Send(request, 262358);
+            return transmitter.Send(request, com.weldanix.corgi.protocol.Protocols.P_GAME_SELL_CONSUMABLE_REQ);
         }
 
         public HandlerAction OnSellConsumable(Message message)

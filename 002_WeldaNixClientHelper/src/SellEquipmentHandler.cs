@@ -20,7 +20,7 @@ namespace WeldaNix.ClientHelper
             request.callback = callback;
             // The Guid is converted with GUIDToBytes before it is placed on the wire.
             request.guid = WeldaNix.Common.BigEndianTransfer.GUIDToBytes(guid.ToByteArray());
-            return transmitter.Send(request, 262356);
+            return transmitter.Send(request, com.weldanix.corgi.protocol.Protocols.P_GAME_SELL_EQUIPMENT_REQ);
         }
 
         public HandlerAction OnSellEquipment(Message message)

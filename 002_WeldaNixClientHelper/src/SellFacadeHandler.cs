@@ -20,7 +20,7 @@ namespace WeldaNix.ClientHelper
             request.facadeID = facadeID;
             request.callback = callback;
             // Returns false when no connection is set or serialization or sending fails.
-            return transmitter.Send(request, 262312);
+            return transmitter.Send(request, com.weldanix.corgi.protocol.Protocols.P_GAME_SELL_FACADE_REQ);
         }
 
         public HandlerAction OnSellFacade(Message message)

@@ -20,7 +20,7 @@ namespace WeldaNix.ClientHelper
             // The byte array is assigned directly, without any conversion.
             request.token = token;
             request.callback = callback;
-            return transmitter.Send(request, 262287);
+            return transmitter.Send(request, com.weldanix.corgi.protocol.Protocols.P_GAME_SEND_APNTOKEN_REQ);
         }
 
         public HandlerAction OnSendAPNToken(Message message)

@@ -20,7 +20,7 @@ namespace WeldaNix.ClientHelper
             request.email = email;
             request.callback = callback;
             // Returns false when no connection is set or serialization or sending fails.
-            return transmitter.Send(request, 262182);
+            return transmitter.Send(request, com.weldanix.corgi.protocol.Protocols.P_GAME_SET_EMAIL_REQ);
         }
 
         public HandlerAction OnSetEmail(Message message)

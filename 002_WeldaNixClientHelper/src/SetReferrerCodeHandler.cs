@@ -21,7 +21,7 @@ namespace WeldaNix.ClientHelper
             // referrerCode.
             request.referralCode = referrerCode;
             request.callback = callback;
-            return transmitter.Send(request, 262198);
+            return transmitter.Send(request, com.weldanix.corgi.protocol.Protocols.P_GAME_SET_REFERRER_CODE_REQ);
         }
 
         public HandlerAction OnSetReferrerCode(Message message)

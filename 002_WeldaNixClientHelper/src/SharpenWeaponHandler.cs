@@ -24,7 +24,7 @@ namespace WeldaNix.ClientHelper
             request.stoneID = sharpenStoneID;
             request.callback = callback;
 
-            return transmitter.Send(request, 262228);
+            return transmitter.Send(request, com.weldanix.corgi.protocol.Protocols.P_GAME_POLISH_WEAPON_REQ);
         }
 
         public HandlerAction OnSharpenWeapon(Message message)

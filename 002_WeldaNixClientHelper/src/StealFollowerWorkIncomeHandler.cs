@@ -21,7 +21,7 @@ namespace WeldaNix.ClientHelper
             request.accountID = accountID;
             request.workID = workID;
             request.callback = callback;
-            return transmitter.Send(request, 262300);
+            return transmitter.Send(request, com.weldanix.corgi.protocol.Protocols.P_GAME_STEAL_FOLLOWERWORK_INCOME_REQ);
         }
 
         public HandlerAction OnStealFollowerWorkIncome(Message message)

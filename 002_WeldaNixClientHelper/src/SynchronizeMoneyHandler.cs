@@ -18,7 +18,7 @@ namespace WeldaNix.ClientHelper
         {
             com.weldanix.corgi.protocol.SynchronizeMoneyReq request = new com.weldanix.corgi.protocol.SynchronizeMoneyReq();
             request.callback = callback;
-            return transmitter.Send(request, 262314);
+            return transmitter.Send(request, com.weldanix.corgi.protocol.Protocols.P_GAME_SYNCHRONIZE_MONEY_REQ);
         }
 
         public HandlerAction OnSynchronizeMoney(Message message)

@@ -29,7 +29,7 @@ namespace WeldaNix.ClientHelper
             }
             // Returns false when no connection is set or serialization or sending fails.
             request.callback = callback;
-            return transmitter.Send(request, 262346);
+            return transmitter.Send(request, com.weldanix.corgi.protocol.Protocols.P_GAME_TRAIN_PLAYER_PROPERTY_REQ);
         }
 
         public HandlerAction OnTrainPlayerProperty(Message message)

@@ -20,7 +20,7 @@ namespace WeldaNix.ClientHelper
             request.callback = callback;
             // The Guid is converted with GUIDToBytes before sending.
             request.weaponGuid = WeldaNix.Common.BigEndianTransfer.GUIDToBytes(weaponGuid.ToByteArray());
-            return transmitter.Send(request, 262174);
+            return transmitter.Send(request, com.weldanix.corgi.protocol.Protocols.P_GAME_UNEQUIP_WEAPON_REQ);
         }
 
         public HandlerAction OnUnequipWeapon(Message message)

@@ -29,7 +29,7 @@ namespace WeldaNix.ClientHelper
             req.callback = callback;
             // The number is the message id the server routes on; the bool is whatever Send
             // reports.
-            return transmitter.Send(req, 262276);
+            return transmitter.Send(req, com.weldanix.corgi.protocol.Protocols.P_GAME_UPDATE_AVATAR_STATISTICS_REQ);
         }
 
         /// <summary>

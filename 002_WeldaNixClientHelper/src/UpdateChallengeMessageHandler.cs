@@ -24,7 +24,7 @@ namespace WeldaNix.ClientHelper
             req.message = message;
             req.callback = callback;
             // Message id for this request; it must differ from every other handler's id.
-            return transmitter.Send(req, 262240);
+            return transmitter.Send(req, com.weldanix.corgi.protocol.Protocols.P_GAME_UPDATE_CHALLENGE_MESSAGE_REQ);
         }
 
         /// <summary>

@@ -26,7 +26,7 @@ namespace WeldaNix.ClientHelper
             req.step = step;
             // Message id for the daily task request; the reply is matched by the callback it
             // echoes.
-            return transmitter.Send(req, 262366);
+            return transmitter.Send(req, com.weldanix.corgi.protocol.Protocols.P_GAME_UPDATE_DAILY_TASK_REQ);
         }
 
         /// <summary>

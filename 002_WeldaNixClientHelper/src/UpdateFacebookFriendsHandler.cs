@@ -25,7 +25,7 @@ namespace WeldaNix.ClientHelper
             req.friendUIDs.AddRange(friendsFacebookUID);
             req.callback = callback;
 
-            return transmitter.Send(req, 262236);
+            return transmitter.Send(req, com.weldanix.corgi.protocol.Protocols.P_GAME_UPDATE_FACEBOOK_FRIENDS_REQ);
         }
 
         /// <summary>

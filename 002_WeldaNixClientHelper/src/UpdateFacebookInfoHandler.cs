@@ -26,7 +26,7 @@ namespace WeldaNix.ClientHelper
 
             // Message id for the social-network login update; the bool is the Send result, not the
             // server's answer.
-            return transmitter.Send(req, 262234);
+            return transmitter.Send(req, com.weldanix.corgi.protocol.Protocols.P_GAME_UPDATE_FACEBOOK_INFO_REQ);
         }
 
         /// <summary>

@@ -26,7 +26,7 @@ namespace WeldaNix.ClientHelper
             req.finished = finished;
             req.callback = callback;
             // Message id for help quest progress updates.
-            return transmitter.Send(req, 262272);
+            return transmitter.Send(req, com.weldanix.corgi.protocol.Protocols.P_GAME_UPDATE_HELP_QUEST_REQ);
         }
 
         /// <summary>

@@ -24,7 +24,7 @@ namespace WeldaNix.ClientHelper
             req.name = newName;
             req.callback = callback;
             // Message id for renaming; the server's verdict comes back through OnUpdateName.
-            return transmitter.Send(req, 262291);
+            return transmitter.Send(req, com.weldanix.corgi.protocol.Protocols.P_GAME_UPDATE_NAME_REQ);
         }
 
         /// <summary>

@@ -24,7 +24,7 @@ namespace WeldaNix.ClientHelper
             req.newPassword = newPassword;
             req.callback = callback;
             // Message id for the password change.
-            return transmitter.Send(req, 262184);
+            return transmitter.Send(req, com.weldanix.corgi.protocol.Protocols.P_GAME_UPDATE_PASSWORD_REQ);
         }
 
         /// <summary>

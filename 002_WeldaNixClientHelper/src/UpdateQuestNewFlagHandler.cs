@@ -24,7 +24,7 @@ namespace WeldaNix.ClientHelper
             req.callback = callback;
             req.questID = questID;
             // Message id for clearing or setting a quest's new flag.
-            return transmitter.Send(req, 262248);
+            return transmitter.Send(req, com.weldanix.corgi.protocol.Protocols.P_GAME_UPDATE_QUEST_NEW_FLAG_REQ);
         }
 
         /// <summary>

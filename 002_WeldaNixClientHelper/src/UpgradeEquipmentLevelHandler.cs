@@ -27,7 +27,7 @@ namespace WeldaNix.ClientHelper
             // Guid.ToByteArray stores the first three fields little-endian; the reorder must match
             // the server's layout or the wrong item is upgraded.
             req.guid = BigEndianTransfer.GUIDToBytes(guid.ToByteArray());
-            return transmitter.Send(req, 262350);
+            return transmitter.Send(req, com.weldanix.corgi.protocol.Protocols.P_GAME_UPGRADE_EQUIPMENT_LEVEL_REQ);
         }
 
         /// <summary>

@@ -27,7 +27,7 @@ namespace WeldaNix.ClientHelper
             // Reordered bytes from ToByteArray; skipping GUIDToBytes would send a different id to
             // the server.
             req.guid = BigEndianTransfer.GUIDToBytes(guid.ToByteArray());
-            return transmitter.Send(req, 262352);
+            return transmitter.Send(req, com.weldanix.corgi.protocol.Protocols.P_GAME_UPGRADE_EQUIPMENT_QUALITY_REQ);
         }
 
         /// <summary>

@@ -25,7 +25,7 @@ namespace WeldaNix.ClientHelper
             req.isVipLevelUp = isVipLevelUp;
             req.callback = callback;
             // Message id for skill upgrades.
-            return transmitter.Send(req, 262222);
+            return transmitter.Send(req, com.weldanix.corgi.protocol.Protocols.P_GAME_UPGRADE_SKILL_REQ);
         }
 
         /// <summary>

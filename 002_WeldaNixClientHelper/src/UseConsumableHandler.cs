@@ -24,7 +24,7 @@ namespace WeldaNix.ClientHelper
             req.callback = callback;
             req.consumableID = consumableID;
             // Message id for using a consumable item.
-            return transmitter.Send(req, 262202);
+            return transmitter.Send(req, com.weldanix.corgi.protocol.Protocols.P_GAME_USE_CONSUMABLE_REQ);
         }
 
         /// <summary>
