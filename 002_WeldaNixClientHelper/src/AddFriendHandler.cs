@@ -31,7 +31,7 @@ namespace WeldaNix.ClientHelper
 			ClientClass.Friend friend = null;
 			// A client Friend is built only when the result equals this value. For any other
 			// result the callback gets null, and res.friend is not read.
-			if(262192 == res.result)
+			if(Protocols.E_GAME_ADD_FRIEND_SUCCESS == res.result)
 			{
 				friend = new ClientClass.Friend();
 				friend.FromProtoBufClass(res.friend);

@@ -53,7 +53,7 @@ namespace WeldaNix.ClientHelper
             {
                 clientHelper.isReconnecting = false;
                 // Any result other than 196609 on a reconnect is reported as a disconnect.
-                if (result != 196609 && clientHelper.OnISDisconnected != null)
+                if (result != Protocols.E_INTERFACE_TOKEN_SUCCESS && clientHelper.OnISDisconnected != null)
                 {
                     clientHelper.OnISDisconnected();
                 }

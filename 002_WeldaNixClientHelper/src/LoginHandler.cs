@@ -147,7 +147,7 @@ namespace WeldaNix.ClientHelper
                     {
                         // When every attempt has failed, the result is 131081 with empty server
                         // details.
-                        clientHelper.OnLogin(131081, 1, string.Empty,
+                        clientHelper.OnLogin(Protocols.E_AUTH_SERVER_UNAVAILABLE, 1, string.Empty,
                                             0, "", "", "", 0, this.callback);
                     }
                     status = LoginStatus.login_status_init;
@@ -167,7 +167,7 @@ namespace WeldaNix.ClientHelper
 
             // Any protocol other than the login reply is logged and dropped, and the connection is
             // left open.
-            if (protocolID != 131074)
+            if (protocolID != Protocols.P_AUTH_CLIENT_LOGIN_RES)
             {
                 Logger.Error("Unhandled message:{0}", protocolID);
                 return;
@@ -192,7 +192,7 @@ namespace WeldaNix.ClientHelper
             {
                 // The token is stored only on success (131073). It is the random seed followed by
                 // the server token; for example, seed "ab" and token "cd" give "abcd".
-                if (loginRes.result == 131073)
+                if (loginRes.result == Protocols.E_AUTH_LOGIN_SUCCESS)
                 {
                     clientHelper.Token = (randomSeed + loginRes.token);
                     clientHelper.AccountID = loginRes.accountID;

@@ -109,7 +109,7 @@ namespace WeldaNix.ClientHelper
                     reconnectNum = 0;
                     if (clientHelper != null && clientHelper.OnLogin != null)
                     {
-                        clientHelper.OnQueryManifest(131081, 0, "", "", callback);
+                        clientHelper.OnQueryManifest(com.weldanix.corgi.protocol.Protocols.E_AUTH_SERVER_UNAVAILABLE, 0, "", "", callback);
                     }
                     status = QueryManifestStatus.QueryManifest_status_init;
                 }

@@ -31,7 +31,7 @@ namespace WeldaNix.ClientHelper
             List<ClientClass.RankUnit> rankUnitList = new List<ClientClass.RankUnit>();
 
             // For any other result code the helper gets an empty list even if units were sent.
-            if (res.result == 262283)
+            if (res.result == com.weldanix.corgi.protocol.Protocols.E_GAME_QUERY_RANK_LIST_SUCCESS)
             {
                 ClientClass.RankUnit rankUnit;
                 foreach (com.weldanix.corgi.protocol.RankUnit rankUnitProtobufClass in res.rankUnit)

@@ -36,7 +36,7 @@ namespace WeldaNix.ClientHelper
 
             // FollowerWorkInfo is built only for this result code; for any other result the
             // callback receives null.
-            if (response.result == 262228)
+            if (response.result == com.weldanix.corgi.protocol.Protocols.E_GAME_RECRUIT_FOLLOWER_SUCCESS)
             {
                 followerWorkInfo = new WeldaNix.ClientClass.FollowerWorkInfo();
                 followerWorkInfo.FromProtoBufClass(response.followerWorkInfo);

@@ -32,7 +32,7 @@ namespace WeldaNix.ClientHelper
             
             // The Friend is built only for this result code; for any other result the callback
             // receives null.
-            if (response.result == 262211)
+            if (response.result == com.weldanix.corgi.protocol.Protocols.E_GAME_SET_REFERRER_CODE_SUCCESS)
             {
                 referrer = new WeldaNix.ClientClass.Friend();
                 referrer.FromProtoBufClass(response.friend);
