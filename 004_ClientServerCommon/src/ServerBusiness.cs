@@ -170,7 +170,7 @@ public class ServerBusiness : IBusiness
     {
         // Success returns the resource version and upgrade URL. Failure passes the raw code, not
         // localized text, unlike the other handlers.
-        if (result == 131088)
+        if (result == Protocols.E_AUTH_QUERY_MANIFEST_SUCCESS)
         {
             RequestMgr.Inst.Response(new CheckVersionResponse(callback, resourceVersion, upgradeURL));
         }
@@ -255,7 +255,7 @@ public class ServerBusiness : IBusiness
 
     private void OnChooseProficient(int result, List<Weapon> weapons, AvatarProperty avatarProperty, int callback)
     {
-        if (result == 262493)
+        if (result == Protocols.E_GAME_CHOOSE_PROFICIENT_SUCCESS)
         {
             RequestMgr.Inst.Response(new ChooseProficientResponse(callback, weapons, avatarProperty));
         }
@@ -272,7 +272,7 @@ public class ServerBusiness : IBusiness
 
     public void OnTrainPlayerProperty(int result, int callback)
     {
-        if (result == 262489)
+        if (result == Protocols.E_GAME_TRAIN_PLAYER_PROPERTY_SUCCESS)
         {
             RequestMgr.Inst.Response(new GenericResponse(callback));
         }
@@ -313,7 +313,7 @@ public class ServerBusiness : IBusiness
     }
     private void OnSynchronizeMoney(int result, int gameMoney, int realMoney, int vip, int callback)
     {
-        if (result == 262426)
+        if (result == Protocols.E_GAME_SYNCHRONIZE_MONEY_SUCCESS)
         {
             RequestMgr.Inst.Response(new UpdateCurrencyResponse(callback, gameMoney, realMoney, vip));
         }
@@ -330,7 +330,7 @@ public class ServerBusiness : IBusiness
 
     void OnBuyPoint(int result, int callback)
     {
-        if (result == 262540)
+        if (result == Protocols.E_GAME_BUY_POINT_SUCCESS)
         {
             RequestMgr.Inst.Response(new GenericResponse(callback));
         }
@@ -562,7 +562,7 @@ public class ServerBusiness : IBusiness
 
     private void OnUpgradeEquipmentLevel(int result, int callback)
     {
-        if (result == 262496)
+        if (result == Protocols.E_GAME_UPGRADE_EQUIPMENT_LEVEL_SUCCESS)
         {
             RequestMgr.Inst.Response(new GenericResponse(callback));
         }
@@ -579,7 +579,7 @@ public class ServerBusiness : IBusiness
 
     private void OnUpgradeEquipmentQuality(int result, int callback)
     {
-        if (result == 262501)
+        if (result == Protocols.E_GAME_UPGRADE_EQUIPMENT_QUALITY_SUCCESS)
         {
             RequestMgr.Inst.Response(new GenericResponse(callback));
         }
@@ -596,7 +596,7 @@ public class ServerBusiness : IBusiness
 
     private void OnFillUpgradeEquipmentQualityMaterial(int result, int callback)
     {
-        if (result == 262524)
+        if (result == Protocols.E_GAME_FILL_UPGRADE_EQUIPMENT_QUALITY_MATERIAL_SUCCESS)
         {
             RequestMgr.Inst.Response(new GenericResponse(callback));
         }
@@ -613,7 +613,7 @@ public class ServerBusiness : IBusiness
 
     private void OnInheritEquipment(int result, int callback)
     {
-        if (result == 262508)
+        if (result == Protocols.E_GAME_INHERITE_EQUIPMENT_SUCCESS)
         {
             RequestMgr.Inst.Response(new GenericResponse(callback));
         }
@@ -630,7 +630,7 @@ public class ServerBusiness : IBusiness
 
     private void OnSellEquipment(int result, int callback)
     {
-        if (result == 262515)
+        if (result == Protocols.E_GAME_SELL_EQUIPMENT_SUCCESS)
         {
             RequestMgr.Inst.Response(new GenericResponse(callback));
         }
@@ -642,7 +642,7 @@ public class ServerBusiness : IBusiness
 
     private void OnOpenProtectFollower(int result, int callback)
     {
-        if (result == 262531)
+        if (result == Protocols.E_GAME_OPEN_PROTECT_FOLLOWER_SUCCESS)
         {
             RequestMgr.Inst.Response(new GenericResponse(callback));
         }
@@ -659,7 +659,7 @@ public class ServerBusiness : IBusiness
 
     private void OnUpdateDailyTask(int result, int callback)
     {
-        if (result == 262534)
+        if (result == Protocols.E_GAME_UPDATE_DAILY_TASK_SUCCESS)
         {
             RequestMgr.Inst.Response(new GenericResponse(callback));
         }
@@ -676,7 +676,7 @@ public class ServerBusiness : IBusiness
 
     private void OnSellConsumable(int result, int callback)
     {
-        if (result == 262520)
+        if (result == Protocols.E_GAME_SELL_CONSUMABLE_SUCCESS)
         {
             RequestMgr.Inst.Response(new GenericResponse(callback));
         }
@@ -760,7 +760,7 @@ public class ServerBusiness : IBusiness
 
     private void OnResetDungeon(int result, int callback)
     {
-        if (result == 262404)
+        if (result == Protocols.E_GAME_RESET_DUNGEON_SUCCESS)
         {
             RequestMgr.Inst.Response(new GenericResponse(callback));
         }
@@ -781,7 +781,7 @@ public class ServerBusiness : IBusiness
     /// </summary>
     private void OnQueryDungeonOwnerMoney(int result, int money, int callback)
     {
-        if (result == 262547)
+        if (result == Protocols.E_GAME_QUERY_DUNGEON_OWNER_MONEY_SUCCESS)
         {
             RequestMgr.Inst.Response(new QueryDungeonMasterRewardResponse(callback, money));
         }
@@ -798,7 +798,7 @@ public class ServerBusiness : IBusiness
 
     private void OnGetDungeonOwnerMoney(int result, int money, int callback)
     {
-        if (result == 262545)
+        if (result == Protocols.E_GAME_GET_DUNGEON_OWNER_MONEY_SUCCESS)
         {
             RequestMgr.Inst.Response(new GetDungeonMasterRewardResponse(callback, money));
         }
@@ -898,7 +898,7 @@ public class ServerBusiness : IBusiness
 
     private void OnCreateAccount(int result, int callback)
     {
-        if (result == 131082)
+        if (result == Protocols.E_AUTH_CREATE_ACCOUNT_SUCCESS)
         {
             RequestMgr.Inst.Response(new CreateAccountResponse(callback));
         }
@@ -915,7 +915,7 @@ public class ServerBusiness : IBusiness
     /// </summary>
     void OnLogin(int result, int loginType, string _ISName, int _ISPort, string upgradeURL, string upgradeMessage, string configUpgradeURL, int configVersion, int callback)
     {
-        if (result == 131073)
+        if (result == Protocols.E_AUTH_LOGIN_SUCCESS)
         {
             ISName = _ISName;
             ISPort = _ISPort;
@@ -936,7 +936,7 @@ public class ServerBusiness : IBusiness
 
     void OnSendAPNToken(int result, int callback)
     {
-        if (result == 262369)
+        if (result == Protocols.E_GAME_SEND_APNTOKEN_SUCCESS)
         {
             RequestMgr.Inst.Response(new GenericResponse(callback));
         }
@@ -952,7 +952,7 @@ public class ServerBusiness : IBusiness
     /// </summary>
     void OnISConnected(int result, int callback)
     {
-        if (result == 196609)
+        if (result == Protocols.E_INTERFACE_TOKEN_SUCCESS)
         {
             RequestMgr.Inst.Response(new LoginResponse(loginType, callback));
         }
@@ -978,11 +978,11 @@ public class ServerBusiness : IBusiness
     /// </summary>
     void OnQueryMyData(int result, PlayerData playerData, string thirdPartyName, int callback)
     {
-        if (result == 262145)
+        if (result == Protocols.E_GAME_QUERY_PLAYER_INFO_SUCCESS)
         {
             RequestMgr.Inst.Response(new QueryMyDataResponse(callback, lgAcc, thirdPartyName, playerData));
         }
-        else if (result == 262146)
+        else if (result == Protocols.E_GAME_QUERY_PLAYER_INFO_NO_AVATAR)
         {
             RequestMgr.Inst.Response(new QueryMyDataResponse(callback, lgAcc, thirdPartyName, (PlayerData)null));
         }
@@ -994,7 +994,7 @@ public class ServerBusiness : IBusiness
 
     private void OnCreateAvatar(int result, int callback)
     {
-        if (result == 262153)
+        if (result == Protocols.E_GAME_CREATE_AVATAR_SUCCESS)
         {
             RequestMgr.Inst.Response(new CreateAvatarResponse(callback));
         }
@@ -1006,7 +1006,7 @@ public class ServerBusiness : IBusiness
 
     void OnQueryInitData(int result, InitData initData, int callback)
     {
-        if (result == 262371)
+        if (result == Protocols.E_GAME_QUERY_INIT_DATA_SUCCESS)
         {
             RequestMgr.Inst.Response(new QueryInitDataResponse(callback, initData));
         }
@@ -1018,7 +1018,7 @@ public class ServerBusiness : IBusiness
 
     void OnQueryOpponents(int result, List<SocialUnit> opponents, long CDTime, int callback)
     {
-        if (result == 262150)
+        if (result == Protocols.E_GAME_QUERY_OPPONENT_INFO_SUCCESS)
         {
             RequestMgr.Inst.Response(new QueryOpponentResponse(callback, opponents, CDTime));
         }
@@ -1034,11 +1034,11 @@ public class ServerBusiness : IBusiness
     /// </summary>
     void OnCombat(int result, int combatType, CombatResult combatResult, bool opponentHasFollower, System.Guid guid, List<MasterFollowerUnit> followerList, int additionPlayerID, SocialUnit dungeonOwner, DungeonReward dungeonReward, int titleID, WeldaNix.ClientClass.Guild guild, int callback)
     {
-        if (result == 393217)
+        if (result == Protocols.E_COMBAT_COMBAT_SUCCESS)
         {
             RequestMgr.Inst.Response(new CombatResponse(callback, combatType, combatResult, opponentHasFollower, guid, followerList, additionPlayerID, dungeonOwner, dungeonReward, titleID, guild));
         }
-        else if (result == 393220)
+        else if (result == Protocols.E_COMBAT_COMBAT_WITHMASTER_NOMASTER_FAILED)
         {
             if (PlayerCache.Inst.GameContext.CurrentCombatType == _CombatType.COMBAT_WITH_MASTER)
             {
@@ -1062,7 +1062,7 @@ public class ServerBusiness : IBusiness
 
             RequestMgr.Inst.Response(new CombatResponse(callback, PtrErrStr(result)));
         }
-        else if (result == 393225 || result == 393224)
+        else if (result == Protocols.E_COMBAT_COMBAT_FAILED_OWNER_CHANGED || result == Protocols.E_COMBAT_COMBAT_FAILED_NO_OWNER)
         {
             PlayerCache.Inst.ReplaceDungeonMaster(dungeonOwner, PlayerCache.Inst.MasterDungeonIDCombatWith);
 
@@ -1082,7 +1082,7 @@ public class ServerBusiness : IBusiness
 
     void OnQueryCombatRecord(int result, System.Guid guid, CombatResult combatResult, int callback)
     {
-        if (result == 262176)
+        if (result == Protocols.E_GAME_QUERY_COMBAT_RECORD_SUCCESS)
         {
             RequestMgr.Inst.Response(new QueryCombatRecordResponse(callback, guid, combatResult));
         }
@@ -1094,7 +1094,7 @@ public class ServerBusiness : IBusiness
 
     void OnAddCombatBonus(int result, int bonus, int skillStone, int callback)
     {
-        if (result == 262160)
+        if (result == Protocols.E_GAME_ADD_COMBAT_BONUS_SUCCESS)
         {
             RequestMgr.Inst.Response(new GenericResponse(callback));
         }
@@ -1106,7 +1106,7 @@ public class ServerBusiness : IBusiness
 
     void OnEquipWeapon(int result, System.Guid newWeaponGuid, int callback)
     {
-        if (result == 262156)
+        if (result == Protocols.E_GAME_EQUIP_WEAPON_SUCCESS)
         {
             RequestMgr.Inst.Response(new EquipWeaponResponse(callback, newWeaponGuid, true));
         }
@@ -1118,7 +1118,7 @@ public class ServerBusiness : IBusiness
 
     void OnUnequipWeapon(int result, System.Guid weponGuid, int callback)
     {
-        if (result == 262171)
+        if (result == Protocols.E_GAME_UNEQUIP_WEAPON_SUCCESS)
         {
             RequestMgr.Inst.Response(new EquipWeaponResponse(callback, weponGuid, false));
         }
@@ -1130,7 +1130,7 @@ public class ServerBusiness : IBusiness
 
     public void OnRaffleWeapon(int result, List<Weapon> newWeapon, List<Skill> skill, int currencyType, int moneyDelta, int callback)
     {
-        if (result == 262163)
+        if (result == Protocols.E_GAME_RAFFLE_WEAPON_SUCCESS)
         {
             RequestMgr.Inst.Response(new RaffleWeaponResponse(callback, newWeapon, skill, currencyType, moneyDelta));
         }
@@ -1142,7 +1142,7 @@ public class ServerBusiness : IBusiness
 
     void OnFuseWeapon(int result, System.Guid baseWeapon, System.Guid fusionWeapon, List<WeaponAttribute> attributes, int callback)
     {
-        if (result == 262178)
+        if (result == Protocols.E_GAME_FUSE_WEAPON_SUCCESS)
         {
             // The attribute list is not forwarded. The two numeric fields are always 0.
             RequestMgr.Inst.Response(new FuseWeaponResponse(callback, baseWeapon, fusionWeapon, 0, 0));
@@ -1155,7 +1155,7 @@ public class ServerBusiness : IBusiness
 
     void OnSharpenWeapon(int result, long sharpentime, int callback)
     {
-        if (result == 262277)
+        if (result == Protocols.E_GAME_POLISH_WEAPON_SUCCESS)
         {
             RequestMgr.Inst.Response(new SharpenWeaponResponse(callback, sharpentime));
         }
@@ -1167,7 +1167,7 @@ public class ServerBusiness : IBusiness
 
     void OnQueryWeaponCategoryList(int result, List<WeaponCategory> weaponCategoryList, int callback)
     {
-        if (result == 262281)
+        if (result == Protocols.E_GAME_QUERY_WEAPON_CATEGORY_LIST_SUCCESS)
         {
             RequestMgr.Inst.Response(new QueryWeaponCategoryResponse(callback, weaponCategoryList));
         }
@@ -1179,7 +1179,7 @@ public class ServerBusiness : IBusiness
 
     void OnAddSkill(int result, int callback)
     {
-        if (result == 262247)
+        if (result == Protocols.E_GAME_ADD_SKILL_SUCCESS)
         {
             RequestMgr.Inst.Response(new AddSkillResponse(callback));
         }
@@ -1191,7 +1191,7 @@ public class ServerBusiness : IBusiness
 
     void OnRemoveSkill(int result, int callback)
     {
-        if (result == 262253)
+        if (result == Protocols.E_GAME_REMOVE_SKILL_SUCCESS)
         {
             RequestMgr.Inst.Response(new RemoveSkillResponse(callback));
         }
@@ -1204,7 +1204,7 @@ public class ServerBusiness : IBusiness
     void OnUpgradeSkill(int result, int skillID, int skillLevel, int callback)
     {
         // Both codes count as success and return the same skill level data.
-        if (result == 262258 || result == 262261)
+        if (result == Protocols.E_GAME_UPGRADE_SKILL_SUCCESS || result == Protocols.E_GAME_UPGRADE_SKILL_LEVEL_DEGRAEDED)
         {
             RequestMgr.Inst.Response(new UpgradeSkillResponse(callback, skillID, skillLevel));
         }
@@ -1216,7 +1216,7 @@ public class ServerBusiness : IBusiness
 
     void OnQueryGoodsList(int result, List<Goods> goodsList, int callback)
     {
-        if (result == 327681)
+        if (result == Protocols.E_TRADE_QUERY_GOODS_LIST_SUCCESS)
         {
             RequestMgr.Inst.Response(new QueryGoodsListResponse(callback, goodsList));
         }
@@ -1228,7 +1228,7 @@ public class ServerBusiness : IBusiness
 
     void OnBuyGoods(int result, int currencyType, int moneyDelta, List<GoodsItem> goodsItemList, int callback)
     {
-        if (result == 262217)
+        if (result == Protocols.E_GAME_BUY_GOODS_SUCCESS)
         {
             RequestMgr.Inst.Response(new BuyGoodsResponse(callback, currencyType, moneyDelta, goodsItemList));
         }
@@ -1240,7 +1240,7 @@ public class ServerBusiness : IBusiness
 
     void OnChangeFacade(int result, int callback)
     {
-        if (result == 262226)
+        if (result == Protocols.E_GAME_CHANGE_FACADE_SUCCESS)
         {
             RequestMgr.Inst.Response(new ChangeFacadesResponse(callback));
         }
@@ -1252,7 +1252,7 @@ public class ServerBusiness : IBusiness
 
     void OnUseConsumable(int result, int callback)
     {
-        if (result == 262221)
+        if (result == Protocols.E_GAME_USE_CONSUMABLE_SUCCESS)
         {
             RequestMgr.Inst.Response(new UseConsumableResponse(callback));
         }
@@ -1264,7 +1264,7 @@ public class ServerBusiness : IBusiness
 
     void OnExchangeGameMoney(int result, int callback)
     {
-        if (result == 262527)
+        if (result == Protocols.E_GAME_EXCHANGE_GAME_MONEY_SUCCESS)
         {
             RequestMgr.Inst.Response(new GenericResponse(callback));
         }
@@ -1276,7 +1276,7 @@ public class ServerBusiness : IBusiness
 
     void OnQueryFriendList(int result, List<Friend> friendList, List<Friend> requestedFriendList, int type, int callback)
     {
-        if (result == 262201)
+        if (result == Protocols.E_GAME_QUERY_FRIEND_LIST_SUCCESS)
         {
             RequestMgr.Inst.Response(new QueryFriendListResponse(callback, friendList, requestedFriendList));
         }
@@ -1288,7 +1288,7 @@ public class ServerBusiness : IBusiness
 
     void OnAddFriend(int result, Friend friend, int callBack)
     {
-        if (result == 262192)
+        if (result == Protocols.E_GAME_ADD_FRIEND_SUCCESS)
         {
             RequestMgr.Inst.Response(new AddFriendResponse(callBack, friend));
         }
@@ -1300,7 +1300,7 @@ public class ServerBusiness : IBusiness
 
     void OnRemoveFriend(int result, int friendAccountID, int callback)
     {
-        if (result == 262209)
+        if (result == Protocols.E_GAME_REMOVE_FRIEND_SUCCESS)
         {
             RequestMgr.Inst.Response(new RemoveFriendResponse(callback, friendAccountID));
         }
@@ -1321,7 +1321,7 @@ public class ServerBusiness : IBusiness
 
     void OnUpdateFacebookInfo(int result, int callback)
     {
-        if (result == 262285)
+        if (result == Protocols.E_GAME_UPDATE_FACEBOOK_INFO_SUCCESS)
         {
             RequestMgr.Inst.Response(new UpdateFacebookInforResponse(callback));
         }
@@ -1333,7 +1333,7 @@ public class ServerBusiness : IBusiness
 
     void OnUpdateFacebookFriends(int result, List<Friend> friendList, int callback)
     {
-        if (result == 262288)
+        if (result == Protocols.E_GAME_UPDATE_FACEBOOK_FRIENDS_INFO_SUCCESS)
         {
             RequestMgr.Inst.Response(new UpdateFacebookFriendsResponse(callback, friendList));
         }
@@ -1383,7 +1383,7 @@ public class ServerBusiness : IBusiness
 
     void OnUpdatePassword(int result, int callback)
     {
-        if (result == 262188)
+        if (result == Protocols.E_GAME_UPDATE_PASSWORD_SUCCESS)
         {
             RequestMgr.Inst.Response(new UpdatePasswordResponse(callback));
         }
@@ -1395,7 +1395,7 @@ public class ServerBusiness : IBusiness
 
     void OnUpdateName(int result, int callback)
     {
-        if (result == 262373)
+        if (result == Protocols.E_GAME_UPDATE_NAME_SUCCESS)
         {
             RequestMgr.Inst.Response(new UpdateNameResponse(callback));
         }
@@ -1407,7 +1407,7 @@ public class ServerBusiness : IBusiness
 
     void OnRefreshWeaponSkill(int result, int callback)
     {
-        if (result == 262377)
+        if (result == Protocols.E_GAME_REFRESH_WEAPONSKILL_SUCCESS)
         {
             RequestMgr.Inst.Response(new RefreshWeaponSkillResponse(callback));
         }
@@ -1419,7 +1419,7 @@ public class ServerBusiness : IBusiness
 
     void OnSaveWeaponSkill(int result, int callback)
     {
-        if (result == 262379)
+        if (result == Protocols.E_GAME_SAVE_WEAPONSKILL_SUCCESS)
         {
             RequestMgr.Inst.Response(new SaveWeaponSkillResponse(callback));
         }
@@ -1431,7 +1431,7 @@ public class ServerBusiness : IBusiness
 
     void OnSetEmail(int result, int callback)
     {
-        if (result == 262181)
+        if (result == Protocols.E_GAME_SET_EMAIL_SUCCESS)
         {
             RequestMgr.Inst.Response(new SetEmailResponse(callback));
         }
@@ -1443,7 +1443,7 @@ public class ServerBusiness : IBusiness
 
     void OnSetReferrerCode(int result, Friend friend, int callback)
     {
-        if (result == 262211)
+        if (result == Protocols.E_GAME_SET_REFERRER_CODE_SUCCESS)
         {
             RequestMgr.Inst.Response(new SetReferrerCodeResponse(callback, friend));
         }
@@ -1455,7 +1455,7 @@ public class ServerBusiness : IBusiness
 
     void OnQueryRankList(int result, int type, List<RankUnit> rankList, int callback)
     {
-        if (result == 262283)
+        if (result == Protocols.E_GAME_QUERY_RANK_LIST_SUCCESS)
         {
             RequestMgr.Inst.Response(new QueryRankListResponse(callback, type, rankList));
         }
@@ -1471,7 +1471,7 @@ public class ServerBusiness : IBusiness
     /// </summary>
     void OnQueryPlayerData(int result, PlayerData playerData, int exp, int money, int callback)
     {
-        if (result == 262148)
+        if (result == Protocols.E_GAME_QUERY_AVATAR_INFO_SUCCESS)
         {
             if (playerData != null && playerData.AvatarData != null)
             {
@@ -1489,7 +1489,7 @@ public class ServerBusiness : IBusiness
 
     void OnAddFollowerSlot(int result, int callback)
     {
-        if (result == 262308)
+        if (result == Protocols.E_GAME_ADD_FOLLOWER_SLOT_SUCCESS)
         {
             RequestMgr.Inst.Response(new GenericResponse(callback));
         }
@@ -1501,7 +1501,7 @@ public class ServerBusiness : IBusiness
 
     void OnRecruitFollower(int result, FollowerWorkInfo follower, int callback)
     {
-        if (result == 262228)
+        if (result == Protocols.E_GAME_RECRUIT_FOLLOWER_SUCCESS)
         {
             RequestMgr.Inst.Response(new RecruitFollowerResponse(callback, follower));
         }
@@ -1514,7 +1514,7 @@ public class ServerBusiness : IBusiness
 
     void OnRemoveFollower(int result, int callback)
     {
-        if (result == 262312)
+        if (result == Protocols.E_GAME_REMOVE_FOLLOWER_SUCCESS)
         {
             RequestMgr.Inst.Response(new GenericResponse(callback));
         }
@@ -1527,8 +1527,8 @@ public class ServerBusiness : IBusiness
     void OnGatherFollowerWork(int result, int income, int stolenIncome, FollowerWorkInfo follower, int callback)
     {
         // Both codes count as a successful gather.
-        if (result == 262330 ||
-            result == 262402)
+        if (result == Protocols.E_GAME_END_FOLLOWER_WORK_SUCCESS ||
+            result == Protocols.E_GAME_END_FOLLOWER_WORK_OTHER_STOLEN)
         {
             RequestMgr.Inst.Response(new GatherFollowerWorkResponse(callback, income, stolenIncome, follower));
         }
@@ -1544,20 +1544,20 @@ public class ServerBusiness : IBusiness
     /// </summary>
     void OnStealFollowerWork(int result, FollowerWorkInfo follower, int incame, int callback)
     {
-        if (result == 262386)
+        if (result == Protocols.E_GAME_STEAL_FOLLOWERWORK_INCOME_SUCCESS)
         {
             RequestMgr.Inst.Response(new StealFollowerWorkResponse(callback, StealFollowerWorkResponse.Result.Success, follower, incame));
         }
-        else if (result == 262387)
+        else if (result == Protocols.E_GAME_STEAL_FOLLOWERWORK_INCOME_FAILED_STEALFAIL)
         {
             RequestMgr.Inst.Response(new StealFollowerWorkResponse(callback, StealFollowerWorkResponse.Result.Failed, follower, incame));
         }
-        else if (result == 262388)
+        else if (result == Protocols.E_GAME_STEAL_FOLLOWERWORK_INCOME_MASTER_GATHERED)
         {
             RequestMgr.Inst.Response(new StealFollowerWorkResponse(callback, StealFollowerWorkResponse.Result.NoGoldInPool, follower, incame));
         }
-        else if (result == 262389 ||
-                 result == 262390)
+        else if (result == Protocols.E_GAME_STEAL_FOLLOWERWORK_INCOME_OTHER_STOLEN ||
+                 result == Protocols.E_GAME_STEAL_FOLLOWERWORK_INCOME_SOMEBODY_COLLECTED)
         {
             RequestMgr.Inst.Response(new StealFollowerWorkResponse(callback, StealFollowerWorkResponse.Result.OtherStolen, follower, incame));
         }
@@ -1569,7 +1569,7 @@ public class ServerBusiness : IBusiness
 
     void OnQueryFollowerWorkInfo(int result, int masterAccountID, List<FollowerWorkInfo> followerWorkInfos, int callback)
     {
-        if (result == 262400)
+        if (result == Protocols.E_GAME_QUERY_FOLLOWER_WORKINFO_SUCCESS)
         {
             RequestMgr.Inst.Response(new QueryPlayerFollowerWorkResponse(callback, masterAccountID, followerWorkInfos));
         }
@@ -1581,7 +1581,7 @@ public class ServerBusiness : IBusiness
 
     void OnQueryCombatMessageList(int result, List<CombatMessage> combatMessageList, int callback)
     {
-        if (result == 262174)
+        if (result == Protocols.E_GAME_QUERY_COMBAT_MESSAGE_LIST_SUCCESS)
         {
             RequestMgr.Inst.Response(new QueryCombatMessageListResponse(callback, combatMessageList));
         }
@@ -1601,7 +1601,7 @@ public class ServerBusiness : IBusiness
     }
     void OnUpdateChallengeMessage(int result, int callback)
     {
-        if (result == 262292)
+        if (result == Protocols.E_GAME_UPDATE_CHALLENGE_MESSAGE_SUCCESS)
         {
             RequestMgr.Inst.Response(new UpadateChallengeMessageRsp(callback));
         }
@@ -1613,7 +1613,7 @@ public class ServerBusiness : IBusiness
 
     void OnChat(int result, int callBack)
     {
-        if (result == 262413)
+        if (result == Protocols.E_GAME_CHAT_SUCCESS)
         {
             RequestMgr.Inst.Response(new ChatRsp(callBack));
         }
@@ -1626,7 +1626,7 @@ public class ServerBusiness : IBusiness
 
     void OnEnterWorldChatChannel(int result, List<ChatMessage> ChatMessageList, int callBack)
     {
-        if (result == 196615)
+        if (result == Protocols.E_INTERFACE_ENTER_WORLD_CHAT_CHANNEL_SUCCESS)
         {
             RequestMgr.Inst.Response(new EnterWorldChatChannelRsp(callBack, ChatMessageList));
         }
@@ -1638,7 +1638,7 @@ public class ServerBusiness : IBusiness
 
     void OnEnterGuildChatChannel(int result, List<ChatMessage> ChatMessageList, int callBack)
     {
-        if (result == 196617)
+        if (result == Protocols.E_INTERFACE_ENTER_GUILD_CHAT_CHANNEL_SUCCESS)
         {
             RequestMgr.Inst.Response(new OnEnterGuildChatChannelRsp(callBack, ChatMessageList));
         }
@@ -1666,7 +1666,7 @@ public class ServerBusiness : IBusiness
 
     private void OnQueryJobQuest(int result, List<Quest> quests, int callback)
     {
-        if (result == 262275)
+        if (result == Protocols.E_GAME_QUERY_QUEST_SUCCESS)
         {
             RequestMgr.Inst.Response(new QueryJobQuestResponse(callback, quests));
         }
@@ -1681,7 +1681,7 @@ public class ServerBusiness : IBusiness
     /// </summary>
     private void OnDoJobQuest(int result, int questID, int exp, int gold, int coin, int itemID, int itemCount, AvatarLevelup avatarLevelup, WeaponLevelup weaponLevelup, int callback)
     {
-        if (result == 262243)
+        if (result == Protocols.E_GAME_DO_QUEST_SUCCESS)
         {
             RequestMgr.Inst.Response(new GenericResponse(callback));
         }
@@ -1693,7 +1693,7 @@ public class ServerBusiness : IBusiness
 
     private void OnQueryStoryQuest(int result, List<Quest> quests, List<int> finishedQuests, int callback)
     {
-        if (result == 262295)
+        if (result == Protocols.E_GAME_QUERY_STORY_QUEST_SUCCESS)
         {
             RequestMgr.Inst.Response(new QueryStoryQuestResponse(callback, quests, finishedQuests));
         }
@@ -1705,7 +1705,7 @@ public class ServerBusiness : IBusiness
 
     public void OnUpdateQuestNewFlag(int result, int callback)
     {
-        if (result == 262304)
+        if (result == Protocols.E_GAME_UPDATE_QUEST_NEW_FLAG_SUCCESS)
         {
             RequestMgr.Inst.Response(new GenericResponse(callback));
         }
@@ -1717,7 +1717,7 @@ public class ServerBusiness : IBusiness
 
     private void OnFinishStoryQuest(int result, int questID, int callback)
     {
-        if (result == 262297)
+        if (result == Protocols.E_GAME_FINISH_STORY_QUEST_SUCCESS)
         {
             RequestMgr.Inst.Response(new FinishStoryQuestResponse(callback, questID));
         }
@@ -1729,7 +1729,7 @@ public class ServerBusiness : IBusiness
 
     private void OnQueryHelpQuestList(int result, List<Quest> quests, List<int> finishedQuests, int callback)
     {
-        if (result == 262352)
+        if (result == Protocols.E_GAME_QUERY_HELP_QUEST_LIST_SUCCESS)
         {
             RequestMgr.Inst.Response(new QueryHelpQuestResponse(callback, quests, finishedQuests));
         }
@@ -1741,7 +1741,7 @@ public class ServerBusiness : IBusiness
 
     private void OnUpdateHelpQuest(int result, int callback)
     {
-        if (result == 262354)
+        if (result == Protocols.E_GAME_UPDATE_HELP_QUEST_SUCCESS)
         {
             RequestMgr.Inst.Response(new GenericResponse(callback));
         }
@@ -1758,7 +1758,7 @@ public class ServerBusiness : IBusiness
 
     private void OnAddCombatMessageContent(int result, int callback)
     {
-        if (result == 262291)
+        if (result == Protocols.E_GAME_ADD_COMBAT_MESSAGE_CONTENT_SUCCESS)
         {
             RequestMgr.Inst.Response(new GenericResponse(callback));
         }
@@ -1770,7 +1770,7 @@ public class ServerBusiness : IBusiness
 
     private void OnQueryAnnouncementList(int result, List<Announcement> announcementList, int popupTimes, int callback)
     {
-        if (result == 262360)
+        if (result == Protocols.E_GAME_QUERY_ANNOUNCEMENT_LIST_SUCCESS)
         {
             // A popupTimes of 1 sets the first flag and 2 sets the second. Any other value, 0
             // included, sets neither.
@@ -1784,7 +1784,7 @@ public class ServerBusiness : IBusiness
 
     private void OnQueryAvatarStatistics(int result, List<AvatarStatistics> avatarStatisticsList, int callback)
     {
-        if (result == 262356)
+        if (result == Protocols.E_GAME_QUERY_AVATAR_STATISTICS_SUCCESS)
         {
             RequestMgr.Inst.Response(new QueryAvatarStatisticsResponse(callback, avatarStatisticsList));
         }
@@ -1796,7 +1796,7 @@ public class ServerBusiness : IBusiness
 
     private void OnUpdateAvatarStatistics(int result, int callback)
     {
-        if (result == 262358)
+        if (result == Protocols.E_GAME_UPDATE_AVATAR_STATISTICS_SUCCESS)
         {
             RequestMgr.Inst.Response(new GenericResponse(callback));
         }
@@ -1811,7 +1811,7 @@ public class ServerBusiness : IBusiness
     /// </summary>
     private void OnApplyTournament(int result, int callBack)
     {
-        if (result == 262432)
+        if (result == Protocols.E_GAME_APPLY_TOURNAMENT_SUCCESS)
         {
             RequestMgr.Inst.Response(new ApplyTournamentResponse(callBack));
             GameMain.Inst.GetSysModule<SysUIEnv>().GetUIModule<UIPnlArenaPageRegister>().OnApplyTournamentResult(true);
@@ -1825,7 +1825,7 @@ public class ServerBusiness : IBusiness
 
     private void OnQueryTournament(int result, int status, Tournament tournament, TournamentApplyingInfo tournamentApplyingInfo, TournamentResult tournamentResult, int callBack)
     {
-        if (result == 262428)
+        if (result == Protocols.E_GAME_QUERY_TOURNAMENT_SUCCESS)
         {
             RequestMgr.Inst.Response(new QueryTournamentResponse(callBack, status, tournament, tournamentApplyingInfo, tournamentResult));
         }
@@ -1837,7 +1837,7 @@ public class ServerBusiness : IBusiness
 
     private void OnGetTournamentWager(int result, int gameMoneyWager, int realMoneyWager, int callBack)
     {
-        if (result == 262438)
+        if (result == Protocols.E_GAME_GET_TOURNAMENT_WAGER_SUCCESS)
         {
             RequestMgr.Inst.Response(new GetTournamentWagerResponse(callBack, gameMoneyWager, realMoneyWager));
         }
@@ -1849,7 +1849,7 @@ public class ServerBusiness : IBusiness
 
     private void OnCreateGuild(int result, WeldaNix.ClientClass.Guild guild, int callBack)
     {
-        if (result == 262442)
+        if (result == Protocols.E_GAME_CREATE_GUILD_SUCCESS)
         {
             RequestMgr.Inst.Response(new CreateGuildResponse(callBack, guild));
         }
@@ -1861,7 +1861,7 @@ public class ServerBusiness : IBusiness
 
     private void OnApplyJoinGuild(int result, WeldaNix.ClientClass.Guild guild, int callBack)
     {
-        if (result == 262450)
+        if (result == Protocols.E_GAME_APPLY_JOIN_GUILD_SUCCESS)
         {
             RequestMgr.Inst.Response(new ApplyJoinGuildResponse(callBack, guild));
         }
@@ -1873,7 +1873,7 @@ public class ServerBusiness : IBusiness
 
     private void OnQueryGuild(int result, List<WeldaNix.ClientClass.Guild> guildList, int callBack)
     {
-        if (result == 262448)
+        if (result == Protocols.E_GAME_QUERY_GUILD_SUCCESS)
         {
             RequestMgr.Inst.Response(new QueryGuildResponse(callBack, guildList));
         }
@@ -1885,7 +1885,7 @@ public class ServerBusiness : IBusiness
 
     private void OnEditGuildDeclaration(int result, int callBack)
     {
-        if (result == 262480)
+        if (result == Protocols.E_GAME_EDIT_GUILD_DECLARATION_SUCCESS)
         {
             RequestMgr.Inst.Response(new EditGuildDeclarationResponse(callBack));
         }
@@ -1897,7 +1897,7 @@ public class ServerBusiness : IBusiness
 
     private void OnPassiveQuitGuild(int result, int callBack)
     {
-        if (result == 262461)
+        if (result == Protocols.E_GAME_PASSIVE_QUIT_GUILD_SUCCESS)
         {
             RequestMgr.Inst.Response(new PassiveQuiteGuildRespond(callBack));
         }
@@ -1910,7 +1910,7 @@ public class ServerBusiness : IBusiness
 
     private void OnInitiativeQuitGuild(int result, int callBack)
     {
-        if (result == 262456)
+        if (result == Protocols.E_GAME_INITIATIVE_QUIT_GUILD_SUCCESS)
         {
             RequestMgr.Inst.Response(new InitiativeQuitGuildResponse(callBack));
         }
@@ -1922,7 +1922,7 @@ public class ServerBusiness : IBusiness
 
     private void OnInviteJoinGuild(int result, int callBack)
     {
-        if (result == 262453)
+        if (result == Protocols.E_GAME_INVITE_JOIN_GUILD_SUCCESS)
         {
             RequestMgr.Inst.Response(new InviteJoinGuildResponse(callBack));
         }
@@ -1934,7 +1934,7 @@ public class ServerBusiness : IBusiness
 
     private void OnDonateGuildItem(int result, WeldaNix.ClientClass.Guild guild, int callBack)
     {
-        if (result == 262483)
+        if (result == Protocols.E_GAME_DONATE_GUILD_ITEM_SUCCESS)
         {
             RequestMgr.Inst.Response(new DonateGuildItemResponse(callBack, guild));
         }
@@ -1947,7 +1947,7 @@ public class ServerBusiness : IBusiness
 
     private void OnConfirmJoinGuild(int result, WeldaNix.ClientClass.GuildUnit memberData, int callBack)
     {
-        if (result == 262473)
+        if (result == Protocols.E_GAME_CONFIRM_JOIN_GUILD_SUCCESS)
         {
             RequestMgr.Inst.Response(new ConfirmJoinGuildResponse(callBack, memberData));
         }
@@ -1960,7 +1960,7 @@ public class ServerBusiness : IBusiness
 
     private void OnAppointPost(int result, int callBack)
     {
-        if (result == 262465)
+        if (result == Protocols.E_GAME_APPOINT_POST_SUCCESS)
         {
             RequestMgr.Inst.Response(new AppointPostResponse(callBack));
         }
@@ -1973,7 +1973,7 @@ public class ServerBusiness : IBusiness
 
     private void OnGetGuildMonsterReward(int result, List<int> rewardItemList, WeldaNix.ClientClass.Guild guild, int callBack)
     {
-        if (result == 262486)
+        if (result == Protocols.E_GAME_GET_GUILD_MONSTERREWARD_SUCCESS)
         {
             RequestMgr.Inst.Response(new GetGuildMonsterRewardResponse(callBack, rewardItemList, guild));
         }
@@ -1986,7 +1986,7 @@ public class ServerBusiness : IBusiness
 
     private void OnConfirmInviteJoinGuild(int result, WeldaNix.ClientClass.Guild guild, int callback)
     {
-        if (result == 262469)
+        if (result == Protocols.E_GAME_CONFIRM_INVITE_JOIN_GUILD_SUCCESS)
         {
             RequestMgr.Inst.Response(new ConfirmInviteJoinGuildResponse(callback, guild));
         }
@@ -1998,7 +1998,7 @@ public class ServerBusiness : IBusiness
 
     private void OnQueryFacadeGoodsList(int result, List<Goods> goodsList, int callBack)
     {
-        if (result == 327684)
+        if (result == Protocols.E_TRADE_QUERY_FACADE_GOODS_LIST_SUCCESS)
         {
             RequestMgr.Inst.Response(new QueryFacadeGoodsListRsp(callBack, goodsList));
         }
@@ -2010,7 +2010,7 @@ public class ServerBusiness : IBusiness
 
     private void OnSellFacade(int result, int callBack)
     {
-        if (result == 262417)
+        if (result == Protocols.E_GAME_SELL_FACADE_SUCCESS)
         {
             RequestMgr.Inst.Response(new SellFacadeResponse(callBack));
         }

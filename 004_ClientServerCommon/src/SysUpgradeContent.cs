@@ -105,7 +105,7 @@ public class SysUpgradeContent : SysModule
     {
         UIMainMenuTemplate ui = GameMain.Inst.GetSysModule<SysUIEnv>().GetUIModule<UIMainMenuTemplate>();
         UIDlgMessage.ShowData data = new UIDlgMessage.ShowData();
-        if (result == 131081)
+        if (result == com.weldanix.corgi.protocol.Protocols.E_AUTH_SERVER_UNAVAILABLE)
         {
             data.message = ui.textTemplate.GetString("UpdateContent_Error_ServerUnavailable");
         }
