@@ -1271,7 +1271,7 @@ public class PlayerCache
             // Returns End when any group with this LevelID has ended.
             if (group.LevelID == levelID && group.Status == TournamentGroup._Status.End)
             {
-                return (int)TournamentGroup._Status.End;
+                return TournamentGroup._Status.End;
             }
         }
         return 0;
@@ -1523,7 +1523,7 @@ public class PlayerCache
         }
 
         // 如果是时装，添加到时装列表中
-        if (IDSeg.ToAssetType(rwItem.ItemID) == (int)IDSeg._AssetType.Facade)
+        if (IDSeg.ToAssetType(rwItem.ItemID) == IDSeg._AssetType.Facade)
         {
             // Facades are recognised by the asset type of their ID and receive ItemDurationTime;
             // count is not used for them.
@@ -1728,7 +1728,7 @@ public class PlayerCache
                 || Inst.GoodsList[i].GoodsItem.Count == 0)
                 continue;
             int itemID = Inst.GoodsList[i].GoodsItem[0].ItemID;
-            if (IDSeg.ToAssetType(itemID) == (int)IDSeg._AssetType.Facade)
+            if (IDSeg.ToAssetType(itemID) == IDSeg._AssetType.Facade)
             {
                 Inst.GoodsList.RemoveAt(i);
                 --i;

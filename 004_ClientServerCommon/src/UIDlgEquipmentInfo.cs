@@ -70,7 +70,7 @@ public class UIDlgEquipmentInfo : UIModule
         string text = string.Empty;
         text += UIUtility.GetTextColorTag(1f, 0.57254905f, 0f, 1f);
 
-        if (equipmentCfg.EquipmentType != (int)EquipmentConfig._EquipmentType.Weapon)
+        if (equipmentCfg.EquipmentType != EquipmentConfig._EquipmentType.Weapon)
         {
             text += string.Format("{0}\n", TypeNameContainer<EquipmentConfig._EquipmentType>.
                                                 GetDisplayNameByType(equipmentCfg.EquipmentType));
@@ -124,7 +124,7 @@ public class UIDlgEquipmentInfo : UIModule
 
         // Only weapons whose quality grants at least one skill slot show skills. All other items
         // hide both the slots and the reroll controls.
-        if (equipmentCfg.EquipmentType != (int)EquipmentConfig._EquipmentType.Weapon || quiltyCfg.SkillSlotCount == 0)
+        if (equipmentCfg.EquipmentType != EquipmentConfig._EquipmentType.Weapon || quiltyCfg.SkillSlotCount == 0)
         {
             layoutController.HideChildObj(skillRoot, true);
             
@@ -593,7 +593,7 @@ public class UIDlgEquipmentInfo : UIModule
         UIDlgMessage.ShowData showMsg = new UIDlgMessage.ShowData();
         showMsg.title = ConfigDatabase.stringsConfig.GetString("Code_UIWeaponList", "UIDlgWeaponList_MessageBox_Title");
         showMsg.useSellStype = true;
-        showMsg.costCurrentType = (int)_CurrencyType.Coin;
+        showMsg.costCurrentType = _CurrencyType.Coin;
         showMsg.cost = sellPrice;
         showMsg.OKCallback = OnSellEquipmentConfirmed;
         showMsg.OKCallbackData = equipment;

@@ -107,7 +107,7 @@ public class UIDlgExchange : UIModule
         closeCbData = closeCallBackData;
 
         // 七龙珠(金币)的栏目不显示(Tencent)
-        coinExchange.SetData((int)_CurrencyType.QQPoint);
+        coinExchange.SetData(_CurrencyType.QQPoint);
         MessageVipShow();
     }
 
@@ -223,7 +223,7 @@ public class UIDlgExchange : UIModule
     void OnClickCoinExchange(UIButton btn)
     {
         // 点券
-        DoExchange((int)_CurrencyType.QQPoint);
+        DoExchange(_CurrencyType.QQPoint);
     }
 
     void DoExchange(int currencyType)

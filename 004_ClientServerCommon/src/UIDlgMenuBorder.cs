@@ -43,14 +43,14 @@ public class UIDlgMenuBorder : UIModule
             // both price controls hidden.
             switch (goods.CurrencyType)
             {
-                case (int)_CurrencyType.Gold:
+                case _CurrencyType.Gold:
                     goldCtrl.gameObject.SetActiveRecursively(true);
                     // The price shown is truncated toward zero. For example, Price 99 × Discount
                     // 0.5 = 49.5, which is shown as 49.
                     goldCtrl.Text = ((int)(goods.Price * goods.Discount)).ToString();
                     break;
 
-                case (int)_CurrencyType.Coin:
+                case _CurrencyType.Coin:
                     coinCtrl.gameObject.SetActiveRecursively(true);
 					coinCtrl.Text = ((int)(goods.Price * goods.Discount)).ToString();
                     break;

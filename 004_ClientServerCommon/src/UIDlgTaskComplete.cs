@@ -279,15 +279,15 @@ public class UIDlgTaskComplete : UIModule
         count = GetRewardCount(reward.Count_Str);
 
         //经验金币乘以变量
-        if(reward.Type == (int)ClientServerCommon.QuestConfig.Reward._Type.Exp)
+        if(reward.Type == ClientServerCommon.QuestConfig.Reward._Type.Exp)
         {
             count = (int)(count * ConfigDatabase.gameConstantsConfig.QuestRewardEXPFactor);
         }
-        else if (reward.Type == (int)ClientServerCommon.QuestConfig.Reward._Type.Gold)
+        else if (reward.Type == ClientServerCommon.QuestConfig.Reward._Type.Gold)
         {
             count = (int)(count * ConfigDatabase.gameConstantsConfig.QuestRewardGoldFactor);
         }
-        else if (reward.Type == (int)ClientServerCommon.QuestConfig.Reward._Type.Coin)
+        else if (reward.Type == ClientServerCommon.QuestConfig.Reward._Type.Coin)
         {
             count = (int)(count * ConfigDatabase.gameConstantsConfig.QuestRewardCoinFactor);
         }
@@ -334,7 +334,7 @@ public class UIDlgTaskComplete : UIModule
 
             switch (reward.Type)
             {
-                case (int)ClientServerCommon.QuestConfig.Reward._Type.Exp:
+                case ClientServerCommon.QuestConfig.Reward._Type.Exp:
                     {
                         GetExpReward(reward);
                         
@@ -344,7 +344,7 @@ public class UIDlgTaskComplete : UIModule
                             bxRewardExp.Hide(true);
                         break;
                     }
-                case (int)ClientServerCommon.QuestConfig.Reward._Type.Gold:
+                case ClientServerCommon.QuestConfig.Reward._Type.Gold:
                     {
                         GetGoldReward(reward);
                         if (!hide)
@@ -353,7 +353,7 @@ public class UIDlgTaskComplete : UIModule
                             bxRewardGold.Hide(true);
                         break;
                     }
-                case (int)ClientServerCommon.QuestConfig.Reward._Type.Coin:
+                case ClientServerCommon.QuestConfig.Reward._Type.Coin:
                     {
                         GetCoinReward(reward);
                         if (!hide)
@@ -362,7 +362,7 @@ public class UIDlgTaskComplete : UIModule
                             bxRewardCoin.Hide(true);
                         break;
                     }
-                case (int)ClientServerCommon.QuestConfig.Reward._Type.Facade:
+                case ClientServerCommon.QuestConfig.Reward._Type.Facade:
                     {
                         ClientServerCommon.FacadeConfig.Facade facade = ConfigDatabase.facadeConfig.GetFacadeByID(reward.ItemID);
                         Debug.Log("reward facade ID " + reward.ItemID.ToString("X"));
@@ -376,7 +376,7 @@ public class UIDlgTaskComplete : UIModule
                         }
                         break;
                     }
-                case (int)ClientServerCommon.QuestConfig.Reward._Type.Item:
+                case ClientServerCommon.QuestConfig.Reward._Type.Item:
                     {
                         int id = reward.ItemID;
                         int t = ClientServerCommon.IDSeg.ToAssetType(id);
@@ -473,9 +473,9 @@ public class UIDlgTaskComplete : UIModule
 
             switch (item.Type)
             {
-                case (int)ClientServerCommon.ItemConfig.Item._Type.EquipmentMaterial: //装备
-                case (int)ClientServerCommon.ItemConfig.Item._Type.Consumable: //消耗品
-                case (int)ClientServerCommon.ItemConfig.Item._Type.BattleItem: // 丹药
+                case ClientServerCommon.ItemConfig.Item._Type.EquipmentMaterial: //装备
+                case ClientServerCommon.ItemConfig.Item._Type.Consumable: //消耗品
+                case ClientServerCommon.ItemConfig.Item._Type.BattleItem: // 丹药
                     {
                         PlayerCache.AddConsumbleToPlayer(PlayerCache.Inst.MyPlayer, item.ID, GetRewardCount(reward));
                         UIElemGameIcon wpnIcon = bxRewardExtraIcon.gameObject.GetComponent<UIElemGameIcon>();

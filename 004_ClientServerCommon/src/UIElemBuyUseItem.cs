@@ -119,10 +119,10 @@ public class UIElemBuyUseItem {
             // Any currency other than gold or diamond uses the dolor template, including free
             // goods.
             switch (this.goods.CurrencyType) {
-            case (int)ClientServerCommon._CurrencyType.Gold:
+            case ClientServerCommon._CurrencyType.Gold:
                 borderObj = (GameObject)GameObject.Instantiate(template.GoldBorderTemplate); 
                 break;
-            case (int)ClientServerCommon._CurrencyType.Coin:
+            case ClientServerCommon._CurrencyType.Coin:
                 borderObj = (GameObject)GameObject.Instantiate(template.CoinBorderTemplate);
                 break;
             default:
@@ -138,19 +138,19 @@ public class UIElemBuyUseItem {
 
                 this.priceUI = borderObj.GetComponent<UIBox>();
                 switch (this.goods.CurrencyType) {
-                case (int)ClientServerCommon._CurrencyType.Gold:
-                case (int)ClientServerCommon._CurrencyType.Coin:
+                case ClientServerCommon._CurrencyType.Gold:
+                case ClientServerCommon._CurrencyType.Coin:
                     // Gold and diamond prices are truncated to whole units, so 159.9 shows as 159.
                     this.priceUI.Text = ((int)finalPrice).ToString();
                     break;
-                case (int)ClientServerCommon._CurrencyType.USD:
+                case ClientServerCommon._CurrencyType.USD:
                     // Package prices are stored in hundredths, so 499 is formatted as 4.99.
                     this.priceUI.Text = string.Format(ClientServerCommon.ConfigDatabase.stringsConfig.GetString("Code_UIElemBuyUseItem", "UIElemBuyUseItem_USD"), finalPrice / 100.0f);
                     break;
-                case (int)ClientServerCommon._CurrencyType.CYN:
+                case ClientServerCommon._CurrencyType.CYN:
                     this.priceUI.Text = string.Format(ClientServerCommon.ConfigDatabase.stringsConfig.GetString("Code_UIElemBuyUseItem", "UIElemBuyUseItem_CYN"), finalPrice / 100.0f);
                     break;
-                case (int)ClientServerCommon._CurrencyType.Unknown:
+                case ClientServerCommon._CurrencyType.Unknown:
                     this.priceUI.Text = ClientServerCommon.ConfigDatabase.stringsConfig.GetString("Code_UIElemBuyUseItem", "UIElemBuyUseItem_Free");
                     break;
                 }

@@ -18,16 +18,16 @@ public class UIElemCurrencyBorder {
 	public void SetCurrency(int currencyType, int count, UIElemCurrencyBorderTemplate template) {
 		UIUtility.CopyIcon(border, template.GetByType(currencyType));
 		switch (currencyType) {
-		case (int)ClientServerCommon._CurrencyType.Gold:
+		case ClientServerCommon._CurrencyType.Gold:
 			border.Text = GameDefines.GetGoldString(count);
 			break;
-		case (int)ClientServerCommon._CurrencyType.Coin:
+		case ClientServerCommon._CurrencyType.Coin:
 			border.Text = count.ToString();
 			break;
-		case (int)ClientServerCommon._CurrencyType.USD:
+		case ClientServerCommon._CurrencyType.USD:
             border.Text = string.Format(ClientServerCommon.ConfigDatabase.stringsConfig.GetString("Code_UIElemCurrency", "UIElemCurrency_USD"), (count / 100.0f));
 			break;
-		case (int)ClientServerCommon._CurrencyType.CYN:
+		case ClientServerCommon._CurrencyType.CYN:
             border.Text =  string.Format(ClientServerCommon.ConfigDatabase.stringsConfig.GetString("Code_UIElemCurrency", "UIElemCurrency_CYN"), (count / 100.0f));
 			break;
 		default:

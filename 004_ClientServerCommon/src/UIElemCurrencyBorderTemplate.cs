@@ -23,9 +23,9 @@ public class UIElemCurrencyBorderTemplate {
 	
 	public UIButton GetByType(int currencyType) {
 		switch (currencyType) {
-		case (int)ClientServerCommon._CurrencyType.Gold:
+		case ClientServerCommon._CurrencyType.Gold:
 			return this.gold;
-		case (int)ClientServerCommon._CurrencyType.Coin:
+		case ClientServerCommon._CurrencyType.Coin:
 			return this.coin;
 		default:
 			return this.dolor;

@@ -13,11 +13,11 @@ public class UIElemCurrencyIconTemplate {
 
 	public UIButton GetByType(int currencyType) {
 		switch (currencyType) {
-		case (int)ClientServerCommon._CurrencyType.Gold:
+		case ClientServerCommon._CurrencyType.Gold:
 			return this.gold;
-		case (int)ClientServerCommon._CurrencyType.Coin:
+		case ClientServerCommon._CurrencyType.Coin:
 			return this.coin;
-        case (int)ClientServerCommon._CurrencyType.Contribution:
+        case ClientServerCommon._CurrencyType.Contribution:
             return this.contribution;
 		default:
 			return this.gold;
@@ -29,13 +29,13 @@ public class UIElemCurrencyIconTemplate {
 	/// </summary>
 	public void SetUIIcon(AutoSpriteControlBase sprite, int currencyType) {
 		switch (currencyType) {
-		case (int)ClientServerCommon._CurrencyType.Gold:
+		case ClientServerCommon._CurrencyType.Gold:
 			UIUtility.CopyIcon(sprite, this.gold);
 			break;
-		case (int)ClientServerCommon._CurrencyType.Coin:
+		case ClientServerCommon._CurrencyType.Coin:
 			UIUtility.CopyIcon(sprite, this.coin);
 			break;
-        case (int)ClientServerCommon._CurrencyType.Contribution:
+        case ClientServerCommon._CurrencyType.Contribution:
             UIUtility.CopyIcon(sprite, this.contribution);
             break;
 		}

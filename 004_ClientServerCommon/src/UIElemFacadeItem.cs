@@ -51,8 +51,8 @@ public class UIElemFacadeItem : MonoBehaviour {
     private void SetCurrentGoods(Goods goods) {
         if (goods == null) {
             UIMainMenuTemplate t = GameMain.Inst.GetSysModule<SysUIEnv>().GetUIModule<UIMainMenuTemplate>();
-            this.priceCtrl.SetCurrency((int)ClientServerCommon._CurrencyType.Gold, 0, t.CurrencyBorderTemplate);
-            SetPromotionState((int)ClientServerCommon._PromotionType.Unkonw);
+            this.priceCtrl.SetCurrency(ClientServerCommon._CurrencyType.Gold, 0, t.CurrencyBorderTemplate);
+            SetPromotionState(ClientServerCommon._PromotionType.Unkonw);
         }
         else {
             UIMainMenuTemplate t = GameMain.Inst.GetSysModule<SysUIEnv>().GetUIModule<UIMainMenuTemplate>();
@@ -177,7 +177,7 @@ public class UIElemFacadeItem : MonoBehaviour {
     /// </summary>
     private void SetPromotionState(int promotionType) {
         UIMainMenuTemplate t = GameMain.Inst.GetSysModule<SysUIEnv>().GetUIModule<UIMainMenuTemplate>();
-        if (promotionType == (int)ClientServerCommon._PromotionType.Unkonw) {
+        if (promotionType == ClientServerCommon._PromotionType.Unkonw) {
             this.stateBorder.Hide(true);
             this.stateIcon.Hide(true);
         }
@@ -187,9 +187,9 @@ public class UIElemFacadeItem : MonoBehaviour {
 
             // New, hot and special offer get the red border; every other promotion gets the blue
             // one.
-            if (promotionType == (int)ClientServerCommon._PromotionType.NewGoods ||
-                promotionType == (int)ClientServerCommon._PromotionType.HotGoods ||
-                promotionType == (int)ClientServerCommon._PromotionType.DiscountGoods) {
+            if (promotionType == ClientServerCommon._PromotionType.NewGoods ||
+                promotionType == ClientServerCommon._PromotionType.HotGoods ||
+                promotionType == ClientServerCommon._PromotionType.DiscountGoods) {
                 UIUtility.CopyIcon(this.stateBorder, t.promotionBorderTemplate.redBorder);
             }
             else {

@@ -94,7 +94,7 @@ public class UIElemPrivateStatuesListItem : MonoBehaviour
         switch(message.Type)
         {
             //私聊：妖怪邀请
-            case (int)GuildMessageType.Guild_PersonalMessage_Invite_Ask:
+            case GuildMessageType.Guild_PersonalMessage_Invite_Ask:
                 type = IconMsgType.Type_Union;
                 btnAgree.Hide(false);
                 btnRefuse.Hide(false);
@@ -104,8 +104,8 @@ public class UIElemPrivateStatuesListItem : MonoBehaviour
                 type = IconMsgType.Type_Happy;
                 break;
             //私聊：加入妖怪成功 
-            case (int)GuildMessageType.Guild_PersonalMessage_Invite_agree:
-            case (int)GuildMessageType.Guild_PersonalMessage_Invite_Refuse:
+            case GuildMessageType.Guild_PersonalMessage_Invite_agree:
+            case GuildMessageType.Guild_PersonalMessage_Invite_Refuse:
                 type = IconMsgType.Type_Union;
                 break;
             //私聊：信任失败：对方已经在你信任的名单上

@@ -18,13 +18,13 @@ public class UIElemPromotionIconTemplate
     {
         switch (promotionType)
         {
-            case (int)ClientServerCommon._PromotionType.NewGoods:
+            case ClientServerCommon._PromotionType.NewGoods:
                 return newGoods;
-            case (int)ClientServerCommon._PromotionType.HotGoods:
+            case ClientServerCommon._PromotionType.HotGoods:
                 return hotGoods;
-            case (int)ClientServerCommon._PromotionType.DiscountGoods:
+            case ClientServerCommon._PromotionType.DiscountGoods:
                 return discountGoods;
-            case (int)ClientServerCommon._PromotionType.SaleTimeLimitGoods:
+            case ClientServerCommon._PromotionType.SaleTimeLimitGoods:
                 return saleTimeLimitGoods;
         }
         return null;

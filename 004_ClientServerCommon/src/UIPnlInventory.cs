@@ -52,7 +52,7 @@ public class UIPnlInventory : UIModule
         {
             // Refused when the current battle points equal the level's maximum; the refill goes
             // through the top menu so its display updates along with the value.
-            case (int)ClientServerCommon.ItemConfig.Item._Type.AddBattlePoint:
+            case ClientServerCommon.ItemConfig.Item._Type.AddBattlePoint:
                 {
                     ClientClass.AvatarData data = PlayerCache.Inst.MyPlayer.AvatarData;
                     ClientServerCommon.LevelConfig.LevelData levelCommonData = ClientServerCommon.ConfigDatabase.levelConfig.GetLevelData(data.AvatarAttrib.Level);
@@ -66,7 +66,7 @@ public class UIPnlInventory : UIModule
                     break;
                 }
             // Same rule as battle points, checked against the level's quest point maximum.
-            case (int)ClientServerCommon.ItemConfig.Item._Type.AddQuestPoint:
+            case ClientServerCommon.ItemConfig.Item._Type.AddQuestPoint:
                 {
                     ClientClass.AvatarData data = PlayerCache.Inst.MyPlayer.AvatarData;
                     ClientServerCommon.LevelConfig.LevelData levelCommonData = ClientServerCommon.ConfigDatabase.levelConfig.GetLevelData(data.AvatarAttrib.Level);
@@ -80,7 +80,7 @@ public class UIPnlInventory : UIModule
                     break;
                 }
             // Adds the item value straight to the chat quota; there is no upper bound here.
-            case (int)ClientServerCommon.ItemConfig.Item._Type.AddChatTimes:
+            case ClientServerCommon.ItemConfig.Item._Type.AddChatTimes:
                 {
                     PlayerCache.Inst.SelfWorldChatTimes += itemCfg.Value;
                     bUsed = true;
@@ -88,7 +88,7 @@ public class UIPnlInventory : UIModule
                 }
             // For a buff item, itemCfg.Value is the buff/state ID. If the same buff is already
             // active, a message is shown and bUsed stays false, so nothing is consumed.
-            case (int)ClientServerCommon.ItemConfig.Item._Type.AddBuff:
+            case ClientServerCommon.ItemConfig.Item._Type.AddBuff:
                 {
                     if (PlayerCache.Inst.MyPlayer.AvatarData.HasValidAvatarState(itemCfg.Value))
                     {
@@ -143,17 +143,17 @@ public class UIPnlInventory : UIModule
                         }
                     }
                 }
-            case (int)ClientServerCommon.ItemConfig.Item._Type.BattleItem:
+            case ClientServerCommon.ItemConfig.Item._Type.BattleItem:
                 {
                     GameMain.Inst.GetSysModule<SysUIEnv>().GetUIModule<UIDlgMessage>().ShowDialog(ClientServerCommon.ConfigDatabase.stringsConfig.GetString("Code_UIPnlInventory", "UIPnlInventory_UsePotions_click"));
                 }
                 break;
             // Gift bags are not consumed here; the dialog consumes them and calls
             // OnUseConsumableCb, so bUsed stays false and the list row is left for the refresh.
-            case (int)ClientServerCommon.ItemConfig.Item._Type.GiftBag:
+            case ClientServerCommon.ItemConfig.Item._Type.GiftBag:
                 {
                     UIDlgOpenBagGift.ShowData data = new UIDlgOpenBagGift.ShowData();
-                    data.itemType = (int)ClientServerCommon.ItemConfig.Item._Type.GiftBag;
+                    data.itemType = ClientServerCommon.ItemConfig.Item._Type.GiftBag;
                     data.OKCallback = OnUseConsumableCb;
                     data.consumable = consumable;
                     data.useLv = ClientServerCommon.ConfigDatabase.itemConfig.GetItemByID(consumable.ConsumableID).UseMinLevel;
@@ -162,13 +162,13 @@ public class UIPnlInventory : UIModule
                 break;
             // Mall packages can only be sold, and the price quoted covers the whole stack:
             // SellPrice 50 with Amount 3 shows a cost of 150.
-            case (int)ClientServerCommon.ItemConfig.Item._Type.MallGiftPackage7Days:
-            case (int)ClientServerCommon.ItemConfig.Item._Type.MallGiftPackage30Days:
+            case ClientServerCommon.ItemConfig.Item._Type.MallGiftPackage7Days:
+            case ClientServerCommon.ItemConfig.Item._Type.MallGiftPackage30Days:
                 {
                     UIDlgMessage.ShowData data = new UIDlgMessage.ShowData();
                     data.title = ClientServerCommon.ConfigDatabase.stringsConfig.GetString("Code_UIWeaponList", "UIDlgWeaponList_MessageBox_Title");
                     data.useSellStype = true;
-                    data.costCurrentType = (int)ClientServerCommon._CurrencyType.Gold;
+                    data.costCurrentType = ClientServerCommon._CurrencyType.Gold;
                     data.cost = (int)(itemCfg.SellPrice * (int)consumable.Amount);
                     data.OKCallback = OnSellConsumableConfirmed;
                     data.OKCallbackData = (object)consumable;
@@ -179,7 +179,7 @@ public class UIPnlInventory : UIModule
                     GameMain.Inst.GetSysModule<SysUIEnv>().GetUIModule<UIDlgMessage>().ShowDialog(data);
                 }
                 break;
-            case (int)ClientServerCommon.ItemConfig.Item._Type.QuestItem:
+            case ClientServerCommon.ItemConfig.Item._Type.QuestItem:
                 {
                     GameMain.Inst.GetSysModule<SysUIEnv>().GetUIModule<UIDlgMessage>().ShowDialog(ClientServerCommon.ConfigDatabase.stringsConfig.GetString("Code_UIPnlInventory", "UIPnlInventory_questItem_click"));
                 }
@@ -290,11 +290,11 @@ public class UIPnlInventory : UIModule
         ClientServerCommon.ItemConfig.Item item1Cfg = ClientServerCommon.ConfigDatabase.itemConfig.GetItemByID(consumable1.ConsumableID);
         ClientServerCommon.ItemConfig.Item item2Cfg = ClientServerCommon.ConfigDatabase.itemConfig.GetItemByID(consumable2.ConsumableID);
 
-        if (item1Cfg.Type == (int)ClientServerCommon.ItemConfig.Item._Type.GiftBag && item2Cfg.Type != (int)ClientServerCommon.ItemConfig.Item._Type.GiftBag)
+        if (item1Cfg.Type == ClientServerCommon.ItemConfig.Item._Type.GiftBag && item2Cfg.Type != ClientServerCommon.ItemConfig.Item._Type.GiftBag)
         {
             return -1;
         }
-        if (item2Cfg.Type == (int)ClientServerCommon.ItemConfig.Item._Type.GiftBag && item1Cfg.Type != (int)ClientServerCommon.ItemConfig.Item._Type.GiftBag)
+        if (item2Cfg.Type == ClientServerCommon.ItemConfig.Item._Type.GiftBag && item1Cfg.Type != ClientServerCommon.ItemConfig.Item._Type.GiftBag)
         {
             return 1;
         }
@@ -379,18 +379,18 @@ public class UIPnlInventory : UIModule
             ClientClass.AvatarProperty avatarProp = PlayerCache.Inst.MyPlayer.AvatarData.AvatarProperty;
             // Picks the proficiency with the highest total of base plus bonus. Ties keep the
             // earlier type, checked as heavy, then light, then remote.
-            int nMaxSkillType = (int)ClientServerCommon._EquipmentProficientType.Bludgeoning;
+            int nMaxSkillType = ClientServerCommon._EquipmentProficientType.Bludgeoning;
             int nMaxSkillValue = avatarProp.BaseHeavyWeaponProficient + avatarProp.HeavyWeaponProficient;
 
             if (nMaxSkillValue < avatarProp.BaseLightWeaponProficient + avatarProp.LightWeaponProficient)
             {
-                nMaxSkillType = (int)ClientServerCommon._EquipmentProficientType.Slashing;
+                nMaxSkillType = ClientServerCommon._EquipmentProficientType.Slashing;
                 nMaxSkillValue = avatarProp.BaseLightWeaponProficient + avatarProp.LightWeaponProficient;
             }
 
             if (nMaxSkillValue < avatarProp.BaseRemoteWeaponProficient + avatarProp.RemoteWeaponProficient)
             {
-                nMaxSkillType = (int)ClientServerCommon._EquipmentProficientType.Piercing;
+                nMaxSkillType = ClientServerCommon._EquipmentProficientType.Piercing;
                 nMaxSkillValue = avatarProp.BaseRemoteWeaponProficient + avatarProp.RemoteWeaponProficient;
             }
 
@@ -463,10 +463,10 @@ public class UIPnlInventory : UIModule
                         // The Item and Other tabs split consumables by the same four types; a type
                         // must be changed in both conditions so every item shows on exactly one
                         // tab.
-                        if (itemCfg.Type == (int)ClientServerCommon.ItemConfig.Item._Type.QuestItem ||
-							itemCfg.Type == (int)ClientServerCommon.ItemConfig.Item._Type.MallGiftPackage7Days ||
-							itemCfg.Type == (int)ClientServerCommon.ItemConfig.Item._Type.MallGiftPackage30Days||
-							itemCfg.Type == (int)ClientServerCommon.ItemConfig.Item._Type.CompletedItem)
+                        if (itemCfg.Type == ClientServerCommon.ItemConfig.Item._Type.QuestItem ||
+							itemCfg.Type == ClientServerCommon.ItemConfig.Item._Type.MallGiftPackage7Days ||
+							itemCfg.Type == ClientServerCommon.ItemConfig.Item._Type.MallGiftPackage30Days||
+							itemCfg.Type == ClientServerCommon.ItemConfig.Item._Type.CompletedItem)
                         {
                             continue;
                         }
@@ -499,10 +499,10 @@ public class UIPnlInventory : UIModule
                     {
                         continue;
                     }
-                    if (itemCfg.Type != (int)ClientServerCommon.ItemConfig.Item._Type.QuestItem &&
-						itemCfg.Type != (int)ClientServerCommon.ItemConfig.Item._Type.MallGiftPackage7Days &&
-						itemCfg.Type != (int)ClientServerCommon.ItemConfig.Item._Type.MallGiftPackage30Days &&
-						  itemCfg.Type != (int)ClientServerCommon.ItemConfig.Item._Type.CompletedItem)
+                    if (itemCfg.Type != ClientServerCommon.ItemConfig.Item._Type.QuestItem &&
+						itemCfg.Type != ClientServerCommon.ItemConfig.Item._Type.MallGiftPackage7Days &&
+						itemCfg.Type != ClientServerCommon.ItemConfig.Item._Type.MallGiftPackage30Days &&
+						  itemCfg.Type != ClientServerCommon.ItemConfig.Item._Type.CompletedItem)
                     {
                         continue;
                     }
@@ -541,7 +541,7 @@ public class UIPnlInventory : UIModule
         {
             if (PlayerCache.Inst.EquipWeapon(li.Weapon, false))
             {
-                if (typeValue == (int)ClientServerCommon.EquipmentConfig._EquipmentType.Weapon)
+                if (typeValue == ClientServerCommon.EquipmentConfig._EquipmentType.Weapon)
                 {
                     GameMain.Inst.GetSysModule<SysUIEnv>().GetUIModule<UIHomeScene>().RemoveSceneWeapon(li.Weapon);
                 }
@@ -554,7 +554,7 @@ public class UIPnlInventory : UIModule
         {
             if (PlayerCache.Inst.EquipWeapon(li.Weapon, true))
             {
-                if (typeValue == (int)ClientServerCommon.EquipmentConfig._EquipmentType.Weapon)
+                if (typeValue == ClientServerCommon.EquipmentConfig._EquipmentType.Weapon)
                 {
                     GameMain.Inst.GetSysModule<SysUIEnv>().GetUIModule<UIHomeScene>().SetSceneWeapon(li.Weapon);
                 }
@@ -607,7 +607,7 @@ public class UIPnlInventory : UIModule
         ClientServerCommon.ItemConfig.Item itemCfg = ClientServerCommon.ConfigDatabase.itemConfig.GetItemByID(li.Consumable.ConsumableID);
         // Gift bags return false and keep their row; the dialog's callback rebuilds the list
         // instead.
-        if (false == UseItem(li.Consumable.ConsumableID, itemCfg.Type == (int)ClientServerCommon.ItemConfig.Item._Type.GiftBag ? li : null))
+        if (false == UseItem(li.Consumable.ConsumableID, itemCfg.Type == ClientServerCommon.ItemConfig.Item._Type.GiftBag ? li : null))
         {
             return;
         }

@@ -83,7 +83,7 @@ public class UIPnlLoading : UIModule
     {
         // Only the Tencent publisher (the one with the AppleJuice plugin) opens the more-apps
         // view; for every other publisher the button does nothing.
-        if (ConfigDatabase.clientConfig.Publisher == (int)ClientServerCommon._ProductPublisher.Tencent)
+        if (ConfigDatabase.clientConfig.Publisher == ClientServerCommon._ProductPublisher.Tencent)
         {
             AppleJuicePlugin.LaunchMoreAppView(); 
         }

@@ -246,7 +246,7 @@ public class UIPnlMagicMirror : UIModule
             // Get first assert of the goods
             GoodsItem goodsItem = goods.GoodsItem[0];
             // Only the first item of each goods entry decides whether it is a facade.
-            if (ClientServerCommon.IDSeg.ToAssetType(goodsItem.ItemID) != (int)IDSeg._AssetType.Facade)
+            if (ClientServerCommon.IDSeg.ToAssetType(goodsItem.ItemID) != IDSeg._AssetType.Facade)
                 continue;
 
             int facadeID = goodsItem.ItemID;
@@ -787,7 +787,7 @@ public class UIPnlMagicMirror : UIModule
 
             // Get first assert of the goods
             GoodsItem goodsItem = goods.GoodsItem[0];
-            if (ClientServerCommon.IDSeg.ToAssetType(goodsItem.ItemID) != (int)IDSeg._AssetType.Facade)
+            if (ClientServerCommon.IDSeg.ToAssetType(goodsItem.ItemID) != IDSeg._AssetType.Facade)
                 continue;
             ClientServerCommon.FacadeConfig.Facade facadeCfg = ClientServerCommon.ConfigDatabase.facadeConfig.GetFacadeByID(goodsItem.ItemID);
             if (facadeCfg == null)

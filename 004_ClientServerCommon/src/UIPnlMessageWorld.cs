@@ -114,11 +114,11 @@ public class UIPnlMessageWorld : UIModule
         txMsgField.Text = string.Empty;
         // The input limit comes from the publisher config; any publisher other than Tencent_CN
         // uses the GalviTra_EN limit.
-        if (ClientServerCommon.ConfigDatabase.clientConfig.Publisher == (int)_ProductPublisher.Tencent)
+        if (ClientServerCommon.ConfigDatabase.clientConfig.Publisher == _ProductPublisher.Tencent)
         {
             txMsgField.maxLength = ClientServerCommon.ConfigDatabase.gameConstantsConfig.MaxWorldCharacterCount_Tencent_CN;       
         }
-        else if (ClientServerCommon.ConfigDatabase.clientConfig.Publisher == (int)_ProductPublisher.GalviTra)
+        else if (ClientServerCommon.ConfigDatabase.clientConfig.Publisher == _ProductPublisher.GalviTra)
         {
             txMsgField.maxLength = ClientServerCommon.ConfigDatabase.gameConstantsConfig.MaxWorldCharacterCount_GalviTra_EN;
         }

@@ -268,7 +268,7 @@ public class UIPnlWpnStrengthen : UIModule
                 // 武器所有属性
                 nextLvContents.SetAttributeData(ClientServerCommon.TypeNameContainer<ClientServerCommon.AvatarAttributeType>.GetDisplayNameByType(key), (int)attrDictionary[key]);
             }
-            HideBuckIcons((int)_CurrencyType.Gold);
+            HideBuckIcons(_CurrencyType.Gold);
             ClientServerCommon.EquipmentConfig.UpgradeLevelSetting upgradeSetting = ConfigDatabase.equipmentConfig.GetUpgradeLevelSetting(equipment.EquipmentType, weapon.QualityLevel);
             this.buckValue.Text = GameDefines.GetGoldString(upgradeSetting.GetUpgradeCost(weapon.Level));
         }
@@ -318,7 +318,7 @@ public class UIPnlWpnStrengthen : UIModule
         ClientServerCommon.EquipmentConfig.UpgradeLevelSetting upgradeSetting = ConfigDatabase.equipmentConfig.GetUpgradeLevelSetting(equipment.EquipmentType, weapon.QualityLevel);
 
         // 金钱判断
-        if (!GameMain.Inst.GetSysModule<SysUIEnv>().DeductMoneyCostAndTryToShowDialog((int)_CurrencyType.Gold, upgradeSetting.GetUpgradeCost(weapon.Level)))
+        if (!GameMain.Inst.GetSysModule<SysUIEnv>().DeductMoneyCostAndTryToShowDialog(_CurrencyType.Gold, upgradeSetting.GetUpgradeCost(weapon.Level)))
         {
             return;
         }
@@ -344,9 +344,9 @@ public class UIPnlWpnStrengthen : UIModule
     #region IconManger
     public void HideBuckIcons(int currencyType)
     {
-        goldIcon.Hide(!((int)_CurrencyType.Gold == currencyType));
-        coinIcon.Hide(!((int)_CurrencyType.Coin == currencyType));
-        contributionIcon.Hide(!((int)_CurrencyType.Contribution == currencyType));
+        goldIcon.Hide(!(_CurrencyType.Gold == currencyType));
+        coinIcon.Hide(!(_CurrencyType.Coin == currencyType));
+        contributionIcon.Hide(!(_CurrencyType.Contribution == currencyType));
     }
     #endregion
 

@@ -71,7 +71,7 @@ public class UploadImageToFaceboolRequest : Request
             RequestMgr.Inst.Response(new GenericResponse(ID));
 
             // The tracking event is sent only for the GalviTra publisher.
-            if (ConfigDatabase.clientConfig.Publisher == (int)_ProductPublisher.GalviTra)
+            if (ConfigDatabase.clientConfig.Publisher == _ProductPublisher.GalviTra)
             {
                 GalviTraPlugin.Track_GameFeedFromChannel("facebook");
             }

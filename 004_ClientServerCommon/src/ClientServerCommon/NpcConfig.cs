@@ -158,7 +158,7 @@ namespace ClientServerCommon
 
                 // 第一版之后引入了instancetype作为高4位，所以原来的type只需要7(士兵类型的角色只有主角和四大金刚会用，士兵类型会自动补足)就可以了
                 if (npc.avatarType == 1)
-                    npc.avatarType = (int)_AvatarType.NpcPlayer;
+                    npc.avatarType = _AvatarType.NpcPlayer;
 
                 return npc;
             }
