@@ -68,26 +68,26 @@ public class CombatResponse : Response
 			// Param 2 is the level gap; for example, level 20 against level 25 gives -5.
 			questEvent.AddParam(2, this.combatResult.PlayerDatas[0].AvatarData.SocialUnit.Level - this.combatResult.PlayerDatas[1].AvatarData.SocialUnit.Level);
 			questEvent.AddParam(3, this.combatResult.PlayerDatas[1].AvatarData.SocialUnit.Level);
-			int num = this.combatResult.PlayerDatas[1].AvatarData.AvatarType;
-			questEvent.AddParam(6, num);
-			int value = 0;
+			int opponentAvatarType = this.combatResult.PlayerDatas[1].AvatarData.AvatarType;
+			questEvent.AddParam(6, opponentAvatarType);
+			int opponentIsFriend = 0;
 			if (PlayerCache.Inst.GetFriend(this.combatResult.PlayerDatas[1].AvatarData.SocialUnit.GameAccountID) != null)
 			{
-				value = 1;
+				opponentIsFriend = 1;
 			}
-			questEvent.AddParam(146, value);
+			questEvent.AddParam(146, opponentIsFriend);
 			// Param 4 is 1 for a win and 2 for a loss.
-			int value2 = this.combatResult.Results[0].IsWinner ? 1 : 2;
-			questEvent.AddParam(4, value2);
+			int resultType = this.combatResult.Results[0].IsWinner ? 1 : 2;
+			questEvent.AddParam(4, resultType);
 			questEvent.AddParam(148, this.combatResult.PlayerDatas[1].AvatarData.SocialUnit.GameAccountID);
-			int num2 = this.combatResult.PlayerDatas[1].AvatarData.SocialUnit.GameAccountID;
+			int opponentID = this.combatResult.PlayerDatas[1].AvatarData.SocialUnit.GameAccountID;
 			// For avatar type 4, param 5 gets the ID converted through NpcConfig, while param 148
 			// keeps the raw account ID.
-			if (num == 4)
+			if (opponentAvatarType == 4)
 			{
-				num2 = NpcConfig.ComposeNpcIDFormAvatarID(this.combatResult.PlayerDatas[1].AvatarData.SocialUnit.GameAccountID);
+				opponentID = NpcConfig.ComposeNpcIDFormAvatarID(this.combatResult.PlayerDatas[1].AvatarData.SocialUnit.GameAccountID);
 			}
-			questEvent.AddParam(5, num2);
+			questEvent.AddParam(5, opponentID);
 			// The same event object is reused with a new type. Type 9 maps to 49, 13 to 41, and 11
 			// sends nothing. Others send 1, plus 23 for avatar type 4.
 			if (this.combatType == 9)
@@ -104,7 +104,7 @@ public class CombatResponse : Response
 			{
 				questEvent.EventType = 1;
 				GameMain.Inst.GetSysModule<SysQuest>().ProcessGoalQuestEvent(questEvent);
-				if (num == 4)
+				if (opponentAvatarType == 4)
 				{
 					questEvent.EventType = 23;
 					GameMain.Inst.GetSysModule<SysQuest>().ProcessGoalQuestEvent(questEvent);
@@ -231,9 +231,9 @@ public class CombatResponse : Response
 		{
 			PlayerCache.Inst.MyPlayer.AvatarData.SocialUnit.TitleID = this.titleID;
 			ClientServerCommon.DungeonConfig.InstanceSet.Instance instanceByTitleID = ConfigDatabase.dungeonConfig.InstanceSetProp.GetInstanceByTitleID(this.titleID);
-			string name = ConfigDatabase.stringsConfig.GetString("Dungeon", ConfigDatabase.dungeonConfig.DungeonNameSetProp.GetDungeonNameByID(instanceByTitleID.InstanceID).Name);
-			string name2 = ConfigDatabase.stringsConfig.GetString("Dungeon", ConfigDatabase.dungeonConfig.TitleSetProp.GetTitleByTitleID(this.titleID).Text);
-			string text = string.Format(ConfigDatabase.stringsConfig.GetString("Code_UIDlgTaskComplete", "UIDlgTaskComplete_Title_Desc"), name, name2);
+			string dungeonName = ConfigDatabase.stringsConfig.GetString("Dungeon", ConfigDatabase.dungeonConfig.DungeonNameSetProp.GetDungeonNameByID(instanceByTitleID.InstanceID).Name);
+			string titleName = ConfigDatabase.stringsConfig.GetString("Dungeon", ConfigDatabase.dungeonConfig.TitleSetProp.GetTitleByTitleID(this.titleID).Text);
+			string text = string.Format(ConfigDatabase.stringsConfig.GetString("Code_UIDlgTaskComplete", "UIDlgTaskComplete_Title_Desc"), dungeonName, titleName);
 			text = "{0}" + text;
 			UIDlgTaskComplete.SpecilEventData data = new UIDlgTaskComplete.SpecilEventData(text, string.Empty, null);
 			SysUIEnv sysModule = GameMain.Inst.GetSysModule<SysUIEnv>();
