@@ -63,50 +63,50 @@ public class CombatResponse : Response
 		// Quest events fire only when both sides have a SocialUnit.
 		if (this.combatResult.PlayerDatas[0].AvatarData.SocialUnit != null && this.combatResult.PlayerDatas[1].AvatarData.SocialUnit != null)
 		{
-			QuestEvent questEvent = new QuestEvent(PlayerCache.Inst.MyPlayer.AvatarData.AvatarID, 0);
-			questEvent.AddParam(1, this.combatType);
+			QuestEvent questEvent = new QuestEvent(PlayerCache.Inst.MyPlayer.AvatarData.AvatarID, QuestConfig._QuestFinishType.Unknown);
+			questEvent.AddParam(QuestConfig._ConditionType.CombatType, this.combatType);
 			// Param 2 is the level gap; for example, level 20 against level 25 gives -5.
-			questEvent.AddParam(2, this.combatResult.PlayerDatas[0].AvatarData.SocialUnit.Level - this.combatResult.PlayerDatas[1].AvatarData.SocialUnit.Level);
-			questEvent.AddParam(3, this.combatResult.PlayerDatas[1].AvatarData.SocialUnit.Level);
+			questEvent.AddParam(QuestConfig._ConditionType.OpponentLevelDiffenence, this.combatResult.PlayerDatas[0].AvatarData.SocialUnit.Level - this.combatResult.PlayerDatas[1].AvatarData.SocialUnit.Level);
+			questEvent.AddParam(QuestConfig._ConditionType.OpponentLevel, this.combatResult.PlayerDatas[1].AvatarData.SocialUnit.Level);
 			int opponentAvatarType = this.combatResult.PlayerDatas[1].AvatarData.AvatarType;
-			questEvent.AddParam(6, opponentAvatarType);
+			questEvent.AddParam(QuestConfig._ConditionType.OpponentType, opponentAvatarType);
 			int opponentIsFriend = 0;
 			if (PlayerCache.Inst.GetFriend(this.combatResult.PlayerDatas[1].AvatarData.SocialUnit.GameAccountID) != null)
 			{
 				opponentIsFriend = 1;
 			}
-			questEvent.AddParam(146, opponentIsFriend);
+			questEvent.AddParam(QuestConfig._ConditionType.OpponentIsFriend, opponentIsFriend);
 			// Param 4 is 1 for a win and 2 for a loss.
-			int resultType = this.combatResult.Results[0].IsWinner ? 1 : 2;
-			questEvent.AddParam(4, resultType);
-			questEvent.AddParam(148, this.combatResult.PlayerDatas[1].AvatarData.SocialUnit.GameAccountID);
+			int resultType = this.combatResult.Results[0].IsWinner ? _CombatResultType.Win : _CombatResultType.Lose;
+			questEvent.AddParam(QuestConfig._ConditionType.CombatResult, resultType);
+			questEvent.AddParam(QuestConfig._ConditionType.UserDataInt, this.combatResult.PlayerDatas[1].AvatarData.SocialUnit.GameAccountID);
 			int opponentID = this.combatResult.PlayerDatas[1].AvatarData.SocialUnit.GameAccountID;
 			// For avatar type 4, param 5 gets the ID converted through NpcConfig, while param 148
 			// keeps the raw account ID.
-			if (opponentAvatarType == 4)
+			if (opponentAvatarType == _AvatarType.Npc)
 			{
 				opponentID = NpcConfig.ComposeNpcIDFormAvatarID(this.combatResult.PlayerDatas[1].AvatarData.SocialUnit.GameAccountID);
 			}
-			questEvent.AddParam(5, opponentID);
+			questEvent.AddParam(QuestConfig._ConditionType.OpponentID, opponentID);
 			// The same event object is reused with a new type. Type 9 maps to 49, 13 to 41, and 11
 			// sends nothing. Others send 1, plus 23 for avatar type 4.
-			if (this.combatType == 9)
+			if (this.combatType == _CombatType.COMBAT_WITH_DUNGEON_MONSTER)
 			{
-				questEvent.EventType = 49;
+				questEvent.EventType = QuestConfig._QuestFinishType.FightWithDungeonMonster;
 				GameMain.Inst.GetSysModule<SysQuest>().ProcessGoalQuestEvent(questEvent);
 			}
-			else if (this.combatType == 13)
+			else if (this.combatType == _CombatType.COMBAT_WITH_GUILD_MONSTER)
 			{
-				questEvent.EventType = 41;
+				questEvent.EventType = QuestConfig._QuestFinishType.FightWithGuildMonster;
 				GameMain.Inst.GetSysModule<SysQuest>().ProcessGoalQuestEvent(questEvent);
 			}
-			else if (this.combatType != 11)
+			else if (this.combatType != _CombatType.COMBAT_IN_TOURNAMENT)
 			{
-				questEvent.EventType = 1;
+				questEvent.EventType = QuestConfig._QuestFinishType.Fight;
 				GameMain.Inst.GetSysModule<SysQuest>().ProcessGoalQuestEvent(questEvent);
-				if (opponentAvatarType == 4)
+				if (opponentAvatarType == _AvatarType.Npc)
 				{
-					questEvent.EventType = 23;
+					questEvent.EventType = QuestConfig._QuestFinishType.ChallengeNpc;
 					GameMain.Inst.GetSysModule<SysQuest>().ProcessGoalQuestEvent(questEvent);
 				}
 			}
@@ -118,11 +118,11 @@ public class CombatResponse : Response
 		Debug.Assert(dungeonByID != null, "Error!");
 		// Reset on every fight, so only a type 9 win with a reward leaves it true.
 		PlayerCache.Inst.WinMonsterBoss = false;
-		if (this.combatResult.Results[0].IsWinner && this.combatType == 10)
+		if (this.combatResult.Results[0].IsWinner && this.combatType == _CombatType.COMBAT_WITH_DUNGEON_OWNER)
 		{
 			PlayerCache.Inst.ReplaceDungeonMaster(this.dungeonOwener, this.additionPlayerID);
 		}
-		if (this.combatType == 9)
+		if (this.combatType == _CombatType.COMBAT_WITH_DUNGEON_MONSTER)
 		{
 			if (this.combatResult.Results[0].IsWinner)
 			{
@@ -139,22 +139,22 @@ public class CombatResponse : Response
 				{
 					PlayerCache.Inst.ReplaceDungeonMaster(this.dungeonOwener, this.additionPlayerID);
 					dungeonByID.IsFinish = true;
-					PlayerCache.Inst.GameContext.SetDefaultMainMenuPanel((!instanceByInstanceID.IsHero) ? 1002 : 1003, instanceByInstanceID.ZoneID);
+					PlayerCache.Inst.GameContext.SetDefaultMainMenuPanel((!instanceByInstanceID.IsHero) ? _UIType.UIPnlDungeonMap_Normal : _UIType.UIPnlDungeonMap_Hero, instanceByInstanceID.ZoneID);
 					int eventType;
 					if (instanceByInstanceID.IsHero)
 					{
-						eventType = 46;
+						eventType = QuestConfig._QuestFinishType.HeroDungeon;
 					}
 					else
 					{
-						eventType = 45;
+						eventType = QuestConfig._QuestFinishType.NormalDungeon;
 					}
 					QuestEvent evt = new QuestEvent(PlayerCache.Inst.MyPlayer.AvatarData.AvatarID, eventType);
 					GameMain.Inst.GetSysModule<SysQuest>().ProcessGoalQuestEvent(evt);
 				}
 			}
 		}
-		else if (this.combatType == 2 && PlayerCache.Inst.GetFriendCombatCountByID(this.combatResult.PlayerDatas[1].AvatarData.AvatarID) < 1)
+		else if (this.combatType == _CombatType.COMBAT_FROM_RIVAL_LIST && PlayerCache.Inst.GetFriendCombatCountByID(this.combatResult.PlayerDatas[1].AvatarData.AvatarID) < 1)
 		{
 			// Friend fights (type 2) are counted only while this opponent's friend fight count is
 			// below 1. A missing entry only logs.
@@ -168,7 +168,7 @@ public class CombatResponse : Response
 				friendCombatTimesByID.Times++;
 			}
 		}
-		else if (this.combatType == 13)
+		else if (this.combatType == _CombatType.COMBAT_WITH_GUILD_MONSTER)
 		{
 			// The guild is refilled from the combat copy, and a win sets BossRewardID to 1. The
 			// boss text is rebuilt from the opponent's HP values.
@@ -187,7 +187,7 @@ public class CombatResponse : Response
 			uIModule.AddBattlePoint(-ConfigDatabase.gameConstantsConfig.BattlePointRequired);
 		}
 		// Every type except 9 increments the opponent's fight count. A missing entry only logs.
-		if (this.combatType != 9)
+		if (this.combatType != _CombatType.COMBAT_WITH_DUNGEON_MONSTER)
 		{
 			CombatTimes combatTimesByID = PlayerCache.Inst.GetCombatTimesByID(this.combatResult.PlayerDatas[1].AvatarData.AvatarID);
 			if (combatTimesByID == null)
@@ -222,7 +222,7 @@ public class CombatResponse : Response
 		list.Add(false);
 		list.Add(this.combatGuid);
 		list.Add(this.followerList);
-		GameMain.Inst.ChangeState(8, true, list);
+		GameMain.Inst.ChangeState(GameState.BATTLE, true, list);
 		// The opponent refresh delay is cleared after any fight.
 		PlayerCache.Inst.GameContext.RefreshOpponentDelayTime = 0;
 		// A changed title updates the cache and queues a dialog naming the dungeon and title. The
