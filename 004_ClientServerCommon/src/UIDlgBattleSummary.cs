@@ -333,10 +333,10 @@ public class UIDlgBattleSummary : UIModule
         ShowResult();
 
         ShowEnemyInfor();
-        int num1 = 0;
-        int num2 = 0;
-        GameMain.Inst.GetSysModule<SysBtPlayer>().GetPickedItem(out num1, out num2);
-        GameMain.Inst.GetSysModule<SysStats>().ChangeStatsValue(5, num1);
+        int pickedGold = 0;
+        int pickedSkillStones = 0;
+        GameMain.Inst.GetSysModule<SysBtPlayer>().GetPickedItem(out pickedGold, out pickedSkillStones);
+        GameMain.Inst.GetSysModule<SysStats>().ChangeStatsValue(5, pickedGold);
         // Add gold and skill stone.
         pvt.GameMoney += result.MoneyGain;
 
@@ -345,7 +345,7 @@ public class UIDlgBattleSummary : UIModule
         PlayerCache.AddConsumbleToPlayer(PlayerCache.Inst.MyPlayer, itemSkillStone.ID, result.SkillStoneGain);
 		
 
-        int currGold = result.MoneyGain + num1;
+        int currGold = result.MoneyGain + pickedGold;
         if (currGold != 0)
         {
             gold.Text =
@@ -359,7 +359,7 @@ public class UIDlgBattleSummary : UIModule
                 GameDefines.colorGoldYellow.ToString() +"0"; 
         }
 
-        int currStone = result.SkillStoneGain + num2;
+        int currStone = result.SkillStoneGain + pickedSkillStones;
         if (currStone > 0)
         {
             skillStone.Text =
