@@ -706,7 +706,7 @@ public class PlayerCache
 
     private static void UpdatePlayerMaxWeaponCount(PlayerData player)
     {
-        int maxWeaponCount = GameMain.Inst.GetSysModule<SysStats>().GetStatsValue(12);
+        int maxWeaponCount = GameMain.Inst.GetSysModule<SysStats>().GetStatsValue(_StatsType.MaxWeaponCount);
         int weaponCount = 0;
         foreach (Weapon weapon in player.AvatarData.Weapons)
         {
@@ -716,7 +716,7 @@ public class PlayerCache
         }
         if (weaponCount > maxWeaponCount)
         {
-            GameMain.Inst.GetSysModule<SysStats>().SetStatsValue(12, player.AvatarData.Weapons.Count);
+            GameMain.Inst.GetSysModule<SysStats>().SetStatsValue(_StatsType.MaxWeaponCount, player.AvatarData.Weapons.Count);
         }
     }
 

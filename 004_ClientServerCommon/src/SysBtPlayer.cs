@@ -362,13 +362,13 @@ public class SysBtPlayer : SysModule
 		SysStats sysStats = GameMain.Inst.GetSysModule<SysStats>();
 		if (resultData.IsWinner)
 		{
-			sysStats.ChangeStatsValue(8, 1);
+			sysStats.ChangeStatsValue(_StatsType.CombatWinCount, 1);
 		}
 		else
 		{
-			sysStats.ChangeStatsValue(9, 1);
+			sysStats.ChangeStatsValue(_StatsType.CombatLoseCount, 1);
 		}
-		sysStats.ChangeStatsValue(13, 1);
+		sysStats.ChangeStatsValue(_StatsType.CombatCount, 1);
 	}
 
 	// Update UIs.

@@ -336,7 +336,7 @@ public class UIDlgBattleSummary : UIModule
         int pickedGold = 0;
         int pickedSkillStones = 0;
         GameMain.Inst.GetSysModule<SysBtPlayer>().GetPickedItem(out pickedGold, out pickedSkillStones);
-        GameMain.Inst.GetSysModule<SysStats>().ChangeStatsValue(5, pickedGold);
+        GameMain.Inst.GetSysModule<SysStats>().ChangeStatsValue(_StatsType.PickupGoldCount, pickedGold);
         // Add gold and skill stone.
         pvt.GameMoney += result.MoneyGain;
 

@@ -44,9 +44,9 @@ public class UIDlgDungeon : UIModule
         DungeonConfig.InstanceSet.Instance InstanceConfig = ConfigDatabase.dungeonConfig.InstanceSetProp.GetInstanceByInstanceID(dungeonID);
         isHero = ConfigDatabase.dungeonConfig.InstanceSetProp.GetInstanceByInstanceID(this.dungeonID).IsHero;
 
-        // Stats IDs 65561 and 65560 hold used entries for hero and normal dungeons; the same IDs
-        // are incremented on enter.
-        int usedNum = GameMain.Inst.GetSysModule<SysStats>().GetStatsValue(isHero ? 65561 : 65560);
+        // Stats HeroDungeonCount_Daily and NormalDungeonCount_Daily hold used entries for hero and
+        // normal dungeons; the same stats are incremented on enter.
+        int usedNum = GameMain.Inst.GetSysModule<SysStats>().GetStatsValue(isHero ? _StatsType.HeroDungeonCount_Daily : _StatsType.NormalDungeonCount_Daily);
         ExchangeConfig.VIPSetting vipSetting = ConfigDatabase.exchangeConfig.GetVIPSettingByVIPLevel(PlayerCache.Inst.MyPlayer.AvatarData.Vip);
         int totalNum = null == vipSetting ? 0 : (isHero ? vipSetting.HeroDungeonTimes : vipSetting.NomalDungeonTimes);
         // The cost depends on how many entries are already used, so later entries can cost more.
@@ -132,7 +132,7 @@ public class UIDlgDungeon : UIModule
         WeldaNix.ClientClass.Dungeon dungeonData = PlayerCache.Inst.GetDungeonByID(dungeonID);
         dungeonData.CurrLevelIndex = 0;
 
-        GameMain.Inst.GetSysModule<SysStats>().ChangeStatsValue(isHero ? 65561 : 65560, 1);
+        GameMain.Inst.GetSysModule<SysStats>().ChangeStatsValue(isHero ? _StatsType.HeroDungeonCount_Daily : _StatsType.NormalDungeonCount_Daily, 1);
 
         GameMain.Inst.GetSysModule<SysUIEnv>().GetUIModule<UIPnlPassMap>().ShowPassMap(dungeonID);
 

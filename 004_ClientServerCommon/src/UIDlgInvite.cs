@@ -50,7 +50,7 @@ public class UIDlgInvite : UIModule
 		nameInputCtrl.Text = string.Empty;
 
 		SysStats sysStats = GameMain.Inst.GetSysModule<SysStats>();
-		sysStats.ChangeStatsValue(4, 1);
+		sysStats.ChangeStatsValue(_StatsType.AddFriendCount_InGame, 1);
 
     }
     

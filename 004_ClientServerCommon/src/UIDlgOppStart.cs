@@ -137,7 +137,7 @@ public class UIDlgOppStart : UIModule
             //request to add friend
             RequestMgr.Inst.Request(new AddFriendRequest(PlayerCache.GetPlayerNameID(avtDtEnemy.SocialUnit)));
             //add the number of add friends for assignment
-            GameMain.Inst.GetSysModule<SysStats>().ChangeStatsValue(4, 1);
+            GameMain.Inst.GetSysModule<SysStats>().ChangeStatsValue(_StatsType.AddFriendCount_InGame, 1);
         }
         else
         {

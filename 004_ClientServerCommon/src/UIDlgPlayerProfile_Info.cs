@@ -269,16 +269,16 @@ public class UIDlgPlayerProfile_Info : UIModule
 		ClientServerCommon.DungeonConfig.TitleSet.Title title = ClientServerCommon.ConfigDatabase.dungeonConfig.TitleSetProp.GetTitleByTitleID(titleID);
 		// Statistics are looked up by ID in the player's statistics list. Missing IDs read as 0,
 		// so "wins/plays" can show "0/0".
-		int winTimes = GetPlayerStatValue(playerData, 8);
-		int playTimes = GetPlayerStatValue(playerData, 13);
+		int winTimes = GetPlayerStatValue(playerData, ClientServerCommon._StatsType.CombatWinCount);
+		int playTimes = GetPlayerStatValue(playerData, ClientServerCommon._StatsType.CombatCount);
 		// When the title ID has no entry, a fixed base-master string is shown instead of a title.
 		AddStaticsItem(ClientServerCommon.ConfigDatabase.stringsConfig.GetString("UI", "UIDlgPlayerProfile_Info_PlayerTitle"), (title != null) ? ClientServerCommon.ConfigDatabase.stringsConfig.GetString("Dungeon", title.Text) : ClientServerCommon.ConfigDatabase.stringsConfig.GetString("UI", "UIMaster_Text_Basemaster"), isAttribute2: false);
 		AddStaticsItem(ClientServerCommon.ConfigDatabase.stringsConfig.GetString("Code_UIDlgPlayerInfor", "UIDlgPlayerInfor_Text_Personal_Information_Wins"), $"{winTimes}/{playTimes}", isAttribute2: false);
-		AddStaticsItem(ClientServerCommon.ConfigDatabase.stringsConfig.GetString("Code_UIDlgPlayerInfor", "UIDlgPlayerInfor_Text_Personal_Information_Achievement"), GetPlayerStatValue(playerData, 16).ToString(), isAttribute2: false);
-		AddStaticsItem(ClientServerCommon.ConfigDatabase.stringsConfig.GetString("Code_UIDlgPlayerInfor", "UIDlgPlayerInfor_Text_Personal_Information_Checkpoints"), GetPlayerStatValue(playerData, 17).ToString(), isAttribute2: false);
-		AddStaticsItem(ClientServerCommon.ConfigDatabase.stringsConfig.GetString("Code_UIDlgPlayerInfor", "UIDlgPlayerInfor_Text_Personal_Information_Slave"), GetPlayerStatValue(playerData, 6).ToString(), isAttribute2: false);
-		AddStaticsItem(ClientServerCommon.ConfigDatabase.stringsConfig.GetString("Code_UIDlgPlayerInfor", "UIDlgPlayerInfor_Text_Personal_Information_city"), GetPlayerStatValue(playerData, 18).ToString(), isAttribute2: false);
-		AddStaticsItem(ClientServerCommon.ConfigDatabase.stringsConfig.GetString("Code_UIDlgPlayerInfor", "UIDlgPlayerInfor_Text_Personal_Information_Defend"), GetPlayerStatValue(playerData, 19).ToString(), isAttribute2: false);
+		AddStaticsItem(ClientServerCommon.ConfigDatabase.stringsConfig.GetString("Code_UIDlgPlayerInfor", "UIDlgPlayerInfor_Text_Personal_Information_Achievement"), GetPlayerStatValue(playerData, ClientServerCommon._StatsType.AchievementCount).ToString(), isAttribute2: false);
+		AddStaticsItem(ClientServerCommon.ConfigDatabase.stringsConfig.GetString("Code_UIDlgPlayerInfor", "UIDlgPlayerInfor_Text_Personal_Information_Checkpoints"), GetPlayerStatValue(playerData, ClientServerCommon._StatsType.CompletedPVELevelCount).ToString(), isAttribute2: false);
+		AddStaticsItem(ClientServerCommon.ConfigDatabase.stringsConfig.GetString("Code_UIDlgPlayerInfor", "UIDlgPlayerInfor_Text_Personal_Information_Slave"), GetPlayerStatValue(playerData, ClientServerCommon._StatsType.CatchingFollowerCount).ToString(), isAttribute2: false);
+		AddStaticsItem(ClientServerCommon.ConfigDatabase.stringsConfig.GetString("Code_UIDlgPlayerInfor", "UIDlgPlayerInfor_Text_Personal_Information_city"), GetPlayerStatValue(playerData, ClientServerCommon._StatsType.GetDungeonMasterCount).ToString(), isAttribute2: false);
+		AddStaticsItem(ClientServerCommon.ConfigDatabase.stringsConfig.GetString("Code_UIDlgPlayerInfor", "UIDlgPlayerInfor_Text_Personal_Information_Defend"), GetPlayerStatValue(playerData, ClientServerCommon._StatsType.DefeatDungeonChallengerCount).ToString(), isAttribute2: false);
 		// Attribute rows come after the fixed rows and are coloured by AddStaticsItem. Values are
 		// rounded to whole numbers.
 		foreach (WeldaNix.ClientClass.WeaponAttribute attribute in GetDisplayAttributes())
@@ -711,7 +711,7 @@ public class UIDlgPlayerProfile_Info : UIModule
 				return;
 			}
 			RequestMgr.Inst.Request(new AddFriendRequest(PlayerCache.GetPlayerNameID(playerData.AvatarData.SocialUnit)));
-			GameMain.Inst.GetSysModule<SysStats>().ChangeStatsValue(4, 1);
+			GameMain.Inst.GetSysModule<SysStats>().ChangeStatsValue(ClientServerCommon._StatsType.AddFriendCount_InGame, 1);
 		}
 		btn.controlIsEnabled = false;
 	}

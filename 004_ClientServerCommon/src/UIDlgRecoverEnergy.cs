@@ -45,11 +45,11 @@ public class UIDlgRecoverEnergy : UIModule
             case ClientServerCommon.EnergyConfig._EnergyType.BattlePoint:
                 titleText.Text = ConfigDatabase.stringsConfig.GetString("UI", "UIDlgRecoverEnergy_Title_BattlePoint");
                 //Get buy times
-                buyTimes = GameMain.Inst.GetSysModule<SysStats>().GetStatsValue(65558);
+                buyTimes = GameMain.Inst.GetSysModule<SysStats>().GetStatsValue(_StatsType.BuyBattlePointCount_Daily);
                 break;
             case ClientServerCommon.EnergyConfig._EnergyType.QuestPoint:
                 titleText.Text = ConfigDatabase.stringsConfig.GetString("UI", "UIDlgRecoverEnergy_Title_QuestPoint");
-                buyTimes = GameMain.Inst.GetSysModule<SysStats>().GetStatsValue(65559);
+                buyTimes = GameMain.Inst.GetSysModule<SysStats>().GetStatsValue(_StatsType.BuyQuestPointCount_Daily);
                 break;
             default:
                 return;
@@ -115,10 +115,10 @@ public class UIDlgRecoverEnergy : UIModule
         switch (energyCfg.EnergyType)
         {
             case ClientServerCommon.EnergyConfig._EnergyType.BattlePoint:
-                GameMain.Inst.GetSysModule<SysStats>().ChangeStatsValue(65558, 1);
+                GameMain.Inst.GetSysModule<SysStats>().ChangeStatsValue(_StatsType.BuyBattlePointCount_Daily, 1);
                 break;
             case ClientServerCommon.EnergyConfig._EnergyType.QuestPoint:
-                GameMain.Inst.GetSysModule<SysStats>().ChangeStatsValue(65559, 1);
+                GameMain.Inst.GetSysModule<SysStats>().ChangeStatsValue(_StatsType.BuyQuestPointCount_Daily, 1);
                 break;
         }
 
