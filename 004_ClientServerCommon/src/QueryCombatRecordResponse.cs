@@ -38,7 +38,7 @@ public class QueryCombatRecordResponse : Response
 		list.Add(true);
 		list.Add(this.cmbGuid);
 		list.Add(new List<MasterFollowerUnit>());
-		GameMain.Inst.ChangeState(8, list);
+		GameMain.Inst.ChangeState(GameState.BATTLE, list);
 		return true;
 	}
 }

@@ -526,7 +526,7 @@ public class SysBtPlayer : SysModule
 
 	public void BackToMenu()
 	{
-		GameMain.Inst.ChangeState(7, null);
+		GameMain.Inst.ChangeState(GameState.MN_MENU, null);
 	}
 
 	public List<int> GetDamageGolds()

@@ -73,7 +73,7 @@ public class SysLogin_AppleJuice : SysLogin
 
 	public override void OnLoginSuccess(int loginType)
 	{
-		GameMain.Inst.ChangeState(5, null);
+		GameMain.Inst.ChangeState(GameState.QRY_DT, null);
 	}
 
 	public override void OnLoginFailed(string msg, string upgradeUrl, string upgradeMessage)

@@ -131,7 +131,7 @@ public class SysLogin_Normal : SysLogin
 
     public override void OnLoginSuccess(int loginType)
     {
-        GameMain.Inst.ChangeState(5, null);
+        GameMain.Inst.ChangeState(GameState.QRY_DT, null);
 
         SysPrefs prfSys = GameMain.Inst.GetSysModule<SysPrefs>();
         prfSys.LoginType = loginType;

@@ -83,7 +83,7 @@ public class SysUpgradeContent : SysModule
         GameMain.Inst.AddSysModule<SysNotification>(true);
         GameMain.Inst.GetSysModule<SysNotification>().RegisterRemoteNotification();
 
-        GameMain.Inst.ChangeState(4, false);
+        GameMain.Inst.ChangeState(GameState.CNCT_SRV, false);
     }
 
     #endregion

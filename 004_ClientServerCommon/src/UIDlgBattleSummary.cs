@@ -436,7 +436,7 @@ public class UIDlgBattleSummary : UIModule
     {
         Hide();
 
-        GameMain.Inst.ChangeState(7, null);
+        GameMain.Inst.ChangeState(GameState.MN_MENU, null);
     }
 
     public void OnClose(UIButton btn)
@@ -475,12 +475,12 @@ public class UIDlgBattleSummary : UIModule
     {
         PlayerCache.Inst.GameContext.SetDefaultMainMenuPanel(1021);
         Hide();
-        GameMain.Inst.ChangeState(7, null);
+        GameMain.Inst.ChangeState(GameState.MN_MENU, null);
     }
     void OnClickBack(UIButton btn)
     {
         Hide();
-        GameMain.Inst.ChangeState(7, null);
+        GameMain.Inst.ChangeState(GameState.MN_MENU, null);
     }
 
     void FocusDelegate(UITextField field)

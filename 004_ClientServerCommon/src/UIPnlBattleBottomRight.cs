@@ -57,6 +57,6 @@ public class UIPnlBattleBottomRight : UIModule
     {
         GameMain.Inst.GetSysModule<SysUIEnv>().GetUIModule<UIDlgBattleSummary>().Hide();
         // The summary dialog is hidden before the state change.
-        GameMain.Inst.ChangeState(7, null);
+        GameMain.Inst.ChangeState(GameState.MN_MENU, null);
     }
 }
