@@ -471,65 +471,65 @@ public class SysMainMenu : SysModule
             case 3: // after a guild monster fight: the guild page, which opens the monster dialog again
                 ShowSociation(typeof(UIPnlUnion));
                 break;
-            case 1000:
+            case _UIType.UIHomeScene:
                 ShowMainMenu();
                 break;
-            case 1002:
+            case _UIType.UIPnlDungeonMap_Normal:
                 ShowDungeon(-1, false);
                 break;
-            case 1003:
+            case _UIType.UIPnlDungeonMap_Hero:
                 ShowDungeon(-1, true);
                 break;
-            case 1004:
+            case _UIType.UIPnlFans:
                 ShowSociation(typeof(UIPnlFans));
                 break;
-            case 1005:
+            case _UIType.UIPnlFriends:
                 ShowSociation(typeof(UIPnlFriends));
                 break;
-            case 1006:
+            case _UIType.UIPnlInventory_Equipment:
                 ShowInventory(UIPnlInventory._Page.Equipment);
                 break;
-            case 1007:
+            case _UIType.UIPnlInventory_Item:
                 ShowInventory(UIPnlInventory._Page.Item);
                 break;
-            case 1008:
+            case _UIType.UIPnlInventory_Other:
                 ShowInventory(UIPnlInventory._Page.Other);
                 break;
-            case 1013:
-                ShowQuests(1013);
+            case _UIType.UIPnlQuestPageGoal:
+                ShowQuests(_UIType.UIPnlQuestPageGoal);
                 break;
-            case 1014:
-                ShowQuests(1014);
+            case _UIType.UIPnlQuestPageJob:
+                ShowQuests(_UIType.UIPnlQuestPageJob);
                 break;
-            case 1011:
+            case _UIType.UIPnlOpponents:
                 ShowBattle(typeof(UIPnlOpponents));
                 break;
-            case 1009:
+            case _UIType.UIPnlMagicMirror:
                 ShowMagicMirror();
                 break;
-            case 1010:
+            case _UIType.UIPnlMessageBattle:
                 ShowBattleMessage(typeof(UIPnlMessageBattle));
                 break;
-            case 1012:
+            case _UIType.UIPnlPassMap:
                 ShowPassMap((int)data);
                 break;
-            case 1016:
+            case _UIType.UIPnlShop:
                 ShowShop();
                 break;
-            case 1015:
+            case _UIType.UIPnlRank:
                 ShowRank();
                 break;
-            case 1017:
+            case _UIType.UIPnlSlave:
                 ShowSociation(typeof(UIPnlSlave));
                 break;
-            case 1019:
-                ShowWeapon(1019);
+            case _UIType.UIPnlWpnChangeQuality:
+                ShowWeapon(_UIType.UIPnlWpnChangeQuality);
                 break;
-            case 1020:
-                ShowWeapon(1020);
+            case _UIType.UIPnlWpnInherit:
+                ShowWeapon(_UIType.UIPnlWpnInherit);
                 break;
-            case 1021:
-                ShowWeapon(1021);
+            case _UIType.UIPnlWpnStrengthen:
+                ShowWeapon(_UIType.UIPnlWpnStrengthen);
                 break;
         }
     }

@@ -473,7 +473,7 @@ public class UIDlgBattleSummary : UIModule
 
     void OnClickGoShopping(UIButton btn)
     {
-        PlayerCache.Inst.GameContext.SetDefaultMainMenuPanel(1021);
+        PlayerCache.Inst.GameContext.SetDefaultMainMenuPanel(_UIType.UIPnlWpnStrengthen);
         Hide();
         GameMain.Inst.ChangeState(GameState.MN_MENU, null);
     }

@@ -662,7 +662,7 @@ public class UIDlgPlayerProfile_Info : UIModule
 		}
 		else
 		{
-			PlayerCache.Inst.GameContext.SetDefaultMainMenuPanel(dungeonInstance.IsHero ? 1003 : 1002, dungeonInstance.ZoneID);
+			PlayerCache.Inst.GameContext.SetDefaultMainMenuPanel(dungeonInstance.IsHero ? ClientServerCommon._UIType.UIPnlDungeonMap_Hero : ClientServerCommon._UIType.UIPnlDungeonMap_Normal, dungeonInstance.ZoneID);
 			GameMain.Inst.GetSysModule<SysUIEnv>().GetUIModule<UIDlgOppStart>().ShowDialog(playerData.AvatarData);
 		}
 	}

@@ -200,7 +200,7 @@ public class UIPnlArenaPageResult : UIModule
         }
         Guid guid = (Guid)btn.Data;
         //强制转回选人界面
-        PlayerCache.Inst.GameContext.SetDefaultMainMenuPanel(1001);
+        PlayerCache.Inst.GameContext.SetDefaultMainMenuPanel(_UIType.UIPnlArenaPageResult);
         //获取战斗
         RequestMgr.Inst.Request(new QueryCombatRecordRequest(guid));
     }

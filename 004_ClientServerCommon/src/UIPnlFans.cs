@@ -198,7 +198,7 @@ public class UIPnlFans : UIModule
         RequestMgr.Inst.Request(new QueryPlayerDataRequest(borderCtrl.FriendData.SocialUnit.GameAccountID, 2, UIDlgPlayerProfile.Mode.PlayerInfo));
         // Records which panel to return to after the profile closes. Fans and friends use
         // different values.
-        PlayerCache.Inst.GameContext.SetDefaultMainMenuPanel(1004);
+        PlayerCache.Inst.GameContext.SetDefaultMainMenuPanel(_UIType.UIPnlFans);
     }
 
 }

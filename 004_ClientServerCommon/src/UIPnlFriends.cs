@@ -227,7 +227,7 @@ public class UIPnlFriends : UIModule
     {
         UIElemFriendListItem borderCtrl = btn.Data as UIElemFriendListItem;
         RequestMgr.Inst.Request(new QueryPlayerDataRequest(borderCtrl.FriendData.SocialUnit.GameAccountID, 2, UIDlgPlayerProfile.Mode.PlayerInfo));
-        PlayerCache.Inst.GameContext.SetDefaultMainMenuPanel(1005);
+        PlayerCache.Inst.GameContext.SetDefaultMainMenuPanel(_UIType.UIPnlFriends);
     }
 
 }

@@ -44,8 +44,8 @@ public class UIPnlQuestLab : UIModule
         rdBtns.Add(tab2);
 
         // These keys are the values SetDefaultPage accepts; Add throws if Initialize runs twice.
-        tabButtons.Add(1014, tab1);
-        tabButtons.Add(1013, tab2);
+        tabButtons.Add(ClientServerCommon._UIType.UIPnlQuestPageJob, tab1);
+        tabButtons.Add(ClientServerCommon._UIType.UIPnlQuestPageGoal, tab2);
 
         return true;
     }
@@ -64,7 +64,7 @@ public class UIPnlQuestLab : UIModule
         }
         else
         {
-            ShowPage(tabButtons[1013].name);
+            ShowPage(tabButtons[ClientServerCommon._UIType.UIPnlQuestPageGoal].name);
         }
 
         defaultPageType = 0;
