@@ -565,7 +565,7 @@ public class SysBtPlayer : SysModule
 			BattleRole role = new BattleRole(cmbResult.GetPlayerData(r), cmbResult.GetPlayerCombatAttibute(r));
 			role.Load(true);
 			role.Position = Defines.InvisiblePos;
-			ObjectUtility.SetObjectLayer(role.ScnObj, 18);
+			ObjectUtility.SetObjectLayer(role.ScnObj, GameDefines.battlePlayerLayer);
 
 			Vector3 btRoleScale = GameDefines.btRoleScale;
 			btRoleScale.x *= (r%2==1)? -1 : 1;

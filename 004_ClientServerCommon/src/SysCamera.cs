@@ -25,7 +25,7 @@ public class SysCamera : SysModule
                 // The stored mask is read after that, so it never includes those layers.
                 if (mainCam != null)
                 {
-                    mainCam.cullingMask &= ~((1 << 2) | (1 << 8) | (1 << 11));
+                    mainCam.cullingMask &= ~((1 << GameDefines.ignoreRayTestLayer) | (1 << GameDefines.uiLayer) | (1 << GameDefines.uiIvsLayer));
                     mainCamCullingMask = mainCam.cullingMask;
                 }
             }

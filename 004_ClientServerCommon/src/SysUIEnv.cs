@@ -495,11 +495,11 @@ public class SysUIEnv : SysModule
             // will not receive input while locked.
             switch (lockedControl.layer)
             {
-                case 8:
-                    lockedControl.layer = 13;
+                case GameDefines.uiLayer:
+                    lockedControl.layer = GameDefines.lockedUILayer;
                     break;
-                case 12:
-                    lockedControl.layer = 14;
+                case GameDefines.sceneUILayer:
+                    lockedControl.layer = GameDefines.lockedSceneUILayer;
                     break;
                 default:
                     Debug.LogError(string.Format("Locking controll ({0}) should be in UI layer.", controlTag));
@@ -529,8 +529,8 @@ public class SysUIEnv : SysModule
     public bool IsUIObject(GameObject gameObject)
     {
         int layer = gameObject.layer;
-        return layer == 8 || layer == 2
-                || layer == 11 || layer == 13;
+        return layer == GameDefines.uiLayer || layer == GameDefines.ignoreRayTestLayer
+                || layer == GameDefines.uiIvsLayer || layer == GameDefines.lockedUILayer;
     }
 
     // Return vailue -> Will did the deduct operation

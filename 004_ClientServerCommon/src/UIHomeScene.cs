@@ -38,7 +38,7 @@ public class UIHomeScene : UIModule
             this.marker = marker;
             // Layer 12 is the layer the 3D button is put on; changing it may change which camera
             // or raycast picks it.
-            marker.layer = 12;
+            marker.layer = GameDefines.sceneUILayer;
             button = marker.GetComponent<UIButton3D>();
             button.scriptWithMethodToInvoke = scrpitWithMethod;
             button.methodToInvoke = method;

@@ -25,7 +25,7 @@ public class UIPnlWeaponBook : UIModule
             return false;
 
         // The preview camera renders only layer 21, the layer CrtWpnPrc moves the model to.
-        btnWpnViewer.BtnCamera.cullingMask = 1 << 21;
+        btnWpnViewer.BtnCamera.cullingMask = 1 << GameDefines.uiWpnViewerLayer;
 
         return true;
     }
@@ -195,7 +195,7 @@ public class UIPnlWeaponBook : UIModule
 
         ObjectUtility.AttachToParentAndResetLocalTrans(btnWpnViewer.gameObject, wpn3DPreviewObj);
 
-        ObjectUtility.SetObjectLayer(wpn3DPreviewObj, 21);
+        ObjectUtility.SetObjectLayer(wpn3DPreviewObj, GameDefines.uiWpnViewerLayer);
 
         Vector3 objSz = ObjectUtility.GetMaxBounds(wpn3DPreviewObj).size;
         // The model is scaled by its largest bounds axis to fit the viewer width. For example,
