@@ -68,7 +68,7 @@ public class SysStats : SysModule
 
         // Needs PlayerCache to hold a player with avatar data, and SysQuest to be registered.
         QuestSystem.QuestEvent e2 = new QuestSystem.QuestEvent(PlayerCache.Inst.MyPlayer.AvatarData.AvatarID, QuestConfig._QuestFinishType.StatsValueChanged);
-        e2.AddParam(137, statsType, statsDict[statsType]);
+        e2.AddParam(QuestConfig._ConditionType.StatsData, statsType, statsDict[statsType]);
         GameMain.Inst.GetSysModule<SysQuest>().ProcessGoalQuestEvent(e2);
     }
 

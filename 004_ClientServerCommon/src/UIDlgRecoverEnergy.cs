@@ -122,8 +122,8 @@ public class UIDlgRecoverEnergy : UIModule
                 break;
         }
 
-        ClientServerCommon.QuestSystem.QuestEvent _event = new ClientServerCommon.QuestSystem.QuestEvent(PlayerCache.Inst.MyAccountId, 38);
-        _event.AddParam(39, (int)energyCfg.EnergyType);
+        ClientServerCommon.QuestSystem.QuestEvent _event = new ClientServerCommon.QuestSystem.QuestEvent(PlayerCache.Inst.MyAccountId, QuestConfig._QuestFinishType.BuyEnergyPoint);
+        _event.AddParam(QuestConfig._ConditionType.EnergyType, (int)energyCfg.EnergyType);
         GameMain.Inst.GetSysModule<SysQuest>().ProcessGoalQuestEvent(_event);
         RequestMgr.Inst.Request(new BuyPointRequest(energyCfg.EnergyType));
         RefreshUI(energyCfg.EnergyType);

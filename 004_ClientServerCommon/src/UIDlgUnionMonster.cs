@@ -107,7 +107,7 @@ public class UIDlgUnionMonster : UIModule
             RequestMgr.Inst.Request(request);
             // This sets which panel the main menu returns to after the combat.
             PlayerCache.Inst.GameContext.SetDefaultMainMenuPanel(_UIType.UIDlgUnionMonster, 3);
-            ClientServerCommon.QuestSystem.QuestEvent e = new ClientServerCommon.QuestSystem.QuestEvent(PlayerCache.Inst.MyPlayer.AvatarData.AvatarID, 41);
+            ClientServerCommon.QuestSystem.QuestEvent e = new ClientServerCommon.QuestSystem.QuestEvent(PlayerCache.Inst.MyPlayer.AvatarData.AvatarID, QuestConfig._QuestFinishType.FightWithGuildMonster);
             GameMain.Inst.GetSysModule<SysQuest>().ProcessGoalQuestEvent(e);
         }
     }

@@ -504,12 +504,12 @@ public class UIDlgWpnLtryShuffle : UIModule
                 Weapon w = rewardList[0] as Weapon;
                 EquipmentConfig.Equipment cfg_equ = ConfigDatabase.equipmentConfig.GetEquipmentByID(w.WeaponID);
               
-                QuestSystem.QuestEvent qe = new QuestSystem.QuestEvent(PlayerCache.Inst.MyPlayer.AvatarData.AvatarID, 2);
-                qe.AddParam(17, w.Level);
+                QuestSystem.QuestEvent qe = new QuestSystem.QuestEvent(PlayerCache.Inst.MyPlayer.AvatarData.AvatarID, QuestConfig._QuestFinishType.RaffleWeapon);
+                qe.AddParam(QuestConfig._ConditionType.WeaponLevel, w.Level);
 
                 qe.AddParam(17, w.QualityLevel);
-                qe.AddParam(19, w.Skills.Count);
-                qe.AddParam(20, cfg_equ.SubType);
+                qe.AddParam(QuestConfig._ConditionType.WeaponSkillCount, w.Skills.Count);
+                qe.AddParam(QuestConfig._ConditionType.WeaponType, cfg_equ.SubType);
                 GameMain.Inst.GetSysModule<SysQuest>().ProcessGoalQuestEvent(qe);
             }
         }

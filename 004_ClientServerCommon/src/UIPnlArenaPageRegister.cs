@@ -263,7 +263,7 @@ public class UIPnlArenaPageRegister : UIModule
         RequestMgr.Inst.Request(new ApplyTournamentRequest(chosenItem.levelID, wagerGold, wagerCoin, useBuff));
         // The quest event is raised as soon as the request is sent, regardless of whether the
         // application later succeeds.
-        QuestSystem.QuestEvent questEvent = new QuestSystem.QuestEvent(PlayerCache.Inst.MyPlayer.AvatarData.AvatarID, 40);
+        QuestSystem.QuestEvent questEvent = new QuestSystem.QuestEvent(PlayerCache.Inst.MyPlayer.AvatarData.AvatarID, QuestConfig._QuestFinishType.JoinTournament);
         GameMain.Inst.GetSysModule<SysQuest>().ProcessGoalQuestEvent(questEvent);
     }
 
