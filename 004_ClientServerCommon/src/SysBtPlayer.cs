@@ -155,7 +155,7 @@ public class SysBtPlayer : SysModule
 		List<object> cmbRlsAndIsRcd = (List<object>) usd;
 		cmbResult = (CombatResult) cmbRlsAndIsRcd[0];
 		isRecord = (bool) cmbRlsAndIsRcd[1];
-		isFightWithGuildMonster = PlayerCache.Inst.GameContext.CurrentCombatType == 13;
+		isFightWithGuildMonster = PlayerCache.Inst.GameContext.CurrentCombatType == _CombatType.COMBAT_WITH_GUILD_MONSTER;
 		cmbGuid = (Guid) cmbRlsAndIsRcd[2];
 		this.followerList = (List<MasterFollowerUnit>) cmbRlsAndIsRcd[3];
 

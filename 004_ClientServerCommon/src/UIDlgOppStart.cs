@@ -164,7 +164,7 @@ public class UIDlgOppStart : UIModule
         if (PlayerCache.Inst.MyPlayer.AvatarData.BattlePoint == 0)//The number of stamina is not enough
         {
             //If you fight with a friend for the first time, you can start anyway.
-            if (PlayerCache.Inst.GameContext.CurrentCombatType == 2 &&
+            if (PlayerCache.Inst.GameContext.CurrentCombatType == _CombatType.COMBAT_FROM_RIVAL_LIST &&
                PlayerCache.Inst.GetFriendCombatCountByID(avtDtEnemy.AvatarID) < 1) // 真正的向好友发起约战 而不是从结义引导过来的(无需判断)
             {
                 Debug.Log("Fight with friend with first time");
@@ -177,7 +177,7 @@ public class UIDlgOppStart : UIModule
         }
 
         //Request server to fight
-        if (PlayerCache.Inst.GameContext.CurrentCombatType != 10)
+        if (PlayerCache.Inst.GameContext.CurrentCombatType != _CombatType.COMBAT_WITH_DUNGEON_OWNER)
         {
             RequestMgr.Inst.Request(new CombatRequest(avtDtEnemy.AvatarID, PlayerCache.Inst.GameContext.CurrentCombatType));
         }

@@ -218,7 +218,7 @@ public class UIElemBaseBattleMessageListItem : MonoBehaviour
     {
         // Experience and gold count only for the player who started the fight, except combat type
         // 11. This clears the values on the shared message.
-        if (message.SponsorID != PlayerCache.Inst.MyAccountId && message.CombatType != 11)
+        if (message.SponsorID != PlayerCache.Inst.MyAccountId && message.CombatType != _CombatType.COMBAT_IN_TOURNAMENT)
         {
             message.ExpGain = 0;
             message.MoneyGain = 0;
