@@ -665,7 +665,7 @@ public class SysMainMenu : SysModule
     public bool DeductMoneyCostAndTryToShowDialog(int currentType, int cost, UIDlgMessage.ShowData.Calback cb, object cbData)
     {
         // gold
-        if (currentType == 1)
+        if (currentType == _CurrencyType.Gold)
         {
             if (cost > PlayerCache.Inst.MyPlayer.GameMoney)
             {
@@ -676,7 +676,7 @@ public class SysMainMenu : SysModule
             PlayerCache.Inst.MyPlayer.GameMoney -= cost;
         }
         // rmb
-        else if (currentType == 2)
+        else if (currentType == _CurrencyType.Coin)
         {
             if (cost > PlayerCache.Inst.MyPlayer.RealMoney)
             {
@@ -707,21 +707,21 @@ public class SysMainMenu : SysModule
         {
             switch (iCost.Key)
             {
-                case 1:
+                case _CurrencyType.Gold:
                     if (iCost.Value > PlayerCache.Inst.MyPlayer.GameMoney)
                     {
                         ShowExchangeCurrencyPreConfirmDialog(iCost.Key);
                         isEnoughMoney = false;
                     }
                     break;
-                case 2:
+                case _CurrencyType.Coin:
                     if (iCost.Value > PlayerCache.Inst.MyPlayer.RealMoney)
                     {
                         ShowExchangeCurrencyPreConfirmDialog(iCost.Key);
                         isEnoughMoney = false;
                     }
                     break;                
-                case 5:
+                case _CurrencyType.Contribution:
                     // Guild contribution cannot be bought, so only a plain message is shown.
                     if (iCost.Value > PlayerCache.Inst.MyPlayer.AvatarData.AvatarGuild.Contribution)
                     {
@@ -745,13 +745,13 @@ public class SysMainMenu : SysModule
         {
             switch (iCost.Key)
             {
-                case 1:
+                case _CurrencyType.Gold:
                     PlayerCache.Inst.MyPlayer.GameMoney -= iCost.Value;
                     break;
-                case 2:
+                case _CurrencyType.Coin:
                     PlayerCache.Inst.MyPlayer.RealMoney -= iCost.Value;
                     break;                
-                case 5:
+                case _CurrencyType.Contribution:
                     PlayerCache.Inst.MyPlayer.AvatarData.AvatarGuild.Contribution -= iCost.Value;
                     break;
             }

@@ -546,7 +546,7 @@ public class SysUIEnv : SysModule
     {
         switch (currentType)
         {
-            case 1:
+            case _CurrencyType.Gold:
                 if (cost > PlayerCache.Inst.MyPlayer.GameMoney)
                 {
                     ShowExchangeCurrencyPreConfirmDialog(currentType, cb, cbData);
@@ -554,7 +554,7 @@ public class SysUIEnv : SysModule
                 }
                 PlayerCache.Inst.MyPlayer.GameMoney -= cost;
                 break;
-            case 2:
+            case _CurrencyType.Coin:
                 if (cost > PlayerCache.Inst.MyPlayer.RealMoney)
                 {
                     ShowExchangeCurrencyPreConfirmDialog(currentType, cb, cbData);
@@ -580,21 +580,21 @@ public class SysUIEnv : SysModule
         {
             switch (pair.Key)
             {
-                case 1:
+                case _CurrencyType.Gold:
                     if (pair.Value > PlayerCache.Inst.MyPlayer.GameMoney)
                     {
                         ShowExchangeCurrencyPreConfirmDialog(pair.Key);
                         return false;
                     }
                     break;
-                case 2:
+                case _CurrencyType.Coin:
                     if (pair.Value > PlayerCache.Inst.MyPlayer.RealMoney)
                     {
                         ShowExchangeCurrencyPreConfirmDialog(pair.Key);
                         return false;
                     }
                     break;
-                case 5:
+                case _CurrencyType.Contribution:
                     if (pair.Value > PlayerCache.Inst.MyPlayer.AvatarData.AvatarGuild.Contribution)
                     {
                         GameMain.Inst.GetSysModule<SysUIEnv>().GetUIModule<UIDlgMessage>().ShowDialog("Not enought contribution");
@@ -611,13 +611,13 @@ public class SysUIEnv : SysModule
         {
             switch (pair.Key)
             {
-                case 1:
+                case _CurrencyType.Gold:
                     PlayerCache.Inst.MyPlayer.GameMoney -= pair.Value;
                     break;
-                case 2:
+                case _CurrencyType.Coin:
                     PlayerCache.Inst.MyPlayer.RealMoney -= pair.Value;
                     break;
-                case 5:
+                case _CurrencyType.Contribution:
                     PlayerCache.Inst.MyPlayer.AvatarData.AvatarGuild.Contribution -= pair.Value;
                     break;
             }

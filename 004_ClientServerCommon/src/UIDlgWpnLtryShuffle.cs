@@ -409,7 +409,7 @@ public class UIDlgWpnLtryShuffle : UIModule
         int totalMoney = 0;
         // CurrencyType 1 is paid from GameMoney and anything else from RealMoney. The deduction
         // below uses the same split.
-        if (lottery.CurrencyType == 1)
+        if (lottery.CurrencyType == _CurrencyType.Gold)
         {
             cost = 8;
             totalMoney = playerData.GameMoney;
@@ -424,7 +424,7 @@ public class UIDlgWpnLtryShuffle : UIModule
             GameMain.Inst.GetSysModule<SysUIEnv>().ShowExchangeCurrencyPreConfirmDialog(cost);
             return;
         }
-        if (lottery.CurrencyType == 1)
+        if (lottery.CurrencyType == _CurrencyType.Gold)
         {
             // Money is taken locally before the request is sent.
             playerData.GameMoney -= lottery.Cost;

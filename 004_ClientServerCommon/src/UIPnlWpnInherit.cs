@@ -304,7 +304,7 @@ public class UIPnlWpnInherit : UIModule
         int cost = ConfigDatabase.equipmentConfig.GetEquipmentInheritCost(oldEquipment.EquipmentType, oldWeaponIcon.Equipment.Level, oldWeaponIcon.Equipment.QualityLevel);
 
         // 判断金钱
-        if (!GameMain.Inst.GetSysModule<SysUIEnv>().DeductMoneyCostAndTryToShowDialog(1, cost))
+        if (!GameMain.Inst.GetSysModule<SysUIEnv>().DeductMoneyCostAndTryToShowDialog(_CurrencyType.Gold, cost))
         {
             return;
         }
