@@ -265,7 +265,7 @@ public class UIPnlMessageWorld : UIModule
         if (PlayerCache.Inst.WorldChatTimes > 0)
         {
             // 自由的小喇叭剩余数量大于零，免费发送到服务端
-            RequestMgr.Inst.Request(new ChatRequest(PlayerCache.Inst.MyPlayer.AvatarData.SocialUnit.GameAccountID, txMsgField.Text, 2));
+            RequestMgr.Inst.Request(new ChatRequest(PlayerCache.Inst.MyPlayer.AvatarData.SocialUnit.GameAccountID, txMsgField.Text, _ChatType.WorldChat));
             // The count is lowered locally as soon as the request is made, without waiting for the
             // server's reply.
             PlayerCache.Inst.WorldChatTimes--;		//发送消息后，减少小喇叭数量
@@ -276,7 +276,7 @@ public class UIPnlMessageWorld : UIModule
         else if (PlayerCache.Inst.SelfWorldChatTimes > 0)
         {
             // 道具小喇叭剩余数量大于零，发送到服务端
-            RequestMgr.Inst.Request(new ChatRequest(PlayerCache.Inst.MyPlayer.AvatarData.SocialUnit.GameAccountID, txMsgField.Text, 2));
+            RequestMgr.Inst.Request(new ChatRequest(PlayerCache.Inst.MyPlayer.AvatarData.SocialUnit.GameAccountID, txMsgField.Text, _ChatType.WorldChat));
             PlayerCache.Inst.SelfWorldChatTimes--;		//发送消息后，减少小喇叭数量
             txMsgField.Text = string.Empty;
             ChatTimesMsg.Text = string.Format(ClientServerCommon.ConfigDatabase.stringsConfig.GetString("Code_UIPnlMessageWorld", "UIPnlMessageWorld_TimesToSpeak"), PlayerCache.Inst.SelfWorldChatTimes);					//显示剩余小喇叭数量
