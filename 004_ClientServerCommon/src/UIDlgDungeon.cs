@@ -128,7 +128,7 @@ public class UIDlgDungeon : UIModule
 
         // Mode 1 is enter: the local level index restarts at 0 and the used count goes up by one
         // to match what the server is asked to do.
-        RequestMgr.Inst.Request(new ResetDungeonRequest(dungeonID, 1));
+        RequestMgr.Inst.Request(new ResetDungeonRequest(dungeonID, _ResetDungeonType.OPEN));
         WeldaNix.ClientClass.Dungeon dungeonData = PlayerCache.Inst.GetDungeonByID(dungeonID);
         dungeonData.CurrLevelIndex = 0;
 
@@ -142,7 +142,7 @@ public class UIDlgDungeon : UIModule
 
     void OnClickResetBtn(UIButton btn)
     {
-        RequestMgr.Inst.Request(new ResetDungeonRequest(dungeonID, 2));
+        RequestMgr.Inst.Request(new ResetDungeonRequest(dungeonID, _ResetDungeonType.RESET));
         WeldaNix.ClientClass.Dungeon dungeonData = PlayerCache.Inst.GetDungeonByID(dungeonID);
         // Mode 2 is reset: the level index becomes -1 and the caller's callback runs before the
         // map is reopened on the instance's zone and hero setting.
