@@ -169,7 +169,7 @@ public class PickableObject : MonoBehaviour
                     "+ " + Count + " " + ConfigDatabase.stringsConfig.GetString(GameDefines.strBlkCodeUIDlgPurchaseExchange, "UIDlgPurchaseExchange_Text_Gold");
                 break;
             case _ItemType.SkillStone:
-                ItemConfig.Item ictem = ConfigDatabase.itemConfig.GetItemByType(6);
+                ItemConfig.Item ictem = ConfigDatabase.itemConfig.GetItemByType(ItemConfig.Item._Type.SkillStone);
                 ItemDescConfig.Item desc = ConfigDatabase.itemDescConfig.GetItemByID(ictem.ID);
                 contxt = GameDefines.uiRCnTxtClr.ToString() +
                     "+ " + Count + " " + ConfigDatabase.stringsConfig.GetString(GameDefines.strBlkItemDesc, desc.Name); 

@@ -548,7 +548,7 @@ public class SysBtPlayer : SysModule
 		PlayerCache.Inst.MyPlayer.GameMoney += pickedGolds;
 		goldCount = pickedGolds;
 
-		ItemConfig.Item itemCfg = ConfigDatabase.itemConfig.GetItemByType(6);
+		ItemConfig.Item itemCfg = ConfigDatabase.itemConfig.GetItemByType(ItemConfig.Item._Type.SkillStone);
 		PlayerCache.AddConsumbleToPlayer(PlayerCache.Inst.MyPlayer, itemCfg.ID, pickedSkillStones);
 
 		skillStoneCount = pickedSkillStones;

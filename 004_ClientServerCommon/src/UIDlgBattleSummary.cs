@@ -340,7 +340,7 @@ public class UIDlgBattleSummary : UIModule
         // Add gold and skill stone.
         pvt.GameMoney += result.MoneyGain;
 
-        ClientServerCommon.ItemConfig.Item itemSkillStone = ConfigDatabase.itemConfig.GetItemByType(6);
+        ClientServerCommon.ItemConfig.Item itemSkillStone = ConfigDatabase.itemConfig.GetItemByType(ItemConfig.Item._Type.SkillStone);
 		
         PlayerCache.AddConsumbleToPlayer(PlayerCache.Inst.MyPlayer, itemSkillStone.ID, result.SkillStoneGain);
 		
