@@ -12,7 +12,7 @@ public static class GameDefines
     public const int version = 5;
 
     //游戏入口函数内变量
-    public static int resLoadingMode = 0;
+    public static int resLoadingMode = ResouceLoadingMode.Folder;
     public const String facebookAppImageUrl = "http://share.example/app";
     public const String facebookAppImageLink = "http://share.example/appicon";
 
@@ -311,7 +311,7 @@ public static class GameDefines
             // slash: levPath is then "/level", while any other mode gives "Res/level". All these
             // getters rebuild the string on each read, so changing resLoadingMode at runtime
             // changes every path read afterwards.
-            return resLoadingMode == 0 ? String.Empty : "Res";
+            return resLoadingMode == ResouceLoadingMode.Folder ? String.Empty : "Res";
         }
     }
 

@@ -15,9 +15,9 @@ public class MultiAvatarTest : MonoBehaviour
     void Start()
     {
         ResWrapper.EnableLog = false;
-        if (GameDefines.resLoadingMode == 0)
+        if (GameDefines.resLoadingMode == ResouceLoadingMode.Folder)
             ResWrapper.ResCreator = new ResCreatorFolder();
-        else if (GameDefines.resLoadingMode == 1)
+        else if (GameDefines.resLoadingMode == ResouceLoadingMode.AssetBundle)
             ResWrapper.ResCreator = new ResCreatorAssetBundle();
         ResDL dl = (ResDL)gameObject.AddComponent(typeof(ResDL));
         dl.AddTask(ResWrapper.PreloadTextAsset(GameDefines.avtCfg));
