@@ -171,7 +171,7 @@ public class UIDlgOppStart : UIModule
             }
             else
             {
-                GameMain.Inst.GetSysModule<SysUIEnv>().GetUIModule<UIDlgRecoverEnergy>().ShowDialog(1);
+                GameMain.Inst.GetSysModule<SysUIEnv>().GetUIModule<UIDlgRecoverEnergy>().ShowDialog(EnergyConfig._EnergyType.BattlePoint);
                 return;
             }
         }
