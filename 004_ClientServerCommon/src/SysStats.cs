@@ -67,9 +67,9 @@ public class SysStats : SysModule
         statsDict[statsType] += value;
 
         // Needs PlayerCache to hold a player with avatar data, and SysQuest to be registered.
-        QuestSystem.QuestEvent e2 = new QuestSystem.QuestEvent(PlayerCache.Inst.MyPlayer.AvatarData.AvatarID, QuestConfig._QuestFinishType.StatsValueChanged);
-        e2.AddParam(QuestConfig._ConditionType.StatsData, statsType, statsDict[statsType]);
-        GameMain.Inst.GetSysModule<SysQuest>().ProcessGoalQuestEvent(e2);
+        QuestSystem.QuestEvent statsEvent = new QuestSystem.QuestEvent(PlayerCache.Inst.MyPlayer.AvatarData.AvatarID, QuestConfig._QuestFinishType.StatsValueChanged);
+        statsEvent.AddParam(QuestConfig._ConditionType.StatsData, statsType, statsDict[statsType]);
+        GameMain.Inst.GetSysModule<SysQuest>().ProcessGoalQuestEvent(statsEvent);
     }
 
     public int GetStatsValue(int statsType)

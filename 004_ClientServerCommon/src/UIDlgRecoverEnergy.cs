@@ -122,9 +122,9 @@ public class UIDlgRecoverEnergy : UIModule
                 break;
         }
 
-        ClientServerCommon.QuestSystem.QuestEvent _event = new ClientServerCommon.QuestSystem.QuestEvent(PlayerCache.Inst.MyAccountId, QuestConfig._QuestFinishType.BuyEnergyPoint);
-        _event.AddParam(QuestConfig._ConditionType.EnergyType, (int)energyCfg.EnergyType);
-        GameMain.Inst.GetSysModule<SysQuest>().ProcessGoalQuestEvent(_event);
+        ClientServerCommon.QuestSystem.QuestEvent buyEnergyEvent = new ClientServerCommon.QuestSystem.QuestEvent(PlayerCache.Inst.MyAccountId, QuestConfig._QuestFinishType.BuyEnergyPoint);
+        buyEnergyEvent.AddParam(QuestConfig._ConditionType.EnergyType, (int)energyCfg.EnergyType);
+        GameMain.Inst.GetSysModule<SysQuest>().ProcessGoalQuestEvent(buyEnergyEvent);
         RequestMgr.Inst.Request(new BuyPointRequest(energyCfg.EnergyType));
         RefreshUI(energyCfg.EnergyType);
     }
