@@ -507,7 +507,7 @@ public class UIDlgWpnLtryShuffle : UIModule
                 QuestSystem.QuestEvent qe = new QuestSystem.QuestEvent(PlayerCache.Inst.MyPlayer.AvatarData.AvatarID, QuestConfig._QuestFinishType.RaffleWeapon);
                 qe.AddParam(QuestConfig._ConditionType.WeaponLevel, w.Level);
 
-                qe.AddParam(17, w.QualityLevel);
+                qe.AddParam(QuestConfig._ConditionType.WeaponQualityLevel, w.QualityLevel);
                 qe.AddParam(QuestConfig._ConditionType.WeaponSkillCount, w.Skills.Count);
                 qe.AddParam(QuestConfig._ConditionType.WeaponType, cfg_equ.SubType);
                 GameMain.Inst.GetSysModule<SysQuest>().ProcessGoalQuestEvent(qe);
