@@ -362,13 +362,10 @@ namespace WeldaNix.ClientHelper
             set { onCreateAvatar = value; }
         }
 
-        /// <summary>
-        /// This callback and the other get-only ones in this class have no public setter, so from
-        /// outside they stay null.
-        /// </summary>
         public OnAddEquipment OnAddEquipment
         {
             get { return onAddEquipment; }
+            set { onAddEquipment = value; }
         }
 
         public OnEquipWeapon OnEquipWeapon
@@ -392,6 +389,7 @@ namespace WeldaNix.ClientHelper
         public OnReplaceWeapon OnReplaceWeapon
         {
             get { return onReplaceWeapon; }
+            set { onReplaceWeapon = value; }
         }
 
         public OnUnequipWeapon OnUnequipWeapon
@@ -457,6 +455,7 @@ namespace WeldaNix.ClientHelper
         public OnQueryRequestedFriendList OnQueryRequestedFriendList
         {
             get { return onQueryRequestedFriendList; }
+            set { onQueryRequestedFriendList = value; }
         }
 
         public OnSetReferrerCode OnSetReferrerCode
@@ -474,16 +473,19 @@ namespace WeldaNix.ClientHelper
         public OnDenyFriend OnDenyFriend
         {
             get { return onDenyFriend; }
+            set { onDenyFriend = value; }
         }
 
         public OnAcceptFriend OnAcceptFriend
         {
             get { return onAcceptFriend; }
+            set { onAcceptFriend = value; }
         }
 
         public OnQueryFollowerList OnQueryFollowerList
         {
             get { return onQueryFollowerList; }
+            set { onQueryFollowerList = value; }
         }
 
         public OnRecruitFollower OnRecruitFollower
@@ -495,6 +497,7 @@ namespace WeldaNix.ClientHelper
         public OnCollectFollowerBonus OnCollectFollowerBonus
         {
             get { return onCollectFollowerBonus; }
+            set { onCollectFollowerBonus = value; }
         }
 
         public OnQueryCombatMessageList OnQueryCombatMessageList
@@ -614,6 +617,7 @@ namespace WeldaNix.ClientHelper
         public OnDoStoryQuest OnDoStoryQuest
         {
             get { return onDoStoryQuest; }
+            set { onDoStoryQuest = value; }
         }
 
         public OnUpdateQuestNewFlag OnUpdateQuestNewFlag
@@ -637,16 +641,19 @@ namespace WeldaNix.ClientHelper
         public OnAddFollowerMood OnAddFollowerMood
         {
             get { return onAddFollowerMood; }
+            set { onAddFollowerMood = value; }
         }
 
         public OnQueryFollowerWorkList OnQueryFollowerWorkList
         {
             get { return onQueryFollowerWorkList; }
+            set { onQueryFollowerWorkList = value; }
         }
 
         public OnStartFollowerWork OnStartFollowerWork
         {
             get { return onStartFollowerWork; }
+            set { onStartFollowerWork = value; }
         }
 
         public OnEndFollowerWork OnEndFollowerWork
@@ -658,21 +665,25 @@ namespace WeldaNix.ClientHelper
         public OnComplementFollowerAtWork OnComplementFollowerAtWork
         {
             get { return onComplementFollowerAtWork; }
+            set { onComplementFollowerAtWork = value; }
         }
 
         public OnRemoveFollowerAtWork OnRemoveFollowerAtWork
         {
             get { return onRemoveFollowerAtWork; }
+            set { onRemoveFollowerAtWork = value; }
         }
 
         public OnCancelFollowerWork OnCancelFollowerWork
         {
             get { return onCancelFollowerWork; }
+            set { onCancelFollowerWork = value; }
         }
 
         public OnRecoverFollowerWorkLoss OnRecoverFollowerWorkLoss
         {
             get { return onRecoverFollowerWorkLoss; }
+            set { onRecoverFollowerWorkLoss = value; }
         }
 
         public OnQueryHelpQuestList OnQueryHelpQuestList
@@ -708,6 +719,7 @@ namespace WeldaNix.ClientHelper
         public OnAddMoney OnAddMoney
         {
             get { return onAddMoney; }
+            set { onAddMoney = value; }
         }
 
         public OnReportAddingQQFriend OnReportAddingQQFriend
@@ -755,6 +767,7 @@ namespace WeldaNix.ClientHelper
         public OnSeekSaveHelp OnSeekSaveHelp
         {
             get { return onSeekSaveHelp; }
+            set { onSeekSaveHelp = value; }
         }
 
         public OnStealFollowerWorkIncome OnStealFollowerWorkIncome
