@@ -200,6 +200,8 @@ public class LocalBusiness : IBusiness
 	protected string myAcc = null;
 	protected Account myAccDt = null;
 	protected AccountDB accDb = new AccountDB();
+	// Set once the account file has been read, so an unreadable file is not overwritten at Dispose.
+	protected bool accDbLoaded = false;
 	#endregion
 
 	public LocalBusiness()
@@ -358,7 +360,7 @@ public class LocalBusiness : IBusiness
 	{
 		// Looked up by account ID, not by name, through a linear scan.
 		var account = this.accDb.GetAccount(accountID);
-		if (account == null)
+		if (account == null || account.PlayerDatas.Count == 0)
 		{
 			RequestMgr.Inst.Response(new QueryPlayerDataResponse(callback, string.Format(" Failed to query player data, not found account: {0}", accountID)));
 			return true;
@@ -872,13 +874,14 @@ public class LocalBusiness : IBusiness
 		{
 			Debug.Log("Load: " + GameDefines.lclAccData());
 			// OpenOrCreate creates an empty file on first run, and an empty file reads as a
-			// database with no accounts. If reading throws, the error is only logged and accDb
+			// database with no accounts. If reading throws, the error is only logged, accDb
 			// keeps its previous value, which at start is the empty database from the field
-			// initializer.
+			// initializer, and SaveAccounts leaves the file as it is.
 			using(var stream = System.IO.File.Open(GameDefines.lclAccData(), FileMode.OpenOrCreate))
 			{
 				this.accDb = ProtoBuf.Serializer.Deserialize<AccountDB>(stream);
 			}
+			this.accDbLoaded = true;
 		}
 		catch (System.Exception e)
 		{
@@ -887,12 +890,14 @@ public class LocalBusiness : IBusiness
 	}
 	protected void SaveAccounts()
 	{
+		if (!this.accDbLoaded)
+			return;
 		try
 		{
 			Debug.Log("Save: " + GameDefines.lclAccData());
-			// Writes the whole database. A failure is only logged and is not reported to the
-			// caller.
-			using(var stream = System.IO.File.Open(GameDefines.lclAccData(), FileMode.OpenOrCreate))
+			// Writes the whole database over the old file. A failure is only logged and is not
+			// reported to the caller.
+			using(var stream = System.IO.File.Open(GameDefines.lclAccData(), FileMode.Create))
 			{
 				ProtoBuf.Serializer.Serialize<AccountDB>(stream, this.accDb);
 			}
