@@ -1549,6 +1549,9 @@ public class PlayerCache
             case ItemConfig.Item._Type.AddGoldAuto:
                 Inst.MyPlayer.GameMoney += cfgItem.Value * count;
                 break;
+            case ItemConfig.Item._Type.AddCoinAuto:
+                Inst.MyPlayer.RealMoney += cfgItem.Value * count;
+                break;
             default:
                 isProp = true;
                 break;
@@ -1692,8 +1695,8 @@ public class PlayerCache
 
         foreach (Goods goods in goodsList)
         {
-            // Matches on the first item of each goods only.
-            if (goods.GoodsItem[0].ItemID == itemID)
+            // Matches on the first item of each goods only; goods with no items are passed over.
+            if (goods.GoodsItem.Count > 0 && goods.GoodsItem[0].ItemID == itemID)
             {
                 return goods;
             }
@@ -2790,12 +2793,12 @@ public class PlayerCache
         {
             return null;
         }
-        // Picks the highest ID among dungeons with CurrLevelIndex above 0; when none qualify, the
-        // first entry is returned. Null only for an empty list.
+        // Picks the highest ID among dungeons with CurrLevelIndex above 0, whatever the first
+        // entry's ID; when none qualify, the first entry is returned. Null only for an empty list.
         Dungeon dungeons = dungeonList[0];
         foreach (Dungeon dungeon in dungeonList)
         {
-            if (dungeon.DungeonID >= dungeons.DungeonID && dungeon.CurrLevelIndex > 0)
+            if (dungeon.CurrLevelIndex > 0 && (dungeon.DungeonID >= dungeons.DungeonID || dungeons.CurrLevelIndex <= 0))
             {
                 dungeons = dungeon;
             }
