@@ -930,9 +930,10 @@ public class SysMainMenu : SysModule
             if (handlerList.ContainsKey(handerType))
             {
                 handlerList[handerType] -= handler;
+                return handlerList[handerType];
             }
 
-            return handlerList[handerType];
+            return null;
         }
 
         public RefreshControlHandler GetHandlerCb(int handlerType)
@@ -947,14 +948,15 @@ public class SysMainMenu : SysModule
 
         /// <summary>
         /// Runs every handler registered under the type, synchronously, with data. Returns false
-        /// when the type was never registered.
+        /// when the type was never registered; a type whose handlers were all removed runs none.
         /// </summary>
         public bool SetHandlerCbData(int handlerType, object data)
         {
             if (handlerList.ContainsKey(handlerType))
             {
                 RefreshControlHandler handler = handlerList[handlerType];
-                handler(data); 
+                if (handler != null)
+                    handler(data); 
                 return true;
             }
 
