@@ -668,9 +668,10 @@ namespace ClientServerCommon
                         condition.boolValue = StrParser.ParseBool(element.Attribute("Value"), condition.boolValue);
                         break;
 
+                    case _ConditionType.QuestActived:
                     case _ConditionType.QuestFinished:
-                        // The quest id goes into IntValue and the expected finished state into
-                        // BoolValue, so one condition carries both.
+                        // The quest id goes into IntValue and the expected activated or finished
+                        // state into BoolValue, so one condition carries both.
                         condition.intValue = StrParser.ParseHexInt(element.Attribute("QuestID"), 0);
                         condition.boolValue = StrParser.ParseBool(element.Attribute("Value"), condition.boolValue);
                         break;
