@@ -21,7 +21,7 @@ public class UIElemWeaponBookItem : MonoBehaviour
         this.borderBtn.methodToInvoke               = method;
         this.borderBtn.Data                         = this;
 
-        // The icon starts disabled, so taps go to the border button.
+        // The icon starts disabled (the locked look), and taps go to the border button.
         weaponIcon.controlIsEnabled                 = false;
     }
 
@@ -29,8 +29,8 @@ public class UIElemWeaponBookItem : MonoBehaviour
     {
         this.unlocked                               = unlocked;
 
-        // The icon stays enabled only while locked, so locked entries get the disabled look.
-        weaponIcon.controlIsEnabled                 = !unlocked;
+        // The icon is enabled only once unlocked, so locked entries get the disabled look.
+        weaponIcon.controlIsEnabled                 = unlocked;
     }
 
     public void SetSelected(bool selected)
