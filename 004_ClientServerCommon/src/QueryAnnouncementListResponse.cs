@@ -36,6 +36,11 @@ public class QueryAnnouncementListResponse : Response
         // one.
         PlayerCache.Inst.AnnouncementList = this.announcementList;
 		PlayerCache.Inst.ShowAnnouncementTip = this.showTip;
+		// As with the init data, an auto-popup reply opens the billboard.
+		if (this.autoPopup)
+		{
+			GameMain.Inst.GetSysModule<SysUIEnv>().AddShowEvent(new ShowBillboardUIEvent(null));
+		}
         // This is reported only after both cache fields are set, so listeners read the new
         // announcements. PrcErr reports the same request ID with the error flag set.
         GameMain.Inst.GetSysModule<SysQueryData>().OnQueryOtherData(this.ReuqestID, false, System.String.Empty);
