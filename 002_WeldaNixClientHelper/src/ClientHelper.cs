@@ -1809,12 +1809,12 @@ namespace WeldaNix.ClientHelper
         /// <summary>
         /// Runs before some request methods. It starts a reconnect when the status is DISCONNECTED
         /// or the socket reports it is not connected. The request is then sent right away, without
-        /// waiting for the reconnect to finish. `connection` must already exist, because its
-        /// Connected property is read whenever the status is not DISCONNECTED.
+        /// waiting for the reconnect to finish. Before ConnectIS has created a connection there is
+        /// nothing to reconnect, and the request's send fails.
         /// </summary>
         void CheckConnect()
         {
-            if (networkStatus == NetStatus.NETSTATUS_DISCONNECTED || !connection.Connected)
+            if (connection != null && (networkStatus == NetStatus.NETSTATUS_DISCONNECTED || !connection.Connected))
                 ReConnectIS();
         }
 
