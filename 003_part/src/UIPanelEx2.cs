@@ -30,11 +30,13 @@ public class UIPanelEx2 : UIPanel
 		
 		shown	=	true;
 		StartTransition (UIPanelManager.SHOW_MODE.BringInForward);
-		// Stored even when zero, so ResetOffsetZ can undo exactly what was applied.
-		offsetZ	=	pOffZ;
-		if(Mathf.Abs(offsetZ) > 0.0f) {
-			SetOffsetZInternal(offsetZ);
+		// Only the difference from the shift already on the children (kept while hidden) is
+		// applied, and the offset is stored even when zero, so ResetOffsetZ can undo exactly what
+		// was applied.
+		if(Mathf.Abs(pOffZ - offsetZ) > 0.0f) {
+			SetOffsetZInternal(pOffZ - offsetZ);
 		}
+		offsetZ	=	pOffZ;
 	}
 	
 	public void Hide() 
