@@ -108,8 +108,8 @@ public class AssetPreLoader
     }
 
     /// <summary>
-    /// Clears the pending list only once every loader has finished, so the next group starts from
-    /// an empty list.
+    /// Releases and clears the pending list only once every loader has finished, so the next group
+    /// starts from an empty list.
     /// </summary>
     public bool IsDone
     {
@@ -121,6 +121,11 @@ public class AssetPreLoader
                 {
                     return false;
                 }
+            }
+            for ( int i = 0; i < mPreloadingAssets.Count; i++ )
+            {
+                AssetLoader loader = mPreloadingAssets[ i ];
+                AssetLoaderManager.ReleaseLoader( ref loader );
             }
             mPreloadingAssets.Clear();
             return true;
